@@ -1,0 +1,11 @@
+using ObjectStore.pluginbase;
+using ObjectStore;
+
+namespace CommissioningPCOManifest {
+    public class CommissioningPCOManifest : AbstractManifest {
+        public CommissioningPCOManifest()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace OTConst
+{
+    public class BETYPEID
+    {
+        public const int ProjectItem = 1000;
+    }
+}

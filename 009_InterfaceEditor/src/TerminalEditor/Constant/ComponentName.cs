@@ -1,0 +1,7 @@
+namespace TerminalEditor.Constant
+{
+	public class ComponentName
+	{
+		public const string PROPERTYGRID   = "PropertyGrid1";
+	}
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Drawing.Drawing2D;
+
+namespace GUIEngine.WorkBench.ControlContainer {
+    using IGraphicsState = IGUIEngine.IGraphicsState;
+
+    /// <summary>
+    /// Summary description for ClGraphicsState.
+    /// </summary>
+    class ClGraphicsState : 
+        IGraphicsState
+    {
+        private System.Drawing.Drawing2D.GraphicsState internalObject;
+    
+        internal System.Drawing.Drawing2D.GraphicsState NativeObject { get { return internalObject; } }
+    
+        public ClGraphicsState() {}
+    
+        public ClGraphicsState( System.Drawing.Drawing2D.GraphicsState obj) { internalObject = obj; }
+    
+        public bool Equals(object obj)
+        {
+            return internalObject.Equals(obj);
+        }
+    }
+}

@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace GUIEngine.WorkBench.ControlContainer
+{
+    public sealed class ClExtendedControlBag
+    {
+        #region Private Members & Properties
+
+        private Dictionary<int, string> Gondrolls;
+        private Dictionary<int, Assembly> Assembli;
+
+        /// <summary>
+        /// Private Constructor
+        /// </summary>
+        private ClExtendedControlBag()
+        {
+            Gondrolls = new Dictionary<int, string>();
+            Assembli = new Dictionary<int, Assembly>();
+        }
+
+        #endregion
+
+        #region Class Members
+
+        /// <summary>
+        /// Add control to Extended bag
+        /// </summary>
+        /// <param name="clsid">reference</param>
+        /// <param name="classname">class name</param>
+        /// <param name="assembly">assembly</param>
+        /// <returns>result</returns>
+        public bool Add(int clsid, string classname, Assembly assembly)
+        {
+            if (!Gondrolls.ContainsKey(clsid) && !Assembli.ContainsKey(clsid))
+            {
+                Gondrolls[clsid] = classname;
+                Assembli[clsid] = assembly;
+            }
+            else
+                return false;
+
+            return true;
+        }
+			
+		/// <summary>
+		/// Create class
+		/// </summary>
+		/// <param name="clsid">reference</param>
+		/// <param name="pars">parameters</param>
+		/// <returns>result</returns>
+		public IControlItem CreateControl(int clsid, object[] pars)
+		{
+			string classname = String.Empty;
+			Assembly assembly = null;
+			if(Gondrolls.TryGetValue(clsid,out classname))
+			{
+				if(Assembli.TryGetValue(clsid, out assembly))
+				{
+					return CreateControl(classname, assembly, pars);
+				}
+				else
+					return null;
+			}
+			else
+			{
+				return null;
+			}
+		}
+		
+		/// <summary>
+		/// Create Control
+		/// </summary>
+		/// <param name="classname">class name</param>
+		/// <param name="assembly">assembly</param>
+		/// <param name="pars">parameters</param>
+		/// <returns>result</returns>
+		private IControlItem CreateControl(string classname, Assembly assembly, object[] pars)
+		{
+			if(String.IsNullOrEmpty(classname) || assembly==null)
+			{
+				return null;
+			}
+			
+			object tempObj =Activator.CreateInstance(assembly.GetType(classname),pars);
+			return (tempObj as IControlItem);
+		}
+			#endregion
+			
+		#region Singleton
+			
+		/// <summary>
+		/// Singleton
+		/// </summary>
+		/// <value>Instance</value>
+		public static ClExtendedControlBag Instance
+		{
+			get
+			{
+				return Nested.instance;
+			}
+		}
+			
+		/// <summary>
+		/// Private class
+		/// </summary>
+		private class Nested
+		{
+			internal static readonly ClExtendedControlBag instance = new ClExtendedControlBag();
+		}
+		#endregion
+    }
+}

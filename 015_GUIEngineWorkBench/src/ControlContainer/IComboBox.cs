@@ -1,0 +1,396 @@
+using System;
+
+using ObjectStore.Interface;
+
+namespace GUIEngine.WorkBench.ControlContainer
+{
+    /// <summary>
+    /// Abstrction interface for the ComboBox
+    /// </summary>
+    public interface IComboBox
+    {
+        System.Boolean AllowDrop { get; set; }
+
+        AnchorStyles Anchor { get; set; }
+
+        GraphicLib.IPoint AutoScrollOffset { get; set; }
+
+        System.Boolean AutoSize { get; set; }
+
+        event EventAutoSizeChanged AutoSizeChanged;
+
+        GraphicLib.IColor BackColor { get; set; }
+
+        event EventBackColorChanged BackColorChanged;
+
+        GraphicLib.IImage BackgroundImage { get; set; }
+
+        event EventBackgroundImageChanged BackgroundImageChanged;
+
+        ImageLayout BackgroundImageLayout { get; set; }
+
+        event EventBackgroundImageLayoutChanged BackgroundImageLayoutChanged;
+
+        void BeginUpdate();
+
+        System.Int32 Bottom { get; }
+
+        GraphicLib.IRectangle Bounds { get; set; }
+
+        void BringToFront();
+
+        System.Boolean CanFocus { get; }
+
+        System.Boolean CanSelect { get; }
+
+        System.Boolean Capture { get; set; }
+
+        System.Boolean CausesValidation { get; set; }
+
+        event EventClick Click;
+
+        GraphicLib.IRectangle ClientRectangle { get; }
+
+        GraphicLib.ISize ClientSize { get; set; }
+
+        event EventClientSizeChanged ClientSizeChanged;
+
+        System.String CompanyName { get; }
+
+        System.Boolean ContainsFocus { get; }
+
+        IControlCollection Controls { get; }
+
+        void CreateControl();
+
+        System.Boolean Created { get; }
+
+        GraphicLib.ISurface CreateGraphics();
+
+        GraphicLib.ICursor Cursor { get; set; }
+
+        event EventCursorChanged CursorChanged;
+
+        System.String DisplayMember { get; set; }
+
+        event EventDisplayMemberChanged DisplayMemberChanged;
+
+        GraphicLib.IRectangle DisplayRectangle { get; }
+
+        event EventDisposed Disposed;
+
+        System.Boolean Disposing { get; }
+
+        DockStyle Dock { get; set; }
+
+        event EventDockChanged DockChanged;
+
+        event EventDoubleClick DoubleClick;
+
+        event EventDragDrop DragDrop;
+
+        event EventDragEnter DragEnter;
+
+        event EventDragLeave DragLeave;
+
+        event EventDragOver DragOver;
+
+        void DrawToBitmap(GraphicLib.IBitmap bitmap, GraphicLib.IRectangle targetBounds);
+
+        event EventDropDown DropDown;
+
+        event EventDropDownClosed DropDownClosed;
+
+        System.Int32 DropDownHeight { get; set; }
+
+        ComboBoxStyle DropDownStyle { get; set; }
+
+        event EventDropDownStyleChanged DropDownStyleChanged;
+
+        System.Int32 DropDownWidth { get; set; }
+
+        System.Boolean DroppedDown { get; set; }
+
+        System.Boolean Enabled { get; set; }
+
+        event EventEnabledChanged EnabledChanged;
+
+        Object EndInvoke(System.IAsyncResult asyncResult);
+
+        void EndUpdate();
+
+        event EventEnter Enter;
+
+        System.Int32 FindString(System.String s, System.Int32 startIndex);
+
+        System.Int32 FindString(System.String s);
+
+        System.Int32 FindStringExact(System.String s, System.Int32 startIndex);
+
+        System.Int32 FindStringExact(System.String s);
+
+        FlatStyle FlatStyle { get; set; }
+
+        System.Boolean Focus();
+
+        System.Boolean Focused { get; }
+
+        GraphicLib.IFont Font { get; set; }
+
+        event EventFontChanged FontChanged;
+
+        GraphicLib.IColor ForeColor { get; set; }
+
+        event EventForeColorChanged ForeColorChanged;
+
+        System.String FormatString { get; set; }
+
+        System.Boolean FormattingEnabled { get; set; }
+
+        GraphicLib.IControl GetChildAtPoint(GraphicLib.IPoint pt);
+
+        System.Int32 GetItemHeight(System.Int32 index);
+
+        System.String GetItemText(System.Object item);
+
+        GraphicLib.IControl GetNextControl(GraphicLib.IControl ctl, System.Boolean forward);
+
+        GraphicLib.ISize GetPreferredSize(GraphicLib.ISize proposedSize);
+
+        event EventGotFocus GotFocus;
+
+        IntPtr Handle { get; }
+
+        System.Boolean HasChildren { get; }
+
+        System.Int32 Height { get; set; }
+
+        void Hide();
+
+        System.Boolean IntegralHeight { get; set; }
+
+        void Invalidate(GraphicLib.IRegion region, System.Boolean invalidateChildren);
+
+        void Invalidate(System.Boolean invalidateChildren);
+
+        void Invalidate();
+
+        void Invalidate(GraphicLib.IRectangle rc, System.Boolean invalidateChildren);
+
+        void Invalidate(GraphicLib.IRegion region);
+
+        void Invalidate(GraphicLib.IRectangle rc);
+
+        System.Object Invoke(System.Delegate method, System.Object[] args);
+
+        System.Boolean InvokeRequired { get; }
+
+        System.Boolean IsAccessible { get; set; }
+
+        System.Boolean IsDisposed { get; }
+
+        System.Boolean IsHandleCreated { get; }
+
+        System.Boolean IsMirrored { get; }
+
+        System.Int32 ItemHeight { get; set; }
+
+        IObjectCollection Items { get; }
+
+        event EventKeyDown KeyDown;
+
+        event EventKeyPress KeyPress;
+
+        event EventKeyUp KeyUp;
+
+        event EventLeave Leave;
+
+        System.Int32 Left { get; set; }
+
+        GraphicLib.IPoint Location { get; set; }
+
+        event EventLocationChanged LocationChanged;
+
+        event EventLostFocus LostFocus;
+
+        event EventMarginChanged MarginChanged;
+
+        System.Int32 MaxDropDownItems { get; set; }
+
+        GraphicLib.ISize MaximumSize { get; set; }
+
+        System.Int32 MaxLength { get; set; }
+
+        GraphicLib.ISize MinimumSize { get; set; }
+
+        event EventMouseCaptureChanged MouseCaptureChanged;
+
+        event EventMouseClick MouseClick;
+
+        event EventMouseDoubleClick MouseDoubleClick;
+
+        event EventMouseDown MouseDown;
+
+        event EventMouseEnter MouseEnter;
+
+        event EventMouseHover MouseHover;
+
+        event EventMouseLeave MouseLeave;
+
+        event EventMouseMove MouseMove;
+
+        event EventMouseUp MouseUp;
+
+        event EventMouseWheel MouseWheel;
+
+        event EventMove Move;
+
+        System.String Name { get; set; }
+
+        event EventPaddingChanged PaddingChanged;
+
+        event EventPaint Paint;
+
+        IControl Parent { get; set; }
+
+        event EventParentChanged ParentChanged;
+
+        void PerformLayout(GraphicLib.IControl affectedControl, System.String affectedProperty);
+
+        void PerformLayout();
+
+        GraphicLib.IPoint PointToClient(GraphicLib.IPoint p);
+
+        GraphicLib.IPoint PointToScreen(GraphicLib.IPoint p);
+
+        System.Int32 PreferredHeight { get; }
+
+        GraphicLib.ISize PreferredSize { get; }
+
+        System.String ProductName { get; }
+
+        System.String ProductVersion { get; }
+
+        System.Boolean RecreatingHandle { get; }
+
+        GraphicLib.IRectangle RectangleToClient(GraphicLib.IRectangle r);
+
+        GraphicLib.IRectangle RectangleToScreen(GraphicLib.IRectangle r);
+
+        void Refresh();
+
+        GraphicLib.IRegion Region { get; set; }
+
+        event EventRegionChanged RegionChanged;
+
+        void ResetBackColor();
+
+        void ResetCursor();
+
+        void ResetFont();
+
+        void ResetForeColor();
+
+        void ResetImeMode();
+
+        void ResetRightToLeft();
+
+        void ResetText();
+
+        event EventResize Resize;
+
+        void ResumeLayout();
+
+        void ResumeLayout(System.Boolean performLayout);
+
+        System.Int32 Right { get; }
+
+        RightToLeft RightToLeft { get; set; }
+
+        event EventRightToLeftChanged RightToLeftChanged;
+
+        void Scale(GraphicLib.ISizeF factor);
+
+        void Scale(System.Single dx, System.Single dy);
+
+        void Scale(Single ratio);
+
+        void Select(System.Int32 start, System.Int32 length);
+
+        void Select();
+
+        void SelectAll();
+
+        System.Int32 SelectedIndex { get; set; }
+
+        event EventSelectedIndexChanged SelectedIndexChanged;
+
+        System.Object SelectedItem { get; set; }
+
+        System.String SelectedText { get; set; }
+
+        System.Object SelectedValue { get; set; }
+
+        event EventSelectedValueChanged SelectedValueChanged;
+
+        event EventSelectionChangeCommitted SelectionChangeCommitted;
+
+        System.Int32 SelectionLength { get; set; }
+
+        System.Int32 SelectionStart { get; set; }
+
+        void SendToBack();
+
+        void SetBounds(System.Int32 x, System.Int32 y, System.Int32 width, System.Int32 height);
+
+        System.Object DataSource { get; set; }
+
+        void Show();
+
+        GraphicLib.ISize Size { get; set; }
+
+        event EventSizeChanged SizeChanged;
+
+        System.Boolean Sorted { get; set; }
+
+        event EventStyleChanged StyleChanged;
+
+        void SuspendLayout();
+
+        System.Int32 TabIndex { get; set; }
+
+        event EventTabIndexChanged TabIndexChanged;
+
+        System.Boolean TabStop { get; set; }
+
+        event EventTabStopChanged TabStopChanged;
+
+        System.Object Tag { get; set; }
+
+        System.String Text { get; set; }
+
+        event EventTextChanged TextChanged;
+
+        event EventTextUpdate TextUpdate;
+
+        System.Int32 Top { get; set; }
+
+        GraphicLib.IControl TopLevelControl { get; }
+
+        System.String ToString();
+
+        void Update();
+
+        System.Boolean UseWaitCursor { get; set; }
+
+        System.String ValueMember { get; set; }
+
+        event ObjectStore.Interface.EventValueMemberChanged ValueMemberChanged;
+
+        System.Boolean Visible { get; set; }
+
+        event EventVisibleChanged VisibleChanged;
+
+        System.Int32 Width { get; set; }
+    }
+}

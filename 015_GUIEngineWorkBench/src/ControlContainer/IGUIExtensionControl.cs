@@ -1,0 +1,9 @@
+using GraphicLib;
+
+namespace GUIEngine.WorkBench.ControlContainer
+{
+	public interface IGUIExtensionControl
+	{
+		int CLSID{ get;}
+	}
+}

@@ -1,0 +1,8 @@
+namespace GUIEngine.WorkBench.ControlContainer
+{
+    public interface IRegionData
+    {
+        byte[] Data { get; set;}
+        bool Equals(object obj);
+    }
+}

@@ -1,0 +1,12 @@
+ namespace GUIEngine.WorkBench.ControlContainer
+ {
+	/*
+	// specifies the order for matrix  transform operations
+	*/
+	public enum  MatrixOrder
+	{
+		Prepend,
+
+		Append
+	}
+ }

@@ -1,0 +1,10 @@
+namespace GUIEngine.WorkBench.ControlEventArgs
+{
+	/// <summary>
+	/// Summary description for GUIKeyPressEventArgs.
+	/// </summary>
+	public interface IKeyPressEventArgs : IEventArgs
+	{
+		char KeyChar {get;}
+	}
+}

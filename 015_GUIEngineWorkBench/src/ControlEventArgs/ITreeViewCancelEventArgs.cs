@@ -1,0 +1,10 @@
+namespace GUIEngine.WorkBench.ControlEventArgs
+{
+	/// <summary>
+	/// Summary description for GUITreeViewCancelEventArgs.
+	/// </summary>
+	public interface ITreeViewCancelEventArgs : ITreeViewEventArgs
+	{
+        bool Cancel {get;}
+    }
+}

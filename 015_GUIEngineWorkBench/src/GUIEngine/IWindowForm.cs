@@ -1,0 +1,10 @@
+namespace GUIEngine
+{
+    public interface IWindowForm
+    {
+        object WindowForm
+        {
+            get;
+        }
+    }
+}

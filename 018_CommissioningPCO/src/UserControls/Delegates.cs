@@ -1,0 +1,7 @@
+using LogicPCO.blocks;
+
+namespace CommissioningPCO.UserControls
+{
+    public delegate void OnCalcMemOccupationDelegate();
+
+}

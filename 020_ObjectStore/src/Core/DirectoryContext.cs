@@ -1,0 +1,11 @@
+namespace ObjectStore.Core
+{
+    public enum DirectoryContext
+    {
+        DefaultDirectory,
+        UserDirectory,
+        LocalApplicationData,
+        CommonApplicationData,
+        SharedNetworyDirectory,
+    }
+}

@@ -1,0 +1,4 @@
+namespace ObjectStore.ZipLibraryCreator
+{
+	public delegate void OTApplicationDoEvent();
+}

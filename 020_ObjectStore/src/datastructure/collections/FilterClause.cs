@@ -1,0 +1,17 @@
+namespace ObjectStore.datastructure.collections
+{
+    public enum FilterClause
+    {
+        Equals,
+        EqualsIgnoreCase,
+        IsNotEqualTo,
+        BeginsWith,
+        IsNotBeginsWith,
+        Contains,
+        GreaterThan,
+        LessThan,
+        GreaterEqualThan,
+        LessEqualThan,
+        RegEx
+    }
+}

@@ -1,0 +1,8 @@
+namespace ObjectStore.datastructure.collections
+{
+    public enum FilterOperand
+    {
+        And,
+        Or
+    }
+}

@@ -1,0 +1,4 @@
+namespace ObjectStore.events
+{
+	public delegate void OTHandler(OTAppEventArgs message);
+}

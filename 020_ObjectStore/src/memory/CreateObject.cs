@@ -1,0 +1,6 @@
+using System;
+
+namespace ObjectStore.memory
+{
+	public delegate Object CreateObject();
+}

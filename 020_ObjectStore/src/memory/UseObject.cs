@@ -1,0 +1,4 @@
+namespace ObjectStore.memory
+{
+	public delegate void UseObject(object obj, object[] args);
+}

@@ -1,0 +1,8 @@
+namespace ObjectStore.pluginbase
+{
+	public enum ETypeReference
+	{
+		Plugin,
+		BusinessEngine
+	}
+}

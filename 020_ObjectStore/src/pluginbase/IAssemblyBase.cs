@@ -1,0 +1,8 @@
+namespace ObjectStore.pluginbase
+{
+    public interface IAssemblyBase
+    {
+        ManifestFile InternalManifestFile { get; set; }
+
+    }
+}

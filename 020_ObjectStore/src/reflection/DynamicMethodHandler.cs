@@ -1,0 +1,6 @@
+using System.Reflection.Emit;
+
+namespace ObjectStore.reflection
+{
+    public delegate object DynamicInvokeHandler(object target, object[] paramters);
+}

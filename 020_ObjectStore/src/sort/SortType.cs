@@ -1,0 +1,13 @@
+namespace ObjectStore.sort
+{
+	public enum SortType
+	{
+		eUsePropertyOrFieldType,
+		eString,
+		eDoubleOrFloat,
+		eDateTime,
+		eByte,
+		eInteger,
+		eLong,
+	}
+}

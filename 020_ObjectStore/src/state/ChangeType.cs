@@ -1,0 +1,6 @@
+using System;
+
+namespace ObjectStore.state
+{
+	public enum ChangeType { Object, Property };
+}

@@ -1,0 +1,7 @@
+using ObjectStore.state;
+
+
+namespace ObjectStore.state
+{
+	public delegate long ChangedTableSignalDelegate(int StructureID);
+}

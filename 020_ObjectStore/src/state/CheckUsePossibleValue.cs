@@ -1,0 +1,4 @@
+namespace ObjectStore.state
+{
+	public delegate bool CheckUsePossibleValue(string value);
+}

@@ -1,0 +1,7 @@
+namespace ObjectStore.state
+{
+    public interface IExtendedGetItemState
+    {
+        IDescriptableState GetItemState(bool clone);
+    }
+}

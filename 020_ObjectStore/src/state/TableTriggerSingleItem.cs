@@ -1,0 +1,8 @@
+using ObjectStore.state;
+
+
+namespace ObjectStore.state
+{
+	public delegate void TableTriggerSingleItem(int structureID, IDescriptableItemState value);
+
+}

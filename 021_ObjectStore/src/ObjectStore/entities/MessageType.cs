@@ -1,0 +1,9 @@
+namespace ObjectStore.entities
+{
+    public enum MessageType
+    {
+        Error,
+        Warning,
+        Info
+    }
+}

@@ -1,0 +1,10 @@
+namespace SolteLin
+{
+    public enum CompileConfiguration
+    {
+        Both =0,
+        Simulator,
+        Target,
+        NotCompile,
+    }
+}

@@ -1,0 +1,4 @@
+namespace Starter.Helpers
+{
+    public enum FunctionMode { load = 0, save };
+}
