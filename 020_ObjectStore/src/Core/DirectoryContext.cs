@@ -7,5 +7,6 @@ namespace ObjectStore.Core
         LocalApplicationData,
         CommonApplicationData,
         SharedNetworyDirectory,
+        InstallationDirectory,
     }
 }

@@ -10,7 +10,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using ObjectStore.common.security;
 using System.Security.Principal;
 using System.Security.AccessControl;
 using System.Reflection;

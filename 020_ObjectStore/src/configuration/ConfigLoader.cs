@@ -117,8 +117,8 @@ namespace ObjectStore.configuration {
 				}
 
 				// The path is relative to the working directory; for example, the name Theme reads
-				// .\conf\Theme.ini.
-				string sFileName = ".\\conf\\" + sPropertyName + ".ini";
+				// conf/Theme.ini.
+				string sFileName = Path.Combine("conf", sPropertyName + ".ini");
 				if (File.Exists(sFileName) == true) {
 					try {
 						// Only the first line is read, in the system default encoding.

@@ -29,6 +29,10 @@ namespace ObjectStore.configuration
       /// </summary>
       public const string APP_TITLE             = "title";
       /// <summary>
+      /// Name of the application's data folder under the user, common and local data folders.
+      /// </summary>
+      public const string APP_NAME              = "appname";
+      /// <summary>
       /// Version of the application being hosted.
       /// </summary>
       public const string APP_VERSION           = "OTVersion";

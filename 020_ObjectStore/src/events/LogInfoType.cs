@@ -5,7 +5,9 @@ namespace ObjectStore.events
         generic = 0,
         business_action,
         cross_event,
-        plugin_action        
+        plugin_action,
+        INFO,
+        NotificationLog
     }
 
 }

@@ -8,7 +8,6 @@
 using System;
 using System.Diagnostics;
 using System.Reflection;
-using ObjectStore.common.io;
 
 namespace ObjectStore.log
 {

@@ -2,14 +2,10 @@ using System;
 using System.IO;
 using log4net;
 
-using ObjectStore.plugin;
 using ObjectStore.log;
 using ObjectStore.xml;
 using ObjectStore.configuration;
 using ObjectStore.factory;
-using ObjectStore.plugin.impl;
-using ObjectStore.Util;
-using ObjectStore.spy;
 
 namespace ObjectStore.pluginbase
 {

@@ -13,9 +13,9 @@ namespace ObjectStore.pluginbase
     {
         #region Feature Flags
         private const string USE_FLAT_FS = "UseFlatFS";
-        private const string _PLUGINS_PATH = @"Plugins\";
-        private const string _FRAMEWORK_PATH = @"Framework\";
-        private const string _MIGRATION_PATH = @"migrationwizard\";
+        private static readonly string _PLUGINS_PATH = "Plugins" + Path.DirectorySeparatorChar;
+        private static readonly string _FRAMEWORK_PATH = "Framework" + Path.DirectorySeparatorChar;
+        private static readonly string _MIGRATION_PATH = "migrationwizard" + Path.DirectorySeparatorChar;
         private static bool useFlatFS = true;
 
         static ManifestFile()
@@ -269,7 +269,7 @@ namespace ObjectStore.pluginbase
             {
                 string path = Path.Combine(appStartup, pluginBase);
                 path = Path.Combine(path, mFolder);
-                path += (mFolder != "" && path.EndsWith(@"\")) ? "" : @"\";
+                path += (mFolder != "" && path.EndsWith(Path.DirectorySeparatorChar.ToString())) ? "" : Path.DirectorySeparatorChar.ToString();
                 return path;
             }
         }

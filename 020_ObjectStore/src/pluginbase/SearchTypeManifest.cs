@@ -152,7 +152,7 @@ namespace ObjectStore.pluginbase
                                                 // aggiunge ai path di ricerca delle assembly da caricare
                                                 // la subdirectory "Lib" in cui sono memorizzate le assembly
                                                 // di interesse.
-                                                AppDomain.CurrentDomain.AppendPrivatePath(Path.Combine(Path.GetDirectoryName(sMan.PathAbsoluteAssembly), @"Lib\"));
+                                                AppDomain.CurrentDomain.AppendPrivatePath(Path.Combine(Path.GetDirectoryName(sMan.PathAbsoluteAssembly), "Lib"));
                                             }
                                         }
                                         #endregion

@@ -7,8 +7,6 @@
  */
 using System;
 using System.Collections;
-using ObjectStore.state.tree;
-using ObjectStore.state.abstracts;
 
 namespace ObjectStore.state
 {

@@ -5,8 +5,6 @@ using System.Diagnostics;
 using System.Reflection;
 using System.Threading;
 
-using ObjectStore.utility.item;
-using ObjectStore.ExceptionManager;
 
 namespace ObjectStore.state {
 	/// <summary>

@@ -7,6 +7,15 @@ namespace ObjectStore.state
 		Remove = 0x4,
 		AddRemove = Add | Remove,
 		AddChange = Add | Change,
-		ChangeRemove = Change | Remove
+		ChangeRemove = Change | Remove,
+		CreateItem = Add,
+		DeleteItem = Remove,
+		ModifyItem = Change,
+		NEW = Add,
+		SET = Change,
+		DELETE = Remove,
+		LOAD = 0x8,
+		SETKEY = 0x10,
+		UNLOCKED = 0x20
 	}
 }

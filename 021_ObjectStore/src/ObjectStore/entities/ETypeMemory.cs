@@ -39,7 +39,17 @@ namespace ObjectStore.entities
         /// <summary>
         /// The character (G) represents Generic memory
         /// </summary>
-        G = 5
+        G = 5,
+
+        /// <summary>
+        /// Segment names PcoSystem gives to the memory segments of a controller
+        /// (SEG_E_LIST, SEG_F_LIST, SEG_P_LIST, SEG_T_ALL, SEG_X_ALL).
+        /// </summary>
+        Entity = 6,
+        Flag = 7,
+        Parameter = 8,
+        SmallIntegerVariable = 9,
+        BufferVariable = 10
     };
 
     public class ETypeMemoryDetails : EnumDetails<ETypeMemory>

@@ -40,7 +40,6 @@ namespace ObjectStore.entities
     public enum EntryType { Atom, Macroblock, File = 3 }
 
 
-    public enum ETypeMemory { X, T, E, P, F, G }
 
     public enum ETypeOfController { PCO1, PCO1E, PCO1XS, PCO1XSE, PCO2, PCO3,PCOC, PCOE, SUPERNODE, GENERIC, UPC, CPP, PCO5, PCO_COMPACT, MULTICONTR }
     
@@ -66,12 +65,6 @@ namespace ObjectStore.entities
         DoubleArrow
     }
 
-    public enum ETypeBMSDirection
-    {
-        None = 2,
-        InputOutput = 0,
-        Output = 1
-    }
 
     public enum ETypeData
     {
