@@ -1,4 +1,3 @@
-using GraphicLib;
 
 namespace GUIEngine.WorkBench.ControlContainer
 {

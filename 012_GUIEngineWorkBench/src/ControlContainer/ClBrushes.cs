@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 
 namespace GUIEngine.WorkBench.ControlContainer
 {
-	using IBrush = IGUIEngine.IBrush;
 
 	/// <summary>
     /// Summary description for ClBrushes.

@@ -142,7 +142,7 @@ namespace GUIEngine.WorkBench.ControlContainer
             return this.internalObject.ToString();
         }
 
-        public GUIEngine.WorkBench.DialogResult ShowDialog()
+        public GUIEngine.WorkBench.ControlContainer.DialogResult ShowDialog()
         {
             return GUIEngine.WorkBench.ControlContainer.EnumDialogResult.I2W_DialogResult(this.internalObject.ShowDialog());
         }

@@ -1013,7 +1013,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 				Form f = itemControl as Form;
 				f.ShowInTaskbar = false;
 				f.ControlBox = false;
-				f.FormBorderStyle = FormBorderStyle.None;
+				f.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
 			}
 			
 			ClControlItem item = new ClControlItem_Generic(Name, c.Text, Context, Type);
@@ -1751,7 +1751,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 			{
 				ClControlItem item = itemControl as ClControlItem;
 				Content c = dockingManager.Contents.Add(item.Control, item.Text);
-				item.Control.Dock = DockStyle.Fill;
+				item.Control.Dock = System.Windows.Forms.DockStyle.Fill;
 				c.UniqueName = item.Name;
 				item.Content = c;
 				EventHandler eh = new EventHandler(Control_Disposed);

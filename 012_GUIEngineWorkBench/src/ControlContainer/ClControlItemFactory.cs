@@ -1,6 +1,5 @@
 using System;
 
-using GUIEngine.WorkBench.Messages;
 
 namespace GUIEngine.WorkBench.ControlContainer {
     /// <summary>

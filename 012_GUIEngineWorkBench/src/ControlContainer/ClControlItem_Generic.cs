@@ -4,9 +4,6 @@ using System.Windows.Forms;
 
 namespace GUIEngine.WorkBench.ControlContainer
 {
-    using IControlItem_Generic = IGUIEngine.IControlItem_Generic;
-    using IPoint = IGUIEngine.IPoint;
-    using ISize = IGUIEngine.ISize;
 
     /// <summary>
     /// represents a control to add on the container
@@ -196,7 +193,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 				this.Name = uCtrl.Name;
 			
 			Control = uCtrl;
-			if ( control.Dock == DockStyle.None ) control.Dock = DockStyle.Fill;
+			if ( control.Dock == System.Windows.Forms.DockStyle.None ) control.Dock = System.Windows.Forms.DockStyle.Fill;
 			
             this.Context = Context;
 			this.Text = (uCtrl.Text == "" ? uCtrl.Name : uCtrl.Text );

@@ -233,7 +233,7 @@ namespace GUIEngine.WorkBench.ControlContainer
         /// </summary>
         /// <param name="location">Location in the form.</param>
         /// <param name="size">Size of Control.</param>
-        public override void InitForPopulation(GUIEngine.WorkBench.IPoint location, GUIEngine.WorkBench.ISize size)
+        public override void InitForPopulation(GUIEngine.WorkBench.ControlContainer.IPoint location, GUIEngine.WorkBench.ControlContainer.ISize size)
         {
             this.Location = location;
             this.Size = size;
@@ -490,7 +490,7 @@ namespace GUIEngine.WorkBench.ControlContainer
             dragInfo["ID"] = sender.SmallImageIndex;
             //Copying useful information to the dropinfo
             dragInfo["TAG"] = sender.Object;
-            this.GroupBar.DoDragDrop(dragInfo, DragDropEffects.Copy);
+            this.GroupBar.DoDragDrop(dragInfo, System.Windows.Forms.DragDropEffects.Copy);
         }
 
         private ClControlItem_ImageList InternalImageList = null;

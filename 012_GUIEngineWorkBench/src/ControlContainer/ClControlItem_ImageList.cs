@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using ObjectStore.datastructure;
-using GUIEngine.WorkBench.InterfaceContainer;
 using Color=System.Drawing.Color;
 
 namespace GUIEngine.WorkBench.ControlContainer

@@ -393,7 +393,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         public bool ToolBarVisible { get { return PropertyGrid.ToolbarVisible; } set { PropertyGrid.ToolbarVisible = value; } }
 
-        public PropertySort PropertySort { get { return PropertyGrid.PropertySort; } set { PropertyGrid.PropertySort = value; } }
+        public PropertySort PropertySort { get { return EnumPropertySort.I2W_PropertySort(PropertyGrid.PropertySort); } set { PropertyGrid.PropertySort = EnumPropertySort.W2I_PropertySort(value); } }
 
         public bool Enabled { get { return PropertyGrid != null && PropertyGrid.Enabled; } set { if (PropertyGrid != null) PropertyGrid.Enabled = value; } }
     }

@@ -11,7 +11,6 @@ namespace GUIEngine.WorkBench.ControlContainer
 	using System.Windows.Forms.Design;
 
 	using GUIEngine.WorkBench.ControlContainer;
-	using GUIEngine.WorkBench.Reflections;
 
 	/// <summary>
 	/// Summary description for ClControlItem_PropertyTabCollection.

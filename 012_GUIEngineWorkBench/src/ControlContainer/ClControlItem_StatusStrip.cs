@@ -265,8 +265,8 @@ namespace GUIEngine.WorkBench.ControlContainer {
             m_SearchBox.Width = Width;
             m_SearchBox.Height = (this.Control as StatusStrip).Height - 6;
             m_SearchBox.Visible = true;
-            m_SearchBox.BorderStyle = BorderStyle.Fixed3D;
-            m_SearchBox.Anchor = AnchorStyles.Top;
+            m_SearchBox.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            m_SearchBox.Anchor = System.Windows.Forms.AnchorStyles.Top;
             m_SearchBox.Font = new System.Drawing.Font("Small Fonts", 6.75F);
 
             // Set up the auto-complete on the text box to implement the Search Suggest feature.

@@ -1,8 +1,4 @@
 using System;
-using GUIEngine.WorkbenchIterfaces;
-using GUIEngine.WorkbenchIterfaces.ControlContainer;
-using Window=GUIEngine.WorkBench.Window;
-using OTConstraint = GUIEngine.WorkBench.OTConstraint;
 namespace GUIEngine.WorkBench.ControlContainer
 {
 	public class ClControlPaint : IControlPaint

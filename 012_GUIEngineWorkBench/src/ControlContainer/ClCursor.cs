@@ -2,12 +2,11 @@ using System;
 
 
 namespace GUIEngine.WorkBench.ControlContainer {
-	using ICursor = IGUIEngine.ICursor;
 
 	/// <summary>
 	/// Summary description for ClCursor.
 	/// </summary>
-    internal sealed class ClCursor : IGUIEngine.ICursor
+    internal sealed class ClCursor : ICursor
 	{
 		private System.Windows.Forms.Cursor internalObject;
 
@@ -57,7 +56,7 @@ namespace GUIEngine.WorkBench.ControlContainer {
 		/// <summary>
 		/// gets or sets a value indicating the bounding rectangle of the cursor
 		/// </summary>
-		public IGUIEngine.IRectangle Clip 
+		public IRectangle Clip 
 		{ 
 			get
 			{
@@ -84,7 +83,7 @@ namespace GUIEngine.WorkBench.ControlContainer {
 		/// <summary>
 		/// gets a value indicating the hot spot of the cursor
 		/// </summary>
-		public IGUIEngine.IPoint HotSpot 
+		public IPoint HotSpot 
 		{ 
 			get
 			{
@@ -95,7 +94,7 @@ namespace GUIEngine.WorkBench.ControlContainer {
 		/// <summary>
 		/// gets or sets a value indicating the position of the cursor
 		/// </summary>
-		public IGUIEngine.IPoint Position 
+		public IPoint Position 
 		{ 
 			get
 			{
@@ -111,7 +110,7 @@ namespace GUIEngine.WorkBench.ControlContainer {
 		/// <summary>
 		/// gets a value indicating the size of the cursor
 		/// </summary>
-		public IGUIEngine.ISize Size 
+		public ISize Size 
 		{ 
 			get
 			{
@@ -156,7 +155,7 @@ namespace GUIEngine.WorkBench.ControlContainer {
 		/// </summary>
 		/// <param name="sur">surface to be drawn on</param>
 		/// <param name="targetRect">rectangle to be fitted into</param>
-		public void Draw(IGUIEngine.ISurface sur, IGUIEngine.IRectangle targetRect)
+		public void Draw(ISurface sur, IRectangle targetRect)
 		{
 			Surface tmpSur = sur as Surface;
 			ClRectangle tmpDest = targetRect as ClRectangle;
@@ -168,7 +167,7 @@ namespace GUIEngine.WorkBench.ControlContainer {
 		/// </summary>
 		/// <param name="sur">surface to be drawn on</param>
 		/// <param name="targetRect">rectangle to be fitted into</param>
-		public void DrawStretched(IGUIEngine.ISurface sur, IGUIEngine.IRectangle targetRect)
+		public void DrawStretched(ISurface sur, IRectangle targetRect)
 		{
 			Surface tmpSur = sur as Surface;
 			ClRectangle tmpDest = targetRect as ClRectangle;

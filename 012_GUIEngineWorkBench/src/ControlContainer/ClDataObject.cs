@@ -1,8 +1,5 @@
 using System;
 using System.IO;
-using GUIEngine.WorkbenchIterfaces;
-using GUIEngine.WorkbenchIterfaces.ControlContainer;
-using ClsEngineFromDocBuilder;
 namespace GUIEngine.WorkBench.ControlContainer
 {
 	public class ClDataObject : IDataObject

@@ -3,7 +3,6 @@ using System.Drawing.Imaging;
 
 
 namespace GUIEngine.WorkBench.ControlContainer {
-	using IEncoderParameter = IGUIEngine.IEncoderParameter;
 
 	/// <summary>
     /// Summary description for ClEncoderParameter.
@@ -21,7 +20,7 @@ namespace GUIEngine.WorkBench.ControlContainer {
             internalObject = obj;
         }
 
-        public IGUIEngine.IEncoder Encoder 
+        public IEncoder Encoder 
         {
             get
             {
@@ -34,19 +33,19 @@ namespace GUIEngine.WorkBench.ControlContainer {
             }
         }
 
-        public IGUIEngine.EncoderParameterValueType Type 
+        public EncoderParameterValueType Type 
         {
             get
             {
-                return IGUIEngine.EnumEncoderParameterValueType.I2W_EncoderParameterValueType(this.internalObject.Type);
+                return EnumEncoderParameterValueType.I2W_EncoderParameterValueType(this.internalObject.Type);
             }
         }
 
-        public IGUIEngine.EncoderParameterValueType ValueType 
+        public EncoderParameterValueType ValueType 
         {
             get
             {
-                return IGUIEngine.EnumEncoderParameterValueType.I2W_EncoderParameterValueType(this.internalObject.ValueType);
+                return EnumEncoderParameterValueType.I2W_EncoderParameterValueType(this.internalObject.ValueType);
             }
         }
 

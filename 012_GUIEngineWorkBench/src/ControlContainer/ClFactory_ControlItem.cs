@@ -1,5 +1,4 @@
 using System;
-using ToolBox;
 
 namespace GUIEngine.WorkBench.ControlContainer
 {

@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 
 
 namespace GUIEngine.WorkBench.ControlContainer {
-    using IFrameDimension = IGUIEngine.IFrameDimension;
 
     /// <summary>
     /// Summary description for ClFrameDimension.

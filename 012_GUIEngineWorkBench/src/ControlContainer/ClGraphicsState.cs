@@ -2,7 +2,6 @@ using System;
 using System.Drawing.Drawing2D;
 
 namespace GUIEngine.WorkBench.ControlContainer {
-    using IGraphicsState = IGUIEngine.IGraphicsState;
 
     /// <summary>
     /// Summary description for ClGraphicsState.

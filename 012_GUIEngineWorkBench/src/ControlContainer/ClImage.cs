@@ -1,11 +1,7 @@
-using IGUIEngine;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using PixelFormat = IGUIEngine.PixelFormat;
-using GraphicsUnit = IGUIEngine.GraphicsUnit;
-using RotateFlipType = IGUIEngine.RotateFlipType;
 
 namespace GUIEngine.WorkBench.ControlContainer
 {

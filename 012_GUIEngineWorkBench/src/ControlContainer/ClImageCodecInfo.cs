@@ -1,8 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using GUIEngine.WorkbenchIterfaces;
-using GUIEngine.WorkbenchIterfaces.ControlContainer;
-using ClsEngineFromDocBuilder;
 namespace GUIEngine.WorkBench.ControlContainer
 {
 	internal class ClImageCodecInfo : IImageCodecInfo

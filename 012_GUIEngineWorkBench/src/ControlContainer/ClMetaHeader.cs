@@ -4,7 +4,6 @@ using System.Drawing.Imaging;
 
 namespace GUIEngine.WorkBench.ControlContainer
 {
-    using IMetaHeader = IGUIEngine.IMetaHeader;
 
     /// <summary>
     /// represents the MetaHeader of a metafile.

@@ -1,4 +1,3 @@
-using IGUIEngine;
 using System.Drawing.Drawing2D;
 
 namespace GUIEngine.WorkBench.ControlContainer

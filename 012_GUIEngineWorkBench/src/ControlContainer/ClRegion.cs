@@ -1,5 +1,4 @@
 using System;
-using IGUIEngine;
 using System.Drawing;
 
 namespace GUIEngine.WorkBench.ControlContainer

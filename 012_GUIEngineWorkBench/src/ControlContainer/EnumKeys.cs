@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using GUIEngine.View.CrystalControl.ObjectTypeAdministrator.Forms.Editors;
 
 namespace GUIEngine.WorkBench.ControlContainer
 {

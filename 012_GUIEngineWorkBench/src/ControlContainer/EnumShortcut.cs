@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using Crownwood.Magic.Docking;
 
 
 namespace GUIEngine.WorkBench.ControlContainer

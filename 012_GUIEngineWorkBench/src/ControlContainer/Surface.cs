@@ -1,5 +1,4 @@
 using System;
-using ZuInterface;
 
 namespace GUIEngine.WorkBench.ControlContainer
 {
@@ -38,6 +37,7 @@ namespace GUIEngine.WorkBench.ControlContainer
                 System.Windows.Forms.Control c = (System.Windows.Forms.Control)o;
                 this.internalObject = c.CreateGraphics();
             }
+#if WRAPPER_CONTROLS // the wrapper controls (ClPanel, DocumentControl, ...) are not in the sources
             else if (o is IBaseControl)
             {
                 IBaseControl ctl = (IBaseControl)o;
@@ -49,6 +49,7 @@ namespace GUIEngine.WorkBench.ControlContainer
                     this.internalObject = oNative.CreateGraphics();
                 }
             }
+#endif
         }
 
         //Image Surfece

@@ -2,6 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using MouseButtons = System.Windows.Forms.MouseButtons;
+using DragDropEffects = System.Windows.Forms.DragDropEffects;
 
 using GUIEngine.WorkBench.ControlContainer;
 
@@ -417,6 +419,7 @@ namespace GUIEngine.WorkBench.ControlEventArgs
 		}
 	}
 		
+#if WRAPPER_CONTROLS // ClControl, the IControl wrapper, is not in the sources; nothing creates these args
 	public class ClControlEventArgs: IEventArgs, IControlEventArgs
 	{
 		private System.Windows.Forms.ControlEventArgs baseEvent;
@@ -452,6 +455,7 @@ namespace GUIEngine.WorkBench.ControlEventArgs
 			}
 		}
 	}
+#endif
 
 	public class ClCancelEventArgs: ClEventArgs, ICancelEventArgs
 	{

@@ -11,6 +11,7 @@ using GUIEngine.WorkBench.ControlEventArgs;
 using Crownwood.DotNetMagic.Docking;
 using TabPage = Crownwood.DotNetMagic.Controls.TabPage;
 using TabControl = Crownwood.DotNetMagic.Controls.TabControl;
+using DockStyle = System.Windows.Forms.DockStyle;
 
 namespace GUIEngine.WorkBench.DocumentContainer
 {
@@ -185,16 +186,20 @@ namespace GUIEngine.WorkBench.DocumentContainer
 						if (item.Document.InnerForm is Panel)
 							(item.Document.InnerForm as Panel).Show();
 
+#if WRAPPER_CONTROLS // the wrapper controls (ClPanel, DocumentControl, ...) are not in the sources
 						else if (item.Document.InnerForm is ClPanel)
 							(item.Document.InnerForm as ClPanel).Show();
+#endif
 
 						TabPage tp = GetTabPage(item);
 						if (tp != null)
 						{
 							if (item.Document.InnerForm is Panel)
 								(item.Document.InnerForm as Panel).Size = tp.Size;
+#if WRAPPER_CONTROLS
 							else if (item.Document.InnerForm is ClPanel)
 								(item.Document.InnerForm as ClPanel).Size = tp.Size;
+#endif
 						}
 					}
 					catch (Exception)
@@ -217,16 +222,20 @@ namespace GUIEngine.WorkBench.DocumentContainer
 						if (item.Document.InnerForm is Panel)
 							(item.Document.InnerForm as Panel).Show();
 
+#if WRAPPER_CONTROLS
 						else if (item.Document.InnerForm is ClPanel)
 							(item.Document.InnerForm as ClPanel).Show();
+#endif
 
 						TabPage tp = GetTabPage(item);
 						if (tp != null)
 						{
 							if (item.Document.InnerForm is Panel)
 								(item.Document.InnerForm as Panel).Size = tp.Size;
+#if WRAPPER_CONTROLS
 							else if (item.Document.InnerForm is ClPanel)
 								(item.Document.InnerForm as ClPanel).Size = tp.Size;
+#endif
 						}
 						else
 							AddTab(item);
@@ -255,16 +264,20 @@ namespace GUIEngine.WorkBench.DocumentContainer
 						if (item.Document.InnerForm is Panel)
 							(item.Document.InnerForm as Panel).Show();
 
+#if WRAPPER_CONTROLS
 						else if (item.Document.InnerForm is ClPanel)
 							(item.Document.InnerForm as ClPanel).Show();
+#endif
 
 						TabPage tp = GetTabPage(item);
 						if (tp != null)
 						{
 							if (item.Document.InnerForm is Panel)
 								(item.Document.InnerForm as Panel).Size = tp.Size;
+#if WRAPPER_CONTROLS
 							else if (item.Document.InnerForm is ClPanel)
 								(item.Document.InnerForm as ClPanel).Size = tp.Size;
+#endif
 						}
 						else
 							AddTab(item);
@@ -1050,7 +1063,9 @@ namespace GUIEngine.WorkBench.DocumentContainer
 							{
 								object treeItem = item.Document.InnerForm;
 								bool mustReaddPage = true;
+#if WRAPPER_CONTROLS
 								if (treeItem is ClPanel) mustReaddPage = (treeItem as ClPanel).IsDisposed;
+#endif
 								if (treeItem is Panel) mustReaddPage = (treeItem as Panel).IsDisposed;
 								if (treeItem != null && !mustReaddPage)
 								{

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using GUIEngine.WorkBench;
 using GUIEngine.WorkBench.ControlContainer;
 using GUIEngine.WorkBench.DocumentContainer;
-using GUIEngine.WorkBench.TabContainer;
 
 
 namespace GUIEngine {
@@ -138,6 +137,7 @@ namespace GUIEngine {
 			return new ClControlItem_ListViewSubItem();
 		}
 
+#if WRAPPER_CONTROLS // factories of wrapper classes that are not in the sources (ClPanel, ClButton, Document, ...) or stay out of the build; nothing calls them
 		public IOTDocument NewOTDocument() {
 			return new OTDocument();
 		}
@@ -157,11 +157,13 @@ namespace GUIEngine {
 		public IPanel NewPanelGraph(object controlToAdd) {
 			return new PanelGraph(controlToAdd);
 		}
+#endif
 
 		public IBitmap NewBitmap(IImage source, ISize size) {
 			return new ClBitmap(source, size);
 		}
 
+#if WRAPPER_CONTROLS
 		public IControlCollection NewControlCollection(object parentControl) {
 			return new ClControlCollection(parentControl);
 		}
@@ -173,6 +175,7 @@ namespace GUIEngine {
 		public IPictureBox NewPictureBox() {
 			return new ClPictureBox();
 		}
+#endif
 
 		public IPoint NewPoint() {
 			return new ClPoint();
@@ -218,10 +221,12 @@ namespace GUIEngine {
 			return new ClRectangleF(x, y, width, height);
 		}
 
+#if WRAPPER_CONTROLS
 		public ISurface NewSurface(IDocument doc) {
 			Document ot_doc = doc as Document;
 			return new Surface(ot_doc.CreateGraphics());
 		}
+#endif
 
 		public ISurface NewSurface(IBitmap bitmap) {
 			return new Surface(bitmap);
@@ -279,9 +284,11 @@ namespace GUIEngine {
 			return new ClColor(objColor);
 		}
 
+#if WRAPPER_CONTROLS
 		public IControl NewControl() {
 			return new ClControl();
 		}
+#endif
 
 		public IFont NewFont(string fontName, float fontSize) {
 			return new ClFont(fontName, fontSize);
@@ -317,6 +324,7 @@ namespace GUIEngine {
 			return new ClIcon(fileName);
 		}
 
+#if WRAPPER_CONTROLS
 		public IMainMenu NewMainMenu() {
 			return new ClMainMenu();
 		}
@@ -324,6 +332,7 @@ namespace GUIEngine {
 		public IMenuItem NewMenuItem(string menuItemText) {
 			return new ClMenuItem(menuItemText);
 		}
+#endif
 
 		public IControlPaint NewControlPaint() {
 			return new ClControlPaint();
@@ -354,30 +363,37 @@ namespace GUIEngine {
 			return new ClCursors();
 		}
 
+#if WRAPPER_CONTROLS
 		public IPanel NewPanel(string Name, string Text, string Context){
 			return new ClPanel(Name, Text, Context);
 		}
+#endif
 
 		public IColorConverter NewColorConverter(){
 			return new ClColorConverter();
 		}
 
+#if WRAPPER_CONTROLS
 		public IStatusBarPanel NewStatusBarPanel(){
 			return new ClStatusBarPanel();
 		}
+#endif
 
 		public IScreen NewScreen(){
 			return new ClScreen();
 		}
 
+#if WRAPPER_CONTROLS
 		public IStatusBar NewStatusBar(){
 			return new ClStatusBar();
 		}
+#endif
 
 		public IBox NewBox(){
 			return new Box();
 		}
 
+#if WRAPPER_CONTROLS
 		public IPluginApplication NewPluginApplication(){
 			return new ClPluginApplication();
 		}
@@ -389,6 +405,7 @@ namespace GUIEngine {
 		public ITextBox NewTextBox(){
 			return new ClTextBox();
 		}
+#endif
 
 		public IFontConverter NewFontConverter(){
 			return new ClFontConverter();
@@ -398,6 +415,7 @@ namespace GUIEngine {
 			return new ClSystemInformation();
 		}
 
+#if WRAPPER_CONTROLS
 		public IButton NewButton(){
 			return new ClButton();
 		}
@@ -413,6 +431,7 @@ namespace GUIEngine {
 		public ILabel NewLabel(){
 			return new ClLabel();
 		}
+#endif
 
 		public IControlItem_PropertyGrid NewPropertyGrid(){
 			return new ClControlItem_PropertyGrid();
@@ -434,9 +453,11 @@ namespace GUIEngine {
 			return new ClControlItem_TreeNode();
 		}	
 
+#if WRAPPER_CONTROLS
 		public IListBox NewListBox(){
 			return new ClListBox();
 		}			
+#endif
 		
 
 	}

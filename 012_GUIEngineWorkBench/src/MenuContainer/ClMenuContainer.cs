@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using IGUIEngine;
 using System.Resources;
 using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Common;
@@ -410,12 +409,14 @@ namespace GUIEngine.WorkBench.MenuContainer
                         (contextControl as System.Windows.Forms.Control).ContextMenuStrip = item.Component as ContextMenuStrip;
                     else if (contextControl is ControlContainer.ClControlItem)
                         (contextControl as ControlContainer.ClControlItem).Control.ContextMenuStrip = item.Component as ContextMenuStrip;
+#if WRAPPER_CONTROLS // the wrapper controls (ClPanel, DocumentControl, ...) are not in the sources
                     else if (contextControl is ControlContainer.IBaseControl)
                     {
                             ControlContainer.DocumentControl innerControl =
                                 (contextControl as ControlContainer.IBaseControl).InnerControl as ControlContainer.DocumentControl;
                             innerControl.NativeObject.ContextMenuStrip = item.Component as ContextMenuStrip;
                     }
+#endif
                 break;
                 }
             }

@@ -1,5 +1,4 @@
 using System;
-using IGUIEngine;
 using System.ComponentModel;
 using System.Windows.Forms;
 

@@ -5,6 +5,9 @@ using System.Collections;
 using ObjectStore;
 using GUIEngine.WorkBench.ControlContainer;
 using GUIEngine.WorkBench.ControlEventArgs;
+using Keys = System.Windows.Forms.Keys;
+using Shortcut = System.Windows.Forms.Shortcut;
+using DockStyle = System.Windows.Forms.DockStyle;
 
 namespace GUIEngine.WorkBench.MenuContainer
 {

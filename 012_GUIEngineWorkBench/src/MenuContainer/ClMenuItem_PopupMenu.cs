@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using GUIEngine.WorkBench.ControlContainer;
+using Keys = System.Windows.Forms.Keys;
 
 namespace GUIEngine.WorkBench.MenuContainer
 {

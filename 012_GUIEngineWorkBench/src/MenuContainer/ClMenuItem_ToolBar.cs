@@ -5,6 +5,8 @@ using System.Windows.Forms;
 
 using GUIEngine.WorkBench.ControlContainer;
 using GUIEngine.WorkBench.ControlEventArgs;
+using Keys = System.Windows.Forms.Keys;
+using ComboBoxStyle = System.Windows.Forms.ComboBoxStyle;
 #pragma warning disable 618
 namespace GUIEngine.WorkBench.MenuContainer
 {
@@ -445,6 +447,7 @@ namespace GUIEngine.WorkBench.MenuContainer
 			return false;
 		}
 
+#if WRAPPER_CONTROLS // ClListBox, the IListBox wrapper, is not in the sources; nothing calls this
 		public IListBox ComboItemGetListBox(string Name)
 		{
 			ToolStripItem[] tlbSIS = null;
@@ -465,6 +468,7 @@ namespace GUIEngine.WorkBench.MenuContainer
 			}
 			return null;
 		}
+#endif
 
 		public void ComboSetSelectedItem(string name, int itemID)
 		{

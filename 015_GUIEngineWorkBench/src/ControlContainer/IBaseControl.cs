@@ -1,4 +1,3 @@
-using GUIEngine.WorkBench.ControlActivity;
 using GUIEngine.WorkBench.ControlContainer;
 
 namespace GUIEngine.WorkBench.ControlContainer

@@ -1,8 +1,6 @@
 using System;
 using System.Drawing.Design;
 using System.ComponentModel.Design;
-using ObjectStore.Interface;
-using GUIEngine.ObjectsHelper;
 
 namespace GUIEngine.WorkBench.ControlContainer
 {

@@ -4,7 +4,6 @@ using System.ComponentModel.Design.Serialization;
 
 using System.Security.Permissions;
 
-using ObjectStore.Interface;
 
 namespace GUIEngine.WorkBench.ControlContainer
 {

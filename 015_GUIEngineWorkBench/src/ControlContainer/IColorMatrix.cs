@@ -1,7 +1,6 @@
 using System;
 using System.Drawing.Imaging;
 
-using ObjectStore.Interface;
 
 namespace GUIEngine.WorkBench.ControlContainer
 {

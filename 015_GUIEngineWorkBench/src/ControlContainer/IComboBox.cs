@@ -1,6 +1,5 @@
 using System;
 
-using ObjectStore.Interface;
 
 namespace GUIEngine.WorkBench.ControlContainer
 {
@@ -385,7 +384,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         System.String ValueMember { get; set; }
 
-        event ObjectStore.Interface.EventValueMemberChanged ValueMemberChanged;
+        event EventValueMemberChanged ValueMemberChanged;
 
         System.Boolean Visible { get; set; }
 

@@ -1,7 +1,5 @@
 using System;
 
-using GraphicLib;
-using ObjectStore.Interface;
 using System.ComponentModel;
 
 namespace GUIEngine.WorkBench.ControlContainer

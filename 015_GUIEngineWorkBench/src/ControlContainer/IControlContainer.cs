@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GraphicLib;
-using ObjectStore.Interface;
-using GUIEngine.ObjectsHelper;
 
 namespace GUIEngine.WorkBench.ControlContainer
 { 

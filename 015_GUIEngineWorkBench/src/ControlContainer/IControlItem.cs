@@ -1,4 +1,3 @@
-using ObjectStore.Interface;
 
 namespace GUIEngine.WorkBench.ControlContainer
 {

@@ -1,6 +1,5 @@
 using System;
 
-using ObjectStore.Interface;
 
 namespace GUIEngine.WorkBench.ControlContainer
 {

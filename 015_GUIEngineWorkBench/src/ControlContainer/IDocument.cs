@@ -1,6 +1,4 @@
 using System;
-using GraphicLib;
-using GUIEngine.WorkBench.FactoryLib;
 namespace GUIEngine.WorkBench.ControlContainer
 {
 	public interface IDocument

@@ -1,7 +1,4 @@
 using System;
-using GraphicLib;
-using AttributesLib;
-using GUIEngine.WorkBench.FactoryLib;
 namespace GUIEngine.WorkBench.ControlContainer
 {
 	public interface IDocumentControl : IControlItem

@@ -1,5 +1,4 @@
 using System.Drawing;
-using IForms;
 using ObjectStore;
 namespace GUIEngine.WorkBench.ControlContainer
 {

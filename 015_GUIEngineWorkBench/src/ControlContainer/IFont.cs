@@ -1,5 +1,4 @@
 using System;
-using GraphicLib;
 namespace GUIEngine.WorkBench.ControlContainer
 {
 	public interface IFont

@@ -1,4 +1,3 @@
-using GraphicLib;
 using System.Reflection;
 
 namespace GUIEngine.WorkBench.ControlContainer

@@ -1,6 +1,5 @@
  using System.Drawing;
 
- using GUIEngine.ObjectData;
 
  namespace GUIEngine.WorkBench.ControlContainer
  {

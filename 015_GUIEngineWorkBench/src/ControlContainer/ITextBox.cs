@@ -3,7 +3,6 @@
  using System.Drawing;
  using System.Drawing.Drawing2D;
 
- using GUIEngine.ObjectData;
 
  namespace GUIEngine.WorkBench.ControlContainer
  {

@@ -14,6 +14,7 @@
 		Rotate180FlipY,
 		Rotate90FlipX,
 		Rotate180FlipX,
-		Rotate90FlipY
+		Rotate90FlipY,
+		RotateNoneFlipNone = Rotate180FlipXY, Rotate90FlipNone = Rotate270FlipXY, Rotate270FlipNone = Rotate90FlipXY, RotateNoneFlipX = Rotate180FlipY, Rotate270FlipX = Rotate90FlipY
 	}
  }

@@ -115,6 +115,7 @@ namespace GUIEngine.WorkBench.ControlEventArgs
         /// Vertical
         /// </summary>
         VerticalScroll = 1,
+        Horizontal = HorizontalScroll, Vertical = VerticalScroll,
     }
 
     /// <summary>

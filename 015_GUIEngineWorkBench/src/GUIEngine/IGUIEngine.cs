@@ -24,6 +24,7 @@ namespace GUIEngine
 
         bool BindEventData(object pluginObject, string controlName, string eventName, string methodName);
 
+#if WRAPPER_CONTROLS // factories of wrapper classes that are not in the sources (ClPanel, ClButton, Document, ...) or stay out of the build; nothing calls them
         IDocument NewDocument();
 
         IOTDocument NewOTDocument();
@@ -41,6 +42,7 @@ namespace GUIEngine
         IPanel NewPanel(string Name, string Text, string Context);
 
         IControlCollection NewControlCollection(object parentControl);
+#endif
 
         IPoint NewPoint();
 
@@ -64,7 +66,9 @@ namespace GUIEngine
 
         IRectangleF NewRectangleF(float x, float y, float width, float height);
 
+#if WRAPPER_CONTROLS
         ISurface NewSurface(IDocument doc);
+#endif
 
         ISurface NewSurface(IBitmap bitmap);
 
@@ -96,7 +100,9 @@ namespace GUIEngine
 
         IColor NewColor(object objColor);
 
+#if WRAPPER_CONTROLS
         IControl NewControl();
+#endif
 
         IFont NewFont(string fontName, float fontSize);
 
@@ -114,9 +120,11 @@ namespace GUIEngine
 
         IIcon NewIcon(string fileName);
 
+#if WRAPPER_CONTROLS
         IMainMenu NewMainMenu();
 
         IMenuItem NewMenuItem(string menuItemText);
+#endif
 
         IControlPaint NewControlPaint();
 
@@ -134,33 +142,41 @@ namespace GUIEngine
 
         IColorConverter NewColorConverter();
 
+#if WRAPPER_CONTROLS
         IStatusBarPanel NewStatusBarPanel();
 
         IStatusBar NewStatusBar();
+#endif
 
         IBox NewBox();
 
         IScreen NewScreen();
 
+#if WRAPPER_CONTROLS
         IPluginApplication NewPluginApplication();
 
         IDocumentControl NewDocumentControl();
 
         ITextBox NewTextBox();
+#endif
 
         IFontConverter NewFontConverter();
 
         ISystemInformation NewSystemInformation();
 
+#if WRAPPER_CONTROLS
         IButton NewButton();
 
         IComboBox NewComboBox();
 
         IGroupBox NewGroupBox();
+#endif
 
         IControlItem_PropertyGrid NewPropertyGrid();
 
+#if WRAPPER_CONTROLS
         ILabel NewLabel();
+#endif
 
         IColorDialog NewColorDialog();
 
@@ -170,7 +186,9 @@ namespace GUIEngine
 
         IControlItem_TreeNode NewTreeNode();
 
+#if WRAPPER_CONTROLS
         IListBox NewListBox();
+#endif
 
         IControlItem_ListViewItem NewListViewItem();
 

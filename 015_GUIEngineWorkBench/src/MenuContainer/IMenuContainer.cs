@@ -365,7 +365,9 @@ namespace GUIEngine.WorkBench.MenuContainer
 		
     bool ComboItemSetListBox(string Name, GUIEngine.WorkBench.ControlContainer.IListBox lb);
 		
+#if WRAPPER_CONTROLS // ClListBox, the IListBox wrapper, is not in the sources; nothing calls this
     GUIEngine.WorkBench.ControlContainer.IListBox ComboItemGetListBox(string Name);
+#endif
 		
     void ComboSetSelectedItem(string name, int itemID);
 		

@@ -1,0 +1,15 @@
+using System;
+namespace GUIEngine.WorkBench.ControlContainer
+{
+    public interface IVScrollProperties
+    {
+        bool Enabled { get; set; }
+        int LargeChange { get; set; }
+        int Maximum { get; set; }
+        int Minimum { get; set; }
+        int SmallChange { get; set; }
+        int Value { get; set; }
+        bool Visible { get; set; }
+        Type GetType();
+    }
+}
