@@ -247,7 +247,7 @@ namespace PLC
         {
             string longName = null;
             shortName = shortName.ToLowerInvariant();
-            foreach (System.Globalization.CultureInfo culture in System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.InstalledWin32Cultures))
+            foreach (System.Globalization.CultureInfo culture in System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.AllCultures))
             {
                 if (culture.TwoLetterISOLanguageName == shortName)
                 {
@@ -337,7 +337,7 @@ namespace PLC
 		{
             if (this.myModel != null)
             {
-                foreach (System.Globalization.CultureInfo cultureAvaible in System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.InstalledWin32Cultures))
+                foreach (System.Globalization.CultureInfo cultureAvaible in System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.AllCultures))
                 {
                     if (cultureAvaible.EnglishName == culture)
                     {
@@ -667,7 +667,7 @@ namespace PLC
 			}
 
 			bool found=false;
-			foreach(System.Globalization.CultureInfo cultureAvaible in System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.InstalledWin32Cultures))
+			foreach(System.Globalization.CultureInfo cultureAvaible in System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.AllCultures))
 			{
                 if (cultureAvaible.EnglishName == this.myView.getSelectedCulture())
 				{

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Crownwood.Magic.Docking;
 
 namespace PLC
 {

@@ -85,7 +85,7 @@ namespace PLC
 			disableConvert();
 			
 			//Fill culture combobox
-			foreach (CultureInfo ci in CultureInfo.GetCultures(CultureTypes.InstalledWin32Cultures))
+			foreach (CultureInfo ci in CultureInfo.GetCultures(CultureTypes.AllCultures))
 			{
 				// The control receives English names and updateGui selects by English name, so
 				// both sides must use EnglishName.

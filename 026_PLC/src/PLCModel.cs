@@ -382,7 +382,7 @@ namespace PLC
 			#region check current Culture
 			bool isCultureValid=false;
 			// A culture counts as valid when an installed culture has the same English name.
-			foreach (CultureInfo ci in CultureInfo.GetCultures(CultureTypes.InstalledWin32Cultures))
+			foreach (CultureInfo ci in CultureInfo.GetCultures(CultureTypes.AllCultures))
 			{
 				if(ci.EnglishName==culture.EnglishName)
 					isCultureValid=true;

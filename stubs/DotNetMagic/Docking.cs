@@ -87,7 +87,7 @@ namespace Crownwood.DotNetMagic.Docking
             this.dm = dm; State = state;
             Dock = Splitter.Dock = state == State.DockLeft ? DockStyle.Left : state == State.DockRight ? DockStyle.Right : state == State.DockTop ? DockStyle.Top : DockStyle.Bottom;
             Size = new Size(220, 160);
-            var hide = new Button { Text = "\u00d7", Dock = DockStyle.Right, Width = 18, FlatStyle = FlatStyle.Flat };
+            var hide = new Label { Text = "\u00d7", Dock = DockStyle.Right, Width = 16, TextAlign = ContentAlignment.MiddleCenter };
             hide.Click += (s, e) => { if (Active != null) dm.HideContent(Active); };
             caption.Controls.Add(hide);
             Controls.Add(Tabs);
