@@ -125,6 +125,7 @@ namespace logEditor_middlelevel
 
         /* return values */
         public const ushort RETVAL_OK                     			=0;
+        public const ushort ERROR_FREE                    			=RETVAL_OK;
         public const ushort RETVAL_ERROR                  			=1;        
         public const ushort FLASH_SIZE_REQUIRED               		=21;
         

@@ -181,6 +181,8 @@ namespace driver_pco_middlelevel
         [DllImport(DLLNAME, CharSet = CharSet.Ansi)]
         private static extern ushort PCOS_Get_ListModem(ushort inizio_lista, ref ushort fine_lista, IntPtr NameModem);
         [DllImport(DLLNAME)]
+        private static extern ushort Raw_USB_LogConvert(IntPtr filePath);
+        [DllImport(DLLNAME)]
         private static extern ushort PCOS_Remoto_Init(ushort Remoto_passwd, ushort Pco_adr, byte[] NameModem, byte[] DialNumber);
 
         static Hashtable htable = new Hashtable();
@@ -380,7 +382,7 @@ namespace driver_pco_middlelevel
             return retval;
         }
 
-        public ushort Get_Variable(int vaddr, byte vlength, byte vbitposition, bool signed, out uint vvalue)
+        public ushort Get_Variable(int vaddr, byte vlength, byte vbitposition, bool signed, ref uint vvalue)
         {
             uint val;
             retval = Raw_Get_Variable(vaddr, vlength, vbitposition, vlength, out val);
@@ -1020,6 +1022,13 @@ namespace driver_pco_middlelevel
         {
             retval=PCOS_Remoto_Init(Remoto_passwd,Pco_adr,NameModem,DialNumber);
                Check("Remoto_Init", retval, new string[] { Remoto_passwd.ToString(), Pco_adr.ToString(),NameModem.ToString(),DialNumber.ToString() });
+            return retval;
+        }
+
+        public ushort USB_LogConvert(string filePath)
+        {
+            retval = Raw_USB_LogConvert(System.Runtime.InteropServices.Marshal.StringToBSTR(filePath));
+            Check("USB_LogConvert", retval, new string[] { filePath });
             return retval;
         }
 

@@ -121,7 +121,7 @@ namespace driver_pco_middlelevel
             return 0;
         }
 
-        public ushort Get_Variable(int vaddr, byte vlength, byte vbitposition, bool signed, out uint vvalue)
+        public ushort Get_Variable(int vaddr, byte vlength, byte vbitposition, bool signed, ref uint vvalue)
         {
             vvalue = 0;
 
