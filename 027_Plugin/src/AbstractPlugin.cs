@@ -48,7 +48,7 @@ namespace Plugin {
         // Handling for undo/redo actions
         private static bool onUndoRedo = false;
         private static string onUndoRedo_RaisingContext = string.Empty;
-        private static int onUndoRedo_RelatedDocument = Constants.GLOBAL_UNDOREDO;
+        private static int onUndoRedo_RelatedDocument = Executor.Constants.GLOBAL_UNDOREDO;
         private static GenericItemReference onUndoRedo_RelatedDocument_Ref = null;
         private static ChangeDictionary undoRedoData = new ChangeDictionary();
         public static event UndoRedoNotificationDelegate OnBeginUndoRedo;
@@ -115,6 +115,15 @@ namespace Plugin {
         /// Subscribes plugin events
         /// </summary>
         public abstract void EventSubscription();
+
+        /// <summary>
+        /// Returns the control that an IDEComponents item with a PluginReference to this plugin
+        /// asks for by its control type; null when the plugin offers none
+        /// </summary>
+        public virtual IControlItem GetControlInstance(int controlType)
+        {
+            return null;
+        }
 
         // Handler on first undo/redo operation event
         private static void ManageStartUndoRedo(OTAppEventArgs e)
@@ -620,7 +629,7 @@ namespace Plugin {
             int iRes = myPluginManager.Executor.Undo(sContext, oDocument, oHashParam);
 
             //If undo action has been executed with success
-            if (iRes == (int)Constants.EXECUTOR_OK) {
+            if (iRes == (int)Executor.Constants.EXECUTOR_OK) {
                 //Send a refresh to the plugin
                 Refresh(oHashParam, "UNDO");
             }
@@ -643,7 +652,7 @@ namespace Plugin {
             int iRes = myPluginManager.Executor.Redo(sContext, oDocument, oHashParam);
 
             //If redo action has been executed with success
-            if (iRes == (int)Constants.EXECUTOR_OK) {
+            if (iRes == (int)Executor.Constants.EXECUTOR_OK) {
                 //Send a refresh to the plugin
                 Refresh(oHashParam, "UNDO");
             }
@@ -691,7 +700,7 @@ namespace Plugin {
             int iRes = myPluginManager.Executor.Cut(sContext, oDocument, sBusinessEngine, oHashParam);
 
             //If cut action has been executed with success
-            if (iRes == (int)Constants.EXECUTOR_OK) {
+            if (iRes == (int)Executor.Constants.EXECUTOR_OK) {
                 //Send a refresh to the plugin
                 this.Refresh(oHashParam, "CUT");
             }
@@ -715,7 +724,7 @@ namespace Plugin {
             int iRes = myPluginManager.Executor.Copy(sContext, oDocument, sBusinessEngine, oHashParam);
 
             //If copy action has been executed with success
-            if (iRes == (int)Constants.EXECUTOR_OK) {
+            if (iRes == (int)Executor.Constants.EXECUTOR_OK) {
                 //Send a refresh to the plugin
                 this.Refresh(oHashParam, "COPY");
             }
@@ -739,7 +748,7 @@ namespace Plugin {
             int iRes = myPluginManager.Executor.Paste(sContext, oDocument, sBusinessEngine, oData, newClonedCopy);
 
             //If paste action has been executed with success
-            if (iRes == (int)Constants.EXECUTOR_OK) {
+            if (iRes == (int)Executor.Constants.EXECUTOR_OK) {
                 //Send a refresh to the plugin
                 this.Refresh((object)oData, "PASTE");
             }

@@ -7,16 +7,12 @@ using ObjectStore;
 using ObjectStore.configuration;
 using ObjectStore.factory;
 using ObjectStore.xml;
-using ObjectStore.objbase.applicationbase;
 using ObjectStore.dictionary;
 using ObjectStore.pluginbase;
-using ObjectStore.utils.localization;
 using GUIEngine.WorkBench;
 using System.Drawing;
 using System.IO;
 using GUIEngine;
-using GUIEngine.WorkBench.Interfaces;
-using PluginInterfaceLib;
 using GUIEngine.WorkBench.ControlContainer;
 using GUIEngine.WorkBench.MenuContainer;
 using System.Collections.Generic;
@@ -414,56 +410,6 @@ namespace Plugin
 						}
 					}
 			
-				}
-			}
-		}
-		
-		private CONSTANTS.CONTROLS GetEnumFromValue(string attributeValue)
-		{
-			short shortResult = ToShort(attributeValue, 0);
-			switch(shortResult)
-			{
-				
-				case 1: // treeview
-				{
-					return CONSTANTS.CONTROLS.TREEVIEW;
-					
-				}
-				case 2: // listview
-				{
-					return CONSTANTS.CONTROLS.LISTVIEW;
-				}
-				case 3: // group panel
-				{
-					return CONSTANTS.CONTROLS.GROUPBARV2;
-				}
-				case 4: // image list
-				{
-					return CONSTANTS.CONTROLS.TREEVIEW;
-				}
-				case 5:
-				{
-					return CONSTANTS.CONTROLS.PROPGRID;
-				}
-				case 6:
-				{
-					return CONSTANTS.CONTROLS.PROGRESSBAR;
-				}
-				case 7: // generic control
-				{
-					return CONSTANTS.CONTROLS.GENERIC;
-				}
-				case 9:
-				{
-					return CONSTANTS.CONTROLS.TERMINAL;
-				}
-				case 11:
-				{
-					return CONSTANTS.CONTROLS.STATUSSTRIP;
-				}
-				default:
-				{
-					return CONSTANTS.CONTROLS.GENERIC;
 				}
 			}
 		}

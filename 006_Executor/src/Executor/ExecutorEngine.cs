@@ -135,12 +135,12 @@ namespace Executor
             PluginTypes.AvailableBusinessEngine me = null;
 
             //AT-01736
-            if (colAvailableBE.TryGetValue(name, out me))
+            if ((me = colAvailableBE.Find(name)) != null)
             {
                 if (!me.InternalManifestFile.IsStarting)
                 {
                     me.InternalManifestFile.IsStarting = true;
-                    if (!me.InternalManifestFile.HasBeenMadeInitialization)
+                    if (!me.InternalManifestFile.IsStarted)
                         me.Instance.Initialize(me.InternalManifestFile);
 
                     me.InternalManifestFile.HasBeenMadeInitialization = true;
@@ -1288,6 +1288,7 @@ namespace Executor
 
                                 tmpNew.InternalManifestFile.IsStarted = false;                             
                                 colAvailableBE.Add(tmpNew);
+                                break;
                             }
                             myTypeInterf = null;
                         }

@@ -235,8 +235,9 @@ namespace Executor
         {
             if (!PerformanceCounterCategory.CounterExists("Available MBytes", "Memory"))
             {
-                PerformanceCounterCategory.Create("Memory", "Available Memory", PerformanceCounterCategoryType.MultiInstance,
-                    "Available MBytes", "Available Memory in MBytes");
+                // a counter created here is never written: it reads 0 free MBytes, which would drop
+                // every pushed action (Mono has no Windows "Memory" category), so no counter is read
+                return;
             }
 
             RamCounter = new PerformanceCounter("Memory", "Available MBytes");

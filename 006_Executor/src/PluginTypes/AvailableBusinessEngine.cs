@@ -88,7 +88,13 @@ namespace PluginTypes
     {
       AvailableBusinessEngine oBEResult = null;
       if (!this.TryGetValue(beNameOrPath, out oBEResult))
+      {
+        // the start-up passes the manifest's CompleteName
+        foreach (AvailableBusinessEngine be in this.Values)
+          if (be.InternalManifestFile != null && be.InternalManifestFile.CompleteName == beNameOrPath)
+            return be;
         return null;
+      }
       return oBEResult;
     }
    }

@@ -216,7 +216,7 @@ namespace BusinessEngine
 		}
         public void Initialize(ManifestFile pManifestFile)
         {
-            myLocalPath = System.IO.Path.GetDirectoryName(pManifestFile.PathAbsoluteAssembly) + "\\";
+            myLocalPath = System.IO.Path.GetDirectoryName(pManifestFile.PathAbsoluteAssembly) + Path.DirectorySeparatorChar;
             string strFileName = pManifestFile.PathAbsoluteXMLConfig;
             
             BaseInitialize(strFileName);

@@ -1,14 +1,9 @@
 using System;
 using System.Collections.Generic;
-using ObjectStore.interfaces;
 using ObjectStore.xml;
-using ObjectStore.exception;
-using ObjectStore.assemblies;
 using ObjectStore.stdout;
-using ObjectStore.logger;
 using ObjectStore.configuration;
 using ObjectStore.state;
-using ObjectStore.interaction;
 
 namespace BusinessEngine
 {
@@ -305,7 +300,7 @@ namespace BusinessEngine
 					}
 					else
 					{
-						m_bIsInternalMethodExec = true;
+						m_bIsInternalClassExec = true;
 					}
 				}
 

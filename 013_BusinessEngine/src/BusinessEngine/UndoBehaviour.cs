@@ -13,6 +13,10 @@ namespace BusinessEngine
 	{
 		Yes_CanUndo,
 		No_Neutral,
-		No_ClearStack
+		No_ClearStack,
+		// the executor's names for the same three behaviours
+		Transactional = Yes_CanUndo,
+		NoTransactional = No_Neutral,
+		ClearUndoRedoStack = No_ClearStack
     }
 }
