@@ -226,6 +226,10 @@ namespace ObjectStore.xml
                             } while (reader.MoveToNextAttribute());
                         }
 
+                        // An empty element has no children: reading on would take its next sibling for one.
+                        if (MoreAttrib) reader.MoveToElement();
+                        if (reader.IsEmptyElement) break;
+
                         int childDepth = reader.Depth;
                         bool doReadChield = true;
                         while (childDepth > parentDepth2 || MoreAttrib || childDepth >= parentDepth2)
