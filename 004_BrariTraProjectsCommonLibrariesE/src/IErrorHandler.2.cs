@@ -3,7 +3,6 @@
  * active, setting its config and error file names, and skipping named errors.
  */
 using System.Security.Permissions;
-using BrariTra.Projects.CommonLibraries.XMLConfigFile;
 
 namespace BrariTra.Projects.CommonLibraries.ErrorHandlingUnicode {
 	public interface IErrorHandler {

@@ -38,9 +38,10 @@ namespace SmartKey_UI
 		private static bool istanciated = false;
 		private static Initialize istance;
         /// <summary>
-        /// File paths are built by appending names directly to this value.
+        /// Ends with a separator (a test host's base directory has none), so file paths are built
+        /// by appending names directly to this value.
         /// </summary>
-        private string LOCALPATH = AppDomain.CurrentDomain.BaseDirectory;
+        private string LOCALPATH = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
         
 		/**
 		 * properties

@@ -106,9 +106,7 @@ namespace SmartKey_UI
 			// below.
 			listBox1.Visible = false;
 
-			// The path is relative to the current working directory, which is not necessarily the
-			// executable's folder.
-			DirectoryInfo dir = new DirectoryInfo(@".\");
+			DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
 
 			//create a name table
 			foreach (FileInfo file in dir.GetFiles())

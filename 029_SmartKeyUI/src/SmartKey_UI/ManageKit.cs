@@ -69,8 +69,7 @@ namespace SmartKey_UI
 		{
 			//create document
 			m_xmldoc = new XmlDocument();
-			// Joins path and name with a backslash: "Kits" and "a.kit" give "Kits\a.kit".
-			m_FileName = kitFilePath + @"\" + kitFileName;
+			m_FileName = Path.Combine(kitFilePath, kitFileName);
 
 			if(!File.Exists(m_FileName))
 			{

@@ -130,10 +130,10 @@ namespace SmartKey_UI.UserControls
             {
                 bool alreadySelected = false;
 
-                // The part after the last backslash becomes the display name, so "dir\\b.csv"
-                // gives "b.csv"; with no backslash LastIndexOf returns -1 and the whole value is
+                // The part after the last separator becomes the display name, so "dir/b.csv"
+                // gives "b.csv"; with no separator LastIndexOf returns -1 and the whole value is
                 // kept.
-                fileName = listBox1.SelectedValue.ToString().Substring(listBox1.SelectedValue.ToString().LastIndexOf("\\") + 1);
+                fileName = listBox1.SelectedValue.ToString().Substring(listBox1.SelectedValue.ToString().LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 
                 // With no FileAdded handler attached, nothing is ever added, so a host must
                 // subscribe for >> or double-click to work.
@@ -262,7 +262,7 @@ namespace SmartKey_UI.UserControls
         } // listBox1Remove()
 
         /// <summary>
-        /// Appends to the left list without checking for duplicates; "dir\\b.csv" is shown as
+        /// Appends to the left list without checking for duplicates; "dir/b.csv" is shown as
         /// "b.csv" with the full path as its value.
         /// </summary>
         public void listBox1_Add(string[] fileName)
@@ -270,7 +270,7 @@ namespace SmartKey_UI.UserControls
             for (int i = 0; i < fileName.Length; i++)
             {
                 ds1.Tables[0].Rows.Add(ds1.Tables[0].NewRow());
-                ds1.Tables[0].Rows[ds1.Tables[0].Rows.Count - 1]["MyColumn"] = fileName[i].Substring(fileName[i].LastIndexOf("\\") + 1);
+                ds1.Tables[0].Rows[ds1.Tables[0].Rows.Count - 1]["MyColumn"] = fileName[i].Substring(fileName[i].LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
                 ds1.Tables[0].Rows[ds1.Tables[0].Rows.Count - 1]["MyColumn2"] = fileName[i];
             }
         } // listBox1_Add()
@@ -283,7 +283,7 @@ namespace SmartKey_UI.UserControls
             for (int i = 0; i < fileName.Length; i++)
             {
                 ds.Tables[0].Rows.Add(ds.Tables[0].NewRow());
-                ds.Tables[0].Rows[ds.Tables[0].Rows.Count - 1]["MyColumn"] = fileName[i].Substring(fileName[i].LastIndexOf("\\") + 1);
+                ds.Tables[0].Rows[ds.Tables[0].Rows.Count - 1]["MyColumn"] = fileName[i].Substring(fileName[i].LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
                 ds.Tables[0].Rows[ds.Tables[0].Rows.Count - 1]["MyColumn2"] = fileName[i];
             }
         } // listBox2_Add()

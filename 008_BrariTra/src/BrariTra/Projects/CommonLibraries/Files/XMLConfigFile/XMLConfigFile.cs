@@ -14,6 +14,10 @@ namespace BrariTra.Projects.CommonLibraries.Files.XMLConfigFile
         private XmlDocument m_xmldoc;
         private string m_FileName;
 
+        public XMLConfigFile(string FileName) : this(FileName, false)
+        {
+        }
+
         public XMLConfigFile(string FileName, bool ForceOverwriting)
         {
             m_FileName = FileName;

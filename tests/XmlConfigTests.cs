@@ -1,0 +1,47 @@
+using System;
+using System.IO;
+using ObvaZo.CommonLibraries.ZipLibraryWrapper;
+using Xunit;
+
+namespace Tests
+{
+    // 008's global-namespace XMLConfigFile (read by 018 with ReadEntry by ref) and 023's ZipLibraryWrapper.
+    public class XmlConfigTests
+    {
+        static string TempDir()
+        {
+            return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "xmlconfig_" + Guid.NewGuid().ToString("N"))).FullName;
+        }
+
+        [Fact]
+        public void XMLConfigFile_ReadsAValueAndReportsAMissingKey()
+        {
+            string file = Path.Combine(TempDir(), "OTLoad_Config.XML");
+            File.WriteAllText(file, "<Configuration-File-Root><Configuration><entry key=\"DownloadBOOT\" value=\"1\" /></Configuration></Configuration-File-Root>");
+            var ini = new global::XMLConfigFile.XMLConfigFile(file, false);
+            int boot = 0, bios = 7;
+            string text;
+            Assert.False(ini.ReadEntry("Configuration", "DownloadBOOT", ref boot));
+            Assert.Equal(1, boot);
+            Assert.True(ini.ReadEntry("Configuration", "DownloadBIOS", ref bios));
+            Assert.Equal(0, bios);
+            Assert.True(ini.ReadEntry("NoSection", "DownloadBOOT", out text));
+            Assert.Equal("", text);
+        }
+
+        [Fact]
+        public void ZipLibraryWrapper_ZipsAndUnzipsAFolder()
+        {
+            string root = TempDir(), target = TempDir(), archive = Path.Combine(TempDir(), "a.zip");
+            Directory.CreateDirectory(Path.Combine(root, "sub"));
+            File.WriteAllText(Path.Combine(root, "sub", "a.txt"), "alpha");
+            File.WriteAllBytes(Path.Combine(root, "b.bin"), new byte[] { 0, 1, 2, 255 });
+            var zip = new ZipLibraryWrapper(9);
+            zip.Zip(archive, root, new[] { "sub/a.txt", "b.bin" }, "pw");
+            Assert.True(zip.verifyFile(archive, "pw"));
+            zip.UnZip(archive, target, "pw");
+            Assert.Equal("alpha", File.ReadAllText(Path.Combine(target, "sub", "a.txt")));
+            Assert.Equal(new byte[] { 0, 1, 2, 255 }, File.ReadAllBytes(Path.Combine(target, "b.bin")));
+        }
+    }
+}
