@@ -3,7 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using CommissioningCommon;
-using CommissioningCommon.ImageStore;
+using Translator = CommissioningConfAccessLevel.T;
+using static CommissioningCommon.ImageStore;
 
 namespace CommissioningConfAccessLevel
 {

@@ -7,7 +7,6 @@ using ObjectStore.state;
 using GUIEngine.WorkBench;
 using GUIEngine.WorkBench.ControlEventArgs;
 
-using ListTable;
 
 using CommissioningCommon;
 

@@ -8,9 +8,10 @@ using ObjectStore.state;
 using GUIEngine.WorkBench;
 using GUIEngine.WorkBench.ControlEventArgs;
 
-using ListTable;
 
 using CommissioningCommon;
+using Translator = CommissioningConfAccessLevel.T;
+using Help = CommissioningCommon.Help;
 
 namespace CommissioningConfAccessLevel
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using CommissioningCommon;
+using Translator = CommissioningConfAccessLevel.T;
 
 namespace CommissioningConfAccessLevel
 {

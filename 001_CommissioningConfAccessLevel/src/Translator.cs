@@ -3,7 +3,7 @@ using CommissioningCommon;
 
 namespace CommissioningConfAccessLevel
 {
-	public static class Translator
+	public static class T
 	{
         public const string ACCESSLEVEL_INSERTSTRINGNAME = "%ACCESSLEVEL.INSERTSTRINGNAME%";
         public const string ACCESSLEVEL_INSERTSTRINGPASSWORD = "%ACCESSLEVEL.INSERTSTRINGPASSWORD%";
@@ -34,7 +34,7 @@ namespace CommissioningConfAccessLevel
 
 		public static void Init(LocalizedDictionary dict)
 		{
-			Translator.dict = dict;
+			T.dict = dict;
 		}
 
 		public static string Get(string key)

@@ -74,9 +74,9 @@ namespace CommissioningConfAccessLevel
             int count = coll.Count;
 
             if (IsHandleCreated)
-                Invoke(new PerformActionDelegate(PerformAction), new object[] { Actions.ClearRows, 0, count, null });
+                Invoke(new PerformActionDelegate(PerformAction), new object[] { Actions.Begin, 0, count, null });
             else
-                Invoker.Instance.MainInvoke(new PerformActionDelegate(PerformAction), new object[] { Actions.ClearRows, 0, count, null });
+                Invoker.Instance.MainInvoke(new PerformActionDelegate(PerformAction), new object[] { Actions.Begin, 0, count, null });
 
             int i = 0;
             VariableData var;
@@ -102,17 +102,17 @@ namespace CommissioningConfAccessLevel
                 }
 
                 if (IsHandleCreated)
-                    Invoke(new PerformActionDelegate(PerformAction), new object[] { Actions.AddRow, i, count, row });
+                    Invoke(new PerformActionDelegate(PerformAction), new object[] { Actions.Step, i, count, row });
                 else
-                    Invoker.Instance.MainInvoke(new PerformActionDelegate(PerformAction), new object[] { Actions.AddRow, i, count, row });
+                    Invoker.Instance.MainInvoke(new PerformActionDelegate(PerformAction), new object[] { Actions.Step, i, count, row });
 
                 i++;
             }
 
             if (IsHandleCreated)
-                Invoke(new PerformActionDelegate(PerformAction), new object[] { Actions.RefreshTable, count, count, null });
+                Invoke(new PerformActionDelegate(PerformAction), new object[] { Actions.End, count, count, null });
             else
-                Invoker.Instance.MainInvoke(new PerformActionDelegate(PerformAction), new object[] { Actions.RefreshTable, count, count, null });
+                Invoker.Instance.MainInvoke(new PerformActionDelegate(PerformAction), new object[] { Actions.End, count, count, null });
 
 
             DateTime dtEnd = DateTime.Now;

@@ -13,6 +13,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using CommissioningCommon;
+using Help = CommissioningCommon.Help;
 
 using GUIEngine.WorkBench.DocumentContainer;
 using GUIEngine.WorkBench;

@@ -81,10 +81,10 @@ namespace CommissioningConfCategory
             ICollection<string> list = this.varManager.GetFiltered();
             int count = list.Count;
             if (this.IsHandleCreated) {
-                this.Invoke(new PerformActionDelegate(this.PerformAction), Actions.ResetTable, 0, count, null);
+                this.Invoke(new PerformActionDelegate(this.PerformAction), Actions.Begin, 0, count, null);
             }
             else {
-                Invoker.Instance.MainInvoke(new PerformActionDelegate(this.PerformAction), Actions.ResetTable, 0, count, null);
+                Invoker.Instance.MainInvoke(new PerformActionDelegate(this.PerformAction), Actions.Begin, 0, count, null);
             }
             int i = 0;
             foreach (var sVarName in list ) {
@@ -101,18 +101,18 @@ namespace CommissioningConfCategory
                     }
                 }
                 if (this.IsHandleCreated) {
-                    this.Invoke(new PerformActionDelegate(this.PerformAction), Actions.AddRow, i, count, row);
+                    this.Invoke(new PerformActionDelegate(this.PerformAction), Actions.Step, i, count, row);
                 }
                 else {
-                    Invoker.Instance.MainInvoke(new PerformActionDelegate(this.PerformAction), Actions.AddRow, i, count, row);
+                    Invoker.Instance.MainInvoke(new PerformActionDelegate(this.PerformAction), Actions.Step, i, count, row);
                 }
                 i++;
             }
             if (this.IsHandleCreated) {
-                this.Invoke(new PerformActionDelegate(this.PerformAction), Actions.Refresh, count, count, null);
+                this.Invoke(new PerformActionDelegate(this.PerformAction), Actions.End, count, count, null);
             }
             else {
-                Invoker.Instance.MainInvoke(new PerformActionDelegate(this.PerformAction), Actions.Refresh, count, count, null);
+                Invoker.Instance.MainInvoke(new PerformActionDelegate(this.PerformAction), Actions.End, count, count, null);
             }
         }
 

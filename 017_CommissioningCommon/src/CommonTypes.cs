@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using ObjectStore;
-using ListTable;
 
 using Plugin;
 
@@ -188,6 +187,7 @@ namespace CommissioningCommon
         Lesser,
         OutOf,
         Between,
+        CHANGED = Changed, EQUAL = Equal, NOT_EQUAL = Disequal, NOTEQUAL = Disequal, GREATER = Greater, MORETHAN = Greater, GREATER_EQUAL = GreaterEqual, MOREOREQUAL = GreaterEqual, LESS = Lesser, LESSTHAN = Lesser, LESS_EQUAL = LesserEqual, LESSOREQUAL = LesserEqual, IN_RANGE = Between, BETWEEN = Between, OUT_OF_RANGE = OutOf, OUTOF = OutOf
     }
 
     /// <summary>

@@ -25,7 +25,7 @@ namespace CommissioningCommon
     using System.ComponentModel;
     using GUIEngine.WorkBench.ControlContainer;
 
-    public class CustomComboProperty : CustomPropertyGrid.ICustomDataType, ICloneable
+    public class CustomComboProperty : GUIEngine.WorkBench.ControlContainer.CustomPropertyGrid.ICustomDataType, ICloneable
     {
         /// <summary>
         /// Clone passes this same array to the copy, so clones share one Values array.
@@ -141,7 +141,7 @@ namespace CommissioningCommon
             // Any value that is not a CustomComboProperty throws InvalidCastException here.
             CustomComboProperty custValue = (CustomComboProperty)value;
 
-            lst.BorderStyle = BorderStyle.None;
+            lst.BorderStyle = System.Windows.Forms.BorderStyle.None;
             lst.Items.AddRange(custValue.Values);
             // Room is made for at most 11 rows. With ItemHeight 13, 4 items give 15*4+6 = 66 and
             // 20 items give 15*11+6 = 171.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using ObjectStore;
 using PcoSystem.Memory;
-using Util.FloatConversion;
 
 namespace CommissioningCommon
 {
@@ -23,8 +22,8 @@ namespace CommissioningCommon
                 memorySegmentLoaded = true;
                 return;
             }
-            if (memorySegment.Load(Path.Combine( pluginbase.ManifestFile.ApplicationStartup,
-                                                 pluginbase.ManifestFile.HARDWARE_FOLDER)) == true) 
+            if (memorySegment.Load(Path.Combine( ObjectStore.pluginbase.ManifestFile.ApplicationStartup,
+                                                 ObjectStore.pluginbase.ManifestFile.HARDWARE_FOLDER)) == true) 
             {
                 memorySegmentLoaded = true;
                 return;
@@ -37,7 +36,7 @@ namespace CommissioningCommon
 
             if (memorySegmentLoaded == true) 
             {
-                return memorySegment.GetSize(HWType.ToUpperInvariant(), "T");
+                return memorySegment.GetSize(HWType.ToUpperInvariant(), ObjectStore.entities.ETypeMemory.SmallIntegerVariable.ToString());
             }
 
             switch (HWType.ToLowerInvariant())
@@ -92,7 +91,7 @@ namespace CommissioningCommon
 
             if (memorySegmentLoaded == true) 
             {
-                return memorySegment.GetBaseAddress(HWType.ToUpperInvariant(), "T");
+                return memorySegment.GetBaseAddress(HWType.ToUpperInvariant(), ObjectStore.entities.ETypeMemory.SmallIntegerVariable.ToString());
             }
 
             switch (HWType.ToLowerInvariant())

@@ -1,4 +1,3 @@
-using IGUIEngine;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;

@@ -14,7 +14,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using Plugin;
-using IGUIEngine;
 
 namespace CommissioningCommon
 {
@@ -312,7 +311,7 @@ namespace CommissioningCommon
 
             // il nuovo help parte dopo la finestra tabbedMDIManager
             url = url.Substring(url.IndexOf("tabbedMDIManager") + "tabbedMDIManager".Length + 1)+ ".htm";
-            fileName = fileName + "\\" + url;
+            fileName = Path.Combine(fileName, url);
 
             // verifico che il file esista
             if (System.IO.File.Exists(fileName))
@@ -354,7 +353,7 @@ namespace CommissioningCommon
                         // il nuovo help parte dopo la finestra tabbedMDIManager
                         url = url.Substring(url.IndexOf("tabbedMDIManager") + "tabbedMDIManager".Length + 1) + ".htm";
 
-                        fileName = fileName + "\\" + url;
+                        fileName = Path.Combine(fileName, url);
                     }
                     else
                     {
@@ -398,29 +397,6 @@ namespace CommissioningCommon
                 // Resets any help cursor set by MouseEnter or the message filter.
                 Cursor.Current = Cursors.Default;
             }
-        }
-
-        /// <summary>
-        /// Apre Internet Explorer sull'indirizzo indicato
-        /// </summary>
-        /// <param name="sURL">il topic sotto esame</param>
-        /// <returns>restituisce sempre true</returns>
-        public static bool IEOpenOnURL(string sURL)
-        {
-            // Returns true even when no Internet Explorer COM class is registered and nothing
-            // opens.
-            SHDocVw.InternetExplorer oIE;
-            oIE = (SHDocVw.InternetExplorer)COMCreateObject("InternetExplorer.Application");
-            
-            if(oIE != null)
-            {
-                // Empty strings fill the four optional Navigate2 arguments.
-                object vtoNull = string.Empty;
-                object vtoURL = sURL;
-                oIE.Visible = true;  // show IE as part of the open
-                oIE.Navigate2(ref vtoURL, ref vtoNull, ref vtoNull, ref vtoNull, ref vtoNull);
-            }
-            return true;
         }
 
         /// <summary>

@@ -8,7 +8,6 @@
  * moved, removed and sorted.
  */
 using File2CFHelper.HighLevel;
-using IGUIEngine;
 using System.Collections.Generic;
 
 namespace CommissioningCommon
@@ -49,7 +48,8 @@ namespace CommissioningCommon
 		/// <summary>
 		/// Stepping
 		/// </summary>
-		Stepping
+		Stepping,
+		STOPPED = Stopped, RUNNING = Running, PAUSE = Paused, DEBUGGING = Stepping, Stop = Stopped, Disconnected = Stopped
 	}
 
 	///<summary>
@@ -87,7 +87,8 @@ namespace CommissioningCommon
 		/// <summary>
 		/// the variable as been downloaded from PCO device
 		/// </summary>
-		Workspace
+		Workspace,
+		FILE2CF = Original, TWORKSPACE = Default, NEW_FROM_WORKSPACE = Workspace
 	}
 
 	public interface IVarManager

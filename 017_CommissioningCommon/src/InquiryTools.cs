@@ -317,7 +317,7 @@ namespace CommissioningCommon
 				valueOptions = new Dictionary<int, string>();
 				foreach(int index in file2ct.GetTranslationItemsIndexes(lang, languageDescriptionKey))
 				{
-					valueOptions.Add(index, file2ct.GetTranslationItem(lang, languageDescriptionKey, File2CFHelper.HighLevel.File2CT.TranslationItem.DESCRIPTION, index));
+					valueOptions.Add(index, file2ct.GetTranslationItem(lang, languageDescriptionKey, File2CFHelper.HighLevel.File2CT.TranslationItem.Description, index));
 				}
 				if(valueOptions.Count == 0 && type == VarType.SuperPar)
 				{
@@ -1617,32 +1617,37 @@ namespace CommissioningCommon
 		{
 			NoAlarm,
 			Automatic,
-			Manual
+			Manual,
+			none = NoAlarm, PLC_ALARM = Automatic, PCO_ALARM = Manual, LATCHED = Manual
 		}
 
 		public enum FirstStartupOption : int
 		{
 			No,
-			Yes
+			Yes,
+			NONE = No
 		}
 
 		public enum FunctionOption : int
 		{
 			Machine,
-			Working
+			Working,
+			NONE = Machine
 		}
 
 		public enum IODef : int
 		{
 			None,
 			In,
-			Out
+			Out,
+			NONE = None, unused = None, input = In, output = Out
 		}
 
 		public enum ReadStatusOption : int
 		{
 			Default,
-			Read
+			Read,
+			UNINITIALIZED = Default, READ = Read
 		}
 
 		public enum ReadWriteMode : int
@@ -1650,20 +1655,23 @@ namespace CommissioningCommon
 			ReadOnly,
 			ReadWrite,
 			WriteOnly,
-			VisibilityOnly
+			VisibilityOnly,
+			READ_ONLY = ReadOnly, READ_WRITE = ReadWrite, WRITE_ONLY = WriteOnly
 		}
 
 		public enum RunMode : int
 		{
 			Auto,
 			Manual,
-			Load
+			Load,
+			REAL = Auto, AUTO = Auto, VIRTUALIZED = Manual, MANUAL = Manual, VIRTUALIZED_STIMULUS = Load, STIMULUS = Load
 		}
 
 		public enum UploadabilityOption : int
 		{
 			NotUploadable,
-			Uploadable
+			Uploadable,
+			NONE = NotUploadable
 		}
 
 		public enum VarType : int
@@ -1674,7 +1682,8 @@ namespace CommissioningCommon
 			Float = 3,
 			Structure = 4,
 			SuperPar = 253,
-			BitField = 254
+			BitField = 254,
+			analogic = Analogic, integer = Integer, digital = Digital, FLOAT = Analogic, INT = Integer, INTEGER = Integer, DIGITAL = Digital, BOOL = Digital, HIDDEN = Float
 		}
 
 		public enum VisibilityOption : int
@@ -1682,7 +1691,8 @@ namespace CommissioningCommon
 			Mask = 0,
 			C = 1,
 			F = 2,
-			A = 3
+			A = 3,
+			NONE = Mask, VISIBLE = C
 		}
 
 		public enum WriteStatusOption : int
@@ -1691,7 +1701,8 @@ namespace CommissioningCommon
 			Read,
 			Modified,
 			Written,
-			WriteFail
+			WriteFail,
+			UNINITIALIZED = Default, UNMODIFIED = Read, MODIFIED = Modified, modified = Modified, WMODIFIED = Modified, WRITTEN = Written, ok = Written
 		}
 
 		#endregion Definition data

@@ -11,9 +11,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Runtime.InteropServices;
 
-using IGUIEngine;		// Li, Schema
 using ObjectStore;		// Vars
-using ListTable;		// TableManager
 using PcoSystem;		// InfoManager
 
 using File2CFHelper;

@@ -14,7 +14,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using GUIEngine;
-using ListTable;
 
 
 namespace CommissioningCommon

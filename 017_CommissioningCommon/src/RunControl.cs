@@ -10,8 +10,6 @@ using System.Windows.Forms;
 using System.Drawing;
 
 
-using ListTable;                // TableManager
-using IGUIEngine;               // T, Schema,...
 using ObjectStore;              // var
 
 namespace CommissioningCommon

@@ -242,6 +242,8 @@ namespace CommissioningCommon
                         else if (x.AccessLevel < y.AccessLevel)
                         { return 1; }
                         else { return 0; }
+                    case SortKey.Order:
+                        return x.Order.CompareTo(y.Order);
                     default: return 0;
                 }
             }
@@ -253,7 +255,8 @@ namespace CommissioningCommon
             InOut, // [1]
             Type,
             Address,
-            AccessLevel
+            AccessLevel,
+            Order
         }
     }
 }

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Timers;
 using System.Collections.Generic;
-using IGUIPluginInterface;
 
 #endregion
 

@@ -12,12 +12,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Sysalio.UIDesignerServices;
-using Sysalio.PluginManager;
-using Sysalio.Trace;
-using Sysalio.IDriver;
-using Sysalio.IGUIEngine;
-using Sysalio.ObjectStore;
 
 namespace CommissioningCommon
 {

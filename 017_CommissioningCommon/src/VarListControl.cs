@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Threading;
-using Utility;
 using GUIEngine.WorkBench.ControlContainer.ListTable.Editors;
 using GUIEngine.WorkBench.ControlContainer.ListTable.Models;
 using GUIEngine.WorkBench.ControlContainer.ListTable.Events;

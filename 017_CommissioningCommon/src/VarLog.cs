@@ -7,8 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Globalization;
-using Device;
-using ObjectStore.data;
 namespace CommissioningCommon
 {
 	/// <summary>

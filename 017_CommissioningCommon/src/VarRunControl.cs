@@ -13,7 +13,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Device;
 using ObjectStore.ui;
 
 namespace CommissioningCommon

@@ -2,7 +2,7 @@ using System;
 using CommissioningCommon;
 using Util = CommissioningCommon.Util; 
 using IDriver;
-using LogicPCO.Config;
+using static LogicPCO.Config;
 
 namespace CommissioningPCO
 {

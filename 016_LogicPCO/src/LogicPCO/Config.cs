@@ -26,13 +26,15 @@ namespace LogicPCO
                 MANUAL,
                 PLAN,
                 SV,
-                COMM_USB
+                COMM_USB,
+                AUTO_PLAN = PLAN, AUTO_SILENTVALIDATION = SV, USB = COMM_USB, DIRECT_CON_PLAN = PLAN, DIRECT_CON_SUPERVISORY = SV, DIRECT_CON_USB_COMM = COMM_USB
             }
 
             public enum CustomApps
             {
                 pCO = 0,
-                pRack = 1
+                pRack = 1,
+                PCO = pCO, PRACK = pRack, None, Chiller, Lifel, LocalHome
             }
 
             public enum DialogOption
@@ -47,7 +49,8 @@ namespace LogicPCO
                 Valid,
                 Invalid,
                 NotFound,
-                AlreadyLoaded
+                AlreadyLoaded,
+                VALIDATED = Valid, OK = Valid, OK_2CW = Valid, INVALID = Invalid, Error = Invalid, NOTFOUND = NotFound, LOADED = AlreadyLoaded
             }
 
             file2xxStatus file2CFStatus = file2xxStatus.NotFound;
@@ -347,7 +350,7 @@ namespace LogicPCO
 
                 while ((moreDataToFollow != 1) && (status != DriverConstants.iDriverAPI_Err_NotConnected))
                 {
-                    status = driver.GetListModem(partNumber, out moreDataToFollow, out modemName);
+                    status = driver.GetListModem(partNumber, ref moreDataToFollow, ref modemName);
                     partNumber = 0;
 
                     if ((moreDataToFollow != 1) && (status != DriverConstants.iDriverAPI_Err_NotConnected))

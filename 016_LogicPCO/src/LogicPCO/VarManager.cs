@@ -98,13 +98,13 @@ namespace LogicPCO
         {
             if (logger == null)
             {
-                return LoggerStatus.None;
+                return LoggerStatus.Disabled;
             }
             if (logger.IsRunning())
             {
-                return LoggerStatus.Enabled;
+                return LoggerStatus.Running;
             }
-            return LoggerStatus.Disabled;
+            return LoggerStatus.Stopped;
         }
         public void InitCategories2CF(string configuration)
         {
@@ -355,7 +355,7 @@ namespace LogicPCO
             bool alarm = false;
             VariableData vd = varList[varName];
             uint value = 0;
-            Driver.Get_Alarm_Status(vd.Address, (byte)(vd.Length), (byte)(vd.BitPosition), ref value);
+            Driver.Get_Alarm_Status(vd.Address, (byte)(vd.Length), (byte)(vd.BitPosition), out value);
             alarm = (value != 0);
             vd.ReadValueG = GenericValue.GetInt((int)value, vd); 
             vd.ReadStatus = VariableData.ReadStatusOption.READ;
@@ -1445,7 +1445,7 @@ namespace LogicPCO
             {
                 if (var.Watched || var.InOut != VariableData.IODef.NONE)
                 {
-                    result = Driver.Get_Sampled_Variable(var.Address, (byte)var.Length, (byte)var.BitPosition, ref val);
+                    result = Driver.Get_Sampled_Variable(var.Address, (byte)var.Length, (byte)var.BitPosition, out val);
                     if (result != (ushort)IDriver.E_ERROR_TYPES.ERR_OK)
                     {
                         // Error
@@ -1473,7 +1473,7 @@ namespace LogicPCO
             {
                 if (var.EventWatched)
                 {
-                    Driver.Get_EventVariable(var.Address, (byte)var.Length, (byte)var.BitPosition, ref val);
+                    Driver.Get_EventVariable(var.Address, (byte)var.Length, (byte)var.BitPosition, out val);
                     var.ReadValueG.InjectBits(val);
                     var.Timestamp = DateTime.Now;
                     var.ReadStatus = VariableData.ReadStatusOption.READ;
@@ -1486,14 +1486,12 @@ namespace LogicPCO
             {
                 case VariableData.VarType.BOOL:
                     return (byte)IDriver.E_VARIABLE_LOWTYPES.VAR_LT_BOOL;
-                case VariableData.VarType.REAL:
-                case VariableData.VarType.DINT:
-                case VariableData.VarType.MYCOMBO:
+                case VariableData.VarType.Float:
+                case VariableData.VarType.SuperPar:
                     return (byte)IDriver.E_VARIABLE_LOWTYPES.VAR_LT_LONG;
-                case VariableData.VarType.WORD:
+                case VariableData.VarType.Analogic:
+                case VariableData.VarType.Integer:
                     return (byte)IDriver.E_VARIABLE_LOWTYPES.VAR_LT_SHORT;
-                case VariableData.VarType.PROT_DATE:
-                case VariableData.VarType.TSTAMP:
                 default:
                     return (byte)IDriver.E_VARIABLE_LOWTYPES.VAR_LT_UNDEF;
             }
@@ -1870,7 +1868,7 @@ namespace LogicPCO
             }
 
             VariableData vd = new VariableData(name, var.Dimension, var.Length, var.BitPosition, address,
-                var.Type, var.RW, var.AccessLevel, var.Signed, var.Min, var.Max, var.MinRif, var.MaxRif , var.Volatile, var.Default, var.ViewFormat, var.Order, var.Description,var.DescriptionKey, conf, var.Virtualizable, var.IO, var.FieldFormat, var.Alarm, var.AlarmResetable, VariableData.VisibilityOption.VISIBLE, VariableData.VisibilityOption.VISIBLE, VariableData.UploadabilityOption.NONE, VariableData.UploadabilityOption.NONE, VariableData.FirstStartupOption.NONE, VariableData.FirstStartupOption.NONE,
+                (VariableData.VarType)var.Type, (VariableData.ReadWriteMode)var.RW, var.AccessLevel, var.Signed, var.Min, var.Max, var.MinRif, var.MaxRif , var.Volatile, var.Default, var.ViewFormat, var.Order, var.Description,var.DescriptionKey, conf, var.Virtualizable, (VariableData.IODef)var.IO, var.FieldFormat, var.Alarm, var.AlarmResetable, VariableData.VisibilityOption.VISIBLE, VariableData.VisibilityOption.VISIBLE, VariableData.UploadabilityOption.NONE, VariableData.UploadabilityOption.NONE, VariableData.FirstStartupOption.NONE, VariableData.FirstStartupOption.NONE,
                 var.Default, var.Default,
                 this.lang, father, 0, 0, 0,
             VariableData.VisibilityOption.NONE, 0, 0, 0, VariableData.UploadabilityOption.NONE, 0, 0, 0,

@@ -236,7 +236,7 @@ namespace CommissioningCommon.Controls
         /// Each item is enabled only once initialized, and known item names get their text from
         /// T.Get, passing a key and a default text.
         /// </summary>
-        private void zed_ContextMenuBuilder(ZedGraphControl sender, ContextMenuStrip menuStrip, Point mousePt)
+        private void zed_ContextMenuBuilder(ZedGraphControl sender, ContextMenuStrip menuStrip, Point mousePt, ZedGraphControl.ContextMenuObjectState objState)
         {
             foreach (ToolStripItem item in menuStrip.Items)
             {

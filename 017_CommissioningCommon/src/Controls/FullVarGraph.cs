@@ -17,7 +17,6 @@ using System.Net.Sockets;
 using System.Windows.Forms;
 
 using PcoSystem;				// Info
-using IGUIEngine;				// T, Schema
 
 using File2CFHelper;			// File2CFHelper
 

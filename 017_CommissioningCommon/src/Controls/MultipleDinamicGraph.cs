@@ -11,9 +11,7 @@
 using System;
 using System.Windows.Forms;
 using ZedGraph;
-using SysalioGeneral;
 using System.Drawing;
-using Common;
 using System.Collections.Generic;
 
 namespace CommissioningCommon.Controls {
@@ -310,7 +308,7 @@ namespace CommissioningCommon.Controls {
 		/// items ZedGraph names copy, save_as and so on with the result of T.Get for the matching
 		/// key.
 		/// </summary>
-		void zed_ContextMenuBuilder(ZedGraph.ZedGraphControl sender, System.Windows.Forms.ContextMenuStrip menuStrip, System.Drawing.Point mousePt) {
+		void zed_ContextMenuBuilder(ZedGraph.ZedGraphControl sender, System.Windows.Forms.ContextMenuStrip menuStrip, System.Drawing.Point mousePt, ZedGraph.ZedGraphControl.ContextMenuObjectState objState) {
 			foreach (ToolStripItem i in menuStrip.Items) {
 				i.Enabled = initialized;
 				switch (i.Name) {

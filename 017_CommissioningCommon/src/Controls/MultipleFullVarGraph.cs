@@ -15,9 +15,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using CustomMessageBox;
 
-using Dialogs;
 
 using File2CFHelper;
 

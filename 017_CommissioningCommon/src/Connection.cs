@@ -1,0 +1,108 @@
+/*
+ * The connection state machine that a device connection (016 ConnectionPco) derives from, written
+ * from its callers in 016, 017 and 018. The subclass supplies, per connection type, the driver
+ * steps ConnectExt / GetResultExt / DisconnectExt, which answer like the driver: 0 done, 1 or 2 a
+ * service still running (GetResultExt polls it and gives the result code), 3 failed.
+ * Connect runs on a pool thread (a WaitCallback) and raises OnConnecting, then OnConnected or
+ * OnErrorConnecting. Once connected, retry stays set until the user disconnects, so the plug-in
+ * reconnects after the driver reports the line lost (CallbackOffLine) or a reconnection fails.
+ */
+namespace CommissioningCommon
+{
+    public abstract class Connection
+    {
+        public delegate void SetStatusBarTextDelegate(string text, string name);
+        public delegate void SetStatusBarProgressDelegate(int value);
+        public delegate void SetOnLineDelegate(bool onLine);
+        public delegate void OnConnectingDelegate();
+        public delegate void OnConnectedDelegate();
+        public delegate void OnDisconnectedDelegate();
+        public delegate void OnErrorConnectingDelegate(int err);
+        protected delegate int ConnectDelegate();
+        protected delegate int GetResultDelegate(ref int resCode, ref int perc);
+        protected delegate int DisconnectDelegate();
+
+        public enum ConnectionType { WIN_LOAD, COMMISSIONING, SMARTKEY, WINLOAD = WIN_LOAD, ONLINE = COMMISSIONING, Direct = COMMISSIONING }
+
+        /// <summary>Addresses that let the driver find the controller itself on pLAN or on the supervisor port.</summary>
+        protected const int ConnectionPLAN = 0xFFFF, ConnectionSV = 0xFFFE;
+
+        public event OnConnectingDelegate OnConnecting;
+        public event OnConnectedDelegate OnConnected;
+        public event OnDisconnectedDelegate OnDisconnected;
+        public event OnErrorConnectingDelegate OnErrorConnecting;
+
+        protected SetStatusBarTextDelegate SetStatusBarText;
+        protected SetStatusBarProgressDelegate SetStatusBarProgress;
+        protected SetOnLineDelegate SetOnLine;
+        protected ConnectDelegate ConnectExt;
+        protected GetResultDelegate GetResultExt;
+        protected DisconnectDelegate DisconnectExt;
+        protected IDriver.offline_delegateMethod callbackOffLine;
+        public bool retry;
+
+        enum State { Disconnected, Connecting, Connected }
+        State state = State.Disconnected;
+        readonly object sync = new object();
+
+        protected Connection(SetStatusBarTextDelegate setStatusBarText, SetStatusBarProgressDelegate setStatusBarProgress, SetOnLineDelegate setOnLine)
+        {
+            SetStatusBarText = setStatusBarText;
+            SetStatusBarProgress = setStatusBarProgress;
+            SetOnLine = setOnLine;
+        }
+
+        protected abstract void InitDelegates(ConnectionType connType);
+
+        public bool IsConnected() { return state == State.Connected; }
+        public bool IsConnecting() { return state == State.Connecting; }
+
+        /// <summary>Opens the connection of the given ConnectionType; does nothing unless disconnected.</summary>
+        public void Connect(object connType)
+        {
+            lock (sync)
+            {
+                if (state != State.Disconnected) return;
+                state = State.Connecting;
+            }
+            Util.LogIt(Util.LogLevel.DEBUG, "Connection.Connect ConnType:{0}", connType);
+            InitDelegates((ConnectionType)connType);
+            if (OnConnecting != null) OnConnecting();
+            int resCode = 0, perc = 0;
+            int res = ConnectExt();
+            while (res == 1 || res == 2) res = GetResultExt(ref resCode, ref perc);
+            if (res == 3) GetResultExt(ref resCode, ref perc);
+            if (res == 0 && resCode == 0)
+            {
+                state = State.Connected;
+                retry = true;
+                if (SetOnLine != null) SetOnLine(true);
+                if (OnConnected != null) OnConnected();
+                return;
+            }
+            state = State.Disconnected;
+            Util.LogIt(Util.LogLevel.ERROR, "Connection.Connect failed res:{0} code:{1}", res, resCode);
+            if (OnErrorConnecting != null) OnErrorConnecting(resCode != 0 ? resCode : res);
+            if (retry && OnDisconnected != null) OnDisconnected();
+        }
+
+        /// <summary>Closes the connection; stopRetry (the user's request) ends the reconnections.</summary>
+        public void Disconnect(bool stopRetry)
+        {
+            if (stopRetry) retry = false;
+            if (state == State.Disconnected) return;
+            if (DisconnectExt != null) DisconnectExt();
+            state = State.Disconnected;
+            if (OnDisconnected != null) OnDisconnected();
+        }
+
+        /// <summary>The driver's offline callback: the line to the controller is lost.</summary>
+        protected void CallbackOffLine()
+        {
+            Util.LogIt(Util.LogLevel.DEBUG, "Connection.CallbackOffLine");
+            state = State.Disconnected;
+            if (SetOnLine != null) SetOnLine(false);
+            if (OnDisconnected != null) OnDisconnected();
+        }
+    }
+}

@@ -1,0 +1,42 @@
+/*
+ * The help window: shows the HTML help page at UrlString (a file path or URL), written from its
+ * callers in 017 Help and 018. Where no web browser control is available (Mono without one), the
+ * page's text is shown instead.
+ */
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+
+namespace CommissioningCommon
+{
+    public class HelpContainingForm : Form
+    {
+        public string UrlString { get; set; }
+
+        public HelpContainingForm()
+        {
+            Size = new Size(800, 600);
+            StartPosition = FormStartPosition.CenterScreen;
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            Text = UrlString;
+            try
+            {
+                WebBrowser browser = new WebBrowser { Dock = DockStyle.Fill };
+                Controls.Add(browser);
+                browser.Navigate(UrlString);
+            }
+            catch (Exception ex)
+            {
+                Util.LogIt(Util.LogLevel.ERROR, "HelpContainingForm {0}", ex.Message);
+                Controls.Clear();
+                Controls.Add(new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both,
+                    Text = File.Exists(UrlString) ? File.ReadAllText(UrlString) : UrlString });
+            }
+        }
+    }
+}
