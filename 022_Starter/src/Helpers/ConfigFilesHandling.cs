@@ -6,6 +6,7 @@ using ObjectStore.pluginbase;
 using OTForms;
 using ObvaZo.CommonLibraries.ZipLibraryWrapper;
 using ObjectStore.dictionary;
+using ZipLibraryCreator = ObjectStore.ZipLibraryCreator;
 
 namespace Starter.Helpers
 {
@@ -188,7 +189,7 @@ namespace Starter.Helpers
                         UI.WorkBench.LockFromUpdate(true);
 
                         String context = UI.WorkBench.ForegroundContext;
-                        var documents = UI.WorkBench.DocumentContainer.Documents( context);
+                        var documents = UI.WorkBench.DocumentContainer.Documents( context) ?? new List<GUIEngine.WorkBench.DocumentContainer.IDocumentItem>();
                         UI.WorkBench.DocumentContainer.SaveLayout(context);
                         foreach (var document in documents)
                         {

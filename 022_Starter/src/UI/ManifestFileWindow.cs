@@ -4,10 +4,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using OTForms;
-using Utilities;
 using Plugin;
 using ObjectStore;
-using IGUIEngine;
 using System.Diagnostics;
 using Crownwood.DotNetMagic.Common;
 

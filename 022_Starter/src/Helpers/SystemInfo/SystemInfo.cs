@@ -41,6 +41,8 @@ namespace Starter.Helpers.SystemInfo
 
                 ObjectQuery o;
 
+                try
+                {
                 /*  Connection to Windows server            */
                 ConnectionOptions cOptions = new ConnectionOptions();
                 String Computer = "localhost";
@@ -54,9 +56,8 @@ namespace Starter.Helpers.SystemInfo
                 searcher = new ManagementObjectSearcher(Scope, o);
                 // Each section's inner try catches only failures while reading one object's
                 // properties and notes them inline; a failure outside those, such as a query that
-                // cannot run, jumps to the outer catch and drops every later section.
-                try
-                {
+                // cannot run or a system without WMI, jumps to the outer catch and drops every
+                // later section.
                     sb.AppendLine("- Operating System -");
 
                     queryCollection = searcher.Get();
@@ -386,13 +387,13 @@ namespace Starter.Helpers.SystemInfo
                     {
                         // Each line holds date, time, size in bytes and a read-only flag, padded
                         // to widths 10, 8 and 10 so short values line up, then the path with the
-                        // startup folder replaced by .\; date and time use the current culture's
+                        // startup folder replaced by .; date and time use the current culture's
                         // short and long formats.
                         sb.AppendLine(fi.LastWriteTime.ToShortDateString().PadLeft(10, ' ') + " - " +
                             fi.LastWriteTime.ToLongTimeString().PadLeft(8, ' ') + " - " +
                             fi.Length.ToString().PadLeft(10, ' ') + " - " +
                             (fi.IsReadOnly ? "R" : " ") + " - " +
-                            fi.FullName.Replace(Application.StartupPath, @".\"));
+                            fi.FullName.Replace(Application.StartupPath, "."));
                     }
                 }
             }
