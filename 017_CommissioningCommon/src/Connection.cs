@@ -25,7 +25,7 @@ namespace CommissioningCommon
         public enum ConnectionType { WIN_LOAD, COMMISSIONING, SMARTKEY, WINLOAD = WIN_LOAD, ONLINE = COMMISSIONING, Direct = COMMISSIONING }
 
         /// <summary>Addresses that let the driver find the controller itself on pLAN or on the supervisor port.</summary>
-        protected const int ConnectionPLAN = 0xFFFF, ConnectionSV = 0xFFFE;
+        public const int ConnectionPLAN = 0xFFFF, ConnectionSV = 0xFFFE;
 
         public event OnConnectingDelegate OnConnecting;
         public event OnConnectedDelegate OnConnected;
