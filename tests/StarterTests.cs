@@ -54,7 +54,7 @@ namespace Tests
             string tests = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
             string bin = Path.GetDirectoryName(tests);
             string dir = Path.Combine(Path.GetTempPath(), "starter_" + Path.GetRandomFileName());
-            foreach (string file in Directory.GetFiles(bin, "*", SearchOption.AllDirectories).Where(f => !f.StartsWith(tests + Path.DirectorySeparatorChar)))
+            foreach (string file in Directory.GetFiles(bin, "*", SearchOption.AllDirectories).Where(f => !f.StartsWith(tests + Path.DirectorySeparatorChar) && !Path.GetFileName(f).StartsWith("CommissioningPCOManifest.")))
                 File.Copy(file, Directory.CreateDirectory(Path.GetDirectoryName(dir + file.Substring(bin.Length))).FullName + Path.DirectorySeparatorChar + Path.GetFileName(file));
             foreach (string file in new[] { "Tests.dll", "xunit.assert.dll", "StarterTestRunner.exe" })
                 File.Copy(Path.Combine(tests, file), Path.Combine(dir, file));

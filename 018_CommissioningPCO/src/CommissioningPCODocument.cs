@@ -14,18 +14,13 @@ using Plugin;
 using EutronKeyManager;
 
 using CommissioningCommon;
+using DocumentContainer = GUIEngine.WorkBench.DocumentContainer;
 using CommissioningPCO;
 using CommissioningPCO.UserControls;
-using LogicPCO.Flash;
-using CommissioningPCO.GenericTypesTable;
-using LogicPCO.Config;
+using static LogicPCO.Config;
 
 using ObjectStore.state;
 using ObjectStore.ui;
-using CommissioningCommon.Cmd;
-using CommissioningCommon.Ctl;
-using CommissioningCommon.Store;
-using CommissioningCommon.Utilities;
 using System.Collections.Generic;
 #endregion
 
@@ -35,7 +30,6 @@ namespace CommissioningPCO
 	public delegate void LoadPackageFilesDelegate(string dir);
 	public delegate void VerifyBlbFilesDelegate();
 	public delegate void LoadOnBoardFilesDelegate();
-	public delegate void ChangeRowsDelegate(ListBox list, int index, CommissioningControlsCommon.ListBoxListOrder newOrder, uint visibleRows);
 	public delegate void EnableFunctionsDelegate(string type, bool b);
 	public delegate void DisableFunctionalityDelegate(CommissioningCommon.Services services);
 
@@ -1388,11 +1382,11 @@ namespace CommissioningPCO
 			this.uploadControl.TabIndex = 0;
 			this.uploadControl.ZIP_Checked = false;
 			this.uploadControl.ZIP_Enabled = true;
-			this.uploadControl.OnFillSystemInfo += new CommissioningPCO.UserControls.FillSystemInfoDelegate(this.Controls_OnFillSystemInfo);
-			this.uploadControl.OnSetStatusBarProgress += new CommissioningPCO.UserControls.SetStatusBarProgressDelegate(this.Controls_OnSetStatusBarProgress);
-			this.uploadControl.OnSetStatusBarText += new CommissioningPCO.UserControls.SetStatusBarTextDelegate(this.Controls_OnSetStatusBarText);
-			this.uploadControl.OnNotification += new CommissioningPCO.UserControls.OnNotificationDelegate(this.Controls_OnNotification);
-			this.uploadControl.OnNotificationClear += new CommissioningPCO.UserControls.OnNotificationClearDelegate(this.Controls_OnNotificationClear);
+			this.uploadControl.OnFillSystemInfo += new CommissioningPCO.FillSystemInfoDelegate(this.Controls_OnFillSystemInfo);
+			this.uploadControl.OnSetStatusBarProgress += new CommissioningPCO.SetStatusBarProgressDelegate(this.Controls_OnSetStatusBarProgress);
+			this.uploadControl.OnSetStatusBarText += new CommissioningPCO.SetStatusBarTextDelegate(this.Controls_OnSetStatusBarText);
+			this.uploadControl.OnNotification += new CommissioningPCO.OnNotificationDelegate(this.Controls_OnNotification);
+			this.uploadControl.OnNotificationClear += new CommissioningPCO.OnNotificationClearDelegate(this.Controls_OnNotificationClear);
 			// 
 			// panel2
 			// 
@@ -1424,10 +1418,10 @@ namespace CommissioningPCO
 			this.downloadControl.PMemoryEnable = true;
 			this.downloadControl.Size = new System.Drawing.Size(894, 535);
 			this.downloadControl.TabIndex = 0;
-			this.downloadControl.OnNotificationClear += new CommissioningPCO.UserControls.OnNotificationClearDelegate(this.Controls_OnNotificationClear);
-			this.downloadControl.OnSetStatusBarText += new CommissioningPCO.UserControls.SetStatusBarTextDelegate(this.Controls_OnSetStatusBarText);
-			this.downloadControl.OnSetStatusBarProgress += new CommissioningPCO.UserControls.SetStatusBarProgressDelegate(this.Controls_OnSetStatusBarProgress);
-			this.downloadControl.OnNotification += new CommissioningPCO.UserControls.OnNotificationDelegate(this.Controls_OnNotification);
+			this.downloadControl.OnNotificationClear += new CommissioningPCO.OnNotificationClearDelegate(this.Controls_OnNotificationClear);
+			this.downloadControl.OnSetStatusBarText += new CommissioningPCO.SetStatusBarTextDelegate(this.Controls_OnSetStatusBarText);
+			this.downloadControl.OnSetStatusBarProgress += new CommissioningPCO.SetStatusBarProgressDelegate(this.Controls_OnSetStatusBarProgress);
+			this.downloadControl.OnNotification += new CommissioningPCO.OnNotificationDelegate(this.Controls_OnNotification);
 			// 
 			// panel3
 			// 
@@ -1454,10 +1448,10 @@ namespace CommissioningPCO
 			this.nandControl.TabIndex = 0;
 			this.nandControl.UploadEnabled = false;
 			this.nandControl.UploadNandEnable = true;
-			this.nandControl.OnNotificationClear += new CommissioningPCO.UserControls.OnNotificationClearDelegate(this.Controls_OnNotificationClear);
-			this.nandControl.OnSetStatusBarText += new CommissioningPCO.UserControls.SetStatusBarTextDelegate(this.Controls_OnSetStatusBarText);
-			this.nandControl.OnSetStatusBarProgress += new CommissioningPCO.UserControls.SetStatusBarProgressDelegate(this.Controls_OnSetStatusBarProgress);
-			this.nandControl.OnNotification += new CommissioningPCO.UserControls.OnNotificationDelegate(this.Controls_OnNotification);
+			this.nandControl.OnNotificationClear += new CommissioningPCO.OnNotificationClearDelegate(this.Controls_OnNotificationClear);
+			this.nandControl.OnSetStatusBarText += new CommissioningPCO.SetStatusBarTextDelegate(this.Controls_OnSetStatusBarText);
+			this.nandControl.OnSetStatusBarProgress += new CommissioningPCO.SetStatusBarProgressDelegate(this.Controls_OnSetStatusBarProgress);
+			this.nandControl.OnNotification += new CommissioningPCO.OnNotificationDelegate(this.Controls_OnNotification);
 			// 
 			// CommissioningPCODocument
 			// 

@@ -5,14 +5,13 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using CommissioningCommon;
-using ObjectStore.Feeds;
+using Help = CommissioningCommon.Help;
 using GUIEngine.WorkBench;
 using GUIEngine.WorkBench.ControlEventArgs;
-using File2CFHelper.Parser;
-using LogicPCO.Config;
+using static LogicPCO.Config;
 using ObjectStore.state;
 using NewsReader;
-using LogicPCO.Config.Store;
+using static LogicPCO.Config.Store;
 
 
 namespace CommissioningPCO
@@ -65,7 +64,7 @@ namespace CommissioningPCO
             catch (Exception)
             {
             }
-            if (ConfigStore.CustomApp == CustomApps.None) pan.Visible = false;
+            if (ConfigStore.CustomApp == CustomApps.pCO) pan.Visible = false;
         } // CTOR
         #endregion
 
@@ -378,13 +377,12 @@ namespace CommissioningPCO
         private void Select2Cx(string path)
         {
             if (path == null) return;
-            path = path.ToLowerInvariant();
-            if (path.EndsWith(".2cf"))
+            if (path.EndsWith(".2cf", StringComparison.OrdinalIgnoreCase))
             {
                 if (!cbx2CF.Items.Contains(path)) cbx2CF.Items.Add(path);
                 cbx2CF.SelectedItem = path;
             }
-            else if (path.EndsWith(".2cw"))
+            else if (path.EndsWith(".2cw", StringComparison.OrdinalIgnoreCase))
             {
                 if (!cbx2CW.Items.Contains(path)) cbx2CW.Items.Add(path);
                 cbx2CW.SelectedItem = path;
@@ -849,6 +847,7 @@ namespace CommissioningPCO
                 Select2Cx(ConfigStore.File2CFPath);
                 Select2Cx(ConfigStore.File2CWPath);
                 LoadWorkspace(ConfigStore.File2CWPath);
+                InitAccessLevels(false);
                 if (plugin.VarManager != null)
                 {
                     cbxAccessLevel.Text = plugin.VarManager.GetAccessLevelFromValue(ConfigStore.UserAccessLevel);

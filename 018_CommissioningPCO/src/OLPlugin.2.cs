@@ -9,7 +9,6 @@ using System.Reflection;
 
 using Crownwood.DotNetMagic.Docking;
 
-using GUIEngine.WorkBench.MessagesTable;
 using GUIEngine.WorkBench.ControlContainer;
 
 using Plugin;
@@ -23,15 +22,12 @@ using IDriver;
 
 using CommissioningPCO.LogEditor;
 
-using CommissioningPCO.mdi;
 using LogicPCO;
 
-using Upload2Flash.UploadConstant;
 
-using LogicPCO.Config;
+using static LogicPCO.Config;
 using ObjectStore.events;
-using CommissioningPCO.Actions;
-using LogicPCO.Config.Store;
+using static LogicPCO.Config.Store;
 using System.Configuration;
 
 #endregion
@@ -169,43 +165,6 @@ namespace CommissioningPCO
         }
         #endregion
 
-        #region Variabili
-
-        #region Modem/Ricezione
-        protected storeNotify pcoNotifyStore;
-
-        #endregion
-
-        #region Oggetti Interfaccia Grafica
-        protected IControlItem_ListView listNotify;
-        protected IControlItem_GroupBar groupbar;
-
-        protected IControlItem_PropertyGrid propertyConnection;
-        protected IControlItem_PropertyGrid propertySystem;
-
-        protected OnLineControl onLineControl;
-        #endregion
-
-
-        protected Connection localConnection;
-
-        protected Float2CF.FileToCFclass file2CFDevice;
-
-        protected LogicPCO.VarManager varManager;
-
-        protected GUIEngine.WorkBench.MessagesTable.storeNotify notifyStore;
-
-
-        protected ImageStore images;
-
-        protected bool file2CxLocked = false;
-
-        protected Services onLineServices;
-        protected Services offLineServices;
-
-        private bool isObvaZo = false;
-
-        #endregion
 
         #endregion
 
@@ -390,7 +349,7 @@ namespace CommissioningPCO
                 listNotify.FullRowSelect = true;
                 listNotify.View = GUIEngine.WorkBench.ControlContainer.View.Details;
                 listNotify.AutoArrange = true;
-                listNotify.HeaderStyle = GUIEngine.WorkBench.ControlContainer.ColumnHeaderStyle.SingleClickable;
+                listNotify.HeaderStyle = GUIEngine.WorkBench.ControlContainer.ColumnHeaderStyle.Clickable;
                 listNotify.Columns.Add("Notify", 800, GUIEngine.WorkBench.ControlContainer.HorizontalAlignment.Left);
             }
         }
@@ -719,7 +678,7 @@ namespace CommissioningPCO
             driver.Get_Driver_Version(ref driver_ver);
             ConfigStore.DLLVer = driver_ver;
 
-            offLineServices = new Services(false, Services.Protocol.blackbox, driver);
+            offLineServices = new Services(false, Services.Protocol.OffLine, driver);
 
             localConnection = new ConnectionPco(new CommissioningCommon.Connection.SetStatusBarTextDelegate(SetStatusBarTextInvoke),
                                                 new CommissioningCommon.Connection.SetStatusBarProgressDelegate(SetStatusBarProgressInvoke),
@@ -748,7 +707,7 @@ namespace CommissioningPCO
                 base.PluginManager.Language,
                 base.ApplicationData.getNode("Help").getAttribute("Path"));
             help.InterceptF1(false);
-            help.HelpPath2 = @"mergedProjects\PcoManager";
+            help.HelpPath2 = Path.Combine("mergedProjects", "PcoManager");
 
             return _home;
         }

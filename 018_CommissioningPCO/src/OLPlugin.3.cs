@@ -11,11 +11,9 @@ using Plugin;
 using GUIEngine;
 using GUIEngine.WorkBench;
 using GUIEngine.WorkBench.DocumentContainer;
-using DriverLogEditor;
 using CommissioningCommon;
 using File2CFHelper.HighLevel;
 using LogicPCO;
-using LogicPCO.LogEditor;
 using CommissioningPCO.LogEditor;
 using CommissioningPCO.Commissioning;
 using CommissioningPCO.Watch;
@@ -571,7 +569,7 @@ namespace CommissioningPCO
                     if (res == DialogResult.OK)
                     {
                         List<Setup.Variable> variablesOutOfRange = null;
-                        setup.SetToVarManager(varManager, false, true, ref variablesOutOfRange);
+                        setup.SetToVarManager(varManager, false, true, out variablesOutOfRange);
                         if (variablesOutOfRange != null && variablesOutOfRange.Count > 0)
                         {
                             string msg;

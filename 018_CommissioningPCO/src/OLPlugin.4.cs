@@ -6,6 +6,7 @@ using System.Configuration;
 using System.Runtime.Serialization.Formatters.Soap;
 
 using System.Windows.Forms;
+using DialogResult = System.Windows.Forms.DialogResult;
 using System.Xml.Serialization;
 
 using CommissioningCommon;
@@ -19,7 +20,7 @@ using GUIEngine.WorkBench.ControlContainer;
 using GUIEngine.WorkBench.DocumentContainer;
 
 using LogicPCO;
-using LogicPCO.Config;
+using static LogicPCO.Config;
 
 using Plugin;
 using PluginManager;
@@ -265,7 +266,7 @@ namespace CommissioningPCO {
                     string fnameWithoutExt = Path.GetFileNameWithoutExtension(filename);
 
                     String parent_of_parent_of_dir = Directory.GetParent(Path.GetDirectoryName(filename)).Parent.FullName;
-                    string tmpFilename = Path.Combine(parent_of_parent_of_dir, "Bin\\Target");
+                    string tmpFilename = Path.Combine(parent_of_parent_of_dir, "Bin", "Target");
                     tmpFilename = Path.Combine(tmpFilename, fnameWithoutExt);
 
                     ConfigStore.TmpFileOTPPath = tmpFilename;
@@ -331,7 +332,7 @@ namespace CommissioningPCO {
 
                 // Show notify status bar
                 if (statusbar != null)
-                    statusbar.StatusStripControl.Invoke(new OnNotificationDelegate(Notification), new object[] { statusMsg, "Connection" });
+                    ((Control)statusbar.StatusStripControl).Invoke(new OnNotificationDelegate(Notification), new object[] { statusMsg, "Connection" });
             }
         }
         #endregion

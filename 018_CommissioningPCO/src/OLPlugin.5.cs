@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using System.IO;
-using Utility;
 
 using Microsoft.Win32;
 using System.Resources;
@@ -13,17 +12,12 @@ using GUIEngine.WorkBench.DocumentContainer;
 using GUIEngine.WorkBench.ControlContainer;         // GroupBar
 using ObjectStore;
 using ObjectStore.configuration;        // configuration nodes
-using ObjectStore.security.eUtron;      // manage the eUtron key
-using DriverPCO;                        // DriverManager constants definition
 using File2CFHelper;
 using LogicPCO;                         // global identifiers
-using LogicPCO.Config;
+using static LogicPCO.Config;
 using OTWizard;
 using CommissioningCommon;               // UI common functionalities
-using CommissioningCommon.Connection;
-using CommissioningCommon.Sound;
-using Security.SecurityElement;
-using Security.SecurityContext;
+using static CommissioningCommon.Connection;
 using CommissioningPCO.Alarms;          // Alarms Document
 using CommissioningPCO.AllVariables;    // All Variables Document
 using CommissioningPCO.Commissioning;   // Setup & Device Document
@@ -32,8 +26,6 @@ using CommissioningPCO.LogEditor;       // LogEditor Document
 using CommissioningPCO.Watch;
 using CommissioningConfCategory;        // ConfigCategory Document
 using CommissioningConfAccessLevel;     // ConfigAccessLevel Document
-using Log;
-using OTPGenerator;
 
 
 namespace CommissioningPCO
@@ -44,6 +36,25 @@ namespace CommissioningPCO
 	public partial class OLPlugin : AbstractPlugin, IPluginInterface, IOptionsForPlugin, ICommissioningPlugin
 	{
 		#region Toolbar & Menu	
+		// Menu and toolbar item keys: the plug-in's XML names the items, the IDE keys them "<context>.<name>".
+		private const string ID_CHANGE_LOG_FILENAME = "CommissioningPCO.ID_CHANGE_LOG_FILENAME", ID_CON_CONNECT = "CommissioningPCO.ID_CON_CONNECT", ID_CON_DIAL = "CommissioningPCO.ID_CON_DIAL";
+		private const string ID_CON_DISCONNECT = "CommissioningPCO.ID_CON_DISCONNECT", ID_CON_HANGUP = "CommissioningPCO.ID_CON_HANGUP", ID_CREATESTIMULUS = "CommissioningPCO.ID_CREATESTIMULUS";
+		private const string ID_ENABLE_STEP = "CommissioningPCO.ID_ENABLE_STEP", ID_MAIN_ABOUT = "CommissioningPCO.ID_MAIN_ABOUT", ID_MAIN_BOOT = "CommissioningPCO.ID_MAIN_BOOT";
+		private const string ID_MAIN_EXIT = "CommissioningPCO.ID_MAIN_EXIT", ID_MAIN_EXPORTCSV = "CommissioningPCO.ID_MAIN_EXPORTCSV", ID_MAIN_EXPORTDEV = "CommissioningPCO.ID_MAIN_EXPORTDEV";
+		private const string ID_MAIN_GUIDAINLINEA = "CommissioningPCO.ID_MAIN_GUIDAINLINEA", ID_MAIN_IMPORTCSV = "CommissioningPCO.ID_MAIN_IMPORTCSV", ID_MAIN_IMPORTDEV = "CommissioningPCO.ID_MAIN_IMPORTDEV";
+		private const string ID_MAIN_IMPORT_LCT = "CommissioningPCO.ID_MAIN_IMPORT_LCT", ID_MAIN_NEW_LEF = "CommissioningPCO.ID_MAIN_NEW_LEF", ID_MAIN_OPEN_2CF = "CommissioningPCO.ID_MAIN_OPEN_2CF";
+		private const string ID_MAIN_OPEN_LEF = "CommissioningPCO.ID_MAIN_OPEN_LEF", ID_MAIN_OPEN_OTP = "CommissioningPCO.ID_MAIN_OPEN_OTP", ID_MAIN_OPEN_WS = "CommissioningPCO.ID_MAIN_OPEN_WS";
+		private const string ID_MAIN_SAVE = "CommissioningPCO.ID_MAIN_SAVE", ID_MAIN_SAVEAS = "CommissioningPCO.ID_MAIN_SAVEAS", ID_MAIN_SAVEAS_LEF = "CommissioningPCO.ID_MAIN_SAVEAS_LEF";
+		private const string ID_MAIN_SAVE_LEF = "CommissioningPCO.ID_MAIN_SAVE_LEF", ID_MAIN_SET_2CF_DIR = "CommissioningPCO.ID_MAIN_SET_2CF_DIR", ID_MAIN_SET_DOWNLOAD_DIR = "CommissioningPCO.ID_MAIN_SET_DOWNLOAD_DIR";
+		private const string ID_MAIN_SET_UPLOAD_DIR = "CommissioningPCO.ID_MAIN_SET_UPLOAD_DIR", ID_MOD_COMMISSIONING = "CommissioningPCO.ID_MOD_COMMISSIONING", ID_MOD_HOME = "CommissioningPCO.ID_MOD_HOME";
+		private const string ID_MOD_LOGEDITOR = "CommissioningPCO.ID_MOD_LOGEDITOR", ID_MOD_OTLOAD = "CommissioningPCO.ID_MOD_OTLOAD", ID_PRINT_DOCUMENT = "CommissioningPCO.ID_PRINT_DOCUMENT";
+		private const string ID_RESTORE_DEFAULTS = "CommissioningPCO.ID_RESTORE_DEFAULTS", ID_SAVE_EVENT_TO_CSV = "CommissioningPCO.ID_SAVE_EVENT_TO_CSV", ID_TB_EXIT = "CommissioningPCO.ID_TB_EXIT";
+		private const string ID_TB_EXPORTCSV = "CommissioningPCO.ID_TB_EXPORTCSV", ID_TB_EXPORTDEV = "CommissioningPCO.ID_TB_EXPORTDEV", ID_TB_HELP = "CommissioningPCO.ID_TB_HELP";
+		private const string ID_TB_IMPORTCSV = "CommissioningPCO.ID_TB_IMPORTCSV", ID_TB_IMPORTDEV = "CommissioningPCO.ID_TB_IMPORTDEV", ID_TB_NEW_LEF = "CommissioningPCO.ID_TB_NEW_LEF";
+		private const string ID_TB_OPEN = "CommissioningPCO.ID_TB_OPEN", ID_TB_OPEN_2CF = "CommissioningPCO.ID_TB_OPEN_2CF", ID_TB_OPEN_LEF = "CommissioningPCO.ID_TB_OPEN_LEF";
+		private const string ID_TB_OPEN_OTP = "CommissioningPCO.ID_TB_OPEN_OTP", ID_TB_SAVE = "CommissioningPCO.ID_TB_SAVE", ID_TB_SAVEAS = "CommissioningPCO.ID_TB_SAVEAS";
+		private const string ID_TB_SAVE_LEF = "CommissioningPCO.ID_TB_SAVE_LEF", ID_VAR_READ = "CommissioningPCO.ID_VAR_READ", ID_VAR_WRITE = "CommissioningPCO.ID_VAR_WRITE";
+
 
 		/// <summary>
 		/// This is the core function.
@@ -59,7 +70,9 @@ namespace CommissioningPCO
                 case ID_MAIN_OPEN_2CF:   // MENU CLICKED
                 case ID_TB_OPEN_2CF:     // BUTTON CLICKED
                     {
-                        InitVarManager(true, true); 
+                        if (!Open2CF())
+                            break;
+                        InitVarManager(true, false);
                         UpdateHome();
                         break;
                     }

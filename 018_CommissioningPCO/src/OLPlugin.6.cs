@@ -3,28 +3,11 @@ using System.Runtime.Serialization.Formatters.Soap;
 using System.Resources;
 
 using File2CFHelper;
-using LogicPCO.Config;
-using LogicPCO.State;
-using LogicPCO.Enum;
-using LogicPCO.Object;
-using LogicPCO.Device.GateInterface;
-using LogicPCO.Device.SignalIndicator;
-using LogicPCO.Device.ApproachLight;
-using LogicPCO.Device.CLCLE;
-using LogicPCO.Control.GateControl;
-using LogicPCO.Control.SignalControl;
-using LogicPCO.Control.ApproachLightControl;
+using static LogicPCO.Config;
 
-using Controls;
 
-using IGUIEngine;
-using Cogs;
-using LogicPCO.V2;
-using LogicPCO.Device.RouteLocking;
 using CommissioningCommon;
 using CommissioningConfCategory;
-using CommissioningConfAccesslevel;
-using PCOReports;
 using CommissioningPCO;
 
 namespace CommissioningPCO {
@@ -39,7 +22,7 @@ namespace CommissioningPCO {
             switch(win) {
                 case Win.Home:
                 menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_OTP", false);
-                menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_2CF", isLocalHome);
+                menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_2CF", true);
                 menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_WS", true);
                     menuMain.ItemVisible("CommissioningPCO.ID_MAIN_SAVE", isLocalHome);
                     menuMain.ItemVisible("CommissioningPCO.ID_MAIN_SAVEAS", true);
@@ -83,7 +66,7 @@ namespace CommissioningPCO {
 
                 case Win.Setup:
                 menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_OTP", false);
-                menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_2CF", isLocalHome);
+                menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_2CF", true);
                 menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_WS", true);
                 menuMain.ItemVisible("CommissioningPCO.ID_MAIN_SAVE", isLocalHome);
                 menuMain.ItemVisible("CommissioningPCO.ID_MAIN_SAVEAS", true);
@@ -127,7 +110,7 @@ namespace CommissioningPCO {
 
                 case Win.AccessLevels:
                 menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_OTP", false);
-                menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_2CF", isLocalHome);
+                menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_2CF", true);
                 menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_WS", true);
                 menuMain.ItemVisible("CommissioningPCO.ID_MAIN_SAVE", isLocalHome);
                 menuMain.ItemVisible("CommissioningPCO.ID_MAIN_SAVEAS", true);
@@ -171,7 +154,7 @@ namespace CommissioningPCO {
                 
                 case Win.Categories:
                 menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_OTP", false);
-                menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_2CF", isLocalHome);
+                menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_2CF", true);
                 menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_WS", true);
                 menuMain.ItemVisible("CommissioningPCO.ID_MAIN_SAVE", isLocalHome);
                 menuMain.ItemVisible("CommissioningPCO.ID_MAIN_SAVEAS", true);
@@ -215,7 +198,7 @@ namespace CommissioningPCO {
 
                 case Win.Watch:
                 menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_OTP", false);
-                menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_2CF", isLocalHome);
+                menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_2CF", true);
                 menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_WS", true);
                 menuMain.ItemVisible("CommissioningPCO.ID_MAIN_SAVE", isLocalHome);
                 menuMain.ItemVisible("CommissioningPCO.ID_MAIN_SAVEAS", true);
@@ -260,7 +243,7 @@ namespace CommissioningPCO {
 
                 case Win.EventWatch:
                 menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_OTP", false);
-                menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_2CF", isLocalHome);
+                menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_2CF", true);
                 menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_WS", true);
                     menuMain.ItemVisible("CommissioningPCO.ID_MAIN_SAVE", isLocalHome);
                     menuMain.ItemVisible("CommissioningPCO.ID_MAIN_SAVEAS", true);
@@ -304,7 +287,7 @@ namespace CommissioningPCO {
                 
                 case Win.AllVariables:
                 menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_OTP", false);
-                menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_2CF", isLocalHome);
+                menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_2CF", true);
                 menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_WS", true);
                     menuMain.ItemVisible("CommissioningPCO.ID_MAIN_SAVE", isLocalHome);
                     menuMain.ItemVisible("CommissioningPCO.ID_MAIN_SAVEAS", true);
@@ -348,7 +331,7 @@ namespace CommissioningPCO {
 
                 case Win.Alarms:
                 menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_OTP", false);
-                menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_2CF", isLocalHome);
+                menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_2CF", true);
                 menuMain.ItemVisible("CommissioningPCO.ID_MAIN_OPEN_WS", true);
                     menuMain.ItemVisible("CommissioningPCO.ID_MAIN_SAVE", isLocalHome);
                     menuMain.ItemVisible("CommissioningPCO.ID_MAIN_SAVEAS", true);

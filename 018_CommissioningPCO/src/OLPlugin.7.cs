@@ -12,8 +12,6 @@ using System.Threading;
 using System.Windows.Forms;
 
 using CommissioningCommon;
-using CustomGraphics;
-using DriverLogEditor;
 using EggsWizard;
 using EutronKeyManager;
 using GUIEngine.WorkBench;
@@ -22,8 +20,7 @@ using GUIEngine.WorkBench.ControlEventArgs;
 using GUIEngine.WorkBench.DocumentContainer;
 using GUIEngine.WorkBench.MenuContainer;
 using IDriver;
-using ListTable;
-using LogicPCO.Config;
+using static LogicPCO.Config;
 using LogicPCO;
 using NewsReader;
 using ObjectStore.ui;
@@ -615,7 +612,10 @@ namespace CommissioningPCO
 			Invoker.Instance.MainInvoke(new SetConnectionIconsDelegate(SetConnectionIcons), true, false);
 
 			if(null != localConnection)
-				return localConnection.Disconnect(stopRetry);
+			{
+				localConnection.Disconnect(stopRetry);
+				return true;
+			}
 
 			return false;
 		}

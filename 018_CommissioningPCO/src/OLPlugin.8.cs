@@ -5,11 +5,10 @@ using Plugin;
 using ObjectStore;
 using ObjectStore.events;
 using ObjectStore.ui;
-using ObjectStore.server;
-using ObjectStore.pco;
 using GUIEngine.WorkBench;
 using PluginManager;
 using CommissioningCommon;
+using DocumentContainer = GUIEngine.WorkBench.DocumentContainer;
 
 namespace CommissioningPCO 
 {
@@ -52,17 +51,17 @@ public partial class OLPlugin : AbstractPlugin, IPluginInterface, IOptionsForPlu
 
         if (statusbar != null)
         {
-            statusbar.StatusStripControl.Invoke(new SetStatusBarTextDelegate(this.SetStatusBarText), "", STATUSBAR_TEXT);
-            statusbar.StatusStripControl.Invoke(new SetOnLineDelegate(this.SetOnLine), false);
-            statusbar.StatusStripControl.Invoke(new SetStatusBarProgressDelegate(this.SetStatusBarProgress), 0);
+            ((Control)statusbar.StatusStripControl).Invoke(new SetStatusBarTextDelegate(this.SetStatusBarText), "", STATUSBAR_TEXT);
+            ((Control)statusbar.StatusStripControl).Invoke(new SetOnLineDelegate(this.SetOnLine), false);
+            ((Control)statusbar.StatusStripControl).Invoke(new SetStatusBarProgressDelegate(this.SetStatusBarProgress), 0);
             
             SystemInfo info = new SystemInfo();
-            statusbar.StatusStripControl.Invoke(new FillSystemInfoDelegate(this.FillSystemInfo), info);
+            ((Control)statusbar.StatusStripControl).Invoke(new FillSystemInfoDelegate(this.FillSystemInfo), info);
         }
         
         DocumentContainer.IDocumentView doc = GetCurrentDoc();
         if (doc != null)
-            Invoker.Instance.MainInvoke(new ModuleAccessManager.DisableFunctionalityDelegate(((IModule)doc).DisableFunctionality), (Connection.IsConnected() ? onLineServices : offLineServices));
+            Invoker.Instance.MainInvoke(new DisableFunctionalityDelegate(((IModule)doc).DisableFunctionality), (Connection.IsConnected() ? onLineServices : offLineServices));
 
         if (LogicPCO.Config.ConfigStore.ConnectionDirect && localConnection.retry)
         {
@@ -74,6 +73,31 @@ public partial class OLPlugin : AbstractPlugin, IPluginInterface, IOptionsForPlu
         Invoker.Instance.MainInvoke((SetConnectionIconsDelegate)this.SetConnectionIcons, true, false);
     }
     
+    /// <summary>
+    /// The connection is up (raised on the connecting thread): reads the controller's info, sets
+    /// the on-line services from it and does in reverse what OnDisconnected does.
+    /// </summary>
+    private void localConnection_OnConnected()
+    {
+        Util.LogIt(Util.LogLevel.DEBUG, "OLPlugin.OnConnected");
+        SystemInfo info = new SystemInfo();
+        GetSystemInfo(info);
+        onLineServices = new Services(true, Services.Protocol.Serial, driver, info.pcoType);
+        OTAdviceConnection(true);
+
+        if (statusbar != null)
+        {
+            ((Control)statusbar.StatusStripControl).Invoke(new SetOnLineDelegate(this.SetOnLine), true);
+            ((Control)statusbar.StatusStripControl).Invoke(new FillSystemInfoDelegate(this.FillSystemInfo), info);
+        }
+
+        IModule doc = GetCurrentDoc() as IModule;
+        if (doc != null)
+            Invoker.Instance.MainInvoke(new DisableFunctionalityDelegate(doc.DisableFunctionality), onLineServices);
+
+        Invoker.Instance.MainInvoke((SetConnectionIconsDelegate)this.SetConnectionIcons, false, true);
+    }
+
     void TimedReconnect(Object state)
     {
         if (!ConnectionIsEstablished())

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Windows.Forms;
+using DialogResult = System.Windows.Forms.DialogResult;
 
 
 using ObjectStore;
@@ -18,19 +19,14 @@ using CommissioningPCO.EventWatch;
 using CommissioningPCO.AllVariables;
 using CommissioningPCO.Alarms;
 
-using Config = CommissioningCommon.Config;
 using GUIEngine.WorkBench;
-using CustomGraphics;
 
 
 using CommissioningConfAccessLevel;
 using CommissioningConfCategory;
-using CommissioningCommon.Core;
-using LogicPCO.Offline;
 
 using OTWizard;
 using PluginManager;
-using DriverLogEditor;
 using ZedGraph;
 
 
@@ -43,7 +39,6 @@ using GUIEngine.WorkBench.MenuContainer;
 using GUIEngine.WorkBench.ControlContainer;
 using GUIEngine.WorkBench.DocumentContainer;
 using GUIEngine.WorkBench.ControlEventArgs;
-using LogicPCO.Graphics;
 using IDriver;
 
 namespace CommissioningPCO
@@ -371,6 +366,7 @@ namespace CommissioningPCO
             this.ToolBarDownloadEnabled = false;
 
             myPluginManager.GUIEngine.WorkBench.DocumentContainer.Add(context + ".Home", T.Get("%PLUGIN.DOCHOME%", DOC_HOME), context, docHome);
+            currentWin = Win.Home;
             if (LogicPCO.Config.ConfigStore.ConnectionDirect && !testMode)
             {
                 currentConnType = Connection.ConnectionType.Direct;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Threading;
 using LogicPCO;
-using LogicPCO.Config;
+using static LogicPCO.Config;
 using System.IO;
 using System.Diagnostics;
 using System.Xml;
@@ -248,7 +248,7 @@ namespace CommissioningPCO
             parent = par;
             args = Environment.GetCommandLineArgs();
             inf = new OLPlugin.SystemInfo();
-            currentServices = new Services(false, Services.Protocol.DIRECTCONNECTION, parent.Driver);
+            currentServices = new Services(false, Services.Protocol.Serial, parent.Driver);
 
             gui = new TestMachineGui(showGui);
         }
@@ -427,7 +427,7 @@ namespace CommissioningPCO
                     {
                         xmlManager.WriteEntry(TESTS, CONNECT_PLAN, "OK", args[i + 1]);
                         parent.GetSystemInfo(inf);
-                        currentServices = new Services(true, Services.Protocol.DIRECTCONNECTION, parent.Driver, inf.pcoType);
+                        currentServices = new Services(true, Services.Protocol.Serial, parent.Driver, inf.pcoType);
                         return TEST_OK;
                     }
                     else
@@ -445,7 +445,7 @@ namespace CommissioningPCO
                     {
                         xmlManager.WriteEntry(TESTS, CONNECT_USB, "OK", args[i + 1]);
                         parent.GetSystemInfo(inf);
-                        currentServices = new Services(true, Services.Protocol.DIRECTCONNECTION, parent.Driver, inf.pcoType);
+                        currentServices = new Services(true, Services.Protocol.Serial, parent.Driver, inf.pcoType);
                         return TEST_OK;
                     }
                     else
@@ -463,7 +463,7 @@ namespace CommissioningPCO
                     {
                         xmlManager.WriteEntry(TESTS, CONNECT_SV, "OK", args[i + 1]);
                         parent.GetSystemInfo(inf);
-                        currentServices = new Services(true, Services.Protocol.DIRECTCONNECTION, parent.Driver, inf.pcoType);
+                        currentServices = new Services(true, Services.Protocol.Serial, parent.Driver, inf.pcoType);
                         return TEST_OK;
                     }
                     else
@@ -480,10 +480,10 @@ namespace CommissioningPCO
                     if (connectPLAN(args[i + 1], args[i + 2], args[i + 3], out resultmessage))
                     {
                         parent.GetSystemInfo(inf);
-                        currentServices = new Services(true, Services.Protocol.DIRECTCONNECTION, parent.Driver, inf.pcoType);
+                        currentServices = new Services(true, Services.Protocol.Serial, parent.Driver, inf.pcoType);
                         OLPlugin.SystemInfo tmp = new OLPlugin.SystemInfo();
                         parent.GetSystemInfo(tmp);
-                        parent.OnLineServices = new Services(true, Services.Protocol.DIRECTCONNECTION, parent.Driver, tmp.pcoType);
+                        parent.OnLineServices = new Services(true, Services.Protocol.Serial, parent.Driver, tmp.pcoType);
 
                         if (uploadBios(args[i + 4], out resultmessage))
                         {
@@ -519,7 +519,7 @@ namespace CommissioningPCO
                     if (isConnected)
                     {
                         parent.GetSystemInfo(inf);
-                        currentServices = new Services(true, Services.Protocol.DIRECTCONNECTION, parent.Driver, inf.pcoType);
+                        currentServices = new Services(true, Services.Protocol.Serial, parent.Driver, inf.pcoType);
 
                         if (uploadApp(args[i + 6], inf, out resultmessage))
                         {
@@ -611,7 +611,7 @@ namespace CommissioningPCO
                                             commandRead = false;
 
                                             parent.GetSystemInfo(inf);
-                                            currentServices = new Services(true, Services.Protocol.DIRECTCONNECTION, parent.Driver, inf.pcoType);
+                                            currentServices = new Services(true, Services.Protocol.Serial, parent.Driver, inf.pcoType);
 
                                         }
                                         else
@@ -637,7 +637,7 @@ namespace CommissioningPCO
                                             commandRead = false;
 
                                             parent.GetSystemInfo(inf);
-                                            currentServices = new Services(true, Services.Protocol.DIRECTCONNECTION, parent.Driver, inf.pcoType);
+                                            currentServices = new Services(true, Services.Protocol.Serial, parent.Driver, inf.pcoType);
 
                                         }
                                         else
@@ -664,7 +664,7 @@ namespace CommissioningPCO
 
 
                                             parent.GetSystemInfo(inf);
-                                            currentServices = new Services(true, Services.Protocol.DIRECTCONNECTION, parent.Driver, inf.pcoType);
+                                            currentServices = new Services(true, Services.Protocol.Serial, parent.Driver, inf.pcoType);
                                         }
                                         else
                                         {
@@ -710,7 +710,7 @@ namespace CommissioningPCO
 
                                             OLPlugin.SystemInfo tmp = new OLPlugin.SystemInfo();
                                             parent.GetSystemInfo(tmp);
-                                            parent.OnLineServices = new Services(true, Services.Protocol.DIRECTCONNECTION, parent.Driver, tmp.pcoType);
+                                            parent.OnLineServices = new Services(true, Services.Protocol.Serial, parent.Driver, tmp.pcoType);
 
 
                                             string biospath = getNextParam(xml);

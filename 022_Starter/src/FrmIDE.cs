@@ -111,6 +111,7 @@ namespace Starter
 			linker.GuiEngine = gui;
 			linker.Dictionary = dictionary;
 			linker.linkToIDE(language);
+			Controls.Add((Control)((GUIEngine.WorkBench.ControlContainer.IControlItem_StatusStrip)gui.WorkBench.ControlContainer.Search(IGUIEngineConstants.GLOBAL_STATUSSTRIP_1)).StatusStripControl);
 			IMenuItem_MenuBar mainBar = (IMenuItem_MenuBar)gui.WorkBench.MenuContainer.Search(IGUIEngineConstants.GLOBAL_MAINBAR);
 			mainBar.MenuItem_Click += GlobalMenu_Click;
 

@@ -6,7 +6,7 @@
 using System;
 
 using CommissioningCommon;
-using CommissioningCommon.Util;
+using static CommissioningCommon.Util;
 
 namespace CommissioningPCO.Alarms
 {

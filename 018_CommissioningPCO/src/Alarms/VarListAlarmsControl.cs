@@ -14,7 +14,7 @@ using System.Windows.Forms;
 using System.Threading;
 
 using CommissioningCommon;
-using CommissioningCommon.Util;
+using static CommissioningCommon.Util;
 using CommissioningCommon.Print;
 using ObjectStore.ui;
 using GUIEngine.WorkBench.ControlContainer.ListTable.Models;
@@ -319,9 +319,9 @@ namespace CommissioningPCO.Alarms
             // Invoke needs a window handle; before the handle exists the call goes through
             // Invoker.Instance.MainInvoke instead.
             if (IsHandleCreated)
-                Invoke(new PerformActionDelegate(PerformAction), new object[] { Actions.INIT_TABLEDATA, 0, count, null });
+                Invoke(new PerformActionDelegate(PerformAction), new object[] { Actions.Begin, 0, count, null });
             else
-                Invoker.Instance.MainInvoke(new PerformActionDelegate(PerformAction), new object[] { Actions.INIT_TABLEDATA, 0, count, null });
+                Invoker.Instance.MainInvoke(new PerformActionDelegate(PerformAction), new object[] { Actions.Begin, 0, count, null });
 
             VariableData var;
             int rowIndex = 0;
@@ -363,16 +363,16 @@ namespace CommissioningPCO.Alarms
                     row.Cells.Add(cell);
                 }
                 if (IsHandleCreated)
-                    Invoke(new PerformActionDelegate(PerformAction), new object[] { Actions.INIT_TABLEROW, rowIndex, count, row });
+                    Invoke(new PerformActionDelegate(PerformAction), new object[] { Actions.Step, rowIndex, count, row });
                 else
-                    Invoker.Instance.MainInvoke(new PerformActionDelegate(PerformAction), new object[] { Actions.INIT_TABLEROW, rowIndex, count, row });
+                    Invoker.Instance.MainInvoke(new PerformActionDelegate(PerformAction), new object[] { Actions.Step, rowIndex, count, row });
 
                 rowIndex ++;
             }
             if (IsHandleCreated)
-                Invoke(new PerformActionDelegate(PerformAction), new object[] {Actions.END_TABLEDATA, count, count, null});
+                Invoke(new PerformActionDelegate(PerformAction), new object[] {Actions.End, count, count, null});
             else
-                Invoker.Instance.MainInvoke(new PerformActionDelegate(PerformAction), new object[] {Actions.END_TABLEDATA, count, count, null});
+                Invoker.Instance.MainInvoke(new PerformActionDelegate(PerformAction), new object[] {Actions.End, count, count, null});
 
             DateTime endTime = DateTime.Now;
             TimeSpan durationTime = endTime.Subtract(strTime);

@@ -5,25 +5,12 @@ using System.Drawing;
 using System.Windows.Forms;
 using GUIEngine;
 using CommissioningCommon;
-using CommissioningPCO.LogViewer;
+using DocumentContainer = GUIEngine.WorkBench.DocumentContainer;
+using Help = CommissioningCommon.Help;
 using GUIEngine.WorkBench.ControlEventArgs;
 using GUIEngine.WorkBench;
-using CommissioningPCO.Opc;
-using CPFControl;
-using Language;
-using LogicPCO.Config;
-using CommissioningPCO.FileManager;
-using CommissioningPCO.MessageBox;
-using MessageBoxICS = LogicPCO.MessageBox;
-using EntriesLIB;
-using CommissioningPCO.Entries;
-using CommissioningPCO.CPFControlHelper;
-using CommissioningPCO.Diagnostic;
+using static LogicPCO.Config;
 using ObjectStore.state;
-using CommissioningPCO.NewsReader;
-using ErrorGridView;
-using ErrorGridViewHelper;
-using PulsarCommon;
 
 namespace CommissioningPCO.AllVariables
 {

@@ -12,7 +12,6 @@ using GUIEngine.WorkBench.ControlContainer.ListTable.Events;
 using GUIEngine.WorkBench.ControlContainer.ListTable.Models;
 using GUIEngine.WorkBench.ControlContainer.ListTable.Renderers;
 using CommissioningCommon;
-using CommissioningCommon.TableEvents;
 using LogLevel = CommissioningCommon.Util.LogLevel;
 
 namespace CommissioningPCO.AllVariables
@@ -177,9 +176,9 @@ namespace CommissioningPCO.AllVariables
 
 			// Clean old rows
 			if (this.IsHandleCreated)
-				this.Invoke(new VarListControl.PerformActionDelegate(PerformAction), Actions.Remove, 0, rows, null);
+				this.Invoke(new VarListControl.PerformActionDelegate(PerformAction), Actions.Begin, 0, rows, null);
 			else
-				ObjectStore.ui.Invoker.Instance.MainInvoke(new VarListControl.PerformActionDelegate(PerformAction), Actions.Remove, 0, rows, null);
+				ObjectStore.ui.Invoker.Instance.MainInvoke(new VarListControl.PerformActionDelegate(PerformAction), Actions.Begin, 0, rows, null);
 
 			// This is the ".." row
 			if (varManager.CurrentFilter.Father != "")
@@ -280,17 +279,17 @@ namespace CommissioningPCO.AllVariables
 				}
 
 				if (this.IsHandleCreated)
-					this.Invoke(new VarListControl.PerformActionDelegate(PerformAction), Actions.Update, i2, rows, row);
+					this.Invoke(new VarListControl.PerformActionDelegate(PerformAction), Actions.Step, i2, rows, row);
 				else
-					ObjectStore.ui.Invoker.Instance.MainInvoke(new VarListControl.PerformActionDelegate(PerformAction), Actions.Update, i2, rows, row);
+					ObjectStore.ui.Invoker.Instance.MainInvoke(new VarListControl.PerformActionDelegate(PerformAction), Actions.Step, i2, rows, row);
 
 				i2++;
 			}
 
 			if (this.IsHandleCreated)
-				this.Invoke(new VarListControl.PerformActionDelegate(PerformAction), Actions.SetSelected, rows, rows, null);
+				this.Invoke(new VarListControl.PerformActionDelegate(PerformAction), Actions.End, rows, rows, null);
 			else
-				ObjectStore.ui.Invoker.Instance.MainInvoke(new VarListControl.PerformActionDelegate(PerformAction), Actions.SetSelected, rows, rows, null);
+				ObjectStore.ui.Invoker.Instance.MainInvoke(new VarListControl.PerformActionDelegate(PerformAction), Actions.End, rows, rows, null);
 
 			DateTime end = DateTime.Now;
 			end.Subtract(start);

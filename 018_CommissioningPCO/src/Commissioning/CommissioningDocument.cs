@@ -7,11 +7,12 @@ using System.Drawing;
 using ObjectStore.state;
 using ObjectStore.ui;
 using CommissioningCommon;
+using Help = CommissioningCommon.Help;
 using CommissioningPCO.EventWatch;
 using GUIEngine.WorkBench;
 using GUIEngine.WorkBench.DocumentContainer;
 using GUIEngine.WorkBench.ControlEventArgs;
-using LogicPCO.Config;
+using static LogicPCO.Config;
 using Plugin;
 
 namespace CommissioningPCO.Commissioning

@@ -6,10 +6,7 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 
-using Meldeza.LogicComponents;
-using Meldeza.Hardware.Devices.CanModularBus;
 
-using GUIEngine.WorkBench.Interfaces;
 using GUIEngine.WorkBench.ControlContainer;
 using GUIEngine.WorkBench.ControlContainer.ListTable.Models;
 using GUIEngine.WorkBench.ControlContainer.ListTable.Renderers;
@@ -17,16 +14,12 @@ using GUIEngine.WorkBench.ControlContainer.ListTable.Editors;
 using GUIEngine.WorkBench.ControlContainer.ListTable.Events;
 
 using CommissioningCommon;
-using CommissioningCommon.ImageStore;
-using CommissioningCommon.Categories;
-using CommissioningCommon.PropertyEditors;
+using static CommissioningCommon.ImageStore;
+using DialogResult = System.Windows.Forms.DialogResult;
+using MouseButtons = System.Windows.Forms.MouseButtons;
 
-using CommissioningPCO.Plugin;
-using CommissioningPCO.Categories;
 using ObjectStore.ui;
-using PluginManagerClass;
 
-using com.meldeza.IDriver;
 
 
 namespace CommissioningPCO.Commissioning
@@ -170,10 +163,10 @@ namespace CommissioningPCO.Commissioning
 
             //init table
             if (IsHandleCreated)
-                Invoke(new PerformActionDelegate(PerformAction), new object[] { Actions.init, 0, filteredCount, null });
+                Invoke(new PerformActionDelegate(PerformAction), new object[] { Actions.Begin, 0, filteredCount, null });
             else
                 ObjectStore.ui.Invoker.Instance.MainInvoke(
-                    new PerformActionDelegate(PerformAction), new object[] { Actions.init, 0, filteredCount, null });
+                    new PerformActionDelegate(PerformAction), new object[] { Actions.Begin, 0, filteredCount, null });
 
             //fill table
             int myFillProgress = 0;
@@ -248,10 +241,10 @@ namespace CommissioningPCO.Commissioning
 
                 //feed table
                 if (IsHandleCreated)
-                    Invoke(new PerformActionDelegate(PerformAction), new object[] { Actions.addRow, myFillProgress, filteredCount, row });
+                    Invoke(new PerformActionDelegate(PerformAction), new object[] { Actions.Step, myFillProgress, filteredCount, row });
                 else
                     ObjectStore.ui.Invoker.Instance.MainInvoke(
-                        new PerformActionDelegate(PerformAction), new object[] { Actions.addRow, myFillProgress, filteredCount, row });
+                        new PerformActionDelegate(PerformAction), new object[] { Actions.Step, myFillProgress, filteredCount, row });
 
                 //increment
                 ++myFillProgress;
@@ -259,10 +252,10 @@ namespace CommissioningPCO.Commissioning
 
             //finish filling table
             if (IsHandleCreated)
-                Invoke(new PerformActionDelegate(PerformAction), new object[] { Actions.end, filteredCount, filteredCount, null });
+                Invoke(new PerformActionDelegate(PerformAction), new object[] { Actions.End, filteredCount, filteredCount, null });
             else
                 ObjectStore.ui.Invoker.Instance.MainInvoke(
-                    new PerformActionDelegate(PerformAction), new object[] { Actions.end, filteredCount, filteredCount, null });
+                    new PerformActionDelegate(PerformAction), new object[] { Actions.End, filteredCount, filteredCount, null });
         }
 
         
@@ -272,7 +265,7 @@ namespace CommissioningPCO.Commissioning
             {
                 switch (act)
                 {
-                    case Actions.init:
+                    case Actions.Begin:
 
                         filling = true;
                         fillProgress = 0;
@@ -306,7 +299,7 @@ namespace CommissioningPCO.Commissioning
 
                         break;
 
-                    case Actions.addRow:
+                    case Actions.Step:
 
                         fillProgress++;
                         pbWait.PerformStep();
@@ -325,7 +318,7 @@ namespace CommissioningPCO.Commissioning
 
                         break;
 
-                    case Actions.end:
+                    case Actions.End:
 
                         Util.LogIt(Util.LogLevel.Debug5, "VarListControl.PerformActionReal End");
 

@@ -11,7 +11,7 @@ namespace CommissioningPCO.EventWatch
 
   using ObjectStore.state;
   using Plugin;
-  using LogicPCO.Config;
+  using static LogicPCO.Config;
 
 	/// <summary>
 	/// Summary description for EventWatchDocument.
@@ -25,7 +25,7 @@ namespace CommissioningPCO.EventWatch
     private CommissioningPCO.EventWatch.ConditionControlPanel usrConditionControlPanel;
     private CommissioningPCO.EventWatch.EventWatchList usrEventWatchList;
     private OLPlugin plugin;
-    private CommissioningCommon.Help help            = new CommissioningCommon.Help();
+    private CommissioningCommon.Help help;
 
     private bool isOnClose;
     private bool working;
@@ -112,6 +112,7 @@ namespace CommissioningPCO.EventWatch
 				return;
 			
 			this.plugin = (OLPlugin)plugin;
+			this.help = this.plugin.HelpRef;
 
       this.components = new System.ComponentModel.Container();
 
@@ -128,7 +129,7 @@ namespace CommissioningPCO.EventWatch
       usrVarRun.Plugin = this.plugin;
       usrVarRun.VarManager = this.plugin.VarManager;
       usrVarRun.ColoredBar = false;
-			usrVarRun.SelectedOption = ConfigStore.SampleRateSelectedIndex;
+			usrVarRun.SelectedOption = Math.Max(0, ConfigStore.SampleRateSelectedIndex);
 
       usrConditionControlPanel.Plugin = this.plugin;
       usrConditionControlPanel.ConditionList = this.plugin.VarManager.ConditionList;
@@ -196,6 +197,12 @@ namespace CommissioningPCO.EventWatch
 
     public void UpdateView()
     {
+    }
+
+    /// <summary>Events are watched through the controller's sampling service.</summary>
+    public void DisableFunctionality(CommissioningCommon.Services services)
+    {
+      usrVarRun.Enabled = services.CommissioningVariableSampling;
     }
 
     public void EnableHelp(CommissioningCommon.Help help)

@@ -2,19 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing.Printing;
-using ManagesCategories;
 using GUIEngine.WorkBench;
 using ObjectStore;
 using ObjectStore.ui;
-using ObjectStore.pco;
-using ListTable;
 using CommissioningCommon;
-using CommissioningFod;
-using CommissioningPCO.LogEditorHelper;
-using LogicPCO.PCO;
 using OTWizard;
-using Eggs.Wizard;
-using CommissioningPCO.pCOLogCFDownload;
 
 namespace CommissioningPCO.LogEditor
 {
@@ -32,6 +24,9 @@ public class LogData : ICloneable
     public List<UInt16> logVariables;
     public List<UInt16> logEvents;
 
+
+    /// <summary>An empty log definition, which the new-LEF wizard fills.</summary>
+    public LogData() : this("", "", 0, 0, 0, 0, 0, "", 0, new List<UInt16>()) { }
 
     public LogData(string LogName, string LogType, UInt16 NumberRecordsGuaranteed, int NumberVars, int NumberEvents, int SampleTime, int TotalTime, string StopEvent, int StoredMemory, List<UInt16> logVars)
     {

@@ -128,7 +128,7 @@ namespace CommissioningPCO.LogEditor
             this.plugin = (OLPlugin)plugin;
             InitializeComponent();
             this.usrVarList.HelpPath = this.plugin.HelpRef.GetHelpPath();
-            GUIEngine.WorkBench.DocumentContainer container = plugin.PluginManager.GUIEngine.WorkBench.DocumentContainer;
+            GUIEngine.WorkBench.DocumentContainer.IDocumentContainer container = plugin.PluginManager.GUIEngine.WorkBench.DocumentContainer;
             container.PageChanged += new GUIEngine.WorkBench.DocumentContainer.EventPageChangedDelegate(DocumentContainer_PageChanged);
             container.PageCloseRequest += new GUIEngine.WorkBench.DocumentContainer.EventPageCloseRequestDelegate(DocumentContainer_PageCloseRequest);
             container.PageLoaded += new GUIEngine.WorkBench.DocumentContainer.EventPageLoadedDelegate(DocumentContainer_PageLoaded);
@@ -235,7 +235,7 @@ namespace CommissioningPCO.LogEditor
             Util.LogIt(Util.LogLevel.DEBUG, "LogEditorDocument.LogEditorDocument_FormClosing");
 
             usrVarList.BeforeCloseOperations();
-            GUIEngine.WorkBench.DocumentContainer container = plugin.PluginManager.GUIEngine.WorkBench.DocumentContainer;
+            GUIEngine.WorkBench.DocumentContainer.IDocumentContainer container = plugin.PluginManager.GUIEngine.WorkBench.DocumentContainer;
             container.PageChanged -= new GUIEngine.WorkBench.DocumentContainer.EventPageChangedDelegate(DocumentContainer_PageChanged);
             container.PageCloseRequest -= new GUIEngine.WorkBench.DocumentContainer.EventPageCloseRequestDelegate(DocumentContainer_PageCloseRequest);
             container.PageLoaded -= new GUIEngine.WorkBench.DocumentContainer.EventPageLoadedDelegate(DocumentContainer_PageLoaded);

@@ -11,7 +11,7 @@ using System.Windows.Forms;
 
 using CommissioningPCO;
 
-using LogicPCO.Config;
+using static LogicPCO.Config;
 
 namespace CommissioningPCO.LogEditor
 {

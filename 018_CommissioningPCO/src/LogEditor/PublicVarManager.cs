@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using logEditor_middlelevel;
-using LogicPCO.Config;
+using static LogicPCO.Config;
 using System.Security;
 using System.Security.Permissions;
 using System.Security.Principal;

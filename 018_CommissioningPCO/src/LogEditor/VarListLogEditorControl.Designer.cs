@@ -90,11 +90,11 @@ namespace CommissioningPCO.LogEditor
             int rows = logs.Count;
             if (this.IsHandleCreated)
             {
-                this.Invoke(new PerformActionDelegate(PerformAction), Actions.InitWaitingProgress, 0, rows, null);
+                this.Invoke(new PerformActionDelegate(PerformAction), Actions.Begin, 0, rows, null);
             }
             else
             {
-                ObjectStore.ui.Invoker.Instance.MainInvoke(new PerformActionDelegate(PerformAction), Actions.InitWaitingProgress, 0, rows, null);
+                ObjectStore.ui.Invoker.Instance.MainInvoke(new PerformActionDelegate(PerformAction), Actions.Begin, 0, rows, null);
             }
             
             int n = 0;
@@ -104,22 +104,22 @@ namespace CommissioningPCO.LogEditor
                 r.Cells.Add(new GUIEngine.WorkBench.ControlContainer.ListTable.Models.Cell(l));
                 if (this.IsHandleCreated)
                 {
-                    this.Invoke(new PerformActionDelegate(PerformAction), Actions.SetWaitingProgress, n, rows, r);
+                    this.Invoke(new PerformActionDelegate(PerformAction), Actions.Step, n, rows, r);
                 }
                 else
                 {
-                    ObjectStore.ui.Invoker.Instance.MainInvoke(new PerformActionDelegate(PerformAction), Actions.SetWaitingProgress, n, rows, r);
+                    ObjectStore.ui.Invoker.Instance.MainInvoke(new PerformActionDelegate(PerformAction), Actions.Step, n, rows, r);
                 }
                 n++;
             }
 
             if (this.IsHandleCreated)
             {
-                this.Invoke(new PerformActionDelegate(PerformAction), Actions.EndWaitingProgress, rows, rows, null);
+                this.Invoke(new PerformActionDelegate(PerformAction), Actions.End, rows, rows, null);
             }
             else
             {
-                ObjectStore.ui.Invoker.Instance.MainInvoke(new PerformActionDelegate(PerformAction), Actions.EndWaitingProgress, rows, rows, null);
+                ObjectStore.ui.Invoker.Instance.MainInvoke(new PerformActionDelegate(PerformAction), Actions.End, rows, rows, null);
             }
             
         }

@@ -16,7 +16,7 @@ using System.Threading;
 using CommissioningCommon;
 using IDriver;
 using LogicPCO;
-using LogicPCO.Config;
+using static LogicPCO.Config;
 using OTWizard;
 
 namespace CommissioningPCO.UserControls

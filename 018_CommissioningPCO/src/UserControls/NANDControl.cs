@@ -17,9 +17,8 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 using IDriver;
-using Eutron.CommissioningGUITest;
 using CommissioningCommon;
-using LogicPCO.Config;
+using static LogicPCO.Config;
 
 namespace CommissioningPCO.UserControls
 {
@@ -753,7 +752,7 @@ namespace CommissioningPCO.UserControls
 					}
 					// A .bin file gets type 6 only when the driver's Verify_File with type 6
 					// returns 0; otherwise it keeps type 0.
-					if(item.ToLowerInvariant().EndsWith(".bin")  && (driver.Verify_File(tbxFilePath.Text + @"\" + item, 6)==0))
+					if(item.ToLowerInvariant().EndsWith(".bin")  && (driver.Verify_File(Path.Combine(tbxFilePath.Text, item), 6)==0))
 					{
 						fileType = 6;
 					}

@@ -5,17 +5,12 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using ObjectStore.ui;
-using ObjectStore.settings;
-using ObjectStore.document;
-using ObjectStore.document.xml;
 using CommissioningCommon;
-using CommissioningCommon.ImageStore;
+using static CommissioningCommon.ImageStore;
 using GUIEngine.WorkBench.ControlContainer.ListTable;
 using GUIEngine.WorkBench.ControlContainer.ListTable.Models;
 using GUIEngine.WorkBench.ControlContainer.ListTable.Renderers;
 using GUIEngine.WorkBench.ControlContainer.ListTable.Events;
-using ObjectStore.mvp.view;
-using ObjectStore.mvp.model;
 
 namespace CommissioningPCO.Watch
 {
@@ -246,12 +241,12 @@ namespace CommissioningPCO.Watch
                 Invoker invokerObject = null;
                 if (IsHandleCreated)
                 {
-                    Invoke(new PerformActionDelegate(PerformAction), Actions.INIT, 0, varsCount, null);
+                    Invoke(new PerformActionDelegate(PerformAction), Actions.Begin, 0, varsCount, null);
                 }
                 else
                 {
                     invokerObject = Invoker.Instance;
-                    invokerObject.MainInvoke(new PerformActionDelegate(PerformAction), Actions.INIT, 0, varsCount, null);
+                    invokerObject.MainInvoke(new PerformActionDelegate(PerformAction), Actions.Begin, 0, varsCount, null);
                 }
                 int row = 0;
                 foreach (string varName in vars)
@@ -309,12 +304,12 @@ namespace CommissioningPCO.Watch
                         rowModel.Cells.Add(cell);
                     }
                     invokerObject = Invoker.Instance;
-                    invokerObject.MainInvoke(new PerformActionDelegate(PerformAction), Actions.INIT_ITEM, row, varsCount, rowModel);
+                    invokerObject.MainInvoke(new PerformActionDelegate(PerformAction), Actions.Step, row, varsCount, rowModel);
                     ++row;
                 }
 
                 invokerObject = Invoker.Instance;
-                invokerObject.MainInvoke(new PerformActionDelegate(PerformAction), Actions.END, varsCount, varsCount, null);
+                invokerObject.MainInvoke(new PerformActionDelegate(PerformAction), Actions.End, varsCount, varsCount, null);
             }
 
             DateTime.Now.Subtract(start);

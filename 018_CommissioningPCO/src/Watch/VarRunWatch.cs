@@ -5,7 +5,7 @@ namespace CommissioningPCO.Watch
 	using System.Windows.Forms;
 
 	using CommissioningCommon;
-	using LogicPCO.Config;
+	using static LogicPCO.Config;
 	/// <summary>
 	/// Summary description for VarRunWatch.
 	/// </summary>

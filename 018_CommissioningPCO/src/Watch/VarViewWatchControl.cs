@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using CommissioningCommon;
 using CommissioningConfCategory;
 using ObjectStore;
-using DriverPCO;
 
 namespace CommissioningPCO.Watch
 {

@@ -4,10 +4,8 @@ using System.Windows.Forms;
 using ObjectStore.state;
 using GUIEngine.WorkBench;
 using CommissioningCommon;
-using LogicPCO.Variables;
 using GUIEngine.WorkBench.DocumentContainer;
-using GUIEngine.Utilities;
-using LogicPCO.Config;
+using static LogicPCO.Config;
 using LogicPCO;
 
 namespace CommissioningPCO.Watch
@@ -231,6 +229,11 @@ namespace CommissioningPCO.Watch
             usrWatchTable.FillTable();
         }
 
+        public void DisableFunctionality(Services services)
+        {
+            usrWatchTable.DisableFunctionality(services);
+        }
+
         public void EnableStep(bool enable)
         {
             usrVarRun.EnableStep(enable);
@@ -323,6 +326,12 @@ namespace CommissioningPCO.Watch
             plugin.SetMenu(OLPlugin.Win.Watch);
         }
 
+        void usrVarList_OnSelectedVariable(VariableData var)
+        {
+            if (var != null)
+                usrVarView.ShowRowInfo(var);
+        }
+
         private void tmrDelay_Tick(object sender, EventArgs e)
         {
             Util.LogIt(Util.LogLevel.HighLevel, "WatchDocument.tmrDelay_Tick", null);
@@ -371,7 +380,7 @@ namespace CommissioningPCO.Watch
 
         private void usrVarRun_OnBeforeRun()
         {
-            if (plugin.VarManager.GetLoggerStatus() == LoggerStatus.Stopped)
+            if (plugin.VarManager.GetLoggerStatus() == LoggerStatus.Disabled)
             {
                 MessageBox.Show(
                     T.Get("%WATCH.MSGLOGDISABLED%", "The logger is disabled and variable's values will not be stored to log file because selected log path is invalid. Use menu Options to set a valid log filename"),
@@ -413,7 +422,7 @@ namespace CommissioningPCO.Watch
 			
 			usrVarRun.Plugin = plugin;
             usrVarRun.VarManager = plugin.VarManager;
-            usrVarRun.SelectedOption = ConfigStore.SampleRateSelectedIndex;
+            usrVarRun.SelectedOption = Math.Max(0, ConfigStore.SampleRateSelectedIndex);
 
             usrVarView.Plugin = plugin;
         }

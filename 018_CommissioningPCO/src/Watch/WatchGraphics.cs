@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using ZedGraph;
-using CustomGraphics;
 using CommissioningCommon;
 using CommissioningCommon.Controls;
 namespace CommissioningPCO.Watch

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using OTWizard;
-using LogicPCO.Config;
+using static LogicPCO.Config;
 using CommissioningCommon;
 
 
@@ -155,7 +155,7 @@ namespace CommissioningPCO.LogEditor.Steps
 		{
 			Util.LogIt( Util.LogLevel.TRACE, "EventsSelection.EventsSelection_ValidateStep"); 
 
-			PublicVarList lista = this.usrVarList.PublicVarList;
+			Dictionary<ushort, PublicVariableData> lista = this.usrVarList.PublicVarList;
 			logData.NumberEvents = Convert.ToInt32( tbxNumSelEvents.Text );
 		}
 		#endregion

@@ -90,7 +90,7 @@ namespace CommissioningPCO.LogEditor.Steps
         private void VariablesSelection_ValidateStep(object sender, System.ComponentModel.CancelEventArgs e)
         {
 
-            Dictionary<ushort, UNIT> unitArray = usrVarList.PublicVarList;
+            Dictionary<ushort, PublicVariableData> unitArray = usrVarList.PublicVarList;
             Util.LogIt(Util.LogLevel.LOG_VERBOSE, "VariablesSelection.VariablesSelection_ValidateStep");
             logData.NumberVars = Convert.ToInt32(tbxNumSelVariables.Text);
         }
