@@ -148,11 +148,11 @@ namespace Tests
             Pump(() => plugin.ConnectionIsEstablished() && (object)plugin.OnLineServices != null, 10000);
             Assert.True(plugin.ConnectionIsEstablished());
             Assert.True(plugin.OnLineServices.CommissioningVariableInterfaceGet);
-            Pump(() => !enabled("ID_CON_CONNECT"), 2000);
+            Pump(() => !enabled("ID_CON_CONNECT") && enabled("ID_CON_DISCONNECT"), 10000);
             Assert.True(enabled("ID_CON_DISCONNECT") && !enabled("ID_CON_CONNECT"));
 
             Click(plugin, "CommissioningPCO.ID_CON_DISCONNECT");
-            Pump(() => enabled("ID_CON_CONNECT"), 5000);
+            Pump(() => enabled("ID_CON_CONNECT") && !enabled("ID_CON_DISCONNECT"), 10000);
             Assert.False(plugin.ConnectionIsEstablished());
             Assert.True(enabled("ID_CON_CONNECT") && !enabled("ID_CON_DISCONNECT"));
             Close(plugin);
