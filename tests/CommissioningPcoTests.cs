@@ -145,7 +145,7 @@ namespace Tests
             ConfigStore.CommunicationPort = "COM1";
 
             Click(plugin, "CommissioningPCO.ID_CON_CONNECT");
-            Pump(() => plugin.ConnectionIsEstablished() && (object)plugin.OnLineServices != null, 10000);
+            Pump(() => plugin.ConnectionIsEstablished() && (object)plugin.OnLineServices != null && plugin.OnLineServices.CommissioningVariableInterfaceGet, 10000);
             Assert.True(plugin.ConnectionIsEstablished());
             Assert.True(plugin.OnLineServices.CommissioningVariableInterfaceGet);
             Pump(() => !enabled("ID_CON_CONNECT") && enabled("ID_CON_DISCONNECT"), 10000);
