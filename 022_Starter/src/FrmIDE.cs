@@ -82,7 +82,8 @@ namespace Starter
 			splash.Show();
 			splash.Start();
 			try {
-				return new FrmIDE(support, language);
+				FrmIDE frm = new FrmIDE(support, language);
+				return frm.IsDisposed ? null : frm; // a plug-in may close the IDE while it starts (test mode)
 			} finally {
 				splash.Stop();
 			}
