@@ -384,8 +384,10 @@ namespace CommissioningPCO.Alarms
             Util.LogIt(Util.LogLevel.INOUT, "AlarmsDocument.tmrDelay_Tick");
             tmrDelay.Stop();
 
-            if (SetAccessLevel())
-                InitCategoriesAndSampledTime();
+            // Without an access level the document has closed itself: no refresh.
+            if (!SetAccessLevel())
+                return;
+            InitCategoriesAndSampledTime();
 
             tmrRefresh.Interval = 1000;
             tmrRefresh.Enabled = true;

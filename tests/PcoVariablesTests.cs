@@ -1,0 +1,198 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CommissioningPCO;
+using CommissioningCommon;
+using GUIEngine.WorkBench.ControlContainer.ListTable.Models;
+using Xunit;
+using static LogicPCO.Config;
+using static Tests.CommissioningPcoTests;
+
+namespace Tests
+{
+    /// <summary>All variables, Setup and Alarms views of the plug-in, opened from the group bar on the sample project and the controller stand-in.</summary>
+    public class PcoVariablesTests
+    {
+        /// <summary>Opens the sample project from the menu, answering its file dialogs, and connects.</summary>
+        static OLPlugin OpenAndConnect()
+        {
+            OLPlugin plugin = Start();
+            string sample = Path.Combine(Application.StartupPath, "sample", "sample.2cf");
+            Answer(dialog => {
+                if (!dialog.Text.Contains("2CW"))
+                    dialog.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = sample;
+                dialog.Controls.OfType<Button>().First(b => b.Text == (dialog.Text.Contains("2CW") ? "Cancel" : "Open")).PerformClick();
+            }, () => Click(plugin, "CommissioningPCO.ID_MAIN_OPEN_2CF"));
+            ConfigStore.CommunicationPort = "COM1";
+            Click(plugin, "CommissioningPCO.ID_CON_CONNECT");
+            Pump(() => plugin.ConnectionIsEstablished() && (object)plugin.OnLineServices != null, 10000);
+            Assert.True(plugin.ConnectionIsEstablished());
+            // Logs in as Service on the Home page: its password dialog, then the message that confirms it.
+            object home = Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO.Home").Document;
+            ComboBox level = (ComboBox)home.GetType().GetField("cbxAccessLevel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(home);
+            Answer(dialog => {
+                TextBox password = dialog.Controls.OfType<TextBox>().FirstOrDefault();
+                if (password == null) { dialog.DialogResult = DialogResult.OK; return; }
+                password.Text = "1234";
+                dialog.Controls.OfType<Button>().First(b => b.Text.EndsWith("Ok")).PerformClick();
+            }, () => level.SelectedItem = "Service");
+            Assert.Equal(2, ConfigStore.UserAccessLevel);
+            return plugin;
+        }
+
+        /// <summary>Runs an action while a timer answers the modal dialogs it opens.</summary>
+        static void Answer(Action<Form> answer, Action action)
+        {
+            Timer timer = new Timer { Interval = 300 };
+            timer.Tick += delegate {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    answer(dialog);
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+        }
+
+        /// <summary>A click on a group-bar item, as the side bar passes it to the plug-in.</summary>
+        static void Item(OLPlugin plugin, int group, int item)
+        {
+            object bar = Gui(plugin).WorkBench.ControlContainer.Search("CommissioningPCO.GroupBar1");
+            GUIEngine.Toolbox.ToolBox box = (GUIEngine.Toolbox.ToolBox)bar.GetType().GetProperty("GroupBar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(bar);
+            GUIEngine.Toolbox.ToolBoxItem it = Enumerable.Range(0, 10).Select(i => box[i]).First(t => t.Object.ToString() == group.ToString()).Items.First(i => i.Object.ToString() == item.ToString());
+            bar.GetType().GetMethod("GroupBar_ItemClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(bar, new object[] { it, EventArgs.Empty });
+            Pump(() => false, 1500);
+        }
+
+        /// <summary>The variable list of a view, its rows, and a click or double-click on a cell as the table passes it.</summary>
+        static object List(OLPlugin plugin, string doc)
+        {
+            object d = Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO." + doc).Document;
+            return d.GetType().GetField("usrVarList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(d);
+        }
+
+        static TableModel Rows(object list)
+        {
+            return (TableModel)typeof(VarListControl).GetField("tableModel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list);
+        }
+
+        static int Row(object list, string name)
+        {
+            TableModel model = Rows(list);
+            return Enumerable.Range(0, model.Rows.Count).First(r => model.Rows[r].Cells[0].Text == name);
+        }
+
+        static void OnCell(object list, string method, int row, int col)
+        {
+            list.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { row, col });
+        }
+
+        /// <summary>Double-clicks a cell and answers the editor it opens: the text box or check box gets the value, then OK.</summary>
+        static void Edit(object list, string name, int col, string value)
+        {
+            Answer(dialog => {
+                Control[] all = Descendants(dialog).ToArray();
+                TextBox text = all.OfType<TextBox>().FirstOrDefault(t => t.Name.StartsWith("txt"));
+                CheckBox check = all.OfType<CheckBox>().FirstOrDefault();
+                if (text != null) text.Text = value; else check.Checked = value == "1";
+                all.OfType<Button>().First(b => b.Name == "btnOK" || b.Name == "btnOk").PerformClick();
+            }, () => OnCell(list, "DoubleClickOnCell", Row(list, name), col));
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> Descendants(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(Descendants(k)));
+        }
+
+        /// <summary>Runs a command whose OptionsDialog is answered with the given choice.</summary>
+        static void Choose(OLPlugin plugin, string command, int choice)
+        {
+            Answer(dialog => {
+                Descendants(dialog).OfType<RadioButton>().Reverse().ElementAt(choice).Checked = true;
+                dialog.AcceptButton.PerformClick();
+            }, () => Click(plugin, "CommissioningPCO." + command));
+        }
+
+        static string Cell(object list, string name, int col) { return Rows(list).Rows[Row(list, name)].Cells[col].Text; }
+
+        [Fact] public void AllVariablesListFillsAndTheEditorsWriteAndReadBack() { RunInCopyOfBin(nameof(AllVariablesCheck), typeof(PcoVariablesTests)); }
+        [Fact] public void SetupWritesAndReadsWithTheOptionsChosen() { RunInCopyOfBin(nameof(SetupCheck), typeof(PcoVariablesTests)); }
+        [Fact] public void AlarmsShowTheControllerStatusAndReset() { RunInCopyOfBin(nameof(AlarmsCheck), typeof(PcoVariablesTests)); }
+
+        public static void AllVariablesCheck()
+        {
+            OLPlugin plugin = OpenAndConnect();
+            Item(plugin, 0, 2);
+            object list = List(plugin, "AllVariables");
+            Assert.Equal(new[] { "Temp_Probe", "Alarm_HighTemp", "Temp_Setpoint", "Fan_Speed", "Pump_On" }, Rows(list).Rows.Cast<Row>().Select(r => r.Cells[0].Text));
+            Edit(list, "Fan_Speed", 1, "Fan speed of the unit");
+            Assert.Equal("Fan speed of the unit", Cell(list, "Fan_Speed", 1));
+            Assert.Equal("Fan speed of the unit", plugin.VarManager.GetVarData("Fan_Speed").Description);
+
+            // The value editors of the Setup list: analog, integer, digital; written, then read back from the controller.
+            Item(plugin, 0, 5);
+            list = List(plugin, "Commissioning");
+            Edit(list, "Temp_Setpoint", 6, "23.5");
+            Edit(list, "Fan_Speed", 6, "2000");
+            Edit(list, "Pump_On", 6, "1");
+            Assert.Equal(new[] { "23.5", "2000", "1" }, new[] { "Temp_Setpoint", "Fan_Speed", "Pump_On" }.Select(n => Cell(list, n, 6)));
+            Choose(plugin, "ID_VAR_WRITE", 1);
+            Choose(plugin, "ID_VAR_READ", 0);
+            Assert.Equal(new[] { "23.5", "2000", "1" }, new[] { "Temp_Setpoint", "Fan_Speed", "Pump_On" }.Select(n => Cell(list, n, 5)));
+            Close(plugin);
+        }
+
+        public static void SetupCheck()
+        {
+            OLPlugin plugin = OpenAndConnect();
+            Item(plugin, 0, 5);
+            object list = List(plugin, "Commissioning");
+            string[] names = { "Temp_Setpoint", "Fan_Speed" };
+            Assert.Equal(new[] { "Temp_Setpoint", "Fan_Speed", "Pump_On" }, Rows(list).Rows.Cast<Row>().Select(r => r.Cells[0].Text));
+            Edit(list, "Temp_Setpoint", 6, "23.5");
+            Edit(list, "Fan_Speed", 6, "2000");
+
+            // Write only the selected row, read all: the other one keeps the controller's value.
+            Rows(list).Selections.Clear();
+            Rows(list).Selections.AddCells(Row(list, "Fan_Speed"), 0, Row(list, "Fan_Speed"), 6);
+            Choose(plugin, "ID_VAR_WRITE", 2);
+            Choose(plugin, "ID_VAR_READ", 0);
+            Assert.Equal(new[] { "0.0", "2000" }, names.Select(n => Cell(list, n, 5)));
+
+            // A read resets the written values: write the modified one, then all.
+            Edit(list, "Temp_Setpoint", 6, "23.5");
+            Choose(plugin, "ID_VAR_WRITE", 1);
+            Choose(plugin, "ID_VAR_WRITE", 0);
+            Assert.Equal(new[] { "23.5", "2000" }, names.Select(n => Cell(list, n, 5)));
+
+            // The controller changes both; reading only the selected row shows only its change.
+            plugin.Driver.Set_Variable(4100, 16, 0, true, 100);
+            plugin.Driver.Set_Variable(4098, 16, 0, false, 300);
+            Rows(list).Selections.Clear();
+            Rows(list).Selections.AddCells(Row(list, "Temp_Setpoint"), 0, Row(list, "Temp_Setpoint"), 6);
+            Choose(plugin, "ID_VAR_READ", 1);
+            Assert.Equal(new[] { "10.0", "2000" }, names.Select(n => Cell(list, n, 5)));
+            Close(plugin);
+        }
+
+        public static void AlarmsCheck()
+        {
+            OLPlugin plugin = OpenAndConnect();
+            plugin.Driver.Set_Alarm_Status(4096, 1, 1, 1);   // the controller raises Alarm_HighTemp
+            Item(plugin, 0, 6);
+            object list = List(plugin, "Alarms");
+            Assert.Equal("Alarm_HighTemp", Assert.Single(Rows(list).Rows.Cast<Row>()).Cells[0].Text);
+            Pump(() => Cell(list, "Alarm_HighTemp", 2) == "ON", 8000);
+            Assert.Equal("ON", Cell(list, "Alarm_HighTemp", 2));
+
+            OnCell(list, "ClickOnCell", 0, 3);
+            Pump(() => Cell(list, "Alarm_HighTemp", 2) == "OFF", 3000);
+            Assert.Equal("OFF", Cell(list, "Alarm_HighTemp", 2));
+            uint status;
+            plugin.Driver.Get_Alarm_Status(4096, 1, 1, out status);
+            Assert.Equal(0u, status);
+            Close(plugin);
+        }
+    }
+}
