@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CommissioningCommon;
+using CommissioningPCO;
+using CommissioningPCO.Watch;
+using Xunit;
+using static LogicPCO.Config;
+using static Tests.CommissioningPcoTests;
+
+namespace Tests
+{
+    /// <summary>Watch, event watch, export/import and the CSV log, driven in the running IDE on the sample project and the controller stand-in.</summary>
+    public class PcoWatchTests
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        /// <summary>Starts the IDE, opens the sample project and connects to the stand-in.</summary>
+        static OLPlugin StartConnected()
+        {
+            OLPlugin plugin = Start();
+            string sample = Path.Combine(Application.StartupPath, "sample", "sample.2cf");
+            Answer(d => {
+                if (!d.Text.Contains("2CW")) d.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = sample;
+                d.Controls.OfType<Button>().First(b => b.Text == (d.Text.Contains("2CW") ? "Cancel" : "Open")).PerformClick();
+            }, () => Click(plugin, "CommissioningPCO.ID_MAIN_OPEN_2CF"));
+            ConfigStore.CommunicationPort = "COM1";
+            Click(plugin, "CommissioningPCO.ID_CON_CONNECT");
+            Pump(() => plugin.ConnectionIsEstablished() && (object)plugin.OnLineServices != null, 10000);
+            Assert.True(plugin.ConnectionIsEstablished());
+            return plugin;
+        }
+
+        /// <summary>Runs action while a timer answers each modal dialog with answer.</summary>
+        static void Answer(Action<Form> answer, Action action)
+        {
+            Timer t = new Timer { Interval = 300 };
+            t.Tick += delegate { foreach (Form d in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) answer(d); };
+            t.Start();
+            try { action(); } finally { t.Stop(); }
+        }
+
+        static void Item(OLPlugin plugin, int index) { typeof(OLPlugin).GetMethod("GroupBarManagerItem", Any).Invoke(plugin, new object[] { index }); Pump(() => false, 500); }
+        static T Find<T>(Control root) where T : Control { return root is T t ? t : root.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null); }
+        static object Get(object o, string field) { return o.GetType().GetField(field, Any) != null ? o.GetType().GetField(field, Any).GetValue(o) : o.GetType().BaseType.GetField(field, Any).GetValue(o); }
+        static void Shot(string name) { using (Bitmap b = new Bitmap(1280, 900)) { using (Graphics g = Graphics.FromImage(b)) g.CopyFromScreen(0, 0, 0, 0, b.Size); b.Save(Path.Combine(Path.GetTempPath(), name + ".png"), ImageFormat.Png); } }
+
+        [Fact] public void WatchAddsVariablesRunsStopsAndGraphs() { RunInCopyOfBin(nameof(WatchCheck), typeof(PcoWatchTests)); }
+
+        public static void WatchCheck()
+        {
+            OLPlugin plugin = StartConnected();
+            // Adds Fan_Speed to the I/O watch group from the All variables list's context menu.
+            Item(plugin, 2);
+            Control all = (Control)Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO.AllVariables").Document;
+            Control list = Find<CommissioningPCO.AllVariables.VarListAllVariablesControl>(all);
+            list.GetType().GetField("selectedVarNames", Any).SetValue(list, new List<string> { "Fan_Speed" });
+            list.GetType().GetMethod("itemGroupWatchGraph_Click", Any).Invoke(list, new object[] { new ToolStripMenuItem(CommissioningCommon.T.Get("%COMMON.IO%", "I/O")), EventArgs.Empty });
+            Assert.True(plugin.VarManager.GetVarData("Fan_Speed").Watched);
+
+            Item(plugin, 3);
+            WatchDocument watch = (WatchDocument)Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO.Watch").Document;
+            VarRunWatch run = Find<VarRunWatch>(watch);
+            ((RadioButton)Get(run, "radGraphics")).Checked = true;
+            Control graph = Find<CommissioningCommon.Controls.MultipleFullVarGraph>(watch);
+            ((ComboBox)Get(graph, "cbxVar")).SelectedItem = "Fan_Speed";
+            ((Button)Get(graph, "btnAdd")).PerformClick();
+            Assert.Single(plugin.GraphStoreList);
+
+            // The logger warning (no log file set) is answered as the user would.
+            Answer(d => d.DialogResult = d.Controls.OfType<Button>().Any(b => b.DialogResult == DialogResult.Yes) ? DialogResult.Yes : DialogResult.OK, () => {
+                Assert.True(run.ForceRun());
+                Pump(() => plugin.GraphStoreList.Values.Any(s => s.Counter > 1), 8000);
+                Assert.Equal(WatchStatus.Running, plugin.VarManager.WatchGetStatus());
+                Assert.Contains(plugin.GraphStoreList.Values, s => s.VarName == "Fan_Speed" && s.PointList.Count > 0);
+                Shot("pco_watch_graph");
+                Assert.True(run.ForceStop());
+            });
+            Assert.Equal(WatchStatus.Stopped, plugin.VarManager.WatchGetStatus());
+            Close(plugin);
+        }
+    }
+}
