@@ -14,7 +14,7 @@
      separated by blanks), one value per tick.
    - Files live in a folder of the stand-in, PCOSIM_DIR or pcosim/ beside this library: uploads
      go to app/, Download copies boot/, bios/, app/, nor/ or logs/ (DATAMEMORY writes the image
-     as memory.bin), the NAND calls use nand/.
+     as FILE_DEV.dev, the name DownloadControl renames), the NAND calls use nand/.
    - GetInfo fills the BIOS/boot fields, IsAvailable answers "not signed", no modems. */
 #define _GNU_SOURCE
 #include <dirent.h>
@@ -273,7 +273,7 @@ u16 Raw_Download(const uint16_t *path, u16 type)
     bstr(path, to, sizeof to);
     mkdir(to, 0755);
     if (from[type]) ok = each(dir(from[type], d), to);
-    else if ((ok = (o = fopen((snprintf(f, sizeof f, "%s/memory.bin", to), f), "wb")) != NULL)) fwrite(mem, 1, sizeof mem, o), fclose(o);
+    else if ((ok = (o = fopen((snprintf(f, sizeof f, "%s/FILE_DEV.dev", to), f), "wb")) != NULL)) fwrite(mem, 1, sizeof mem, o), fclose(o);
     return end(622, ok ? 0 : R_FILE);
 }
 u16 PCOS_Erase_Logs(void) { char d[1024]; return end(625, !conn ? R_OFFLINE : each(dir("logs", d), NULL) ? 0 : R_FILE); }

@@ -394,7 +394,7 @@ namespace CommissioningPCO.UserControls
 				System.IO.Directory.CreateDirectory(newdir);
 				// Logs go to a log subfolder of the chosen folder, for example C:\data becomes
 				// C:\data\log.
-				newdir += "\\log";
+				newdir = System.IO.Path.Combine(newdir, "log");
 				retVal = driver.Download(newdir, (ushort)IDriver.IDriver.DLL_TYPE_OF_DOWNLOAD.LOGS);
 				canClose = false;	
 

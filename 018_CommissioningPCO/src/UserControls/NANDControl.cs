@@ -680,7 +680,7 @@ namespace CommissioningPCO.UserControls
 				{			
 					// Only the part after the last backslash is listed, so "C:\dir\a.dev" shows as
 					// "a.dev"; the worker later joins it back with tbxFilePath.
-					chklistbox.Items.Add(s.Substring(s.LastIndexOf("\\")+1),false);
+					chklistbox.Items.Add(Path.GetFileName(s),false);
 				}
 			}
 		}
@@ -856,7 +856,7 @@ namespace CommissioningPCO.UserControls
 			System.Text.ASCIIEncoding encoder = new System.Text.ASCIIEncoding();
 			Util.LogIt(Util.LogLevel.DEBUG,"NANDControl.downloadNand_files");
 			DateTime now = DateTime.Now;
-			string pszFileDirName = tbxDownloadDir.Text + "\\" + now.Year.ToString() + now.Month.ToString().PadLeft(2, '0') + now.Day.ToString().PadLeft(2, '0') + 
+			string pszFileDirName = tbxDownloadDir.Text + Path.DirectorySeparatorChar + now.Year.ToString() + now.Month.ToString().PadLeft(2, '0') + now.Day.ToString().PadLeft(2, '0') + 
 				now.Hour.ToString().PadLeft(2, '0') + now.Minute.ToString().PadLeft(2, '0') + now.Second.ToString().PadLeft(2, '0');
 			Directory.CreateDirectory(pszFileDirName);
 			foreach (string item in clbPCOFiles.CheckedItems)

@@ -1,0 +1,146 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CommissioningPCO;
+using Xunit;
+using static LogicPCO.Config;
+using static Tests.CommissioningPcoTests;
+
+namespace Tests
+{
+    /// <summary>WinLoad, the log editor and the stimulus editor of the commissioning plug-in, run from their commands.</summary>
+    public class PcoLoadLogTests
+    {
+        static void Shot(string name) { string d = Environment.GetEnvironmentVariable("PCO_SHOTS"); if (d != null) Process.Start("import", "-window root " + Path.Combine(d, name + ".png")).WaitForExit(); }
+
+        static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o); }
+        static void Press(object o, string button) { Field<Button>(o, button).PerformClick(); }
+        static void Item(OLPlugin plugin, int item)
+        {
+            typeof(OLPlugin).GetMethod("groupbar_GroupBarItem_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(plugin, new object[] { null, null, new GUIEngine.WorkBench.EventElementParams { { "TAGOBJECT", item.ToString() } } });
+        }
+        /// <summary>Answers modal dialogs: file dialogs get <paramref name="file"/>, folder dialogs are cancelled, message boxes are noted and closed.</summary>
+        static Timer Answer(Func<string> file, System.Collections.Generic.List<string> boxes)
+        {
+            Timer t = new Timer { Interval = 300 };
+            t.Tick += delegate {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) {
+                    ComboBox name = f.Controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                    Button ok = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Save" || b.Text == "Open");
+                    if (name != null && ok != null) { name.Text = file(); ok.PerformClick(); }
+                    else if (f.GetType().Name.Contains("MessageBox")) { boxes.Add(Field<string>(f, "msgbox_text")); f.DialogResult = DialogResult.OK; f.Close(); }
+                    else f.DialogResult = DialogResult.Cancel;
+                }
+            };
+            t.Start();
+            return t;
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> All(Control c) { return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x))); }
+
+        [Fact] public void WinLoadUploadsDownloadsAndWorksTheNandWithoutTheSignatureKey() { RunInCopyOfBin(nameof(WinLoadCheck), typeof(PcoLoadLogTests)); }
+
+        public static void WinLoadCheck()
+        {
+            OLPlugin plugin = Start();
+            string work = Path.Combine(Application.StartupPath, "winload"), package = Path.Combine(work, "package"), sim = Path.Combine(Application.StartupPath, "pcosim");
+            Directory.CreateDirectory(package);
+            File.WriteAllText(Path.Combine(package, "plant.iup"), "iup");
+            ConfigStore.CommunicationPort = "COM1";
+            Click(plugin, "CommissioningPCO.ID_CON_CONNECT");
+            Pump(() => plugin.ConnectionIsEstablished(), 10000);
+            Click(plugin, "CommissioningPCO.ID_MOD_OTLOAD");
+            Pump(() => false, 1000);
+            CommissioningPCODocument doc = (CommissioningPCODocument)Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO.WinLoad").Document;
+            Assert.False(doc.SignatureVisible);
+            var boxes = new System.Collections.Generic.List<string>();
+            string file = null;
+            Timer answer = Answer(() => file, boxes);
+
+            // Upload: the package's file goes to the controller's app folder.
+            var upload = Field<CommissioningPCO.UserControls.UploadControl>(doc, "uploadControl");
+            upload.loadPackageFiles(package);
+            Pump(() => false, 500);
+            Shot("upload");
+            Press(upload, "btnUpload");
+            Pump(() => boxes.Count > 0, 5000);
+            Assert.Contains("Executed successfully", boxes.Last());
+            Assert.True(File.Exists(Path.Combine(sim, "app", "plant.iup")));
+            // A signed package is refused without the key.
+            File.WriteAllText(Path.Combine(package, "plant.sgn"), "sgn");
+            Press(upload, "btnUpload");
+            Pump(() => boxes.Count > 1, 3000);
+            Assert.Contains("signature key", boxes.Last());
+
+            // Download of the default parameters into a .dev file.
+            Item(plugin, 12);
+            Pump(() => false, 500);
+            var download = Field<CommissioningPCO.UserControls.DownloadControl>(doc, "downloadControl");
+            file = Path.Combine(work, "plant.dev");
+            Field<RadioButton>(download, "rbnDefault").Checked = true;
+            Press(download, "btnDownload");
+            Pump(() => File.Exists(file), 5000);
+            Shot("download");
+            Assert.True(File.Exists(file));
+
+            // NAND: upload a file, list it, download it into a dated folder, erase the NAND.
+            Item(plugin, 13);
+            Pump(() => false, 500);
+            var nand = Field<CommissioningPCO.UserControls.NANDControl>(doc, "nandControl");
+            ConfigStore.LastSavedUploadNandDir = package;
+            ConfigStore.LastSavedDownloadNandDir = work;
+            Press(nand, "btnSearchUpload");
+            Press(nand, "btnSearchDownload");
+            CheckedListBox pc = Field<CheckedListBox>(nand, "clbPCFiles"), pco = Field<CheckedListBox>(nand, "clbPCOFiles");
+            pc.SelectedIndex = pc.Items.IndexOf("plant.iup");
+            pc.SetItemChecked(pc.SelectedIndex, true);
+            Press(nand, "btnUploadNAND");
+            Pump(() => File.Exists(Path.Combine(sim, "nand", "plant.iup")) && pco.Items.Count > 0, 5000);
+            Assert.Equal("plant.iup", pco.Items[0].ToString().TrimEnd('\0'));
+            pco.SetItemChecked(0, true);
+            Press(nand, "btnDownloadNAND");
+            Pump(() => Directory.GetFiles(work, "plant.iup", SearchOption.AllDirectories).Length > 0, 5000);
+            Shot("nand");
+            Assert.NotEmpty(Directory.GetFiles(work, "plant.iup", SearchOption.AllDirectories));
+            Pump(() => Field<Button>(nand, "btnEraseFlash").Enabled, 5000);
+            Press(nand, "btnEraseFlash");
+            Pump(() => Directory.GetFiles(Path.Combine(sim, "nand")).Length == 0, 5000);
+            Assert.Empty(Directory.GetFiles(Path.Combine(sim, "nand")));
+            answer.Stop();
+            Close(plugin);
+        }
+
+        [Fact] public void NewLefReadsThePvtAndOpensTheWizardAtTheLogDefinition() { RunInCopyOfBin(nameof(LogEditorCheck), typeof(PcoLoadLogTests)); }
+
+        public static void LogEditorCheck()
+        {
+            OLPlugin plugin = Start();
+            string pvt = Path.Combine(Application.StartupPath, "plant.pvt");
+            File.WriteAllText(pvt, "PLANT\n1 Temperature\n2 Pressure\n");
+            Click(plugin, "CommissioningPCO.ID_MOD_LOGEDITOR");
+            Pump(() => false, 800);
+            string wizard = null;
+            Timer t = new Timer { Interval = 500 };
+            t.Tick += delegate {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) {
+                    ComboBox name = f.Controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                    Button ok = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Open");
+                    if (name != null && ok != null) { name.Text = pvt; ok.PerformClick(); }
+                    else { Shot("wizard"); wizard = f.GetType().Name + ":" + string.Join("|", All(f).Select(c => c.Text)); f.DialogResult = DialogResult.Cancel; }
+                }
+            };
+            t.Start();
+            Click(plugin, "CommissioningPCO.ID_MAIN_NEW_LEF");
+            Pump(() => false, 1500);
+            Shot("logeditor");
+            t.Stop();
+            Assert.Equal(pvt, ConfigStore.FilePVTPath);
+            Assert.StartsWith("BaseWizard:", wizard);
+            Assert.Contains("Log name", wizard);
+            Close(plugin);
+        }
+    }
+}
