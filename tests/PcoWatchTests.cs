@@ -21,7 +21,7 @@ namespace Tests
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
         /// <summary>Starts the IDE, opens the sample project and connects to the stand-in.</summary>
-        static OLPlugin StartConnected()
+        internal static OLPlugin StartConnected()
         {
             OLPlugin plugin = Start();
             string sample = Path.Combine(Application.StartupPath, "sample", "sample.2cf");
@@ -37,7 +37,7 @@ namespace Tests
         }
 
         /// <summary>Runs action while a timer answers each modal dialog with answer.</summary>
-        static void Answer(Action<Form> answer, Action action)
+        internal static void Answer(Action<Form> answer, Action action)
         {
             Timer t = new Timer { Interval = 300 };
             t.Tick += delegate { foreach (Form d in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) answer(d); };
@@ -45,10 +45,10 @@ namespace Tests
             try { action(); } finally { t.Stop(); }
         }
 
-        static void Item(OLPlugin plugin, int index) { typeof(OLPlugin).GetMethod("GroupBarManagerItem", Any).Invoke(plugin, new object[] { index }); Pump(() => false, 500); }
-        static T Find<T>(Control root) where T : Control { return root is T t ? t : root.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null); }
-        static object Get(object o, string field) { return o.GetType().GetField(field, Any) != null ? o.GetType().GetField(field, Any).GetValue(o) : o.GetType().BaseType.GetField(field, Any).GetValue(o); }
-        static void Shot(string name) { using (Bitmap b = new Bitmap(1280, 900)) { using (Graphics g = Graphics.FromImage(b)) g.CopyFromScreen(0, 0, 0, 0, b.Size); b.Save(Path.Combine(Path.GetTempPath(), name + ".png"), ImageFormat.Png); } }
+        internal static void Item(OLPlugin plugin, int index) { typeof(OLPlugin).GetMethod("GroupBarManagerItem", Any).Invoke(plugin, new object[] { index }); Pump(() => false, 500); }
+        internal static T Find<T>(Control root) where T : Control { return root is T t ? t : root.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null); }
+        internal static object Get(object o, string field) { return o.GetType().GetField(field, Any) != null ? o.GetType().GetField(field, Any).GetValue(o) : o.GetType().BaseType.GetField(field, Any).GetValue(o); }
+        internal static void Shot(string name) { using (Bitmap b = new Bitmap(1280, 900)) { using (Graphics g = Graphics.FromImage(b)) g.CopyFromScreen(0, 0, 0, 0, b.Size); b.Save(Path.Combine(Path.GetTempPath(), name + ".png"), ImageFormat.Png); } }
 
         [Fact] public void WatchAddsVariablesRunsStopsAndGraphs() { RunInCopyOfBin(nameof(WatchCheck), typeof(PcoWatchTests)); }
 
