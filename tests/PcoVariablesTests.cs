@@ -9,26 +9,17 @@ using GUIEngine.WorkBench.ControlContainer.ListTable.Models;
 using Xunit;
 using static LogicPCO.Config;
 using static Tests.CommissioningPcoTests;
+using static Tests.PcoWatchTests;
 
 namespace Tests
 {
     /// <summary>All variables, Setup and Alarms views of the plug-in, opened from the group bar on the sample project and the controller stand-in.</summary>
     public class PcoVariablesTests
     {
-        /// <summary>Opens the sample project from the menu, answering its file dialogs, and connects.</summary>
+        /// <summary>Opens the sample project and connects (PcoWatchTests.StartConnected), then logs in as Service.</summary>
         static OLPlugin OpenAndConnect()
         {
-            OLPlugin plugin = Start();
-            string sample = Path.Combine(Application.StartupPath, "sample", "sample.2cf");
-            Answer(dialog => {
-                if (!dialog.Text.Contains("2CW"))
-                    dialog.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = sample;
-                dialog.Controls.OfType<Button>().First(b => b.Text == (dialog.Text.Contains("2CW") ? "Cancel" : "Open")).PerformClick();
-            }, () => Click(plugin, "CommissioningPCO.ID_MAIN_OPEN_2CF"));
-            ConfigStore.CommunicationPort = "COM1";
-            Click(plugin, "CommissioningPCO.ID_CON_CONNECT");
-            Pump(() => plugin.ConnectionIsEstablished() && (object)plugin.OnLineServices != null, 10000);
-            Assert.True(plugin.ConnectionIsEstablished());
+            OLPlugin plugin = StartConnected();
             // Logs in as Service on the Home page: its password dialog, then the message that confirms it.
             object home = Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO.Home").Document;
             ComboBox level = (ComboBox)home.GetType().GetField("cbxAccessLevel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(home);
@@ -40,19 +31,6 @@ namespace Tests
             }, () => level.SelectedItem = "Service");
             Assert.Equal(2, ConfigStore.UserAccessLevel);
             return plugin;
-        }
-
-        /// <summary>Runs an action while a timer answers the modal dialogs it opens.</summary>
-        static void Answer(Action<Form> answer, Action action)
-        {
-            Timer timer = new Timer { Interval = 300 };
-            timer.Tick += delegate {
-                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                    answer(dialog);
-            };
-            timer.Start();
-            action();
-            timer.Stop();
         }
 
         /// <summary>A click on a group-bar item, as the side bar passes it to the plug-in.</summary>
