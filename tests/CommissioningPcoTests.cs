@@ -25,12 +25,12 @@ namespace Tests
     /// </summary>
     public class CommissioningPcoTests
     {
-        internal static void RunInCopyOfBin(string check, Type owner = null)
+        internal static void RunInCopyOfBin(string check, Type owner = null, string leaveOut = null, Action<string> prepare = null)
         {
             string tests = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
             string bin = Path.GetDirectoryName(tests);
             string dir = Path.Combine(Path.GetTempPath(), "pco_" + Path.GetRandomFileName());
-            foreach (string file in Directory.GetFiles(bin, "*", SearchOption.AllDirectories).Where(f => !f.StartsWith(tests + Path.DirectorySeparatorChar)))
+            foreach (string file in Directory.GetFiles(bin, "*", SearchOption.AllDirectories).Where(f => !f.StartsWith(tests + Path.DirectorySeparatorChar) && (leaveOut == null || !Path.GetFileName(f).StartsWith(leaveOut))))
                 File.Copy(file, Directory.CreateDirectory(Path.GetDirectoryName(dir + file.Substring(bin.Length))).FullName + Path.DirectorySeparatorChar + Path.GetFileName(file));
             foreach (string file in new[] { "Tests.dll", "xunit.assert.dll", "StarterTestRunner.exe" })
                 File.Copy(Path.Combine(tests, file), Path.Combine(dir, file));
@@ -38,13 +38,14 @@ namespace Tests
             foreach (string file in Directory.GetFiles(Path.Combine(tests, "sample")))
                 File.Copy(file, Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "sample")).FullName, Path.GetFileName(file)));
             Directory.CreateDirectory(Path.Combine(dir, "Application"));
+            prepare?.Invoke(dir);
 
             ProcessStartInfo start = new ProcessStartInfo("mono", string.Join(" ", Path.Combine(dir, "StarterTestRunner.exe"), Path.Combine(dir, "Tests.dll"), (owner ?? typeof(CommissioningPcoTests)).FullName, check))
             { UseShellExecute = false, RedirectStandardError = true, WorkingDirectory = dir };
             using (Process p = Process.Start(start)) {
-                string err = p.StandardError.ReadToEnd();
-                p.WaitForExit();
-                Assert.True(p.ExitCode == 0, err);
+                var err = p.StandardError.ReadToEndAsync();
+                if (!p.WaitForExit(300000)) { p.Kill(); Assert.Fail("timed out (a modal window left open?)\n" + err.Result); }
+                Assert.True(p.ExitCode == 0, err.Result);
             }
             Directory.Delete(dir, true);
         }

@@ -51,25 +51,10 @@ namespace Tests
 
         private static void RunInCopyOfBin(string check)
         {
-            string tests = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-            string bin = Path.GetDirectoryName(tests);
-            string dir = Path.Combine(Path.GetTempPath(), "starter_" + Path.GetRandomFileName());
-            foreach (string file in Directory.GetFiles(bin, "*", SearchOption.AllDirectories).Where(f => !f.StartsWith(tests + Path.DirectorySeparatorChar) && !Path.GetFileName(f).StartsWith("CommissioningPCOManifest.")))
-                File.Copy(file, Directory.CreateDirectory(Path.GetDirectoryName(dir + file.Substring(bin.Length))).FullName + Path.DirectorySeparatorChar + Path.GetFileName(file));
-            foreach (string file in new[] { "Tests.dll", "xunit.assert.dll", "StarterTestRunner.exe" })
-                File.Copy(Path.Combine(tests, file), Path.Combine(dir, file));
-            File.Copy(Path.Combine(bin, "Starter.exe.config"), Path.Combine(dir, "StarterTestRunner.exe.config"));
-            File.WriteAllText(Path.Combine(dir, "Tests" + FrmIDE.MANIFEST_EXT), MANIFEST);
-            File.WriteAllText(Path.Combine(dir, "TestPlugin.xml"), PLUGIN_XML);
-
-            ProcessStartInfo start = new ProcessStartInfo("mono", string.Join(" ", Path.Combine(dir, "StarterTestRunner.exe"), Path.Combine(dir, "Tests.dll"), typeof(StarterTests).FullName, check))
-            { UseShellExecute = false, RedirectStandardError = true };
-            using (Process p = Process.Start(start)) {
-                string err = p.StandardError.ReadToEnd();
-                p.WaitForExit();
-                Assert.True(p.ExitCode == 0, err);
-            }
-            Directory.Delete(dir, true);
+            CommissioningPcoTests.RunInCopyOfBin(check, typeof(StarterTests), "CommissioningPCOManifest.", dir => {
+                File.WriteAllText(Path.Combine(dir, "Tests" + FrmIDE.MANIFEST_EXT), MANIFEST);
+                File.WriteAllText(Path.Combine(dir, "TestPlugin.xml"), PLUGIN_XML);
+            });
         }
 
         /// <summary>Runs open and closes each modal window it opens; returns those windows.</summary>
