@@ -107,6 +107,39 @@ namespace Tests
         }
 
         [Fact]
+        public void PopupMenu_StaysHiddenUntilItPopsUp()
+        {
+            IMenuContainer menus = Bench().MenuContainer;
+            menus.Add("GLOBAL.Popup", "Popup", "GLOBAL", IConstMenuItems.ID_POPUPMENU);
+            Assert.False(((ContextMenuStrip)menus.Search("GLOBAL.Popup").Component).Visible);
+        }
+
+        [Fact]
+        public void ContextToolbar_GetsItsOwnRowBelowTheMenuBar()
+        {
+            IWorkBench wb = Bench();
+            wb.MenuContainer.Add("GLOBAL.MainBar", "Main", "GLOBAL", IConstMenuItems.ID_MENUBAR);
+            wb.MenuContainer.Add("CTX.Tools", "Tools", "CTX", IConstMenuItems.ID_TOOLBAR);
+            ((IMenuItem_ToolBar)wb.MenuContainer.Search("CTX.Tools")).AddItem("CTX", "CTX.Bold", "", "Bold", "Bold");
+            wb.Show("CTX");
+            Application.DoEvents();
+            ToolStrip bar = (ToolStrip)wb.MenuContainer.Search("GLOBAL.MainBar").Component, tools = (ToolStrip)wb.MenuContainer.Search("CTX.Tools").Component;
+            Assert.True(tools.Parent.Height >= bar.Height + tools.Height, tools.Parent.Height + " < " + (bar.Height + tools.Height));
+        }
+
+        [Fact]
+        public void RemovedDocument_TakesItsTabWithIt()
+        {
+            IWorkBench wb = Bench();
+            wb.DocumentContainer.Add("CTX.Doc", "Doc", "CTX", new Doc());
+            Crownwood.DotNetMagic.Controls.TabGroupLeaf leaf = ((Crownwood.DotNetMagic.Controls.TabbedGroups)wb.DocumentContainer.MDIManagerControl).FirstLeaf();
+            Assert.Contains(leaf.TabPages, p => p.UniqueName == "CTX.Doc");
+            wb.DocumentContainer.Remove("CTX", "CTX.Doc");
+            Assert.Null(wb.DocumentContainer.Search("CTX.Doc"));
+            Assert.DoesNotContain(leaf.TabPages, p => p.UniqueName == "CTX.Doc");
+        }
+
+        [Fact]
         public void PropertyGridItem_ValueSetThroughTheGridIsReadBack()
         {
             IControlContainer controls = Bench().ControlContainer;

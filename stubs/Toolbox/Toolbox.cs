@@ -159,6 +159,7 @@ namespace GUIEngine.Toolbox
             }
             var tab = SelectedTab;
             if (tab == null) return;
+            g.SetClip(Rectangle.FromLTRB(0, (selectedTab + 1) * TabHeight, Width, Height - (Tabs.Count - selectedTab - 1) * TabHeight)); // items stay between the headers
             for (int i = 0; i < tab.Items.Count; i++)
             {
                 var it = tab.Items[i]; var r = ItemRect(i);

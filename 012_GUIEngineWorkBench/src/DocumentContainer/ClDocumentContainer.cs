@@ -339,6 +339,7 @@ namespace GUIEngine.WorkBench.DocumentContainer
 				object item = dct[Name];
 				dct.Remove(Name);
 				documentArray.Remove(item as IDocumentItem);
+				RemoveEx(Context, Name); // its tab goes with it (a view that closes itself calls Remove)
 			}
 		}
 
@@ -1035,7 +1036,7 @@ namespace GUIEngine.WorkBench.DocumentContainer
 							}
 							else
 							{
-								this.Remove(item.Context, item.Name);
+								docContextManager.Search(item.Context).Remove(item.Name); documentArray.Remove(item); // the page goes below
 								removePages.Add(page);
 							}
 						}

@@ -330,6 +330,8 @@ namespace GUIEngine.WorkBench.MenuContainer
         public void InitializeMainFrameBarManagement(Object mdiContainer, int visualStyle)
         {
             this.toolstripMenuPanel = mdiContainer as ToolStripPanel;
+            // the panel stays as tall as its rows (Mono sizes an AutoSize ToolStripPanel to a single line of strips)
+            toolstripMenuPanel.SizeChanged += delegate { int h = 0; foreach (ToolStripPanelRow row in toolstripMenuPanel.Rows) h += row.Bounds.Height; toolstripMenuPanel.MinimumSize = new Size(0, h); };
             this.components = new System.ComponentModel.Container();
          
             System.Resources.ResourceManager resources =    

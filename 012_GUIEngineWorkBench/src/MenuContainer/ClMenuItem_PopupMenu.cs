@@ -70,7 +70,6 @@ namespace GUIEngine.WorkBench.MenuContainer
 
             popupControlContainer1.Opening += new CancelEventHandler(popupControlContainer1_BeforePopup);
             popupControlContainer1.Closed += new ToolStripDropDownClosedEventHandler(ParentBarItem_PopupClosed);
-            popupControlContainer1.Visible = true;
 
         }
         
