@@ -172,7 +172,7 @@ namespace CommissioningPCO {
                     // Set document title
                     IDocumentItem doc = myPluginManager.GUIEngine.WorkBench.DocumentContainer.Search("CommissioningPCO.LogEditor");
                     if (doc != null)
-                        doc.Document.Text = fileName.Substring(fileName.LastIndexOf('\\') + 1);
+                        doc.Document.Text = Path.GetFileName(fileName);
 
                     return true;
                 }
@@ -317,7 +317,7 @@ namespace CommissioningPCO {
                 // Set document title
                 IDocumentItem doc = myPluginManager.GUIEngine.WorkBench.DocumentContainer.Search("CommissioningPCO.LogEditor");
                 if (doc != null)
-                    doc.Document.Text = fileName.Substring(fileName.LastIndexOf('\\') + 1);
+                    doc.Document.Text = Path.GetFileName(fileName);
 
                 FileLEF fileLEF = logManager.FillFileLEF();
                 fileLEFIO.WriteFile(fileName, fileLEF);

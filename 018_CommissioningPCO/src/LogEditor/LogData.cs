@@ -25,8 +25,8 @@ public class LogData : ICloneable
     public List<UInt16> logEvents;
 
 
-    /// <summary>An empty log definition, which the new-LEF wizard fills.</summary>
-    public LogData() : this("", "", 0, 0, 0, 0, 0, "", 0, new List<UInt16>()) { }
+    /// <summary>An empty log definition, which the new-LEF wizard fills; with no name its first step offers an event log.</summary>
+    public LogData() : this(null, "", 0, 0, 0, 0, 0, "", 0, new List<UInt16>()) { }
 
     public LogData(string LogName, string LogType, UInt16 NumberRecordsGuaranteed, int NumberVars, int NumberEvents, int SampleTime, int TotalTime, string StopEvent, int StoredMemory, List<UInt16> logVars)
     {
