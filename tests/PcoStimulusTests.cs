@@ -1,0 +1,54 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CommissioningPCO;
+using Xunit;
+using static Tests.CommissioningPcoTests;
+using static Tests.PcoWatchTests;
+
+namespace Tests
+{
+    /// <summary>The stimulus editor, opened from its menu command in the running IDE on the sample project and the controller stand-in.</summary>
+    public class PcoStimulusTests
+    {
+        [Fact] public void StimulusEditorImportsAnXlsTemplateShowsAndSavesTheWave()
+        {
+            RunInCopyOfBin(nameof(StimulusCheck), typeof(PcoStimulusTests), prepare: d => File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "stimulus", "custom.xls"), Path.Combine(d, "custom.xls")));
+        }
+
+        public static void StimulusCheck()
+        {
+            OLPlugin plugin = StartConnected();
+            string xls = Path.Combine(Application.StartupPath, "custom.xls"), stm = Path.Combine(Application.StartupPath, "custom.stm");
+            double[] shown = null;
+            decimal rate = 0;
+            bool opened = false;
+            // The editor's own steps run from its message loop, so the timer goes on answering the file dialogs and message boxes they open.
+            Answer(d => {
+                if (d is CreateStimulus s) {
+                    if (opened) return;
+                    opened = true;
+                    s.BeginInvoke(new Action(() => {
+                        ((ComboBox)Get(s, "cbxWaveType")).SelectedIndex = 3;
+                        ZedGraph.IPointList points = ((ZedGraph.ZedGraphControl)Get(s, "zed")).GraphPane.CurveList[0].Points;
+                        shown = Enumerable.Range(0, points.Count).Select(i => points[i].Y).ToArray();
+                        rate = ((NumericUpDown)Get(s, "nudSampleRate")).Value;
+                        Pump(() => false, 500);
+                        Shot("pco_stimulus");
+                        ((Button)Get(s, "btnSave")).PerformClick();
+                        ((Button)Get(s, "btnClose")).PerformClick();
+                    }));
+                } else if (d.Controls.OfType<ComboBox>().Any()) {
+                    bool save = d.Text.Contains("Save");
+                    d.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = save ? stm : xls;
+                    d.Controls.OfType<Button>().First(b => b.Text == (save ? "Save" : "Open")).PerformClick();
+                } else d.DialogResult = DialogResult.OK;
+            }, () => Click(plugin, "CommissioningPCO.ID_CREATESTIMULUS"));
+            Assert.Equal(new double[] { 10, 20, 30, 20, 10 }, shown);
+            Assert.Equal(2, rate);
+            Assert.Equal(new[] { "FILE TYPE=ST0;VAR NAME=;SAMPLE RATE=2;CYCLIC FLAG=0;NUM VAL=5;VAR TYPE=Integer", "", "10", "20", "30", "20", "10" }, File.ReadAllLines(stm));
+            Close(plugin);
+        }
+    }
+}
