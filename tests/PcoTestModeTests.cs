@@ -42,6 +42,11 @@ namespace Tests
             var page = System.Linq.Enumerable.Single(System.Linq.Enumerable.OfType<CommissioningCommon.HelpContainingForm>(Application.OpenForms));
             Assert.True(File.Exists(page.UrlString), page.UrlString);
             page.Close();
+            // The online guide (Help menu) opens the same shipped page.
+            Click(plugin, "CommissioningPCO.ID_MAIN_GUIDAINLINEA");
+            page = System.Linq.Enumerable.Single(System.Linq.Enumerable.OfType<CommissioningCommon.HelpContainingForm>(Application.OpenForms));
+            Assert.True(File.Exists(page.UrlString), page.UrlString);
+            page.Close();
             Close(plugin);
         }
     }

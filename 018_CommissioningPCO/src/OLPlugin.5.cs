@@ -300,7 +300,7 @@ namespace CommissioningPCO
                             path2 = System.IO.Path.Combine(path2,PluginManager.Language);
                         else
                             path2 = System.IO.Path.Combine(path2,"IT");
-                        path2 = System.IO.Path.Combine(path2,"mergedProjects/pCOManager");
+                        path2 = System.IO.Path.Combine(path2, help.HelpPath2);
                         path2 = System.IO.Path.Combine(path2,help.DefaultPage);
                         HelpContainingForm f2 = new HelpContainingForm();
                         f2.UrlString = path2;
