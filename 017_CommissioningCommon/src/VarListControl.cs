@@ -732,7 +732,7 @@ namespace CommissioningCommon
             }
             AbortThread();
 
-            FillThread = new Thread(FillTableThread);
+            FillThread = new Thread(FillTableThread) { IsBackground = true }; // a fill that waits on a closed window keeps no process alive
             FillThread.Start(Environment.StackTrace);
             ResizeGrid();
         }
