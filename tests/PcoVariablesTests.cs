@@ -84,7 +84,7 @@ namespace Tests
         }
 
         /// <summary>Runs a command whose OptionsDialog is answered with the given choice.</summary>
-        static void Choose(OLPlugin plugin, string command, int choice)
+        internal static void Choose(OLPlugin plugin, string command, int choice)
         {
             Answer(dialog => {
                 Descendants(dialog).OfType<RadioButton>().Reverse().ElementAt(choice).Checked = true;

@@ -87,8 +87,9 @@ public partial class OLPlugin : AbstractPlugin, IPluginInterface, IOptionsForPlu
 
         if (statusbar != null)
         {
-            ((Control)statusbar.StatusStripControl).Invoke(new SetOnLineDelegate(this.SetOnLine), true);
-            ((Control)statusbar.StatusStripControl).Invoke(new FillSystemInfoDelegate(this.FillSystemInfo), info);
+            // Through Invoker: the connecting thread can finish before the status strip has a handle (or after it lost it).
+            Invoker.Instance.MainInvoke(new SetOnLineDelegate(this.SetOnLine), true);
+            Invoker.Instance.MainInvoke(new FillSystemInfoDelegate(this.FillSystemInfo), info);
         }
 
         IModule doc = GetCurrentDoc() as IModule;
