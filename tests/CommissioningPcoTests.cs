@@ -39,6 +39,7 @@ namespace Tests
                 File.Copy(file, Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "sample")).FullName, Path.GetFileName(file)));
             Directory.CreateDirectory(Path.Combine(dir, "Application"));
             prepare?.Invoke(dir);
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory)); // Mono's file dialogs open there and refuse a missing folder
 
             ProcessStartInfo start = new ProcessStartInfo("mono", string.Join(" ", Path.Combine(dir, "StarterTestRunner.exe"), Path.Combine(dir, "Tests.dll"), (owner ?? typeof(CommissioningPcoTests)).FullName, check))
             { UseShellExecute = false, RedirectStandardError = true, WorkingDirectory = dir };

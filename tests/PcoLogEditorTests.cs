@@ -41,7 +41,6 @@ namespace Tests
 
         public static void LefCheck()
         {
-            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory)); // Mono's file dialog opens there
             OLPlugin plugin = Start();
             string dir = Application.StartupPath, pvt = Path.Combine(dir, "plant.pvt"), lef = Path.Combine(dir, "plant.lef"), lct = Path.Combine(dir, "imported.lct");
             File.WriteAllText(pvt, "PLANT\n1 Temperature\n2 Pressure\n3 Alarm\n");
