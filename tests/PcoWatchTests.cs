@@ -72,16 +72,53 @@ namespace Tests
             ((Button)Get(graph, "btnAdd")).PerformClick();
             Assert.Single(plugin.GraphStoreList);
 
-            // The logger warning (no log file set) is answered as the user would.
-            Answer(d => d.DialogResult = d.Controls.OfType<Button>().Any(b => b.DialogResult == DialogResult.Yes) ? DialogResult.Yes : DialogResult.OK, () => {
+            // The logger and step warnings are answered as the user would (by the Yes button's text: Mono's buttons carry no DialogResult).
+            Answer(d => { Button yes = d.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes"); if (yes != null) yes.PerformClick(); else d.DialogResult = DialogResult.OK; }, () => {
                 Assert.True(run.ForceRun());
                 Pump(() => plugin.GraphStoreList.Values.Any(s => s.Counter > 1), 8000);
                 Assert.Equal(WatchStatus.Running, plugin.VarManager.WatchGetStatus());
                 Assert.Contains(plugin.GraphStoreList.Values, s => s.VarName == "Fan_Speed" && s.PointList.Count > 0);
                 Shot("pco_watch_graph");
+                Assert.True(run.ForcePause());
+                Assert.Equal(WatchStatus.Paused, plugin.VarManager.WatchGetStatus());
+                Click(plugin, "CommissioningPCO.ID_ENABLE_STEP");
+                Assert.True(((CheckBox)Get(run, "chkStep")).Enabled);
+                Assert.True(run.ForceStep());
+                Assert.Equal(WatchStatus.Stepping, plugin.VarManager.WatchGetStatus());
+                Shot("pco_watch_step");
+                Assert.True(run.ForceRun());
                 Assert.True(run.ForceStop());
             });
             Assert.Equal(WatchStatus.Stopped, plugin.VarManager.WatchGetStatus());
+            Close(plugin);
+        }
+
+        [Fact] public void ChangedLogFileNameGetsTheWatchedVariablesCsvRows() { RunInCopyOfBin(nameof(LogCheck), typeof(PcoWatchTests)); }
+
+        public static void LogCheck()
+        {
+            OLPlugin plugin = StartConnected();
+            string log = Path.Combine(Application.StartupPath, "watch_log.csv");
+            Answer(d => {
+                d.Controls.OfType<ComboBox>().First(c => c.Text.EndsWith("Log.csv")).Text = log;
+                d.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+            }, () => Click(plugin, "CommissioningPCO.ID_CHANGE_LOG_FILENAME"));
+            Assert.Equal(log, ConfigStore.LogFilename);
+            Assert.Equal(LoggerStatus.Stopped, plugin.VarManager.GetLoggerStatus());
+
+            // Watch and log Fan_Speed, then run the watch: the logger writes its CSV rows to the new file.
+            Item(plugin, 2);
+            Control list = Find<CommissioningPCO.AllVariables.VarListAllVariablesControl>((Control)Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO.AllVariables").Document);
+            list.GetType().GetField("selectedVarNames", Any).SetValue(list, new List<string> { "Fan_Speed" });
+            list.GetType().GetMethod("itemGroupWatchLog_Click", Any).Invoke(list, new object[] { new ToolStripMenuItem(CommissioningCommon.T.Get("%COMMON.IO%", "I/O")), EventArgs.Empty });
+            Item(plugin, 3);
+            VarRunWatch run = Find<VarRunWatch>((Control)Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO.Watch").Document);
+            Assert.True(run.ForceRun());
+            Assert.Equal(LoggerStatus.Running, plugin.VarManager.GetLoggerStatus());
+            Pump(() => false, 3000);
+            Shot("pco_watch_log");
+            Assert.True(run.ForceStop());
+            Assert.Contains(File.ReadAllLines(log), l => l.Contains("Fan_Speed"));
             Close(plugin);
         }
     }
