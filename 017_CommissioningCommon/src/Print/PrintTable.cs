@@ -46,6 +46,8 @@ namespace CommissioningCommon.Print
 
         void PrintPage(object sender, PrintPageEventArgs e)
         {
+            // Mono's printer Graphics puts text in points but shapes in hundredths of an inch: there, draw in points scaled to hundredths.
+            if (Type.GetType("Mono.Runtime") != null) { e.Graphics.PageUnit = GraphicsUnit.Point; e.Graphics.Transform = new System.Drawing.Drawing2D.Matrix(0.72f, 0, 0, 0.72f, 0, 0); }
             PageInfo pageInfo = new PageInfo(e.Graphics, e.MarginBounds);
             Rectangle m = e.MarginBounds;
             int y = m.Top, imageWidth = image == null ? 0 : image.Width, imageHeight = image == null ? 0 : image.Height;
