@@ -50,7 +50,7 @@ namespace Tests
         public void OpensTheSampleProject()
         {
             Assert.Contains(ConfigStore.File2CFStatus, new[] { Store.file2xxStatus.Valid, Store.file2xxStatus.AlreadyLoaded });
-            Assert.Equal(5, vm.GetVarCount());
+            Assert.Equal(7, vm.GetVarCount());
             Assert.Equal(new[] { "Inputs", "Settings", "Temperatures" }, vm.GetCategories().Keys.OrderBy(k => k));
             Assert.Equal(Origin.TWORKSPACE, vm.GetCategories()["Temperatures"].Origin);
             Assert.Equal(2, vm.GetAccessLevelFromName("Service"));

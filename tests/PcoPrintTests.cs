@@ -23,7 +23,7 @@ namespace Tests
             OLPlugin plugin = StartConnected();
             Item(plugin, 2);
             Control list = Find<CommissioningPCO.AllVariables.VarListAllVariablesControl>((Control)Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO.AllVariables").Document);
-            Pump(() => ((GUIEngine.WorkBench.ControlContainer.ListTable.Models.Table)Get(list, "table")).RowCount == 5, 10000);
+            Pump(() => ((GUIEngine.WorkBench.ControlContainer.ListTable.Models.Table)Get(list, "table")).RowCount == 7, 10000);
             list.GetType().GetField("selectedVarNames", Any).SetValue(list, new List<string> { "Fan_Speed" });
             ContextMenuStrip menu = (ContextMenuStrip)list.GetType().GetMethod("ShowMenu", Any).Invoke(list, null);
             Answer(d => { Shot("pco_print_dialog"); d.AcceptButton.PerformClick(); }, () => menu.Items.OfType<ToolStripMenuItem>().Last().PerformClick());

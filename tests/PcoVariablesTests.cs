@@ -71,7 +71,7 @@ namespace Tests
         {
             Answer(dialog => {
                 Control[] all = Descendants(dialog).ToArray();
-                TextBox text = all.OfType<TextBox>().FirstOrDefault(t => t.Name.StartsWith("txt"));
+                TextBoxBase text = all.OfType<TextBoxBase>().FirstOrDefault(t => t.Name.StartsWith("txt")) ?? all.OfType<TextBox>().FirstOrDefault();
                 CheckBox check = all.OfType<CheckBox>().FirstOrDefault();
                 if (text != null) text.Text = value; else check.Checked = value == "1";
                 all.OfType<Button>().First(b => b.Name == "btnOK" || b.Name == "btnOk").PerformClick();
@@ -103,21 +103,30 @@ namespace Tests
             OLPlugin plugin = OpenAndConnect();
             Item(plugin, 0, 2);
             object list = List(plugin, "AllVariables");
-            Assert.Equal(new[] { "Temp_Probe", "Alarm_HighTemp", "Temp_Setpoint", "Fan_Speed", "Pump_On" }, Rows(list).Rows.Cast<Row>().Select(r => r.Cells[0].Text));
+            Assert.Equal(new[] { "Temp_Probe", "Alarm_HighTemp", "Temp_Setpoint", "Fan_Speed", "Pump_On", "Flow_Rate", "Unit_Flags" }, Rows(list).Rows.Cast<Row>().Select(r => r.Cells[0].Text));
             Edit(list, "Fan_Speed", 1, "Fan speed of the unit");
             Assert.Equal("Fan speed of the unit", Cell(list, "Fan_Speed", 1));
             Assert.Equal("Fan speed of the unit", plugin.VarManager.GetVarData("Fan_Speed").Description);
 
-            // The value editors of the Setup list: analog, integer, digital; written, then read back from the controller.
+            // The value editors of the Setup list: analog, integer, digital, float, hex; written, then read back from the controller.
             Item(plugin, 0, 5);
             list = List(plugin, "Commissioning");
-            Edit(list, "Temp_Setpoint", 6, "23.5");
-            Edit(list, "Fan_Speed", 6, "2000");
-            Edit(list, "Pump_On", 6, "1");
-            Assert.Equal(new[] { "23.5", "2000", "1" }, new[] { "Temp_Setpoint", "Fan_Speed", "Pump_On" }.Select(n => Cell(list, n, 6)));
+            string[] names = { "Temp_Setpoint", "Fan_Speed", "Pump_On", "Flow_Rate", "Unit_Flags" }, values = { "23.5", "2000", "1", "12.75", "0x00A5" }, shown = values.Select(v => v.Replace("0x", "")).ToArray();
+            for (int i = 0; i < names.Length; i++) Edit(list, names[i], 6, values[i]);
+            Shot("pco_editors");
+            Assert.Equal(shown, names.Select(n => Cell(list, n, 6)));
             Choose(plugin, "ID_VAR_WRITE", 1);
             Choose(plugin, "ID_VAR_READ", 0);
-            Assert.Equal(new[] { "23.5", "2000", "1" }, new[] { "Temp_Setpoint", "Fan_Speed", "Pump_On" }.Select(n => Cell(list, n, 5)));
+            Assert.Equal(shown, names.Select(n => Cell(list, n, 5)));
+
+            // Virtualization, from the Virtual column of the Watch list: Temp_Probe (virtualizable) is set to Manual.
+            Item(plugin, 0, 3);
+            list = Find<VarListControl>((Control)Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO.Watch").Document);
+            int probe = Enumerable.Range(0, Rows(list).Rows.Count).First(r => Rows(list).Rows[r].Cells[1].Text == "Temp_Probe");
+            Answer(dialog => { Descendants(dialog).OfType<RadioButton>().First(r => r.Text == "Manual").Checked = true; Shot("pco_virtual"); Descendants(dialog).OfType<Button>().First(b => b.Name == "btnOK").PerformClick(); },
+                () => OnCell(list, "ClickOnCell", probe, 7));
+            Assert.Equal("Manual", Rows(list).Rows[probe].Cells[7].Text);
+            Assert.Equal(VariableData.RunMode.Manual, plugin.VarManager.GetVarData("Temp_Probe").Mode);
             Close(plugin);
         }
 
@@ -127,7 +136,7 @@ namespace Tests
             Item(plugin, 0, 5);
             object list = List(plugin, "Commissioning");
             string[] names = { "Temp_Setpoint", "Fan_Speed" };
-            Assert.Equal(new[] { "Temp_Setpoint", "Fan_Speed", "Pump_On" }, Rows(list).Rows.Cast<Row>().Select(r => r.Cells[0].Text));
+            Assert.Equal(new[] { "Temp_Setpoint", "Fan_Speed", "Pump_On", "Flow_Rate", "Unit_Flags" }, Rows(list).Rows.Cast<Row>().Select(r => r.Cells[0].Text));
             Edit(list, "Temp_Setpoint", 6, "23.5");
             Edit(list, "Fan_Speed", 6, "2000");
 

@@ -78,7 +78,7 @@ namespace CommissioningCommon
         public static string ConvertInt2Bin(int value, int width) { return Convert.ToString(value, 2).PadLeft(width, '0'); }
         public static string ConvertHex2Bin(string hex)
         {
-            return string.Concat(hex.Trim().Select(c => Convert.ToString(Convert.ToInt32(c.ToString(), 16), 2).PadLeft(4, '0')));
+            return string.Concat(hex.Replace("0x", "").Replace(" ", "").Select(c => Convert.ToString(Convert.ToInt32(c.ToString(), 16), 2).PadLeft(4, '0')));
         }
         public static string ConvertBin2Hex(string bin)
         {

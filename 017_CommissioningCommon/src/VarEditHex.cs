@@ -173,7 +173,7 @@ namespace CommissioningCommon
 		{
 			suspendEvents = true;
 
-			txtMasked.Text = Util.Int2Hex((uint)val, var.Dimension);			
+			txtMasked.Text = "0x" + Util.Int2Hex((uint)val, var.Dimension);			
 
 			int newVal = (int)((val - var.Min) * 1000.0 / (var.Max - var.Min));
 
