@@ -8,20 +8,16 @@ using CommissioningPCO;
 using Xunit;
 using static LogicPCO.Config;
 using static Tests.CommissioningPcoTests;
+using static Tests.PcoWatchTests;
 
 namespace Tests
 {
     /// <summary>WinLoad, the log editor and the stimulus editor of the commissioning plug-in, run from their commands.</summary>
     public class PcoLoadLogTests
     {
-        static void Shot(string name) { string d = Environment.GetEnvironmentVariable("PCO_SHOTS"); if (d != null) Process.Start("import", "-window root " + Path.Combine(d, name + ".png")).WaitForExit(); }
 
         static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o); }
         static void Press(object o, string button) { Field<Button>(o, button).PerformClick(); }
-        static void Item(OLPlugin plugin, int item)
-        {
-            typeof(OLPlugin).GetMethod("groupbar_GroupBarItem_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(plugin, new object[] { null, null, new GUIEngine.WorkBench.EventElementParams { { "TAGOBJECT", item.ToString() } } });
-        }
         /// <summary>Answers modal dialogs: file dialogs get <paramref name="file"/>, folder dialogs are cancelled, message boxes are noted and closed.</summary>
         static Timer Answer(Func<string> file, System.Collections.Generic.List<string> boxes)
         {

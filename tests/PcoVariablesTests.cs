@@ -33,16 +33,6 @@ namespace Tests
             return plugin;
         }
 
-        /// <summary>A click on a group-bar item, as the side bar passes it to the plug-in.</summary>
-        static void Item(OLPlugin plugin, int group, int item)
-        {
-            object bar = Gui(plugin).WorkBench.ControlContainer.Search("CommissioningPCO.GroupBar1");
-            GUIEngine.Toolbox.ToolBox box = (GUIEngine.Toolbox.ToolBox)bar.GetType().GetProperty("GroupBar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(bar);
-            GUIEngine.Toolbox.ToolBoxItem it = Enumerable.Range(0, 10).Select(i => box[i]).First(t => t.Object.ToString() == group.ToString()).Items.First(i => i.Object.ToString() == item.ToString());
-            bar.GetType().GetMethod("GroupBar_ItemClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(bar, new object[] { it, EventArgs.Empty });
-            Pump(() => false, 1500);
-        }
-
         /// <summary>The variable list of a view, its rows, and a click or double-click on a cell as the table passes it.</summary>
         static object List(OLPlugin plugin, string doc)
         {
@@ -101,7 +91,7 @@ namespace Tests
         public static void AllVariablesCheck()
         {
             OLPlugin plugin = OpenAndConnect();
-            Item(plugin, 0, 2);
+            Item(plugin, 2);
             object list = List(plugin, "AllVariables");
             Assert.Equal(new[] { "Temp_Probe", "Alarm_HighTemp", "Temp_Setpoint", "Fan_Speed", "Pump_On", "Flow_Rate", "Unit_Flags" }, Rows(list).Rows.Cast<Row>().Select(r => r.Cells[0].Text));
             Edit(list, "Fan_Speed", 1, "Fan speed of the unit");
@@ -109,7 +99,7 @@ namespace Tests
             Assert.Equal("Fan speed of the unit", plugin.VarManager.GetVarData("Fan_Speed").Description);
 
             // The value editors of the Setup list: analog, integer, digital, float, hex; written, then read back from the controller.
-            Item(plugin, 0, 5);
+            Item(plugin, 5);
             list = List(plugin, "Commissioning");
             string[] names = { "Temp_Setpoint", "Fan_Speed", "Pump_On", "Flow_Rate", "Unit_Flags" }, values = { "23.5", "2000", "1", "12.75", "0x00A5" }, shown = values.Select(v => v.Replace("0x", "")).ToArray();
             for (int i = 0; i < names.Length; i++) Edit(list, names[i], 6, values[i]);
@@ -120,7 +110,7 @@ namespace Tests
             Assert.Equal(shown, names.Select(n => Cell(list, n, 5)));
 
             // Virtualization, from the Virtual column of the Watch list: Temp_Probe (virtualizable) is set to Manual.
-            Item(plugin, 0, 3);
+            Item(plugin, 3);
             list = Find<VarListControl>((Control)Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO.Watch").Document);
             int probe = Enumerable.Range(0, Rows(list).Rows.Count).First(r => Rows(list).Rows[r].Cells[1].Text == "Temp_Probe");
             Answer(dialog => { Descendants(dialog).OfType<RadioButton>().First(r => r.Text == "Manual").Checked = true; Shot("pco_virtual"); Descendants(dialog).OfType<Button>().First(b => b.Name == "btnOK").PerformClick(); },
@@ -133,7 +123,7 @@ namespace Tests
         public static void SetupCheck()
         {
             OLPlugin plugin = OpenAndConnect();
-            Item(plugin, 0, 5);
+            Item(plugin, 5);
             object list = List(plugin, "Commissioning");
             string[] names = { "Temp_Setpoint", "Fan_Speed" };
             Assert.Equal(new[] { "Temp_Setpoint", "Fan_Speed", "Pump_On", "Flow_Rate", "Unit_Flags" }, Rows(list).Rows.Cast<Row>().Select(r => r.Cells[0].Text));
@@ -167,7 +157,7 @@ namespace Tests
         {
             OLPlugin plugin = OpenAndConnect();
             plugin.Driver.Set_Alarm_Status(4096, 1, 1, 1);   // the controller raises Alarm_HighTemp
-            Item(plugin, 0, 6);
+            Item(plugin, 6);
             object list = List(plugin, "Alarms");
             Assert.Equal("Alarm_HighTemp", Assert.Single(Rows(list).Rows.Cast<Row>()).Cells[0].Text);
             Pump(() => Cell(list, "Alarm_HighTemp", 2) == "ON", 8000);

@@ -24,16 +24,22 @@ namespace Tests
         internal static OLPlugin StartConnected()
         {
             OLPlugin plugin = Start();
-            string sample = Path.Combine(Application.StartupPath, "sample", "sample.2cf");
-            Answer(d => {
-                if (!d.Text.Contains("2CW")) d.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = sample;
-                d.Controls.OfType<Button>().First(b => b.Text == (d.Text.Contains("2CW") ? "Cancel" : "Open")).PerformClick();
-            }, () => Click(plugin, "CommissioningPCO.ID_MAIN_OPEN_2CF"));
+            OpenSample(plugin);
             ConfigStore.CommunicationPort = "COM1";
             Click(plugin, "CommissioningPCO.ID_CON_CONNECT");
             Pump(() => plugin.ConnectionIsEstablished() && (object)plugin.OnLineServices != null, 10000);
             Assert.True(plugin.ConnectionIsEstablished());
             return plugin;
+        }
+
+        /// <summary>Opens the sample project from the File menu, answering the 2CF dialog and cancelling the 2CW one.</summary>
+        internal static void OpenSample(OLPlugin plugin)
+        {
+            string sample = Path.Combine(Application.StartupPath, "sample", "sample.2cf");
+            Answer(d => {
+                if (!d.Text.Contains("2CW")) d.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = sample;
+                d.Controls.OfType<Button>().First(b => b.Text == (d.Text.Contains("2CW") ? "Cancel" : "Open")).PerformClick();
+            }, () => Click(plugin, "CommissioningPCO.ID_MAIN_OPEN_2CF"));
         }
 
         /// <summary>Runs action while a timer answers each modal dialog with answer.</summary>
@@ -45,7 +51,15 @@ namespace Tests
             try { action(); } finally { t.Stop(); }
         }
 
-        internal static void Item(OLPlugin plugin, int index) { typeof(OLPlugin).GetMethod("GroupBarManagerItem", Any).Invoke(plugin, new object[] { index }); Pump(() => false, 500); }
+        /// <summary>A click on a group-bar item, as the side bar passes it to the plug-in.</summary>
+        internal static void Item(OLPlugin plugin, int item)
+        {
+            object bar = Gui(plugin).WorkBench.ControlContainer.Search("CommissioningPCO.GroupBar1");
+            GUIEngine.Toolbox.ToolBox box = (GUIEngine.Toolbox.ToolBox)bar.GetType().GetProperty("GroupBar", Any).GetValue(bar);
+            GUIEngine.Toolbox.ToolBoxItem it = Enumerable.Range(0, 10).Select(i => box[i]).Where(t => t != null).SelectMany(t => t.Items).First(i => i.Object.ToString() == item.ToString());
+            bar.GetType().GetMethod("GroupBar_ItemClick", Any).Invoke(bar, new object[] { it, EventArgs.Empty });
+            Pump(() => false, 1500);
+        }
         internal static T Find<T>(Control root) where T : Control { return root is T t ? t : root.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null); }
         internal static object Get(object o, string field) { return o.GetType().GetField(field, Any) != null ? o.GetType().GetField(field, Any).GetValue(o) : o.GetType().BaseType.GetField(field, Any).GetValue(o); }
         internal static void Shot(string name) { using (Bitmap b = new Bitmap(1280, 900)) { using (Graphics g = Graphics.FromImage(b)) g.CopyFromScreen(0, 0, 0, 0, b.Size); b.Save(Path.Combine(Path.GetTempPath(), name + ".png"), ImageFormat.Png); } }

@@ -10,51 +10,13 @@ using Plugin;
 using Xunit;
 using static LogicPCO.Config;
 using static Tests.CommissioningPcoTests;
+using static Tests.PcoWatchTests;
 
 namespace Tests
 {
     /// <summary>Access levels, categories, print/help/about, test mode and the workspace, from the running plug-in (issue 10: 6, 7, 12, 13, 14).</summary>
     public class PcoWorkspaceTests
     {
-        // Opens the sample project from the File menu, answering the 2CF dialog and cancelling the 2CW one.
-        static void OpenSample(OLPlugin plugin)
-        {
-            string sample = Path.Combine(Application.StartupPath, "sample", "sample.2cf");
-            Timer answer = Answer(dialog => {
-                if (!dialog.Text.Contains("2CW"))
-                    dialog.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = sample;
-                dialog.Controls.OfType<Button>().First(b => b.Text == (dialog.Text.Contains("2CW") ? "Cancel" : "Open")).PerformClick();
-            });
-            Click(plugin, "CommissioningPCO.ID_MAIN_OPEN_2CF");
-            answer.Stop();
-        }
-
-        // Answers every modal dialog that shows while the timer runs.
-        static Timer Answer(Action<Form> fill)
-        {
-            Timer t = new Timer { Interval = 300 };
-            t.Tick += delegate {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
-                    fill(f);
-            };
-            t.Start();
-            return t;
-        }
-
-        // A click on an item of the plug-in's group bar.
-        static void GroupBar(OLPlugin plugin, int item)
-        {
-            typeof(OLPlugin).GetMethod("groupbar_GroupBarItem_Click", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(plugin, new object[] { null, null, new EventElementParams { { "TAGOBJECT", item.ToString() } } });
-            Pump(() => false, 500);
-        }
-
-        static void Shot(string name)
-        {
-            if (Environment.GetEnvironmentVariable("PCO_SHOTS") != null)
-                Process.Start("import", "-window root /tmp/" + name + ".png").WaitForExit();
-        }
-
         static T Find<T>(Control parent, string name) where T : Control { return (T)parent.Controls.Find(name, true)[0]; }
         static Control Doc(OLPlugin plugin, string key) { return (Control)Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO." + key).Document; }
 
@@ -70,31 +32,29 @@ namespace Tests
         {
             OLPlugin plugin = Start();
             OpenSample(plugin);
-            GroupBar(plugin, 7);
+            Item(plugin, 7);
             ToolStrip bar = Find<ToolStrip>(Doc(plugin, "AccessLevel"), "tsAccessLevels");
-            Timer t = Answer(f => {
+            Answer(f => {
                 Find<TextBox>(f, "txtName").Text = "Tester";
                 Find<TextBox>(f, "txtPassword").Text = "pw";
                 Find<Button>(f, "btnOK").PerformClick();
-            });
-            ItemClicked(bar.ContextMenuStrip.Items[0]);
-            t.Stop();
+            }, () => ItemClicked(bar.ContextMenuStrip.Items[0]));
             Assert.NotNull(bar.Items["Tester"]);
             Shot("h6_access");
 
-            GroupBar(plugin, 1);
+            Item(plugin, 1);
             ComboBox login = Find<ComboBox>(Doc(plugin, "Home"), "cbxAccessLevel");
             plugin.SetAccessLevel(99);
             string password = "wrong";
-            t = Answer(f => {
+            Answer(f => {
                 if (f is CommissioningCommon.SimpleTextEditor) ((CommissioningCommon.SimpleTextEditor)f).Value = password;
                 f.DialogResult = DialogResult.OK;
+            }, () => {
+                login.SelectedItem = "Service";
+                Assert.Equal(99, ConfigStore.UserAccessLevel);
+                password = "pw";
+                login.SelectedItem = "Tester";
             });
-            login.SelectedItem = "Service";
-            Assert.Equal(99, ConfigStore.UserAccessLevel);
-            password = "pw";
-            login.SelectedItem = "Tester";
-            t.Stop();
             Assert.Equal(plugin.VarManager.GetAccessLevelFromName("Tester"), ConfigStore.UserAccessLevel);
             Close(plugin);
         }
@@ -105,18 +65,18 @@ namespace Tests
         {
             OLPlugin plugin = Start();
             OpenSample(plugin);
-            GroupBar(plugin, 8);
+            Item(plugin, 8);
             ToolStrip bar = Find<ToolStrip>(Doc(plugin, "Categories"), "tsCategories");
             string name = "Extra";
-            Timer t = Answer(f => { ((CommissioningCommon.SimpleTextEditor)f).Value = name; f.DialogResult = DialogResult.OK; });
-            ItemClicked(bar.ContextMenuStrip.Items[0]);
-            Assert.NotNull(bar.Items["Extra"]);
-            name = "Spare";
-            ((ToolStripMenuItem)bar.ContextMenuStrip.Items[2]).DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "Extra").PerformClick();
-            Assert.True(plugin.VarManager.GetCategories().ContainsKey("Spare") && !plugin.VarManager.GetCategories().ContainsKey("Extra"));
-            Shot("h6_categories");
-            ((ToolStripMenuItem)bar.ContextMenuStrip.Items[1]).DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "Spare").PerformClick();
-            t.Stop();
+            Answer(f => { ((CommissioningCommon.SimpleTextEditor)f).Value = name; f.DialogResult = DialogResult.OK; }, () => {
+                ItemClicked(bar.ContextMenuStrip.Items[0]);
+                Assert.NotNull(bar.Items["Extra"]);
+                name = "Spare";
+                ((ToolStripMenuItem)bar.ContextMenuStrip.Items[2]).DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "Extra").PerformClick();
+                Assert.True(plugin.VarManager.GetCategories().ContainsKey("Spare") && !plugin.VarManager.GetCategories().ContainsKey("Extra"));
+                Shot("h6_categories");
+                ((ToolStripMenuItem)bar.ContextMenuStrip.Items[1]).DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "Spare").PerformClick();
+            });
             Assert.Null(bar.Items["Spare"]);
             Close(plugin);
         }
@@ -131,18 +91,18 @@ namespace Tests
             setpoint.WriteValueG.SetValue(300, setpoint);
             string cw = Path.Combine(Application.StartupPath, "sample", "work.2cw");
             ConfigStore.File2CWPath = cw;
-            Timer t = Answer(f => {
+            Answer(f => {
                 if (f.Text.Contains("2CW")) {
                     f.Controls.OfType<ComboBox>().Last(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = cw;
                     f.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
                 } else f.DialogResult = DialogResult.OK;
+            }, () => {
+                Click(plugin, "CommissioningPCO.ID_MAIN_SAVE");
+                Assert.True(File.Exists(cw));
+                Click(plugin, "CommissioningPCO.ID_RESTORE_DEFAULTS");
+                Assert.Equal("215", setpoint.WriteValueG.GetValue(setpoint).ToString());
+                Click(plugin, "CommissioningPCO.ID_MAIN_OPEN_WS");
             });
-            Click(plugin, "CommissioningPCO.ID_MAIN_SAVE");
-            Assert.True(File.Exists(cw));
-            Click(plugin, "CommissioningPCO.ID_RESTORE_DEFAULTS");
-            Assert.Equal("215", setpoint.WriteValueG.GetValue(setpoint).ToString());
-            Click(plugin, "CommissioningPCO.ID_MAIN_OPEN_WS");
-            t.Stop();
             Assert.Equal(cw, ConfigStore.File2CWPath);
             Assert.Equal("300", plugin.VarManager.GetVarData("Temp_Setpoint").WriteValueG.GetValue(setpoint).ToString());
             Close(plugin);
