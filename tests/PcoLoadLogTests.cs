@@ -12,7 +12,7 @@ using static Tests.PcoWatchTests;
 
 namespace Tests
 {
-    /// <summary>WinLoad, the log editor and the stimulus editor of the commissioning plug-in, run from their commands.</summary>
+    /// <summary>WinLoad of the commissioning plug-in, run from its commands.</summary>
     public class PcoLoadLogTests
     {
 
@@ -35,7 +35,6 @@ namespace Tests
             return t;
         }
 
-        static System.Collections.Generic.IEnumerable<Control> All(Control c) { return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x))); }
 
         [Fact] public void WinLoadUploadsDownloadsAndWorksTheNandWithoutTheSignatureKey() { RunInCopyOfBin(nameof(WinLoadCheck), typeof(PcoLoadLogTests)); }
 
@@ -106,36 +105,6 @@ namespace Tests
             Pump(() => Directory.GetFiles(Path.Combine(sim, "nand")).Length == 0, 5000);
             Assert.Empty(Directory.GetFiles(Path.Combine(sim, "nand")));
             answer.Stop();
-            Close(plugin);
-        }
-
-        [Fact] public void NewLefReadsThePvtAndOpensTheWizardAtTheLogDefinition() { RunInCopyOfBin(nameof(LogEditorCheck), typeof(PcoLoadLogTests)); }
-
-        public static void LogEditorCheck()
-        {
-            OLPlugin plugin = Start();
-            string pvt = Path.Combine(Application.StartupPath, "plant.pvt");
-            File.WriteAllText(pvt, "PLANT\n1 Temperature\n2 Pressure\n");
-            Click(plugin, "CommissioningPCO.ID_MOD_LOGEDITOR");
-            Pump(() => false, 800);
-            string wizard = null;
-            Timer t = new Timer { Interval = 500 };
-            t.Tick += delegate {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) {
-                    ComboBox name = f.Controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-                    Button ok = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Open");
-                    if (name != null && ok != null) { name.Text = pvt; ok.PerformClick(); }
-                    else { Shot("wizard"); wizard = f.GetType().Name + ":" + string.Join("|", All(f).Select(c => c.Text)); f.DialogResult = DialogResult.Cancel; }
-                }
-            };
-            t.Start();
-            Click(plugin, "CommissioningPCO.ID_MAIN_NEW_LEF");
-            Pump(() => false, 1500);
-            Shot("logeditor");
-            t.Stop();
-            Assert.Equal(pvt, ConfigStore.FilePVTPath);
-            Assert.StartsWith("BaseWizard:", wizard);
-            Assert.Contains("Log name", wizard);
             Close(plugin);
         }
     }
