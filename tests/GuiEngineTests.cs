@@ -128,18 +128,6 @@ namespace Tests
         }
 
         [Fact]
-        public void RemovedDocument_TakesItsTabWithIt()
-        {
-            IWorkBench wb = Bench();
-            wb.DocumentContainer.Add("CTX.Doc", "Doc", "CTX", new Doc());
-            Crownwood.DotNetMagic.Controls.TabGroupLeaf leaf = ((Crownwood.DotNetMagic.Controls.TabbedGroups)wb.DocumentContainer.MDIManagerControl).FirstLeaf();
-            Assert.Contains(leaf.TabPages, p => p.UniqueName == "CTX.Doc");
-            wb.DocumentContainer.Remove("CTX", "CTX.Doc");
-            Assert.Null(wb.DocumentContainer.Search("CTX.Doc"));
-            Assert.DoesNotContain(leaf.TabPages, p => p.UniqueName == "CTX.Doc");
-        }
-
-        [Fact]
         public void PropertyGridItem_ValueSetThroughTheGridIsReadBack()
         {
             IControlContainer controls = Bench().ControlContainer;

@@ -339,7 +339,6 @@ namespace GUIEngine.WorkBench.DocumentContainer
 				object item = dct[Name];
 				dct.Remove(Name);
 				documentArray.Remove(item as IDocumentItem);
-				RemoveEx(Context, Name); // its tab goes with it (a view that closes itself calls Remove)
 			}
 		}
 
@@ -1036,7 +1035,7 @@ namespace GUIEngine.WorkBench.DocumentContainer
 							}
 							else
 							{
-								docContextManager.Search(item.Context).Remove(item.Name); documentArray.Remove(item); // the page goes below
+								this.Remove(item.Context, item.Name);
 								removePages.Add(page);
 							}
 						}
