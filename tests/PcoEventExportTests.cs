@@ -24,10 +24,7 @@ namespace Tests
         public static void EventWatchCheck()
         {
             OLPlugin plugin = StartConnected();
-            Item(plugin, 2);
-            Control all = (Control)Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO.AllVariables").Document;
-            Control list = Find<CommissioningPCO.AllVariables.VarListAllVariablesControl>(all);
-            list.GetType().GetField("selectedVarNames", Any).SetValue(list, new List<string> { "Fan_Speed" });
+            Control list = AllVariables(plugin, "Fan_Speed");
             Call(list, "addEvent_Click");
             Assert.True(plugin.VarManager.GetVarData("Fan_Speed").EventWatched);
 

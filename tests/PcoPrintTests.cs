@@ -21,10 +21,8 @@ namespace Tests
         {
             DateTime start = DateTime.Now.AddSeconds(-1);
             OLPlugin plugin = StartConnected();
-            Item(plugin, 2);
-            Control list = Find<CommissioningPCO.AllVariables.VarListAllVariablesControl>((Control)Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO.AllVariables").Document);
+            Control list = AllVariables(plugin, "Fan_Speed");
             Pump(() => ((GUIEngine.WorkBench.ControlContainer.ListTable.Models.Table)Get(list, "table")).RowCount == 7, 10000);
-            list.GetType().GetField("selectedVarNames", Any).SetValue(list, new List<string> { "Fan_Speed" });
             ContextMenuStrip menu = (ContextMenuStrip)list.GetType().GetMethod("ShowMenu", Any).Invoke(list, null);
             Answer(d => { Shot("pco_print_dialog"); d.AcceptButton.PerformClick(); }, () => menu.Items.OfType<ToolStripMenuItem>().Last().PerformClick());
             Func<string> pdf = () => Directory.Exists("/tmp/cups-pdf") ? Directory.GetFiles("/tmp/cups-pdf", "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) > start && File.ReadAllText(f).TrimEnd().EndsWith("%%EOF")) : null;

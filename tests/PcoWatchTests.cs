@@ -60,6 +60,14 @@ namespace Tests
             bar.GetType().GetMethod("GroupBar_ItemClick", Any).Invoke(bar, new object[] { it, EventArgs.Empty });
             Pump(() => false, 1500);
         }
+        /// <summary>Opens All variables from the side bar and returns its list with the given variables selected.</summary>
+        internal static Control AllVariables(OLPlugin plugin, params string[] selected)
+        {
+            Item(plugin, 2);
+            Control list = Find<CommissioningPCO.AllVariables.VarListAllVariablesControl>((Control)Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO.AllVariables").Document);
+            list.GetType().GetField("selectedVarNames", Any).SetValue(list, selected.ToList());
+            return list;
+        }
         internal static T Find<T>(Control root) where T : Control { return root is T t ? t : root.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null); }
         internal static object Get(object o, string field) { return o.GetType().GetField(field, Any) != null ? o.GetType().GetField(field, Any).GetValue(o) : o.GetType().BaseType.GetField(field, Any).GetValue(o); }
         internal static void Shot(string name) { using (Bitmap b = new Bitmap(1280, 900)) { using (Graphics g = Graphics.FromImage(b)) g.CopyFromScreen(0, 0, 0, 0, b.Size); b.Save(Path.Combine(Path.GetTempPath(), name + ".png"), ImageFormat.Png); } }
@@ -70,10 +78,7 @@ namespace Tests
         {
             OLPlugin plugin = StartConnected();
             // Adds Fan_Speed to the I/O watch group from the All variables list's context menu.
-            Item(plugin, 2);
-            Control all = (Control)Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO.AllVariables").Document;
-            Control list = Find<CommissioningPCO.AllVariables.VarListAllVariablesControl>(all);
-            list.GetType().GetField("selectedVarNames", Any).SetValue(list, new List<string> { "Fan_Speed" });
+            Control list = AllVariables(plugin, "Fan_Speed");
             list.GetType().GetMethod("itemGroupWatchGraph_Click", Any).Invoke(list, new object[] { new ToolStripMenuItem(CommissioningCommon.T.Get("%COMMON.IO%", "I/O")), EventArgs.Empty });
             Assert.True(plugin.VarManager.GetVarData("Fan_Speed").Watched);
 
@@ -121,9 +126,7 @@ namespace Tests
             Assert.Equal(LoggerStatus.Stopped, plugin.VarManager.GetLoggerStatus());
 
             // Watch and log Fan_Speed, then run the watch: the logger writes its CSV rows to the new file.
-            Item(plugin, 2);
-            Control list = Find<CommissioningPCO.AllVariables.VarListAllVariablesControl>((Control)Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO.AllVariables").Document);
-            list.GetType().GetField("selectedVarNames", Any).SetValue(list, new List<string> { "Fan_Speed" });
+            Control list = AllVariables(plugin, "Fan_Speed");
             list.GetType().GetMethod("itemGroupWatchLog_Click", Any).Invoke(list, new object[] { new ToolStripMenuItem(CommissioningCommon.T.Get("%COMMON.IO%", "I/O")), EventArgs.Empty });
             Item(plugin, 3);
             VarRunWatch run = Find<VarRunWatch>((Control)Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO.Watch").Document);
