@@ -21,6 +21,7 @@ using PcoSystem;				// Info
 using File2CFHelper;			// File2CFHelper
 
 using ZedGraph;
+using Label = System.Windows.Forms.Label;
 
 
 

@@ -1,4 +1,3 @@
-using LogicPCO.blocks;
 
 namespace CommissioningPCO.UserControls
 {

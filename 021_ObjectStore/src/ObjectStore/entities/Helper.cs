@@ -98,7 +98,7 @@ namespace ObjectStore.entities
                     return ControllerType.PCO_OEM;
                 case "SolteLin.EFormatOfPage":
                 case "EFormatOfPage":
-                    return EFormatOfPage.A4;
+                    return EFormatOfPage.Normal;
                 case "ObjectStore.entities.ETypeLanguage":
                     return ETypeLanguage.FBD;
                 case "ObvaZo.Migration.ProjectType":
