@@ -14,7 +14,7 @@ using static Tests.PcoWatchTests;
 
 namespace Tests
 {
-    /// <summary>Access levels, categories, print/help/about, test mode and the workspace, from the running plug-in (issue 10: 6, 7, 12, 13, 14).</summary>
+    /// <summary>Access levels, categories, print/help/about, test mode and the workspace, from the running plug-in (issue 10: 6, 7, 12, 13, 14); the IDE's layout (issue 17: 2, 3).</summary>
     public class PcoWorkspaceTests
     {
         static T Find<T>(Control parent, string name) where T : Control { return (T)parent.Controls.Find(name, true)[0]; }
@@ -117,6 +117,42 @@ namespace Tests
             Pump(() => false, 500);
             Shot("h6_about");
             Assert.Single(Application.OpenForms.OfType<AboutForm>());
+            Close(plugin);
+        }
+
+        [Fact] public void BadLayoutImportLeavesTheIdeUsable() { RunInCopyOfBin(nameof(BadImportCheck), typeof(PcoWorkspaceTests)); }
+
+        public static void BadImportCheck()
+        {
+            OLPlugin plugin = Start();
+            string olb = Path.Combine(Application.StartupPath, "bad.olb");
+            File.WriteAllText(olb, "not a layout");
+            Form main = (Form)plugin.PluginManager.ApplicationForm.WindowForm;
+            bool told = false;
+            Answer(f => {
+                if (f is Starter.Helpers.ConfigFilesHandling) return;
+                ComboBox name = f.Controls.OfType<ComboBox>().FirstOrDefault(c => c.Text == "");
+                if (name != null) { name.Text = olb; f.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick(); }
+                else { told = true; f.DialogResult = DialogResult.OK; }
+            }, () => main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).Single(i => i.Name == "GLOBAL.ID_IMPORTLAYOUT").PerformClick());
+            Assert.True(told);
+            Assert.False(Gui(plugin).WorkBench.Updating);
+            Assert.True(Gui(plugin).WorkBench.ControlContainer.Search("CommissioningPCO.GroupBar1").Visible);
+            Close(plugin);
+        }
+
+        [Fact] public void LayoutChangedBeforeExitIsRestoredAtTheNextStart() { RunInCopyOfBin(nameof(LayoutAtExitCheck), typeof(PcoWorkspaceTests)); }
+
+        public static void LayoutAtExitCheck()
+        {
+            OLPlugin plugin = Start();
+            Gui(plugin).WorkBench.ControlContainer.HideControl("CommissioningPCO.PropertySystem");
+            Close(plugin);
+            MessageBoxManager.Unregister(); // as ApplicationLoader does when the IDE ends
+            plugin = Start();
+            Func<string, Form> shownIn = name => ((GUIEngine.WorkBench.ControlContainer.ClControlItem)Gui(plugin).WorkBench.ControlContainer.Search("CommissioningPCO." + name)).Control.FindForm();
+            Assert.NotNull(shownIn("PropertyConnection"));
+            Assert.Null(shownIn("PropertySystem"));
             Close(plugin);
         }
     }

@@ -4,7 +4,8 @@
  * product support's start checks, shows the splash and builds the window: the workbench on a
  * ToolStripContainer, the GLOBAL menu bar, status strip and plug-in image list of the .config's
  * GLOBAL section, the manifests found beside the exe, the executor and the plug-in manager. The
- * GLOBAL menu opens the IDE's own dialogs. Closing asks the plug-ins first.
+ * GLOBAL menu opens the IDE's own dialogs. Closing asks the plug-ins first, then saves the shown
+ * context's layout, which the next start restores.
  */
 using System;
 using System.Collections.Generic;
@@ -196,12 +197,14 @@ namespace Starter
 			}
 		}
 
-		/// <summary>The plug-in manager asks the plug-ins, then disposes them and the executor.</summary>
+		/// <summary>The plug-in manager asks the plug-ins, then disposes them and the executor; the shown context's layout is saved.</summary>
 		protected override void OnFormClosing(FormClosingEventArgs e)
 		{
 			base.OnFormClosing(e);
 			if (!e.Cancel)
 				e.Cancel = !pluginManager.CloseApplication(this, e.CloseReason == CloseReason.UserClosing);
+			if (!e.Cancel)
+				gui.WorkBench.ControlContainer.Serialize(gui.WorkBench.ForegroundContext);
 		}
 
 		#region IWindowForm, IClosableApplication

@@ -212,6 +212,7 @@ namespace Starter.Helpers
                     catch (Exception Ex) 
                     { 
                         MessageBox.Show(Ex.Message ); 
+                        UI.WorkBench.UnLockFromUpdate(true);
                     }
                 }
 
@@ -278,6 +279,8 @@ namespace Starter.Helpers
             catch (Exception Ex)
             {
                 MessageBox.Show(Ex.Message);
+                UI.WorkBench.SetState(UI.WorkBench.ForegroundContext, true);
+                UI.WorkBench.UnLockFromUpdate(true);
                 Close();
             }
         }
