@@ -64,10 +64,11 @@ namespace Tests
             Assert.Equal(0, main.Result(key.GetFatInfo()));
             Assert.Equal(1, key.NumValidFiles);
 
-            Assert.True(main.DownloadKit("K1", tmp));
+            main.SetDefaultDir(false, tmp);
+            Assert.True(main.DownloadFile("K1"));
             Assert.Equal("data of b.bin", File.ReadAllText(Path.Combine(tmp, "K1", "b.bin")));
 
-            Assert.True(main.EraseKit("K1"));
+            Assert.True(main.EraseFile("K1"));
             Assert.Empty(main.RefreshKeyFiles());
             Assert.Equal(0, main.Result(key.GetFatInfo()));
             Assert.Equal(2, key.NumErasedFiles);
@@ -144,6 +145,36 @@ namespace Tests
             string config = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Initialize.INIFileName));
             foreach (string entry in new[] { "\"ONLINE\"", "\"COM3\"", "\"" + tmp + "\"", "\"EN\"" })
                 Assert.Contains(entry, config);
+        }
+
+        [Fact]
+        public void LogAndFile_DownloadedToTheDefaultFoldersAndErased()
+        {
+            File.WriteAllText(Path.Combine(tmp, "key", "L1.log"), "log of the key");
+            File.WriteAllText(Path.Combine(tmp, "key", "data.bin"), "file of the key");
+            main.SetDefaultDir(true, Directory.CreateDirectory(Path.Combine(tmp, "logs")).FullName);
+            main.SetDefaultDir(false, tmp);
+            Assert.Equal(new[] { "L1.log", "data.bin" }, main.RefreshKeyFiles().Cast<string>());
+            Assert.True(main.DownloadFile("L1.log"));
+            Assert.True(main.DownloadFile("data.bin"));
+            Assert.Equal("log of the key", File.ReadAllText(Path.Combine(tmp, "logs", "L1.log")));
+            Assert.Equal("file of the key", File.ReadAllText(Path.Combine(tmp, "data.bin")));
+            Assert.True(main.EraseFile("L1.log"));
+            Assert.True(main.EraseFile("data.bin"));
+            Assert.Empty(main.RefreshKeyFiles());
+        }
+
+        [Fact]
+        public void Connect_WithTheFocusOnTheFilesPage_KeepsTheWindow()
+        {
+            main.Show();
+            TabControl tabs = main.Controls.OfType<TabControl>().Single();
+            tabs.SelectedIndex = 1;
+            tabs.TabPages[1].Controls.OfType<Button>().Last().Select();
+            using (Form box = new Form()) { box.Show(); Application.DoEvents(); } // as Erase's confirmation leaves it
+            Assert.True(main.Connect());
+            Assert.Equal(2, tabs.TabPages.Count);
+            main.Close();
         }
 
         [Fact]

@@ -144,6 +144,7 @@ namespace SmartKey_UI
             public byte[] FILE_NAME_IN_SMARTKEY;
         };
         private string fileName;
+        private ArrayList fileTypes = new ArrayList();
 
         //kit structure fields
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -356,6 +357,7 @@ namespace SmartKey_UI
 
             IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(file_Info));
             Marshal.StructureToPtr(file_Info, ptr, true);
+            fileTypes.Clear();
             while (list_end != 1)
             {
                 retval = KEY_File_GetInfo(ifFirst, ref list_end, ptr);
@@ -371,7 +373,10 @@ namespace SmartKey_UI
                 }
                 
                 if (retval == CSKDLL_OK && list_end != 1)
+                {
                     fileList.Add(fileName);//fill the list
+                    fileTypes.Add(file_Info.FILE_TYPE);
+                }
             }
      
             return retval;
@@ -607,6 +612,14 @@ namespace SmartKey_UI
         {
             get { return serialPort; }
             set { serialPort = value; }
+        }
+
+        /// <summary>
+        /// FILE_TYPE of each file of the last GetFiles list.
+        /// </summary>
+        public ArrayList FileTypes
+        {
+            get { return fileTypes; }
         }
 
         public ushort SmKeyType

@@ -29,6 +29,10 @@ namespace SmartKey_UI
 		public const ushort OFF_LINE = 0, ON_LINE = 1, CONNECTED = 2;
 		public const string KIT_EXTENSION = ".kit";
 		const string KIT_PAGE = "1", FILES_PAGE = "2";
+		/// <summary>
+		/// FILE_TYPE of a file in the key: a kit, a log, or another file.
+		/// </summary>
+		const short KIT_FILE = 1, LOG_FILE = 3;
 
 		Initialize cfg = Initialize.getInitializeIstance();
 		ManageSmartKey key = ManageSmartKey.getInstance();
@@ -119,6 +123,13 @@ namespace SmartKey_UI
 			ApplyTexts();
 		}
 
+		protected override void OnClosed(EventArgs e)
+		{
+			if (State == CONNECTED)
+				key.KeyStop(1);
+			base.OnClosed(e);
+		}
+
 		protected override void OnShown(EventArgs e)
 		{
 			base.OnShown(e);
@@ -199,6 +210,7 @@ namespace SmartKey_UI
 				if (e.Key is MenuItem && ((MenuItem)e.Key).Parent != Menu)
 					((MenuItem)e.Key).Enabled = enabled.Contains(e.Value);
 			ushort type = state == CONNECTED ? key.SmKeyType : (ushort)0;
+			ActiveControl = tabs; // else removing the active page control enters the tabs on a page index that is gone
 			tabs.TabPages.Clear();
 			foreach (string id in ReadXml.readTypes(type))
 			{
@@ -393,6 +405,11 @@ namespace SmartKey_UI
 			return string.IsNullOrEmpty(cfg.KitDefaultDir) ? ChooseDir(false) : cfg.KitDefaultDir;
 		}
 
+		string LogDir()
+		{
+			return string.IsNullOrEmpty(cfg.LogDefaultDir) ? ChooseDir(true) : cfg.LogDefaultDir;
+		}
+
 		void OnFwInfo(object sender, EventArgs e)
 		{
 			if (!Done(key.GetComInfo()))
@@ -568,31 +585,38 @@ namespace SmartKey_UI
 			return files;
 		}
 
+		short FileType(string name)
+		{
+			return (short)key.FileTypes[keyFiles.Items.IndexOf(name)];
+		}
+
 		void OnDownload(object sender, EventArgs e)
 		{
-			string dir;
-			if (keyFiles.SelectedItem != null && !string.IsNullOrEmpty(dir = KitDir()) && DownloadKit(keyFiles.SelectedItem.ToString(), dir))
+			if (keyFiles.SelectedItem != null && DownloadFile(keyFiles.SelectedItem.ToString()))
 				status.Text = T("JobDone");
 		}
 
 		/// <summary>
-		/// Copies a kit of the key into a folder dir/name.
+		/// Copies a file of the key: a log into the default log folder, a kit into a folder name in the
+		/// default kit folder, another file into the default kit folder.
 		/// </summary>
-		public bool DownloadKit(string name, string dir)
+		public bool DownloadFile(string name)
 		{
-			return Done(key.KitDownload(name, dir));
+			short type = FileType(name);
+			string dir = type == LOG_FILE ? LogDir() : KitDir();
+			return !string.IsNullOrEmpty(dir) && Done(type == KIT_FILE ? key.KitDownload(name, dir) : type == LOG_FILE ? key.LgsDownload(name, dir) : key.FileDownload(name, dir));
 		}
 
 		void OnErase(object sender, EventArgs e)
 		{
 			messages.RaiseMessage("ConfirmErase");
 			if (keyFiles.SelectedItem != null && MessageBox.Show(this, messages.MessageDescription, Text, MessageBoxButtons.YesNo) == DialogResult.Yes)
-				EraseKit(keyFiles.SelectedItem.ToString());
+				EraseFile(keyFiles.SelectedItem.ToString());
 		}
 
-		public bool EraseKit(string name)
+		public bool EraseFile(string name)
 		{
-			bool done = Done(key.KitErase(name));
+			bool done = Done(FileType(name) == KIT_FILE ? key.KitErase(name) : key.FileErase(0, name));
 			RefreshKeyFiles();
 			return done;
 		}

@@ -3,7 +3,8 @@
  * from its callers in 029 ManageSmartKey.cs; built as libSMARTKEY_DLL.so. It does no serial I/O:
  * the key is the folder $SMARTKEY_STANDIN_DIR (default: smartkey_standin/ beside this library),
  * holding key.cfg (type, pCO password, key password, password enable, firmware release, erased
- * files) and one sub-folder per kit.
+ * files) and one sub-folder per kit. KEY_File_GetInfo gives FILE_TYPE 1 for a kit, 3 for a log (a
+ * file named *.log, as the controller would leave one in the key) and 2 for any other file.
  * - A key whose password is enabled refuses every job with KEY_LOCKED until KEY_CheckPwd gets the
  *   right password; a wrong one is refused with BAD_KEY_PASSWORD.
  * - Calls return OK, or ERROR with the error code left for DLL_GetResult. Long jobs (kit upload,
@@ -249,14 +250,15 @@ uint16_t KEY_GetFatInfo(fat_info *f)
 
 uint16_t KEY_File_GetInfo(uint16_t first_file, uint16_t *end_of_list, file_info *fi)
 {
-    char p[4096]; long blocks = 0; struct stat st; uint16_t r = ready();
+    char p[4096]; long blocks = 0; struct stat st; size_t n; uint16_t r = ready();
     *end_of_list = 1;
     if (r) return fail(r);
     if (first_file) { listed = list(); next_entry = 0; }
     memset(fi, 0, sizeof *fi);
     if (next_entry >= listed) return ok();
     path(p, dir, entries[next_entry]);
-    fi->type = stat(p, &st) == 0 && S_ISDIR(st.st_mode) ? 1 : 2;
+    n = strlen(entries[next_entry]);
+    fi->type = stat(p, &st) == 0 && S_ISDIR(st.st_mode) ? 1 : n > 4 && !strcmp(entries[next_entry] + n - 4, ".log") ? 3 : 2;
     fi->length = size(p, &blocks);
     snprintf(fi->name, sizeof fi->name, "%s", entries[next_entry++]);
     *end_of_list = 0;
