@@ -95,6 +95,8 @@ namespace Tests
         [Fact] public void PluginLoadsWithItsHomeMenusToolbarsAndGroupBar() { RunInCopyOfBin(nameof(LoadCheck)); }
         [Fact] public void SampleProjectOpensFromTheMenu() { RunInCopyOfBin(nameof(OpenCheck)); }
         [Fact] public void ConnectsToTheControllerAndDisconnects() { RunInCopyOfBin(nameof(ConnectCheck)); }
+        [Fact] public void ConnectionPaneShowsEveryRowThePluginAdds() { RunInCopyOfBin(nameof(ConnectionPaneCheck)); }
+        [Fact] public void WrongPasswordIsRefusedWithTheBadPasswordText() { RunInCopyOfBin(nameof(WrongPasswordCheck)); }
 
         public static void LoadCheck()
         {
@@ -157,6 +159,33 @@ namespace Tests
             Pump(() => enabled("ID_CON_CONNECT") && !enabled("ID_CON_DISCONNECT"), 10000);
             Assert.False(plugin.ConnectionIsEstablished());
             Assert.True(enabled("ID_CON_CONNECT") && !enabled("ID_CON_DISCONNECT"));
+            Close(plugin);
+        }
+
+        public static void ConnectionPaneCheck()
+        {
+            OLPlugin plugin = Start();
+            ClControlItem_PropertyGrid pane = (ClControlItem_PropertyGrid)Gui(plugin).WorkBench.ControlContainer.Search("CommissioningPCO.PropertyConnection");
+            GridItem root = ((PropertyGrid)pane.Control).SelectedGridItem;
+            while (root.Parent != null) root = root.Parent;
+            // Every row of every category, with the value the plug-in gave it.
+            Assert.Equal(pane.CProperties.Cast<GUIEngine.WorkBench.ControlContainer.CustomPropertyGrid.CustomProperty>().Select(p => p.Name + "=" + p.Value).OrderBy(r => r),
+                root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>()).Select(r => r.PropertyDescriptor.Name + "=" + r.Value).OrderBy(r => r));
+            Assert.Equal(10, pane.CProperties.Count);
+            Close(plugin);
+        }
+
+        public static void WrongPasswordCheck()
+        {
+            OLPlugin plugin = Start();
+            ConfigStore.CommunicationPort = "COM1";
+            ConfigStore.ConnectionDirectPassword = "7"; // the stand-in's password is 0
+            Click(plugin, "CommissioningPCO.ID_CON_CONNECT");
+            ListView notify = (ListView)((ClControlItem)PcoWatchTests.Get(plugin, "listNotify")).Control;
+            Func<bool> refused = () => notify.Items.Cast<ListViewItem>().Any(i => i.Text == T.Get("%DLLRESULT.BADPCOPASSWORD%", "DLLRESULT_BADPCOPASSWORD"));
+            Pump(refused, 10000);
+            Assert.True(refused());
+            Assert.False(plugin.ConnectionIsEstablished());
             Close(plugin);
         }
 

@@ -203,7 +203,7 @@ namespace Tests
             c.OnErrorConnecting += e => error = e;
             ConfigStore.ConnectionDirectPassword = "1234";
             c.Connect(Connection.ConnectionType.COMMISSIONING);
-            Assert.Equal((int)IDriver.IDriver.DLL_RET_VALUES.WRONGPCOPASSWORD, error);
+            Assert.Equal(4, error); // the plug-in's bad-password code (OLPlugin.localConnection_OnErrorConnecting)
             Assert.False(c.IsConnected());
 
             ConfigStore.ConnectionDirectPassword = "";

@@ -4,8 +4,9 @@
  * steps ConnectExt / GetResultExt / DisconnectExt, which answer like the driver: 0 done, 1 or 2 a
  * service still running (GetResultExt polls it and gives the result code), 3 failed.
  * Connect runs on a pool thread (a WaitCallback) and raises OnConnecting, then OnConnected or
- * OnErrorConnecting. Once connected, retry stays set until the user disconnects, so the plug-in
- * reconnects after the driver reports the line lost (CallbackOffLine) or a reconnection fails.
+ * OnErrorConnecting (with the plug-in's connect-error code, not the driver's result code). Once
+ * connected, retry stays set until the user disconnects, so the plug-in reconnects after the
+ * driver reports the line lost (CallbackOffLine) or a reconnection fails.
  */
 namespace CommissioningCommon
 {
@@ -82,7 +83,11 @@ namespace CommissioningCommon
             }
             state = State.Disconnected;
             Util.LogIt(Util.LogLevel.ERROR, "Connection.Connect failed res:{0} code:{1}", res, resCode);
-            if (OnErrorConnecting != null) OnErrorConnecting(resCode != 0 ? resCode : res);
+            int err = resCode != 0 ? resCode : res;
+            // The plug-in's own connect-error codes (OLPlugin.localConnection_OnErrorConnecting): 4 bad password, 5 off line.
+            if (err == (int)IDriver.IDriver.DLL_RET_VALUES.WRONGPCOPASSWORD) err = 4;
+            else if (err == (int)IDriver.IDriver.DLL_RET_VALUES.OFFLINE || err == (int)IDriver.IDriver.DLL_RET_VALUES.NOPCOFOUND) err = 5;
+            if (OnErrorConnecting != null) OnErrorConnecting(err);
             if (retry && OnDisconnected != null) OnDisconnected();
         }
 

@@ -163,7 +163,7 @@ namespace GUIEngine.WorkBench.ControlContainer
         {
             WorkBench.ControlContainer.CustomPropertyGrid.CustomProperty Property = new WorkBench.ControlContainer.CustomPropertyGrid.CustomProperty(CategoryName, PropertyName, Value, Description, ReadOnly, Visible);
             CProperties.Add(Property);
-            this.PropertyGrid.SelectedObject = CProperties;
+            this.PropertyGrid.SelectedObjects = new object[] { CProperties };
             return 0;
         }
 
@@ -176,7 +176,7 @@ namespace GUIEngine.WorkBench.ControlContainer
         public int AddCustomProperty(string PropertyName, object Value)
         {
             CProperties.Add(new WorkBench.ControlContainer.CustomPropertyGrid.CustomProperty(PropertyName, Value));
-            this.PropertyGrid.SelectedObject = CProperties;
+            this.PropertyGrid.SelectedObjects = new object[] { CProperties };
             return 0;
         }
 
@@ -198,7 +198,7 @@ namespace GUIEngine.WorkBench.ControlContainer
                 new WorkBench.ControlContainer.CustomPropertyGrid.CustomProperty(CategoryName, PropertyName,
                 PropertyDisplayName, Value, Description, ReadOnly, Visible);
             CProperties.Add(Property);
-            this.PropertyGrid.SelectedObject = CProperties;
+            this.PropertyGrid.SelectedObjects = new object[] { CProperties };
             return 0;
         }
 
@@ -212,7 +212,7 @@ namespace GUIEngine.WorkBench.ControlContainer
         public int AddCustomProperty(string PropertyName, string PropertyDisplayName, object Value)
         {
             CProperties.Add(new WorkBench.ControlContainer.CustomPropertyGrid.CustomProperty(PropertyName, PropertyDisplayName, Value));
-            this.PropertyGrid.SelectedObject = CProperties;
+            this.PropertyGrid.SelectedObjects = new object[] { CProperties };
             return 0;
         }
 
@@ -223,7 +223,7 @@ namespace GUIEngine.WorkBench.ControlContainer
         public void RemoveCustomProperty(string PropertyName)
         {
             CProperties.Remove(PropertyName);
-            this.PropertyGrid.SelectedObject = CProperties;
+            this.PropertyGrid.SelectedObjects = new object[] { CProperties };
             return;
         }
 
@@ -234,7 +234,7 @@ namespace GUIEngine.WorkBench.ControlContainer
         public void RemoveCustomProperty(int Index)
         {
             CProperties.RemoveAt(Index);
-            this.PropertyGrid.SelectedObject = CProperties;
+            this.PropertyGrid.SelectedObjects = new object[] { CProperties };
             return;
         }
 
@@ -246,7 +246,7 @@ namespace GUIEngine.WorkBench.ControlContainer
         public void SetPropertyReadOnly(int Index, bool ReadOnly)
         {
             CProperties[Index].ReadOnly = ReadOnly;
-            this.PropertyGrid.SelectedObject = CProperties;
+            this.PropertyGrid.SelectedObjects = new object[] { CProperties };
             return;
         }
 
@@ -264,7 +264,7 @@ namespace GUIEngine.WorkBench.ControlContainer
                     cProperty.ReadOnly = ReadOnly;
                 }
             }
-            this.PropertyGrid.SelectedObject = CProperties;
+            this.PropertyGrid.SelectedObjects = new object[] { CProperties };
             return;
         }
 
@@ -276,7 +276,7 @@ namespace GUIEngine.WorkBench.ControlContainer
         public void SetPropertyVisible(int Index, bool Visible)
         {
             CProperties[Index].Visible = Visible;
-            this.PropertyGrid.SelectedObject = CProperties;
+            this.PropertyGrid.SelectedObjects = new object[] { CProperties };
         }
 
         /// <summary>
@@ -293,7 +293,7 @@ namespace GUIEngine.WorkBench.ControlContainer
                     cProperty.Value = value;
                 }
             }
-            this.PropertyGrid.SelectedObject = CProperties;
+            this.PropertyGrid.SelectedObjects = new object[] { CProperties };
         }
 
         /// <summary>
@@ -310,7 +310,7 @@ namespace GUIEngine.WorkBench.ControlContainer
                     cProperty.Visible = Visible;
                 }
             }
-            this.PropertyGrid.SelectedObject = CProperties;
+            this.PropertyGrid.SelectedObjects = new object[] { CProperties };
         }
 
         /// <summary>
@@ -319,7 +319,7 @@ namespace GUIEngine.WorkBench.ControlContainer
         public void Reset()
         {
             CProperties.Clear();
-            this.PropertyGrid.SelectedObject = CProperties; ;
+            this.PropertyGrid.SelectedObjects = new object[] { CProperties }; ;
         }
 
         /// <summary>
