@@ -42,7 +42,7 @@ namespace Tests
         public static void LefCheck()
         {
             OLPlugin plugin = Start();
-            string dir = Application.StartupPath, pvt = Path.Combine(dir, "plant.pvt"), lef = Path.Combine(dir, "plant.lef"), lct = Path.Combine(dir, "imported.lct");
+            string dir = Application.StartupPath, pvt = Path.Combine(dir, "plant.pvt"), lef = Path.Combine(dir, "plant.lef"), lct = Path.Combine(dir, "Logs", "Imported.lct");
             File.WriteAllText(pvt, "PLANT\n1 Temperature\n2 Pressure\n3 Alarm\n");
             Click(plugin, "CommissioningPCO.ID_MOD_LOGEDITOR");
             Pump(() => false, 800);
@@ -68,6 +68,7 @@ namespace Tests
                 files.Enqueue(lef);
                 Click(plugin, "CommissioningPCO.ID_MAIN_SAVE_LEF");
                 Assert.True(File.Exists(lef) && File.Exists(Path.ChangeExtension(lef, ".lct")));
+                Directory.CreateDirectory(Path.GetDirectoryName(lct));   // a folder with capitals: the LEF goes beside the LCT
                 File.Copy(Path.ChangeExtension(lef, ".lct"), lct);
 
                 plugin.LogManager.RemoveItemFromLogList(plugin.LogManager.GetLogs()["Trends"]);

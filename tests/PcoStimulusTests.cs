@@ -2,9 +2,12 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using CommissioningCommon;
 using CommissioningPCO;
+using CommissioningPCO.Watch;
 using Xunit;
 using static Tests.CommissioningPcoTests;
+using static Tests.PcoVariablesTests;
 using static Tests.PcoWatchTests;
 
 namespace Tests
@@ -12,7 +15,7 @@ namespace Tests
     /// <summary>The stimulus editor, opened from its menu command in the running IDE on the sample project and the controller stand-in.</summary>
     public class PcoStimulusTests
     {
-        [Fact] public void StimulusEditorImportsAnXlsTemplateShowsAndSavesTheWave()
+        [Fact] public void StimulusEditorSavesAnXlsWaveThatTheWatchPlaysOnTheController()
         {
             RunInCopyOfBin(nameof(StimulusCheck), typeof(PcoStimulusTests), prepare: d => File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "stimulus", "custom.xls"), Path.Combine(d, "custom.xls")));
         }
@@ -47,7 +50,30 @@ namespace Tests
             }, () => Click(plugin, "CommissioningPCO.ID_CREATESTIMULUS"));
             Assert.Equal(new double[] { 10, 20, 30, 20, 10 }, shown);
             Assert.Equal(2, rate);
-            Assert.Equal(new[] { "FILE TYPE=ST0;VAR NAME=;SAMPLE RATE=2;CYCLIC FLAG=0;NUM VAL=5;VAR TYPE=Integer", "", "10", "20", "30", "20", "10" }, File.ReadAllLines(stm));
+            Assert.Equal(new[] { "FILE TYPE=ST0;VAR NAME=;SAMPLE RATE=2;CYCLIC FLAG=0;NUM VAL=5;VAR TYPE=Analog", "", "10.0", "20.0", "30.0", "20.0", "10.0" }, File.ReadAllLines(stm));
+
+            // The file on Temp_Probe (analog, in tenths) from the Watch's Virtual cell: the running watch has the controller play it, a value every 2 s.
+            Item(plugin, 3);
+            Control watch = (Control)Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO.Watch").Document;
+            object list = Find<VarListControl>(watch);
+            int probe = Enumerable.Range(0, Rows(list).Rows.Count).First(r => Rows(list).Rows[r].Cells[1].Text == "Temp_Probe");
+            opened = false;
+            Answer(d => {
+                if (d is VarEditVitualization v) {
+                    if (opened) return;
+                    opened = true;
+                    v.BeginInvoke(new Action(() => { ((RadioButton)Get(v, "radLoad")).Checked = true; ((Button)Get(v, "btnLoad")).PerformClick(); ((Button)Get(v, "btnOK")).PerformClick(); }));
+                } else if (d.Controls.OfType<ComboBox>().Any()) {
+                    d.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = stm;
+                    d.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                }
+            }, () => OnCell(list, "ClickOnCell", probe, 7));
+            Assert.Equal(VariableData.RunMode.Load, plugin.VarManager.GetVarData("Temp_Probe").Mode);
+            Assert.True(Find<VarRunWatch>(watch).ForceRun());
+            var seen = new System.Collections.Generic.List<uint>();
+            Pump(() => { uint v = 0; plugin.Driver.Get_Variable(4102, 16, 0, false, ref v); if (seen.LastOrDefault() != v) seen.Add(v); return v == 300; }, 10000);
+            Shot("pco_stimulus_watch");
+            Assert.Equal(new uint[] { 100, 200, 300 }, seen);
             Close(plugin);
         }
     }

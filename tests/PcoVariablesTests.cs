@@ -40,7 +40,7 @@ namespace Tests
             return d.GetType().GetField("usrVarList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(d);
         }
 
-        static TableModel Rows(object list)
+        internal static TableModel Rows(object list)
         {
             return (TableModel)typeof(VarListControl).GetField("tableModel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list);
         }
@@ -51,7 +51,7 @@ namespace Tests
             return Enumerable.Range(0, model.Rows.Count).First(r => model.Rows[r].Cells[0].Text == name);
         }
 
-        static void OnCell(object list, string method, int row, int col)
+        internal static void OnCell(object list, string method, int row, int col)
         {
             list.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { row, col });
         }
@@ -156,7 +156,7 @@ namespace Tests
         public static void AlarmsCheck()
         {
             OLPlugin plugin = OpenAndConnect();
-            plugin.Driver.Set_Alarm_Status(4096, 1, 1, 1);   // the controller raises Alarm_HighTemp
+            plugin.Driver.Set_Variable(4096, 1, 1, false, 1);   // Alarm_HighTemp set to 1: the controller latches its alarm
             Item(plugin, 6);
             object list = List(plugin, "Alarms");
             Assert.Equal("Alarm_HighTemp", Assert.Single(Rows(list).Rows.Cast<Row>()).Cells[0].Text);

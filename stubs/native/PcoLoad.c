@@ -10,8 +10,13 @@
      (so that Mono can exit): while sampling runs it copies the image for
      Get_SampledVariable and calls the sampling callback; while events are armed and the
      debug-event condition holds, it copies the image for Get_EventVariable, disarms and calls
-     the debug-event callback; while virtualization runs it plays the stimulus files (numbers
-     separated by blanks), one value per tick.
+     the debug-event callback; while virtualization runs it plays the stimulus files as the
+     stimulus editor writes them (a header line FILE TYPE=ST0;...;SAMPLE RATE=s;CYCLIC FLAG=0/1;
+     ...;VAR TYPE=..., a blank line, one value a line), each value for the sample rate's seconds,
+     the last one held unless cyclic; a value is read as the Watch's stimulus dialog reads it,
+     its dot dropped, so an Analog 12.5 is 125 tenths.
+   - Writing a variable non-zero latches its alarm status on (only alarm variables' status is
+     read) until Set_Alarm_Status, the program's reset, clears it.
    - Files live in a folder of the stand-in, PCOSIM_DIR or pcosim/ beside this library: uploads
      go to app/, Download copies boot/, bios/, app/, nor/ or logs/ (DATAMEMORY writes the image
      as FILE_DEV.dev, the name DownloadControl renames), the NAND calls use nand/.
@@ -37,7 +42,7 @@ static u16 res, svc;
 static callback sample_cb, event_cb;
 static pthread_mutex_t mx = PTHREAD_MUTEX_INITIALIZER;
 static struct { int kind, a, l, b, a2, b2, sign, cmp; int64_t c1, c2, last; } cond; /* kind: 1 const, 2 var-var, 3 changed */
-static struct { int a, l, b, n, i; uint32_t v[256]; } stim[16];
+static struct { int a, l, b, n, rate, cyclic; long ms; int32_t *v; } stim[16];
 static char files[64][1024];
 static struct dirent **nand;
 
@@ -66,7 +71,7 @@ static u16 get(const uint8_t *m, int s, int a, int l, int b, uint32_t *v)
 static u16 set(uint8_t *m, int s, int a, int l, int b, uint32_t v)
 {
     u16 r = chk(s, l);
-    pthread_mutex_lock(&mx); if (!r) wr(m, a, l, b, v); pthread_mutex_unlock(&mx);
+    pthread_mutex_lock(&mx); if (!r) { wr(m, a, l, b, v); if (m == mem && v) wr(alm, a, l, b, 1); } pthread_mutex_unlock(&mx);
     return r;
 }
 
@@ -89,7 +94,11 @@ static void *tick(void *arg) /* runs while anything is started, so that Mono can
         pthread_mutex_lock(&mx);
         if (!conn || !(sampling || events || virt)) { ticking = 0; pthread_mutex_unlock(&mx); return NULL; }
         for (int i = 0; virt && i < 16; i++)
-            if (stim[i].n) { wr(mem, stim[i].a, stim[i].l, stim[i].b, stim[i].v[stim[i].i]); stim[i].i = (stim[i].i + 1) % stim[i].n; }
+            if (stim[i].n) {
+                long k = stim[i].ms / (stim[i].rate * 1000L);
+                wr(mem, stim[i].a, stim[i].l, stim[i].b, stim[i].v[stim[i].cyclic ? k % stim[i].n : k < stim[i].n ? k : stim[i].n - 1]);
+                stim[i].ms += period;
+            }
         if (sampling && sample_cb) { memcpy(smp, mem, sizeof mem); s = sample_cb; }
         if (events && cond.kind && event_cb && hit()) { memcpy(evt, mem, sizeof mem); events = 0; e = event_cb; }
         pthread_mutex_unlock(&mx);
@@ -230,19 +239,27 @@ u16 Raw_Set_Virtualization(int a, uint8_t l, uint8_t b, uint8_t d, int enable)
 }
 u16 Raw_Virtualized_Variable_Control(uint8_t status)
 {
-    if (status == 3) { pthread_mutex_lock(&mx); memset(stim, 0, sizeof stim); pthread_mutex_unlock(&mx); }
+    if (status == 3) { pthread_mutex_lock(&mx); for (int i = 0; i < 16; i++) free(stim[i].v); memset(stim, 0, sizeof stim); pthread_mutex_unlock(&mx); }
     return control(&virt, 200, status);
 }
 u16 Raw_Set_Variable_Stimulus(int a, uint8_t l, uint8_t b, uint8_t d, const uint16_t *file)
 {
-    char p[1024]; FILE *f; int i, n = 0; uint32_t v[256];
+    char p[1024], h[1024] = "", t[32], *s, *q; FILE *f; int i, n = 0, rate, cyclic; int32_t *v = NULL;
     if (chk(201, l)) return 3;
     if (!(f = fopen(bstr(file, p, sizeof p), "r"))) return end(201, R_FILE);
-    while (n < 256 && fscanf(f, "%u", &v[n]) == 1) n++;
+    fgets(h, sizeof h, f); /* FILE TYPE=ST0;VAR NAME=;SAMPLE RATE=2;CYCLIC FLAG=0;NUM VAL=5;VAR TYPE=Integer */
+    rate = (s = strstr(h, "SAMPLE RATE=")) && atoi(s + 12) > 0 ? atoi(s + 12) : 1;
+    cyclic = (s = strstr(h, "CYCLIC FLAG=")) && atoi(s + 12);
+    while (fscanf(f, "%31s", t) == 1 && (n % 256 || (v = realloc(v, (n + 256) * sizeof *v)))) {
+        for (s = q = t; *s; s++) if (*s != '.') *q++ = *s;
+        *q = 0;
+        v[n++] = strtol(t, NULL, 10);
+    }
     fclose(f);
     pthread_mutex_lock(&mx);
-    if ((i = slot(a, b)) >= 0 && n) { stim[i].a = a; stim[i].l = l; stim[i].b = b; stim[i].i = 0; memcpy(stim[i].v, v, sizeof v); stim[i].n = n; }
+    if ((i = slot(a, b)) >= 0 && n) { free(stim[i].v); stim[i].a = a; stim[i].l = l; stim[i].b = b; stim[i].rate = rate; stim[i].cyclic = cyclic; stim[i].ms = 0; stim[i].v = v; stim[i].n = n; v = NULL; }
     pthread_mutex_unlock(&mx);
+    free(v);
     return end(201, i >= 0 && n ? 0 : R_FILE);
 }
 

@@ -551,10 +551,10 @@ namespace CommissioningPCO.LogEditor
 				{
 					//Crea il nuovo file LEF invocando il dataobject corrispondente con paramentro la lista dei log appena lette
 					FileLEF fileLEF = FillFileLEF(logList, flashSizeInt);
-					File2CFHelper.LowLevel.FileLEF.fileLEFIO.WriteFile(filePath.ToLowerInvariant().Replace(".lct", ".lef"), fileLEF);
+					File2CFHelper.LowLevel.FileLEF.fileLEFIO.WriteFile(System.IO.Path.ChangeExtension(filePath, ".lef"), fileLEF);
 
 					System.Windows.Forms.MessageBox.Show(T.Get
-															 ("%PLUGIN.LCTFILECONVERTED%", "File " + filePath.ToLowerInvariant().Replace(".lct", ".lef") + " imported correctly."));
+															 ("%PLUGIN.LCTFILECONVERTED%", "File " + System.IO.Path.ChangeExtension(filePath, ".lef") + " imported correctly."));
 				}
 				else
 				{
