@@ -7,7 +7,7 @@ using static Tests.CommissioningPcoTests;
 
 namespace Tests
 {
-    /// <summary>Test mode and help of the running plug-in (issue 10: 12, 13).</summary>
+    /// <summary>Test mode and help of the running plug-in (issue 10: 12, 13; issue 20).</summary>
     public class PcoTestModeTests
     {
         [Fact]
@@ -37,15 +37,28 @@ namespace Tests
             var plugin = Start();
             Form main = (Form)plugin.PluginManager.ApplicationForm.WindowForm;
             Cursor.Position = main.PointToScreen(new System.Drawing.Point(main.ClientSize.Width / 2, main.ClientSize.Height / 2));
-            typeof(Control).GetMethod("OnHelpRequested", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(main, new object[] { new HelpEventArgs(Cursor.Position) });
+            // F1 pressed on the Home view as a user does (Mono's SendKeys needs an active window, which Xvfb without a window manager never has).
+            Process.Start("xdotool", "key F1").WaitForExit();
             Pump(() => false, 1000);
             var page = System.Linq.Enumerable.Single(System.Linq.Enumerable.OfType<CommissioningCommon.HelpContainingForm>(Application.OpenForms));
             Assert.True(File.Exists(page.UrlString), page.UrlString);
             page.Close();
-            // The online guide (Help menu) opens the same shipped page.
+            Close(plugin);
+        }
+
+        [Fact]
+        public void HelpMenuShowsTheTextOfTheShippedPage() { RunInCopyOfBin(nameof(HelpPageCheck), typeof(PcoTestModeTests)); }
+
+        // Mono's web browser has no engine here, so the window shows the page's text.
+        public static void HelpPageCheck()
+        {
+            var plugin = Start();
             Click(plugin, "CommissioningPCO.ID_MAIN_GUIDAINLINEA");
-            page = System.Linq.Enumerable.Single(System.Linq.Enumerable.OfType<CommissioningCommon.HelpContainingForm>(Application.OpenForms));
-            Assert.True(File.Exists(page.UrlString), page.UrlString);
+            Pump(() => false, 1000);
+            var page = System.Linq.Enumerable.Single(System.Linq.Enumerable.OfType<CommissioningCommon.HelpContainingForm>(Application.OpenForms));
+            Control shown = System.Linq.Enumerable.Single(System.Linq.Enumerable.Cast<Control>(page.Controls));
+            Assert.True(shown.Visible);
+            Assert.Equal(File.ReadAllText(page.UrlString), shown.Text);
             page.Close();
             Close(plugin);
         }

@@ -129,12 +129,18 @@ namespace CommissioningCommon
             if (enable)
             {
                 mainForm.HelpRequested += new HelpEventHandler(mainForm_HelpRequested);
+                // Mono raises HelpRequested for F1 on the focused control only, never on its
+                // parents, so F1 is also taken from the form's key preview (Handled: no second
+                // request where Windows passes it up).
+                mainForm.KeyPreview = true;
+                mainForm.KeyDown += new KeyEventHandler(mainForm_KeyDown);
             }
             else
             {
                 // Removing a newly built delegate works because delegates compare equal by target
                 // and method; calling with true twice subscribes the handler twice.
                 mainForm.HelpRequested -= new HelpEventHandler(mainForm_HelpRequested);
+                mainForm.KeyDown -= new KeyEventHandler(mainForm_KeyDown);
             }
         }
         /// <summary>
@@ -424,6 +430,12 @@ namespace CommissioningCommon
         {
             // Uses the mouse position rather than the focused control, so F1 help follows the
             // pointer.
+            ShowHelpControlUnderMouse(Control.MousePosition);
+        }
+        private void mainForm_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode != Keys.F1) return;
+            e.Handled = true;
             ShowHelpControlUnderMouse(Control.MousePosition);
         }
         /// <summary>

@@ -1,7 +1,7 @@
 /*
  * The help window: shows the HTML help page at UrlString (a file path or URL), written from its
- * callers in 017 Help and 018. Where no web browser control is available (Mono without one), the
- * page's text is shown instead.
+ * callers in 017 Help and 018. Where no web browser control is available, or Mono's has no engine to
+ * render with (it throws nothing and has no document), the page's text is shown instead.
  */
 using System;
 using System.Drawing;
@@ -29,6 +29,7 @@ namespace CommissioningCommon
                 WebBrowser browser = new WebBrowser { Dock = DockStyle.Fill };
                 Controls.Add(browser);
                 browser.Navigate(UrlString);
+                if (browser.Document == null && Type.GetType("Mono.Runtime") != null) throw new NotSupportedException("no web browser engine");
             }
             catch (Exception ex)
             {
