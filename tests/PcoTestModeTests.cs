@@ -58,7 +58,8 @@ namespace Tests
             var page = System.Linq.Enumerable.Single(System.Linq.Enumerable.OfType<CommissioningCommon.HelpContainingForm>(Application.OpenForms));
             Control shown = System.Linq.Enumerable.Single(System.Linq.Enumerable.Cast<Control>(page.Controls));
             Assert.True(shown.Visible);
-            Assert.Equal(File.ReadAllText(page.UrlString), shown.Text);
+            Assert.Contains("pCO Manager", shown.Text);
+            Assert.DoesNotContain("<", shown.Text);
             page.Close();
             Close(plugin);
         }

@@ -1,11 +1,13 @@
 /*
  * The help window: shows the HTML help page at UrlString (a file path or URL), written from its
  * callers in 017 Help and 018. Where no web browser control is available, or Mono's has no engine to
- * render with (it throws nothing and has no document), the page's text is shown instead.
+ * render with (it throws nothing and has no document), the page's text (its tags left out) is shown instead.
  */
 using System;
 using System.Drawing;
 using System.IO;
+using System.Net;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace CommissioningCommon
@@ -36,7 +38,7 @@ namespace CommissioningCommon
                 Util.LogIt(Util.LogLevel.ERROR, "HelpContainingForm {0}", ex.Message);
                 Controls.Clear();
                 Controls.Add(new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both,
-                    Text = File.Exists(UrlString) ? File.ReadAllText(UrlString) : UrlString });
+                    Text = File.Exists(UrlString) ? WebUtility.HtmlDecode(Regex.Replace(File.ReadAllText(UrlString), "<[^>]*>", "")) : UrlString });
             }
         }
     }
