@@ -97,6 +97,7 @@ namespace Tests
         [Fact] public void ConnectsToTheControllerAndDisconnects() { RunInCopyOfBin(nameof(ConnectCheck)); }
         [Fact] public void ConnectionPaneShowsEveryRowThePluginAdds() { RunInCopyOfBin(nameof(ConnectionPaneCheck)); }
         [Fact] public void WrongPasswordIsRefusedWithTheBadPasswordText() { RunInCopyOfBin(nameof(WrongPasswordCheck)); }
+        [Fact] public void PasswordChangedOnLineConnectsAgainWithIt() { RunInCopyOfBin(nameof(PasswordOnLineCheck)); }
 
         public static void LoadCheck()
         {
@@ -186,6 +187,30 @@ namespace Tests
             Pump(refused, 10000);
             Assert.True(refused());
             Assert.False(plugin.ConnectionIsEstablished());
+            Close(plugin);
+        }
+
+        public static void PasswordOnLineCheck()
+        {
+            OLPlugin plugin = PcoWatchTests.StartConnected();
+            ClControlItem_PropertyGrid pane = (ClControlItem_PropertyGrid)Gui(plugin).WorkBench.ControlContainer.Search("CommissioningPCO.PropertyConnection");
+            // The password typed in the Connection pane, and the grid's change event as the pane hands it to the plug-in.
+            Action<string> type = password => {
+                pane.SetPropertyValue("DirectPassword", password);
+                GridItem root = ((PropertyGrid)pane.Control).SelectedGridItem;
+                while (root.Parent != null) root = root.Parent;
+                GridItem row = root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>()).First(r => r.PropertyDescriptor.Name == "DirectPassword");
+                pane.GetType().GetMethod("Property_Changed", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pane, new object[] { pane.Control, new PropertyValueChangedEventArgs(row, "") });
+            };
+            ListView notify = (ListView)((ClControlItem)PcoWatchTests.Get(plugin, "listNotify")).Control;
+            Func<bool> refused = () => notify.Items.Cast<ListViewItem>().Any(i => i.Text == T.Get("%DLLRESULT.BADPCOPASSWORD%", "DLLRESULT_BADPCOPASSWORD"));
+            type("7"); // the stand-in's password is 0
+            Pump(() => refused() && !plugin.ConnectionIsEstablished(), 10000);
+            Assert.True(refused());
+            Assert.False(plugin.ConnectionIsEstablished());
+            type("0");
+            Pump(plugin.ConnectionIsEstablished, 10000);
+            Assert.True(plugin.ConnectionIsEstablished());
             Close(plugin);
         }
 

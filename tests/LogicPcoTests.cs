@@ -106,7 +106,7 @@ namespace Tests
             vm.OnNewEventSampleArrived += () => events++;
             driver.Set_Variable(4102, 16, 0, true, 200);
             vm.GetVarData("Temp_Probe").EventWatched = true;
-            vm.SetCondition(new Condition("Hot", vm) { VarName1 = "Temp_Probe", Op = ConditionOpType.GREATER, Const2a = 30 });
+            vm.SetCondition(new Condition("Hot", vm) { VarName1 = "Temp_Probe", Op = ConditionOpType.Greater, Const2a = 30 });
             Assert.True(vm.WatchRun(50));
             Thread.Sleep(300);
             Assert.Equal(0, events);
@@ -174,7 +174,7 @@ namespace Tests
             vm.SetVarToCategory("Pump_On", "Mine");
             vm.AccessLevelAdd("Tech", Util.DESEncrypt("42"), 5);
             vm.SetAccessLevel("Fan_Speed", "Tech");
-            vm.ConditionList.Add("Hot", new Condition("Hot", vm) { VarName1 = "Temp_Probe", Op = ConditionOpType.GREATER, Const2a = 30 });
+            vm.ConditionList.Add("Hot", new Condition("Hot", vm) { VarName1 = "Temp_Probe", Op = ConditionOpType.Greater, Const2a = 30 });
             string cw = Path.Combine(dir, "x.2cw");
             Assert.True(vm.FillWorkspace(ConfigStore.File2CD).Save(cw));
 

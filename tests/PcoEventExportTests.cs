@@ -28,22 +28,7 @@ namespace Tests
             Call(list, "addEvent_Click");
             Assert.True(plugin.VarManager.GetVarData("Fan_Speed").EventWatched);
 
-            Item(plugin, 4);
-            Control doc = (Control)Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO.EventWatch").Document;
-            ConditionControlPanel panel = Find<ConditionControlPanel>(doc);
-            // The name dialog gets C1; the condition editor gets Fan_Speed <> 12345.
-            Answer(d => {
-                if (d is ConditionEditor) {
-                    ((ComboBox)Get(d, "cbxVar1")).SelectedItem = "Fan_Speed";
-                    ((ComboBox)Get(d, "cbxOperator")).SelectedItem = "<>";
-                    ((RadioButton)Get(d, "radConstant")).Checked = true;
-                    ((NumericUpDown)Get(d, "nudConst2a")).Value = 12345;
-                    ((Button)Get(d, "btnOk")).PerformClick();
-                } else { ((SimpleTextEditor)d).Value = "C1"; d.DialogResult = DialogResult.OK; }
-            }, () => Call(panel, "btnNew_Click"));
-            Assert.Equal("C1", panel.SelectedCondition.Name);
-            Call(panel, "btnEnable_Click");
-
+            Control doc = EventWatchOn(plugin, "<>");
             VarRunControl run = Find<VarRunControl>(doc);
             Answer(d => d.DialogResult = DialogResult.OK, () => {
                 Assert.True(run.ForceRun());
@@ -63,6 +48,49 @@ namespace Tests
             }, () => Click(plugin, "CommissioningPCO.ID_SAVE_EVENT_TO_CSV"));
             Assert.StartsWith("Time;VarName;Value", File.ReadAllText(csv));
             Assert.Contains(";Fan_Speed;", File.ReadAllText(csv));
+            Close(plugin);
+        }
+
+        /// <summary>Opens Event watch and enables the condition C1, Fan_Speed op 12345, made in the condition editor.</summary>
+        static Control EventWatchOn(OLPlugin plugin, string op)
+        {
+            Item(plugin, 4);
+            Control doc = (Control)Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO.EventWatch").Document;
+            ConditionControlPanel panel = Find<ConditionControlPanel>(doc);
+            Answer(d => {
+                if (d is ConditionEditor) {
+                    ((ComboBox)Get(d, "cbxVar1")).SelectedItem = "Fan_Speed";
+                    ((ComboBox)Get(d, "cbxOperator")).SelectedItem = op;
+                    ((RadioButton)Get(d, "radConstant")).Checked = true;
+                    ((NumericUpDown)Get(d, "nudConst2a")).Value = 12345;
+                    ((Button)Get(d, "btnOk")).PerformClick();
+                } else { ((SimpleTextEditor)d).Value = "C1"; d.DialogResult = DialogResult.OK; }
+            }, () => Call(panel, "btnNew_Click"));
+            Assert.Equal("C1", panel.SelectedCondition.Name);
+            Call(panel, "btnEnable_Click");
+            return doc;
+        }
+
+        [Fact] public void EventsOfTheRunWhileThePageIsLeftAreListedOnReturn() { RunInCopyOfBin(nameof(EventsWhileAwayCheck), typeof(PcoEventExportTests)); }
+
+        public static void EventsWhileAwayCheck()
+        {
+            OLPlugin plugin = StartConnected();
+            Call(AllVariables(plugin, "Fan_Speed"), "addEvent_Click");
+            VarRunControl run = Find<VarRunControl>(EventWatchOn(plugin, "="));
+            Answer(d => d.DialogResult = DialogResult.OK, () => Assert.True(run.ForceRun()));
+            Item(plugin, 3);   // the Watch page; the run goes on
+            plugin.Driver.Set_Variable(4098, 16, 0, false, 12345);
+            Pump(() => false, 2500);
+            plugin.Driver.Set_Variable(4098, 16, 0, false, 0);
+            Pump(() => false, 1500);
+
+            Item(plugin, 4);
+            Control doc = (Control)Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO.EventWatch").Document;
+            ListView list = Find<ListView>(Find<EventWatchList>(doc));
+            Assert.Contains(Static.EventWatch.GetStorage(), e => e != null && e.Name == "Fan_Speed" && e.Val == 12345);
+            Assert.NotEmpty(list.Items);
+            Answer(d => d.DialogResult = DialogResult.OK, () => Find<VarRunControl>(doc).ForceStop());
             Close(plugin);
         }
     }

@@ -186,8 +186,7 @@ namespace CommissioningCommon
         LesserEqual,
         Lesser,
         OutOf,
-        Between,
-        CHANGED = Changed, EQUAL = Equal, NOT_EQUAL = Disequal, NOTEQUAL = Disequal, GREATER = Greater, MORETHAN = Greater, GREATER_EQUAL = GreaterEqual, MOREOREQUAL = GreaterEqual, LESS = Lesser, LESSTHAN = Lesser, LESS_EQUAL = LesserEqual, LESSOREQUAL = LesserEqual, IN_RANGE = Between, BETWEEN = Between, OUT_OF_RANGE = OutOf, OUTOF = OutOf
+        Between
     }
 
     /// <summary>

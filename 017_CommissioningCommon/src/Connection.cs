@@ -58,12 +58,12 @@ namespace CommissioningCommon
         public bool IsConnected() { return state == State.Connected; }
         public bool IsConnecting() { return state == State.Connecting; }
 
-        /// <summary>Opens the connection of the given ConnectionType; does nothing unless disconnected.</summary>
+        /// <summary>Opens the connection of the given ConnectionType, on an open line again with the current settings; does nothing while a connect is under way.</summary>
         public void Connect(object connType)
         {
             lock (sync)
             {
-                if (state != State.Disconnected) return;
+                if (state == State.Connecting) return;
                 state = State.Connecting;
             }
             Util.LogIt(Util.LogLevel.DEBUG, "Connection.Connect ConnType:{0}", connType);

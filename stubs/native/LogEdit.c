@@ -18,7 +18,12 @@ static u16 flash, result;
 static char path[1024], app[41];
 
 static u16 err(u16 r) { result = r; return r ? 1 : 0; }
-static u16 kb(const log_t *l) { return (l->type == 1 ? l->nrec * (6 + 2 * l->nv) : (l->st ? l->tt / l->st : 0) * (4 + 2 * l->nv)) / 1024; }
+static u16 pct(const log_t *l) /* the log's share of the flash (MB) in percent, sized as the editor sizes it: 64 KB blocks, at least two */
+{
+    int bytes = (l->type == 1 ? 18 : 10) + 4 * (l->nv ? l->nv : 1), records = l->type == 1 ? l->nrec : l->st ? l->tt / l->st : 1;
+    int blocks = records / (65524 / bytes) + 1;
+    return flash ? (blocks < 2 ? 2 : blocks) * 64 * 100 / (flash * 1024 - 128) : 0;
+}
 static log_t *find(const char *name) { for (int i = 0; i < nlogs; i++) if (!strcmp(logs[i].name, name)) return &logs[i]; return NULL; }
 static u16 edit(u16 *list, u16 *count, int max, u16 op, u16 code) /* op 1 add, 2 remove */
 {
@@ -61,7 +66,7 @@ u16 LCT_SetProp(u16 size) { flash = size; return err(open && size ? 0 : 1); }
 u16 LCT_GetInfo(u16 *size, u16 *nevent, u16 *nfreq, u16 *used, char *name)
 {
     *size = flash; *nevent = *nfreq = *used = 0;
-    for (int i = 0; i < nlogs; i++) { ++*(logs[i].type == 1 ? nevent : nfreq); *used += kb(&logs[i]); }
+    for (int i = 0; i < nlogs; i++) { ++*(logs[i].type == 1 ? nevent : nfreq); *used += pct(&logs[i]); }
     strcpy(name, app);
     return err(open ? 0 : 1);
 }
@@ -95,7 +100,7 @@ u16 Log_GetLog(u16 first, u16 *last, info_t *i) /* the last log comes with *last
     *last = at >= nlogs;
     memset(i, 0, sizeof *i);
     memcpy(i->name, l->name, 40);
-    i->type = l->type; i->used = kb(l); i->nrec = l->nrec; i->nevent = l->ne; i->nvar = i->fnvar = l->nv;
+    i->type = l->type; i->used = pct(l); i->nrec = l->nrec; i->nevent = l->ne; i->nvar = i->fnvar = l->nv;
     i->st = l->st; i->tt = l->tt; i->stop = l->stop;
     return err(0);
 }

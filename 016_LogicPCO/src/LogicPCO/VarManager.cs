@@ -1710,21 +1710,21 @@ namespace LogicPCO
             int comparison = GetComparisonCode(condition.Op);
             switch (condition.Op)
             {
-                case ConditionOpType.CHANGED:
+                case ConditionOpType.Changed:
                     Driver.Set_DebugEvent_VarChanged(var1.Address, (byte)var1.Length, (byte)var1.BitPosition, GetVarLowType(var1.Type), (byte)var1.Dimension, (byte)(var1.Signed ? 2 : 1));
                     eventWatchEnabled = true;
                     break;
-                case ConditionOpType.IN_RANGE:
-                case ConditionOpType.OUT_OF_RANGE:
+                case ConditionOpType.Between:
+                case ConditionOpType.OutOf:
                     Driver.Set_DebugEvent_VarConst(var1.Address, (byte)var1.Length, (byte)var1.BitPosition, GetVarLowType(var1.Type), (byte)var1.Dimension, (byte)(var1.Signed ? 2 : 1), const2a, const2b, (byte)comparison);
                     eventWatchEnabled = true;
                     break;
-                case ConditionOpType.EQUAL:
-                case ConditionOpType.NOT_EQUAL:
-                case ConditionOpType.GREATER:
-                case ConditionOpType.GREATER_EQUAL:
-                case ConditionOpType.LESS:
-                case ConditionOpType.LESS_EQUAL:
+                case ConditionOpType.Equal:
+                case ConditionOpType.Disequal:
+                case ConditionOpType.Greater:
+                case ConditionOpType.GreaterEqual:
+                case ConditionOpType.Lesser:
+                case ConditionOpType.LesserEqual:
                     if (var2 != null && var2Check != null)
                     {
                         Driver.Set_DebugEvent_VarVar(var1.Address, (byte)var1.BitPosition, var2.Address, (byte)var2.BitPosition, (byte)var1.Length, GetVarLowType(var1.Type), (byte)var1.Dimension, (byte)(var1.Signed ? 2 : 1), (byte)comparison);
@@ -1741,23 +1741,23 @@ namespace LogicPCO
         {
             switch (op)
             {
-                case ConditionOpType.GREATER_EQUAL:
+                case ConditionOpType.GreaterEqual:
                     return 4;
-                case ConditionOpType.EQUAL:
+                case ConditionOpType.Equal:
                     return 1;
-                case ConditionOpType.NOT_EQUAL:
+                case ConditionOpType.Disequal:
                     return 2;
-                case ConditionOpType.GREATER:
+                case ConditionOpType.Greater:
                     return 3;
-                case ConditionOpType.LESS_EQUAL:
+                case ConditionOpType.LesserEqual:
                     return 6;
-                case ConditionOpType.LESS:
+                case ConditionOpType.Lesser:
                     return 5;
-                case ConditionOpType.OUT_OF_RANGE:
+                case ConditionOpType.OutOf:
                     return 8;
-                case ConditionOpType.IN_RANGE:
+                case ConditionOpType.Between:
                     return 7;
-                case ConditionOpType.CHANGED:
+                case ConditionOpType.Changed:
                 default:
                     return 0;
             }

@@ -357,12 +357,12 @@ namespace CommissioningPCO.EventWatch
         {
             switch (Ops[cbxOperator.SelectedIndex])
             {
-                case ConditionOpType.NOTEQUAL:
-                case ConditionOpType.EQUAL:
-                case ConditionOpType.MORETHAN:
-                case ConditionOpType.LESSTHAN:
-                case ConditionOpType.MOREOREQUAL:
-                case ConditionOpType.LESSOREQUAL:
+                case ConditionOpType.Disequal:
+                case ConditionOpType.Equal:
+                case ConditionOpType.Greater:
+                case ConditionOpType.Lesser:
+                case ConditionOpType.GreaterEqual:
+                case ConditionOpType.LesserEqual:
                     radConstant.Enabled = true;
                     radVariable.Enabled = true;
                     cbxVar2a.Enabled = true;
@@ -370,8 +370,8 @@ namespace CommissioningPCO.EventWatch
                     nudConst2a.Enabled = true;
                     nudConst2b.Enabled = false;
                     break;
-                case ConditionOpType.OUTOF:
-                case ConditionOpType.BETWEEN:
+                case ConditionOpType.OutOf:
+                case ConditionOpType.Between:
                     radConstant.Enabled = true;
                     radVariable.Enabled = false;
                     // Setting this fires rad_CheckedChanged, which hides the variable combos and
@@ -382,7 +382,7 @@ namespace CommissioningPCO.EventWatch
                     nudConst2a.Enabled = true;
                     nudConst2b.Enabled = true;
                     break;
-                case ConditionOpType.CHANGED:
+                case ConditionOpType.Changed:
                     radConstant.Enabled = false;
                     radVariable.Enabled = false;
                     cbxVar2a.Enabled = false;
@@ -494,23 +494,23 @@ namespace CommissioningPCO.EventWatch
             ConditionOpType e = op;
             switch (e)
             {
-                case ConditionOpType.EQUAL:
+                case ConditionOpType.Equal:
                     return "=";
-                case ConditionOpType.NOTEQUAL:
+                case ConditionOpType.Disequal:
                     return "<>";
-                case ConditionOpType.LESSTHAN:
+                case ConditionOpType.Lesser:
                     return "<";
-                case ConditionOpType.MORETHAN:
+                case ConditionOpType.Greater:
                     return ">";
-                case ConditionOpType.LESSOREQUAL:
+                case ConditionOpType.LesserEqual:
                     return "<=";
-                case ConditionOpType.MOREOREQUAL:
+                case ConditionOpType.GreaterEqual:
                     return ">=";
-                case ConditionOpType.BETWEEN:
+                case ConditionOpType.Between:
                     return T.Get("%EVENTWATCH.BETWEEN%", "Between");
-                case ConditionOpType.OUTOF:
+                case ConditionOpType.OutOf:
                     return T.Get("%EVENTWATCH.OUTOF%", "Out of");
-                case ConditionOpType.CHANGED:
+                case ConditionOpType.Changed:
                     return T.Get("%EVENTWATCH.CHANGED%", "Changed");
             }
             return "";

@@ -378,10 +378,12 @@ namespace CommissioningPCO.EventWatch
 			if (this.DesignMode)
 				return;
 
-			// The saved widths are applied before any data arrives. The existing history is loaded
-			// after subscribing, so events that come later arrive as new data.
+			// The saved widths are applied before any data arrives. The existing history, with the
+			// events that waited while no list was open, is loaded after subscribing, so events that
+			// come later arrive as new data.
 			LoadLayout();
 			this.eventWatch.OnNewDataAvailable += new EventWatchStore.OnNewDataAvailableDelegate(eventWatch_OnNewDataAvailable);			
+			eventWatch.GetNewData();
 			AddDataToList(eventWatch.GetStorage());
 		}
 		

@@ -79,6 +79,7 @@ namespace CommissioningPCO.EventWatch
         public void ResetStorage()
         {
             this.storage.Clear();
+            this.buffer.Clear();
         }
 
         private void varManager_OnNewEventSampleArrived()
