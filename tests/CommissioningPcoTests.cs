@@ -167,13 +167,26 @@ namespace Tests
         {
             OLPlugin plugin = Start();
             ClControlItem_PropertyGrid pane = (ClControlItem_PropertyGrid)Gui(plugin).WorkBench.ControlContainer.Search("CommissioningPCO.PropertyConnection");
-            GridItem root = ((PropertyGrid)pane.Control).SelectedGridItem;
-            while (root.Parent != null) root = root.Parent;
             // Every row of every category, with the value the plug-in gave it.
             Assert.Equal(pane.CProperties.Cast<GUIEngine.WorkBench.ControlContainer.CustomPropertyGrid.CustomProperty>().Select(p => p.Name + "=" + p.Value).OrderBy(r => r),
-                root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>()).Select(r => r.PropertyDescriptor.Name + "=" + r.Value).OrderBy(r => r));
+                Rows(pane).Select(r => r.PropertyDescriptor.Name + "=" + r.Value).OrderBy(r => r));
             Assert.Equal(10, pane.CProperties.Count);
             Close(plugin);
+        }
+
+        /// <summary>The rows of every category of the pane's grid.</summary>
+        static System.Collections.Generic.IEnumerable<GridItem> Rows(ClControlItem_PropertyGrid pane)
+        {
+            GridItem root = ((PropertyGrid)pane.Control).SelectedGridItem;
+            while (root.Parent != null) root = root.Parent;
+            return root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>());
+        }
+
+        /// <summary>Whether the Notifications list shows the bad-password text.</summary>
+        static bool Refused(OLPlugin plugin)
+        {
+            ListView notify = (ListView)((ClControlItem)PcoWatchTests.Get(plugin, "listNotify")).Control;
+            return notify.Items.Cast<ListViewItem>().Any(i => i.Text == T.Get("%DLLRESULT.BADPCOPASSWORD%", "DLLRESULT_BADPCOPASSWORD"));
         }
 
         public static void WrongPasswordCheck()
@@ -182,10 +195,8 @@ namespace Tests
             ConfigStore.CommunicationPort = "COM1";
             ConfigStore.ConnectionDirectPassword = "7"; // the stand-in's password is 0
             Click(plugin, "CommissioningPCO.ID_CON_CONNECT");
-            ListView notify = (ListView)((ClControlItem)PcoWatchTests.Get(plugin, "listNotify")).Control;
-            Func<bool> refused = () => notify.Items.Cast<ListViewItem>().Any(i => i.Text == T.Get("%DLLRESULT.BADPCOPASSWORD%", "DLLRESULT_BADPCOPASSWORD"));
-            Pump(refused, 10000);
-            Assert.True(refused());
+            Pump(() => Refused(plugin), 10000);
+            Assert.True(Refused(plugin));
             Assert.False(plugin.ConnectionIsEstablished());
             Close(plugin);
         }
@@ -197,16 +208,12 @@ namespace Tests
             // The password typed in the Connection pane, and the grid's change event as the pane hands it to the plug-in.
             Action<string> type = password => {
                 pane.SetPropertyValue("DirectPassword", password);
-                GridItem root = ((PropertyGrid)pane.Control).SelectedGridItem;
-                while (root.Parent != null) root = root.Parent;
-                GridItem row = root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>()).First(r => r.PropertyDescriptor.Name == "DirectPassword");
+                GridItem row = Rows(pane).First(r => r.PropertyDescriptor.Name == "DirectPassword");
                 pane.GetType().GetMethod("Property_Changed", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pane, new object[] { pane.Control, new PropertyValueChangedEventArgs(row, "") });
             };
-            ListView notify = (ListView)((ClControlItem)PcoWatchTests.Get(plugin, "listNotify")).Control;
-            Func<bool> refused = () => notify.Items.Cast<ListViewItem>().Any(i => i.Text == T.Get("%DLLRESULT.BADPCOPASSWORD%", "DLLRESULT_BADPCOPASSWORD"));
             type("7"); // the stand-in's password is 0
-            Pump(() => refused() && !plugin.ConnectionIsEstablished(), 10000);
-            Assert.True(refused());
+            Pump(() => Refused(plugin) && !plugin.ConnectionIsEstablished(), 10000);
+            Assert.True(Refused(plugin));
             Assert.False(plugin.ConnectionIsEstablished());
             type("0");
             Pump(plugin.ConnectionIsEstablished, 10000);
