@@ -112,6 +112,24 @@ namespace Tests
             Close(plugin);
         }
 
+        [Fact] public void WatchRunGoesOnWhenThePageIsLeftAndShownAgain() { RunInCopyOfBin(nameof(RunAcrossPagesCheck), typeof(PcoWatchTests)); }
+
+        public static void RunAcrossPagesCheck()
+        {
+            OLPlugin plugin = StartConnected();
+            Control list = AllVariables(plugin, "Fan_Speed");
+            list.GetType().GetMethod("itemGroupWatchLog_Click", Any).Invoke(list, new object[] { new ToolStripMenuItem(CommissioningCommon.T.Get("%COMMON.IO%", "I/O")), EventArgs.Empty });
+            Item(plugin, 3);
+            VarRunWatch run = Find<VarRunWatch>((Control)Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO.Watch").Document);
+            Assert.True(run.ForceRun());
+            Item(plugin, 4);   // Event watch, then back to Watch: the open line stays as it is
+            Item(plugin, 3);
+            Assert.True(((CheckBox)Get(run, "chkRun")).Checked);
+            Assert.Equal(WatchStatus.Running, plugin.VarManager.WatchGetStatus());
+            Assert.True(run.ForceStop());
+            Close(plugin);
+        }
+
         [Fact] public void ChangedLogFileNameGetsTheWatchedVariablesCsvRows() { RunInCopyOfBin(nameof(LogCheck), typeof(PcoWatchTests)); }
 
         public static void LogCheck()

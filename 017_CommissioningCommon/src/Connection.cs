@@ -4,7 +4,8 @@
  * steps ConnectExt / GetResultExt / DisconnectExt, which answer like the driver: 0 done, 1 or 2 a
  * service still running (GetResultExt polls it and gives the result code), 3 failed.
  * Connect runs on a pool thread (a WaitCallback) and raises OnConnecting, then OnConnected or
- * OnErrorConnecting (with the plug-in's connect-error code, not the driver's result code). Once
+ * OnErrorConnecting (with the plug-in's connect-error code, not the driver's result code); on an
+ * open line it tries the driver again and raises only OnErrorConnecting, if that fails. Once
  * connected, retry stays set until the user disconnects, so the plug-in reconnects after the
  * driver reports the line lost (CallbackOffLine) or a reconnection fails.
  */
@@ -44,6 +45,7 @@ namespace CommissioningCommon
 
         enum State { Disconnected, Connecting, Connected }
         State state = State.Disconnected;
+        bool busy;
         readonly object sync = new object();
 
         protected Connection(SetStatusBarTextDelegate setStatusBarText, SetStatusBarProgressDelegate setStatusBarProgress, SetOnLineDelegate setOnLine)
@@ -58,17 +60,22 @@ namespace CommissioningCommon
         public bool IsConnected() { return state == State.Connected; }
         public bool IsConnecting() { return state == State.Connecting; }
 
-        /// <summary>Opens the connection of the given ConnectionType, on an open line again with the current settings; does nothing while a connect is under way.</summary>
+        /// <summary>Opens the connection of the given ConnectionType; on an open line it tries the driver again with the
+        /// current settings, staying connected for its listeners (no OnConnecting or OnConnected) unless that fails.
+        /// Does nothing while a connect is under way.</summary>
         public void Connect(object connType)
         {
+            bool again;
             lock (sync)
             {
-                if (state == State.Connecting) return;
-                state = State.Connecting;
+                if (busy) return;
+                busy = true;
+                again = state == State.Connected;
+                if (!again) state = State.Connecting;
             }
             Util.LogIt(Util.LogLevel.DEBUG, "Connection.Connect ConnType:{0}", connType);
             InitDelegates((ConnectionType)connType);
-            if (OnConnecting != null) OnConnecting();
+            if (!again && OnConnecting != null) OnConnecting();
             int resCode = 0, perc = 0;
             int res = ConnectExt();
             while (res == 1 || res == 2) res = GetResultExt(ref resCode, ref perc);
@@ -77,11 +84,14 @@ namespace CommissioningCommon
             {
                 state = State.Connected;
                 retry = true;
+                busy = false;
+                if (again) return;
                 if (SetOnLine != null) SetOnLine(true);
                 if (OnConnected != null) OnConnected();
                 return;
             }
             state = State.Disconnected;
+            busy = false;
             Util.LogIt(Util.LogLevel.ERROR, "Connection.Connect failed res:{0} code:{1}", res, resCode);
             int err = resCode != 0 ? resCode : res;
             // The plug-in's own connect-error codes (OLPlugin.localConnection_OnErrorConnecting): 4 bad password, 5 off line.
