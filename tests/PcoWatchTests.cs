@@ -112,15 +112,21 @@ namespace Tests
             Close(plugin);
         }
 
+        /// <summary>Adds Fan_Speed to the I/O group as watched and logged, from All variables' context menu, and opens Watch.</summary>
+        static VarRunWatch WatchLogged(OLPlugin plugin)
+        {
+            Control list = AllVariables(plugin, "Fan_Speed");
+            list.GetType().GetMethod("itemGroupWatchLog_Click", Any).Invoke(list, new object[] { new ToolStripMenuItem(CommissioningCommon.T.Get("%COMMON.IO%", "I/O")), EventArgs.Empty });
+            Item(plugin, 3);
+            return Find<VarRunWatch>((Control)Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO.Watch").Document);
+        }
+
         [Fact] public void WatchRunGoesOnWhenThePageIsLeftAndShownAgain() { RunInCopyOfBin(nameof(RunAcrossPagesCheck), typeof(PcoWatchTests)); }
 
         public static void RunAcrossPagesCheck()
         {
             OLPlugin plugin = StartConnected();
-            Control list = AllVariables(plugin, "Fan_Speed");
-            list.GetType().GetMethod("itemGroupWatchLog_Click", Any).Invoke(list, new object[] { new ToolStripMenuItem(CommissioningCommon.T.Get("%COMMON.IO%", "I/O")), EventArgs.Empty });
-            Item(plugin, 3);
-            VarRunWatch run = Find<VarRunWatch>((Control)Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO.Watch").Document);
+            VarRunWatch run = WatchLogged(plugin);
             Assert.True(run.ForceRun());
             Item(plugin, 4);   // Event watch, then back to Watch: the open line stays as it is
             Item(plugin, 3);
@@ -144,10 +150,7 @@ namespace Tests
             Assert.Equal(LoggerStatus.Stopped, plugin.VarManager.GetLoggerStatus());
 
             // Watch and log Fan_Speed, then run the watch: the logger writes its CSV rows to the new file.
-            Control list = AllVariables(plugin, "Fan_Speed");
-            list.GetType().GetMethod("itemGroupWatchLog_Click", Any).Invoke(list, new object[] { new ToolStripMenuItem(CommissioningCommon.T.Get("%COMMON.IO%", "I/O")), EventArgs.Empty });
-            Item(plugin, 3);
-            VarRunWatch run = Find<VarRunWatch>((Control)Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO.Watch").Document);
+            VarRunWatch run = WatchLogged(plugin);
             Assert.True(run.ForceRun());
             Assert.Equal(LoggerStatus.Running, plugin.VarManager.GetLoggerStatus());
             Pump(() => false, 3000);
