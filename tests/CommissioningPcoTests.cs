@@ -155,6 +155,8 @@ namespace Tests
             Assert.True(plugin.OnLineServices.CommissioningVariableInterfaceGet);
             Pump(() => !enabled("ID_CON_CONNECT") && enabled("ID_CON_DISCONNECT"), 10000);
             Assert.True(enabled("ID_CON_DISCONNECT") && !enabled("ID_CON_CONNECT"));
+            StatusStrip status = (StatusStrip)((IControlItem_StatusStrip)Gui(plugin).WorkBench.ControlContainer.Search("GLOBAL.StatusStrip1")).StatusStripControl;
+            Assert.Equal("", status.Items["CommissioningPCO." + OLPlugin.STATUSBAR_TEXT].Text);
 
             Click(plugin, "CommissioningPCO.ID_CON_DISCONNECT");
             Pump(() => enabled("ID_CON_CONNECT") && !enabled("ID_CON_DISCONNECT"), 10000);

@@ -4,8 +4,10 @@
  * steps ConnectExt / GetResultExt / DisconnectExt, which answer like the driver: 0 done, 1 or 2 a
  * service still running (GetResultExt polls it and gives the result code), 3 failed.
  * Connect runs on a pool thread (a WaitCallback) and raises OnConnecting, then OnConnected or
- * OnErrorConnecting (with the plug-in's connect-error code, not the driver's result code); on an
- * open line it tries the driver again and raises only OnErrorConnecting, if that fails. Once
+ * OnErrorConnecting (with the plug-in's connect-error code, not the driver's result code). The
+ * "Connecting ..." text that the subclass writes is cleared once the driver accepts, and the
+ * progress goes back to 0 when an attempt fails. On an open line it tries the driver again and
+ * raises only OnErrorConnecting, if that fails. Once
  * connected, retry stays set until the user disconnects, so the plug-in reconnects after the
  * driver reports the line lost (CallbackOffLine) or a reconnection fails.
  */
@@ -42,6 +44,9 @@ namespace CommissioningCommon
         protected DisconnectDelegate DisconnectExt;
         protected IDriver.offline_delegateMethod callbackOffLine;
         public bool retry;
+
+        /// <summary>The name of the status-bar item that the connect texts are written to.</summary>
+        public abstract string StatusBarTextString { get; set; }
 
         enum State { Disconnected, Connecting, Connected }
         State state = State.Disconnected;
@@ -82,6 +87,7 @@ namespace CommissioningCommon
             if (res == 3) GetResultExt(ref resCode, ref perc);
             if (res == 0 && resCode == 0)
             {
+                if (SetStatusBarText != null) SetStatusBarText("", StatusBarTextString);
                 state = State.Connected;
                 retry = true;
                 busy = false;
@@ -92,6 +98,7 @@ namespace CommissioningCommon
             }
             state = State.Disconnected;
             busy = false;
+            if (SetStatusBarProgress != null) SetStatusBarProgress(0);
             Util.LogIt(Util.LogLevel.ERROR, "Connection.Connect failed res:{0} code:{1}", res, resCode);
             int err = resCode != 0 ? resCode : res;
             // The plug-in's own connect-error codes (OLPlugin.localConnection_OnErrorConnecting): 4 bad password, 5 off line.

@@ -33,7 +33,7 @@ namespace CommissioningPCO
 		{
 			get{ return stringStorage; }
 		}
-		public String StatusBarTextString
+		public override String StatusBarTextString
 		{
 			set{ statusBarTextString = value; }
 			get{ return statusBarTextString;}
