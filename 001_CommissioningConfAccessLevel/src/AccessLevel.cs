@@ -87,6 +87,10 @@ namespace CommissioningConfAccessLevel
         private void btnUp_Click(object sender, EventArgs e)
         {
             int hole = NextHole(false);
+            if (lstList.Items[hole].Text != HOLE)
+            {
+                return;
+            }
             cbxLevel.Items.Clear();
             cbxLevel.Items.AddRange(GetHoleRange ( hole ));
             SelectRow(hole);
@@ -96,6 +100,10 @@ namespace CommissioningConfAccessLevel
         private void btnDown_Click(object sender, EventArgs e)
         {
             int hole = NextHole(true);
+            if (lstList.Items[hole].Text != HOLE)
+            {
+                return;
+            }
             cbxLevel.Items.Clear();
             cbxLevel.Items.AddRange(GetHoleRange(hole));
             SelectRow(hole);
@@ -256,6 +264,7 @@ namespace CommissioningConfAccessLevel
         {
             Util.LogIt(Util.LogLevel.VERBOSE, "AccessLevel.Validate");
             bool retValue = false;
+            int levelValue;
             if (txtName.Text == "")
             {
                 lblValidation.Text = Translator.Get("%ACCESSLEVEL.INSERTSTRINGNAME%", "Insert a not empty string as Access Level name");
@@ -264,6 +273,10 @@ namespace CommissioningConfAccessLevel
                 if (list.ContainsValue(txtName.Text))
                 {
                     lblValidation.Text = Translator.Get("%ACCESSLEVEL.LEVELALREADYPRESENT%", "Access Level is already present. Choose an other name.");
+                }
+                else if (!int.TryParse(cbxLevel.Text, out levelValue))
+                {
+                    lblValidation.Text = Translator.Get("%ACCESSLEVEL.INSERTNUMERICLEVEL%", "Insert a numeric value as Access Level");
                 }
                 else
                 {
