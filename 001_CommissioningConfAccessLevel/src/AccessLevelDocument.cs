@@ -337,7 +337,15 @@ namespace CommissioningConfAccessLevel
             cms.ItemClicked += new ToolStripItemClickedEventHandler(menu_ItemClicked);
             cms.Opening += new CancelEventHandler(menu_Opening);
 
+            ContextMenuStrip oldCms = tsAccessLevels.ContextMenuStrip;
             tsAccessLevels.ContextMenuStrip = cms;
+            if (oldCms != null)
+            {
+                if (IsHandleCreated)
+                    BeginInvoke(new MethodInvoker(oldCms.Dispose));
+                else
+                    oldCms.Dispose();
+            }
 
             if (plugin.VarManager.GetAccessLevelFromValue(plugin.VarManager.CurrentFilter.AccessLevel) != null && plugin.VarManager.GetAccessLevels().ContainsKey(plugin.VarManager.GetAccessLevelFromValue(plugin.VarManager.CurrentFilter.AccessLevel)))
                 tsAccessLevels.Items[plugin.VarManager.GetAccessLevelFromValue(plugin.VarManager.CurrentFilter.AccessLevel)].PerformClick();
@@ -417,6 +425,7 @@ namespace CommissioningConfAccessLevel
 
                         InitAccessLevels();
                     }
+                    al.Dispose();
                     break;
                 case MENUREN:
                     break;
@@ -452,6 +461,7 @@ namespace CommissioningConfAccessLevel
                 {
                     plugin.VarManager.AccessLevelRename(tmp.Text, ste.Value);
                 }
+                ste.Dispose();
             }
             InitAccessLevels();
         }
@@ -470,6 +480,7 @@ namespace CommissioningConfAccessLevel
                     plugin.VarManager.AccessLevelChangePassword(tmp.Text,
                         Util.DESEncrypt(ste.Value));
                 }
+                ste.Dispose();
                 InitAccessLevels();
             }
         }
@@ -488,6 +499,7 @@ namespace CommissioningConfAccessLevel
                     {
                         plugin.VarManager.AccessLevelChangeLevelitem(tmp.Text, ale.NewLevel);
                     }
+                    ale.Dispose();
                     InitAccessLevels();
             }
         }
@@ -536,6 +548,7 @@ namespace CommissioningConfAccessLevel
         {
             Util.LogIt(Util.LogLevel.DEBUG, "AccessLevelDocument.button_DragDrop");
             string[] data = (string[])e.Data.GetData("System.String[]");
+            if (data == null) return;
             string currentLev = currentLevel;
             ToolStripButton tsb = (ToolStripButton)sender;
             DialogResult res = Util.MessageBoxList(Translator.Get("%ACCESSLEVEL.MOVEVAR%", "Move Variables")
