@@ -24,6 +24,8 @@ namespace CommissioningConfAccessLevel
 
         private List<string> selectedVarName;
 
+        private ContextMenuStrip rowMenu;
+
         public VarListConfAccessLevelControl()
         {
             InitializeComponent();
@@ -165,7 +167,10 @@ namespace CommissioningConfAccessLevel
                 }
                 else if (button == MouseButtons.Right)
                 {
+                    if (rowMenu != null)
+                        rowMenu.Dispose();
                     ContextMenuStrip menu = new ContextMenuStrip();
+                    rowMenu = menu;
 
                     ToolStripMenuItem item = new ToolStripMenuItem(T.Get("%ACCESSLEVEL.SENDTO%", "Send to"));
 
@@ -286,6 +291,11 @@ namespace CommissioningConfAccessLevel
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (rowMenu != null))
+            {
+                rowMenu.Dispose();
+                rowMenu = null;
             }
             base.Dispose(disposing);
         }
