@@ -435,7 +435,14 @@ namespace CommissioningConfCategory {
                 currentCategory = firstCategory;
             }
 
+            ContextMenuStrip oldMenu = tsCategories.ContextMenuStrip;
             tsCategories.ContextMenuStrip = InitContextMenu();
+            if (oldMenu != null) {
+                if (IsHandleCreated)
+                    BeginInvoke(new MethodInvoker(oldMenu.Dispose));
+                else
+                    oldMenu.Dispose();
+            }
             // Clicks the button of the filter category unless that category is hidden, otherwise
             // the first button; when only the label is present, nothing is clicked.
             if ((plugin.VarManager.CurrentFilter.Category != "") && (!plugin.VarManager.GetCategories()[plugin.VarManager.CurrentFilter.Category].Hide))
@@ -742,9 +749,13 @@ namespace CommissioningConfCategory {
 
             // The format name is the full type name of string[].
             string[] vars = (string[])e.Data.GetData("System.String[]");
+            if (vars == null)
+                return;
 
             string source = currentCategory;
             string dest = ((ToolStripButton)sender).Text;
+            if (source == dest)
+                return;
 
             List<string> allTags = new List<string>();
             allTags.Add(source);
