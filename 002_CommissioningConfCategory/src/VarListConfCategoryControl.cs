@@ -29,11 +29,16 @@ namespace CommissioningConfCategory
         private const int TABLE_NAME_INDEX = 0, TABLE_DESCRIPTION_INDEX = 1;
         private IContainer components;
         private List<string> selectedVarNames;
+        private ContextMenuStrip contextMenu;
 
         protected override void Dispose(bool disposing)
         {
             if (disposing && (this.components != null)) {
                 this.components.Dispose();
+            }
+            if (disposing && (this.contextMenu != null)) {
+                this.contextMenu.Dispose();
+                this.contextMenu = null;
             }
             base.Dispose(disposing);
         }
@@ -63,7 +68,7 @@ namespace CommissioningConfCategory
             newColumn = new ImageColumn(T.Get("%CATEGORY.NAME%", "Name"));
             newColumn.Editable = false;
             this.columnModel.Columns.Add(newColumn);
-            newColumn = new NumberColumn(T.Get("%CATEGORY.DESCRIPTION%", "Description"));
+            newColumn = new TextColumn(T.Get("%CATEGORY.DESCRIPTION%", "Description"));
             newColumn.Editable = false;
             newColumn.Alignment = ColumnAlignment.Right;
             this.columnModel.Columns.Add(newColumn);
@@ -145,7 +150,11 @@ namespace CommissioningConfCategory
                     }
                     this.table.DoDragDrop(selected.ToArray(), DragDropEffects.All);
                 } else if (button == MouseButtons.Right) {
+                    if (this.contextMenu != null) {
+                        this.contextMenu.Dispose();
+                    }
                     ContextMenuStrip menu = this.InitMenu(row);
+                    this.contextMenu = menu;
                     menu.Show(this.PointToScreen(location));
                 }
             }
