@@ -41,6 +41,7 @@ namespace logEditor_middlelevel
             byte[] appname = new Byte[DIM_OF_LOG_NAME+1];
 
             retval = Open_file_PVT( path, ref num_VarPub, appname );
+            Marshal.FreeBSTR(path);
 
             /* get app name into string */
             string strAppName = "";
@@ -63,6 +64,7 @@ namespace logEditor_middlelevel
             retval = Get_ListLog( inizio_lista_VarPub, ref fine_lista_VarPub , my_name,  ref Codice   );
 
             Marshal.Copy( my_name, var_nome, 0, DIM_OF_LOG_NAME);
+            Marshal.FreeHGlobal(my_name);
             return( retval );
            
         }
@@ -242,6 +244,7 @@ namespace logEditor_middlelevel
             retval = LCT_GetInfo( ref Flash_Size, ref EventLog_quanti,  ref FreqLog_quanti, ref Flash_Occupata, my_name);
 
             Marshal.Copy( my_name, Appl_nome, 0, 41);
+            Marshal.FreeHGlobal(my_name);
              /* get app name into string */
             ApplName = "";
             for (int i=0 ; i < DIM_OF_LOG_NAME ; i++ )
@@ -257,19 +260,20 @@ namespace logEditor_middlelevel
         {
 
 	        char [] Appl_Name = applic_name.ToCharArray();
-            byte[] Appl_nome = new Byte[DIM_OF_LOG_NAME];
+            byte[] Appl_nome = new Byte[DIM_OF_LOG_NAME+1];
 
             for (int i=0 ; i < DIM_OF_LOG_NAME ; i++){ Appl_nome[i] = 0; }
             
             if (Appl_Name.GetUpperBound(0) < 128 )
             {
-		        for ( int ik = 0 ; ik < Appl_Name.GetLength(0); ik++ )
+		        for ( int ik = 0 ; ik < Appl_Name.GetLength(0) && ik < DIM_OF_LOG_NAME; ik++ )
 			        Appl_nome[ik] = (byte)(Appl_Name[ik] & 0x00FF );
             }
             
             IntPtr name = Marshal.StringToBSTR(file_Name);
             
             retval = LCT_Open( name, Appl_nome );
+            Marshal.FreeBSTR(name);
 
             return( retval );
         }
@@ -285,13 +289,14 @@ namespace logEditor_middlelevel
             
             if( Appl_Name.GetUpperBound(0) < 128 )
             {
-		        for ( int ik = 0 ; ik < Appl_Name.GetLength(0); ik++ )
+		        for ( int ik = 0 ; ik < Appl_Name.GetLength(0) && ik < DIM_OF_LOG_NAME; ik++ )
 			        Appl_nome[ik] = (byte)(Appl_Name[ik] & 0x00FF );
             }
             
             IntPtr name = Marshal.StringToBSTR(file_Name);
 
             retval = LCT_New( name, flash_size, Appl_nome );
+            Marshal.FreeBSTR(name);
 
             return( retval );
         }
@@ -306,6 +311,7 @@ namespace logEditor_middlelevel
         {
             IntPtr name = Marshal.StringToBSTR(new_file_name);
             retval = LCT_Save( mode, name );
+            Marshal.FreeBSTR(name);
             return( retval );
         }
         
@@ -324,6 +330,7 @@ namespace logEditor_middlelevel
             retval = Log_GetLog(inizioLista, ref fineLista, log_info);
 
 		    logInfo = (log_info_struct)Marshal.PtrToStructure(log_info, typeof(log_info_struct));
+            Marshal.FreeHGlobal(log_info);
             return( retval );
         }
 
@@ -336,7 +343,7 @@ namespace logEditor_middlelevel
             
             if( Log_Name.GetUpperBound(0) < 128 )
             {
-		        for ( int ik = 0 ; ik < Log_Name.GetLength(0); ik++ )
+		        for ( int ik = 0 ; ik < Log_Name.GetLength(0) && ik < DIM_OF_LOG_NAME; ik++ )
 			        Log_nome[ik] = (byte)(Log_Name[ik] & 0x00FF );
             }
 
@@ -354,7 +361,7 @@ namespace logEditor_middlelevel
             
             if( Log_Name.GetUpperBound(0) < 128 )
             {
-		        for ( int ik = 0 ; ik < Log_Name.GetLength(0); ik++ )
+		        for ( int ik = 0 ; ik < Log_Name.GetLength(0) && ik < DIM_OF_LOG_NAME; ik++ )
 			        Log_nome[ik] = (byte)(Log_Name[ik] & 0x00FF );
             }
 
@@ -374,7 +381,7 @@ namespace logEditor_middlelevel
             
             if( Log_Name.GetUpperBound(0) < 128 )
             {
-		        for ( int ik = 0 ; ik < Log_Name.GetLength(0); ik++ )
+		        for ( int ik = 0 ; ik < Log_Name.GetLength(0) && ik < DIM_OF_LOG_NAME; ik++ )
 			        Log_nome[ik] = (byte)(Log_Name[ik] & 0x00FF );
             }
 
@@ -394,7 +401,7 @@ namespace logEditor_middlelevel
             
             if( Log_Name.GetUpperBound(0) < 128 )
             {
-		        for ( int ik = 0 ; ik < Log_Name.GetLength(0); ik++ )
+		        for ( int ik = 0 ; ik < Log_Name.GetLength(0) && ik < DIM_OF_LOG_NAME; ik++ )
 			        Log_nome[ik] = (byte)(Log_Name[ik] & 0x00FF );
             }
 
@@ -456,7 +463,7 @@ namespace logEditor_middlelevel
             
             if( Log_Name.GetUpperBound(0) < 128 )
             {
-		        for ( int ik = 0 ; ik < Log_Name.GetLength(0); ik++ )
+		        for ( int ik = 0 ; ik < Log_Name.GetLength(0) && ik < DIM_OF_LOG_NAME; ik++ )
 			        Log_nome[ik] = (byte)(Log_Name[ik] & 0x00FF );
             }
 
