@@ -105,8 +105,8 @@ namespace BrariTra.Projects.CommonLibraries.ErrorHandlingUnicode
 			m_ExtraInformation = m_ExtraInformation + "Application Name ......: " + ApplicationName + "\r\n" ;
 			m_ExtraInformation = m_ExtraInformation + "Application Version ...: " + ApplicationVersion + "\r\n\r\n";
 			m_ExtraInformation = m_ExtraInformation + "Date ..................: " + ErrorTime.ToLongDateString() + "   (" + ErrorTime.Day + "/" + ErrorTime.Month + "/" + ErrorTime.Year + ")\r\n";
-			// Milliseconds are not padded: 9:05:07 plus 42 ms prints as (09:05:07.42).
-			m_ExtraInformation = m_ExtraInformation + "Time ..................: " + ErrorTime.ToLongTimeString() + "   (" + ErrorTime.Hour.ToString().PadLeft(2,'0') + ":" + ErrorTime.Minute.ToString().PadLeft(2,'0') + ":" + ErrorTime.Second.ToString().PadLeft(2,'0') + "." + ErrorTime.Millisecond + ")\r\n";
+			// Milliseconds are padded to three digits: 9:05:07 plus 42 ms prints as (09:05:07.042).
+			m_ExtraInformation = m_ExtraInformation + "Time ..................: " + ErrorTime.ToLongTimeString() + "   (" + ErrorTime.Hour.ToString().PadLeft(2,'0') + ":" + ErrorTime.Minute.ToString().PadLeft(2,'0') + ":" + ErrorTime.Second.ToString().PadLeft(2,'0') + "." + ErrorTime.Millisecond.ToString().PadLeft(3,'0') + ")\r\n";
 			m_ExtraInformation = m_ExtraInformation + "Operative System ......: " + System.Environment.OSVersion.ToString() + "\r\n";
 			m_ExtraInformation = m_ExtraInformation + "System Directory ......: " + System.Environment.SystemDirectory + "\r\n";
 			m_ExtraInformation = m_ExtraInformation + "Command Line ..........: " + System.Environment.CommandLine + "\r\n";
@@ -128,6 +128,7 @@ namespace BrariTra.Projects.CommonLibraries.ErrorHandlingUnicode
 			{
 				m_ErrorToBeSkipped.Add(ErrorMnemonicName);
 			}
+			frmErrorHandler.Dispose();
 		}
 		
 		public void  RaiseError(System.String ErrorMnemonicName)
@@ -156,12 +157,12 @@ namespace BrariTra.Projects.CommonLibraries.ErrorHandlingUnicode
 
 		public void SkipError(string mnemonicName, bool Skip)
 		{
-			// Adding a name twice stores it twice, and ArrayList.Remove drops only the first
-			// match, so a single false call may leave the error skipped.
+			// Adding a name twice stores it twice, and a single false call removes every
+			// copy, so the error is shown again.
 			if (Skip)
 				m_ErrorToBeSkipped.Add(mnemonicName);
 			else
-				m_ErrorToBeSkipped.Remove(mnemonicName);
+				while (m_ErrorToBeSkipped.Contains(mnemonicName)) m_ErrorToBeSkipped.Remove(mnemonicName);
 		}
 
 	} // END OF ERRORHANDLER CLASS
