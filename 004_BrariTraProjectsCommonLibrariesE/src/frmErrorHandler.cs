@@ -64,6 +64,14 @@ namespace BrariTra.Projects.CommonLibraries.ErrorHandlingUnicode
                 {
                     components.Dispose();
                 }
+                if (m_printFont != null)
+                {
+                    m_printFont.Dispose();
+                }
+                if (txtDescription != null && !txtDescription.IsDisposed)
+                {
+                    txtDescription.Font.Dispose();
+                }
             }
             base.Dispose(disposing);
 
@@ -221,12 +229,12 @@ namespace BrariTra.Projects.CommonLibraries.ErrorHandlingUnicode
                         // When the text from lineStart through i no longer fits, a break is
                         // inserted before character i and i moves onto that character. For
                         // "abcdef" with room for three characters, the text becomes "abc\r\ndef"
-                        // and measuring resumes at "e".
+                        // and the next measurement covers "de".
                         if (size.Width > fContentWidthInPixels)
                         {
                             m_textToPrint = m_textToPrint.Insert(i,"\r\n");
                             i += 2;
-                            lineStart = i + 1;
+                            lineStart = i;
                         }
                     }
                 }
@@ -249,15 +257,15 @@ namespace BrariTra.Projects.CommonLibraries.ErrorHandlingUnicode
                     if (capacityLines-- <= 0)
                     {
                         fYPos = yPosition + (count * height);
-                        e.Graphics.DrawString(Line, m_printFont, Brushes.Black, fLeftMargin, fYPos, new StringFormat());
+                        e.Graphics.DrawString(Line, m_printFont, Brushes.Black, fLeftMargin, fYPos);
                         count++;
                     }
                 }
             }
 
-            // A non-null last line means the loop stopped because the page was full, not because
-            // the text ran out.
-            if (Line != null)
+            // A non-null last line with text still unread means the loop stopped because the page
+            // was full, not because the text ran out.
+            if (Line != null && sr.Peek() != -1)
             {
                 m_printedLines += count;
                 e.HasMorePages = true;
