@@ -253,7 +253,7 @@ namespace Executor
                 oTrxUserAction.Context = CTX_EMPTY;
                 oTrxUserAction.DocumentRef = null;  //la dichiaro su entrambe le tipologie
                 //AT-06912: Enable snapshot management according to config file.
-                if (enableSnapshotManagement == true)
+                if (enableSnapshotManagement == true && oBusinessEngineShot != null)
                 {
                     beforeSnapshot = oBusinessEngineShot.GetCountSnapshot();
                 }
@@ -286,13 +286,13 @@ namespace Executor
                     }
 
                     //AT-06912: Enable snapshot management according to config file.
-                    if (enableSnapshotManagement == true)
+                    if (enableSnapshotManagement == true && oBusinessEngineShot != null)
                     {
                         afterSnapshot = oBusinessEngineShot.GetCountSnapshot();
                         CountSnapshot.PrintReport(beforeSnapshot, afterSnapshot, true);
                     }
 
-                    return TrxStartManual;
+                    return true;
                 }
                 else
                 {
@@ -319,7 +319,7 @@ namespace Executor
                         Undo(trxContext, trxDocument, new Hashtable());
                     }
                     forceClearStack = false;
-                    return TrxStartManual;
+                    return true;
                 }
                 else
                 {
@@ -421,7 +421,7 @@ namespace Executor
             string sContext = string.Empty;
 
             myStack = GetDocStack(null, null);
-            UserAction poppedUndoRedoUA = myStack.PreviewUndoRedoAction(true);
+            UserAction poppedUndoRedoUA = (myStack == null) ? null : myStack.PreviewUndoRedoAction(true);
 
             if (poppedUndoRedoUA != null)
             {
@@ -435,7 +435,7 @@ namespace Executor
             string sContext = string.Empty;
 
             myStack = GetDocStack(null, null);
-            UserAction poppedUndoRedoUA = myStack.PreviewUndoRedoAction(false);
+            UserAction poppedUndoRedoUA = (myStack == null) ? null : myStack.PreviewUndoRedoAction(false);
 
             if (poppedUndoRedoUA != null)
             {
@@ -727,7 +727,8 @@ namespace Executor
                 string sAction = "CUT";
                 int iDocKey = (oDocument == null) ? Constants.GLOBAL_UNDOREDO : oDocument.ItemReference.IndexID;
                 UndoRedoStackDictionary oURSDRef = manageUndoRedoStack(sContext, oDocument);
-                int iMacroAction = oURSDRef[iDocKey].GetNewActionID();
+                UndoRedoStack oTargetStack = document_based_undoredo ? oURSDRef[iDocKey] : myStack;
+                int iMacroAction = oTargetStack.GetNewActionID();
                 UserAction ua_macro = new UserAction(iMacroAction);
                 ActionResult oResult = myBE.Cut(oDocument, iMacroAction, sAction, oData as Hashtable, null);
                 if (oResult.ReturnCode == 0)
@@ -738,14 +739,12 @@ namespace Executor
 
                     if (!ua_macro.IsEmpty)
                     {
-                        UndoRedoStackDictionary oDic = myUndoRedo[sContext];
-                        oDic[iDocKey].Push(ua_macro, false);   //AT-07905
+                        oTargetStack.Push(ua_macro, false);   //AT-07905
                     }
                 }
                 else
                 {
-                    UndoRedoStackDictionary oDic = myUndoRedo[sContext];
-                    oDic[iDocKey].Remove(iMacroAction);   //AT-07905
+                    oTargetStack.Remove(iMacroAction);   //AT-07905
                     return -1;
                 }
                 return oResult.ReturnCode;
@@ -763,7 +762,8 @@ namespace Executor
                 string sAction = "PASTE";
                 int iDocKey = (oDocument == null) ? Constants.GLOBAL_UNDOREDO : oDocument.ItemReference.IndexID;
                 UndoRedoStackDictionary oURSDRef = manageUndoRedoStack(sContext, oDocument);
-                int iMacroAction = oURSDRef[iDocKey].GetNewActionID();
+                UndoRedoStack oTargetStack = document_based_undoredo ? oURSDRef[iDocKey] : myStack;
+                int iMacroAction = oTargetStack.GetNewActionID();
                 UserAction ua_macro = new UserAction(iMacroAction);
                 ActionResult oResult = myBE.Paste(oDocument, iMacroAction, sAction, (Hashtable)oData, null, newClonedCopy);
                 if (oResult.ReturnCode == 0)
@@ -771,13 +771,11 @@ namespace Executor
                     //inserisce il risultato dell'esecuzione nella lista del macroAction
                     UserActionItem item = new UserActionItem(sBusinessEngine, iMacroAction, sAction, oResult);
                     ua_macro.Add(item);
-                    UndoRedoStackDictionary oDic = myUndoRedo[sContext];
-                    oDic[iDocKey].Push(ua_macro, false);   //AT-07905
+                    oTargetStack.Push(ua_macro, false);   //AT-07905
                 }
                 else
                 {
-                    UndoRedoStackDictionary oDic = myUndoRedo[sContext];
-                    oDic[iDocKey].Remove(iMacroAction);   //AT-07905
+                    oTargetStack.Remove(iMacroAction);   //AT-07905
                     return -1;
                 }
                 return oResult.ReturnCode;
@@ -927,6 +925,8 @@ namespace Executor
             else if (TrxStartManual && oTrxUserAction.Context == CTX_EMPTY)       //AT-08021 - trxManual
             {
                 oTrxUserAction.DocumentRef = (oDocument == null) ? null : oDocument.ItemReference.Clone();  //la dichiaro su entrambe le tipologie
+                trxContext = sContext;
+                trxDocument = oDocument;
             }
 
             IBusinessEngine oSingleBusinessEngine = null;
@@ -942,7 +942,7 @@ namespace Executor
                 if (myManFile != null)
                 {
                     be_structure = StartBE(myManFile);
-                    if (be_structure.InternalManifestFile.IsMissingDependency)
+                    if (be_structure == null || be_structure.InternalManifestFile.IsMissingDependency)
                         return -3;
                 }
                 else
@@ -1151,8 +1151,8 @@ namespace Executor
 
         private void RaiseEventStateUndoRedo(string sContext, string sActionName)
         {
-            bool bCanUndo = CanUndo(null, null);
-            bool bCanRedo = CanRedo(null, null);
+            bool bCanUndo = myStack != null && myStack.CanUndo;
+            bool bCanRedo = myStack != null && myStack.CanRedo;
 
             OTAppEventArgs args = new OTAppEventArgs("Executor");
             args.EventData.Add("ACTIONNAME", sActionName);
