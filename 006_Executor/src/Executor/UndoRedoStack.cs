@@ -431,7 +431,7 @@ namespace Executor
         this.memUsage += this.MemUsageForItem(aAction);
 
         // controllo numero azioni...
-        while (this.myStack.ElementsCount >= StackLimit)
+        while (this.myStack.ElementsCount > StackLimit && this.myStack.ElementsCount > 0)
         {
             // cancello la prima azione dalla stack
             UInt64 mem = this.MemUsageForItem(this.myStack[0]);
