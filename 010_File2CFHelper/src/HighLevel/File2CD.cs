@@ -269,6 +269,7 @@ namespace File2CFHelper.HighLevel
                 
                 file2cd.CATEGORIES[i] = new File2CFHelper.LowLevel.File2CD.Category();
                 file2cd.CATEGORIES[i].NAME = cat.Name;
+                file2cd.CATEGORIES[i].HIDE = cat.Hide;
                 file2cd.CATEGORIES[i].VARIABLES = new File2CFHelper.LowLevel.File2CD.Variable[cat.Variables.Count];
                 v = 0;
                 foreach (string varName in cat.Variables.Values)
