@@ -207,7 +207,7 @@ namespace File2CFHelper.HighLevel
 		{
 			try
 			{
-				if (System.IO.File.Exists(filename))
+				if (System.IO.File.Exists(filename + ".ex"))
 				{
 					System.IO.FileInfo fi = new System.IO.FileInfo(filename + ".ex");
 					fi.Attributes &= ~FileAttributes.ReadOnly;
@@ -261,7 +261,13 @@ namespace File2CFHelper.HighLevel
 				int idx = mylines.FindIndex((string s) => s.StartsWith("InheritFrom"));
 				if (idx >= 0)
 				{
-					this.ImportVAR(Path.Combine(Path.GetDirectoryName(varFilename), this.GetValue(mylines[idx]) + ".var"), encoding, ref file2ct);
+					inheritDepth++;
+					bool inherited = this.ImportVAR(Path.Combine(Path.GetDirectoryName(varFilename), this.GetValue(mylines[idx]) + ".var"), encoding, ref file2ct);
+					inheritDepth--;
+					if (!inherited)
+					{
+						return false;
+					}
 				}				
 				var lines = mylines.ToArray();
 
@@ -332,7 +338,7 @@ namespace File2CFHelper.HighLevel
 					}
 				}
 
-				this.ResolveMinMax();
+				if (inheritDepth == 0) this.ResolveMinMax();
 				return true;
 			}
 			catch (Exception ex)
@@ -714,7 +720,7 @@ namespace File2CFHelper.HighLevel
 		private void WriteLog(string text)
 		{
 			string logfile = Path.Combine(Environment.CurrentDirectory, "ImportVAR.log");
-			using (System.IO.StreamWriter sw = System.IO.File.CreateText(logfile))
+			using (System.IO.StreamWriter sw = System.IO.File.AppendText(logfile))
 			{
 				sw.WriteLine(text);
 			}
@@ -775,7 +781,7 @@ namespace File2CFHelper.HighLevel
 			}
 
 			int next = 0;
-			int current = 0;
+			int current = -1;
 			List<string> partial = new List<string>();
 			
 			do
@@ -786,7 +792,7 @@ namespace File2CFHelper.HighLevel
 					partial.Add(valuesString.Substring(current + 1, next - current - 1).Trim().Trim(new char[]{'"'}));
 					current = next;
 				}
-				if ((next >= 0) && (next < valuesString.Length - 1))
+				if (next >= 0)
 				{
 					next++;
 				}
@@ -954,6 +960,7 @@ namespace File2CFHelper.HighLevel
 
         public bool Export2VAR(string varCfgDirectory, string varFilename, File2CT file2ct)
 		{
+			System.IO.StreamWriter sw = null;
 			try
 			{
 				this.FillTranscodificationLists(varCfgDirectory, Path.GetDirectoryName(varFilename), System.Environment.CurrentDirectory);
@@ -964,7 +971,7 @@ namespace File2CFHelper.HighLevel
                     fi.Attributes &= ~FileAttributes.ReadOnly;
 					System.IO.File.Delete(varFilename);
 				}
-				System.IO.StreamWriter sw = System.IO.File.CreateText(varFilename);
+				sw = System.IO.File.CreateText(varFilename);
 				sw.WriteLine("[UnitTInfo]");
 				sw.WriteLine("UnitTDescription=" + this.device.HWType);
 				sw.WriteLine("HWid=" + this.sv.HardwareID.ToString());
@@ -1103,6 +1110,7 @@ namespace File2CFHelper.HighLevel
 			}
 			catch (Exception)
 			{
+				if (sw != null) sw.Close();
 				return false;
 			}
 		}
@@ -1130,6 +1138,7 @@ namespace File2CFHelper.HighLevel
 		private Dictionary<int, string> measureUnitList;
 		private Dictionary<int, string> categoryList;
 		private int lastCategoryCode;
+		private int inheritDepth;
 		private void FillTranscodificationLists(params string[] dirs)
 		{
 			if (measureUnitList != null) return;
@@ -1392,6 +1401,7 @@ namespace File2CFHelper.HighLevel
 			}
 			catch (Exception)
 			{
+				throw;
 			}
 			return true;
 		}
@@ -1925,6 +1935,7 @@ namespace File2CFHelper.HighLevel
 						{
 							File2CFHelper.LowLevel.File2CF.Evaluate_Read_Code evRead = new File2CFHelper.LowLevel.File2CF.Evaluate_Read_Code();
 							evRead.NAME = var.EvaluateReadCode.Name;
+							rawVar.EVALUATE_READ_CODE = evRead;
 							evRead.PARAMS = new File2CFHelper.LowLevel.File2CF.PARAM[var.EvaluateReadCode.Parameters.Count];
 							int l = 0;
 							foreach(File2CFHelper.HighLevel.CF.Parameter par in var.EvaluateReadCode.Parameters.Values)
@@ -1939,6 +1950,7 @@ namespace File2CFHelper.HighLevel
 						{
 							File2CFHelper.LowLevel.File2CF.Evaluate_Write_Code evWrite = new File2CFHelper.LowLevel.File2CF.Evaluate_Write_Code();
 							evWrite.NAME = var.EvaluateWriteCode.Name;
+							rawVar.EVALUATE_WRITE_CODE = evWrite;
 							evWrite.PARAMS = new File2CFHelper.LowLevel.File2CF.PARAM[var.EvaluateWriteCode.Parameters.Count];
 							int l = 0;
 							foreach(File2CFHelper.HighLevel.CF.Parameter par in var.EvaluateWriteCode.Parameters.Values)
@@ -1953,6 +1965,7 @@ namespace File2CFHelper.HighLevel
 						{
 							File2CFHelper.LowLevel.File2CF.Evaluate_Raw_Write_Code evRawWrite = new File2CFHelper.LowLevel.File2CF.Evaluate_Raw_Write_Code();
 							evRawWrite.NAME = var.EvaluateRawWriteCode.Name;
+							rawVar.EVALUATE_RAW_WRITE_CODE = evRawWrite;
 							evRawWrite.PARAMS = new File2CFHelper.LowLevel.File2CF.PARAM[var.EvaluateRawWriteCode.Parameters.Count];
 							int l = 0;
 							foreach (File2CFHelper.HighLevel.CF.Parameter par in var.EvaluateRawWriteCode.Parameters.Values)
