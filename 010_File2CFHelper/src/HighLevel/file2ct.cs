@@ -101,6 +101,10 @@ namespace File2CFHelper.HighLevel
             if (this.languagesDefinition.Languages.ContainsKey(lang) && this.languagesDefinition.Languages[lang].Keys.ContainsKey(key))
             {
                 string translation = "";
+                if (!(this.languagesDefinition.Languages[lang].Keys[key].Translations.ContainsKey(order)))
+                {
+                    return "";
+                }
                 Translation t = this.languagesDefinition.Languages[lang].Keys[key].Translations[order];
 
                 switch (item)
@@ -176,6 +180,11 @@ namespace File2CFHelper.HighLevel
             if (this.languagesDefinition.Languages.ContainsKey(lang) && this.languagesDefinition.Languages[lang].Keys.ContainsKey(key))
             {
                 string translation = "";
+                if (this.languagesDefinition.Languages[lang].Keys[key].TranslationItems == null
+                    || !(this.languagesDefinition.Languages[lang].Keys[key].TranslationItems.ContainsKey(order)))
+                {
+                    return "";
+                }
                 Translation t = this.languagesDefinition.Languages[lang].Keys[key].TranslationItems[order];
 
                 switch (item)
@@ -275,6 +284,7 @@ namespace File2CFHelper.HighLevel
 
             file2ct.HEADER = new LowLevel.File2CT.Header();
             file2ct.HEADER.SCHEMA_VERSION = this.header.SchemaVersion;
+            file2ct.HEADER.GENERATOR = this.header.Generator;
                         
             #endregion Header
 
