@@ -150,7 +150,7 @@ namespace File2CFHelper.LowLevel.File2CD
             catch (Exception ex)
             {
                 object_file = null;
-                throw ex;
+                throw;
             }
             finally
             {
@@ -162,8 +162,14 @@ namespace File2CFHelper.LowLevel.File2CD
         {
             XmlSerializer serializer = new XmlSerializer(typeof(File2CD));
             FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
-            object_file = (File2CD)serializer.Deserialize(fs);
-            fs.Close();           
+            try
+            {
+                object_file = (File2CD)serializer.Deserialize(fs);
+            }
+            finally
+            {
+                fs.Close();
+            }
             object_file.Filled = true;
         }
     }
