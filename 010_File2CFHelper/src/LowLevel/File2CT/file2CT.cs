@@ -82,7 +82,7 @@ namespace File2CFHelper.LowLevel.File2CT
             catch (Exception ex)
             {
                 object_file = null;
-                throw ex;
+                throw;
             }
             finally
             {
@@ -94,8 +94,14 @@ namespace File2CFHelper.LowLevel.File2CT
         {
             XmlSerializer serializer = new XmlSerializer(typeof(File2CT));
             FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
-            object_file = (File2CT) serializer.Deserialize(fs);
-            fs.Close();
+            try
+            {
+                object_file = (File2CT) serializer.Deserialize(fs);
+            }
+            finally
+            {
+                fs.Close();
+            }
             object_file.Filled = true;
         }
     }
