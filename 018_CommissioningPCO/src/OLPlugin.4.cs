@@ -320,7 +320,12 @@ namespace CommissioningPCO {
                     doc.Document.Text = Path.GetFileName(fileName);
 
                 FileLEF fileLEF = logManager.FillFileLEF();
-                fileLEFIO.WriteFile(fileName, fileLEF);
+                try {
+                    fileLEFIO.WriteFile(fileName, fileLEF);
+                } catch (Exception) {
+                    MessageBox.Show(string.Format(T.Get("%COMMON.EXPORTCSV_error%", "Error writing {0}"), fileName), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return;
+                }
 
                 itemCount = logManager.WriteLCTFile(ConfigStore.FileLEFPath.Replace(".lef", ".lct"), fromLV, toLV, ConfigStore.FilePVTPath);
 

@@ -551,10 +551,17 @@ namespace CommissioningPCO.LogEditor
 				{
 					//Crea il nuovo file LEF invocando il dataobject corrispondente con paramentro la lista dei log appena lette
 					FileLEF fileLEF = FillFileLEF(logList, flashSizeInt);
-					File2CFHelper.LowLevel.FileLEF.fileLEFIO.WriteFile(System.IO.Path.ChangeExtension(filePath, ".lef"), fileLEF);
+					try
+					{
+						File2CFHelper.LowLevel.FileLEF.fileLEFIO.WriteFile(System.IO.Path.ChangeExtension(filePath, ".lef"), fileLEF);
 
-					System.Windows.Forms.MessageBox.Show(T.Get
-															 ("%PLUGIN.LCTFILECONVERTED%", "File " + System.IO.Path.ChangeExtension(filePath, ".lef") + " imported correctly."));
+						System.Windows.Forms.MessageBox.Show(T.Get
+																 ("%PLUGIN.LCTFILECONVERTED%", "File " + System.IO.Path.ChangeExtension(filePath, ".lef") + " imported correctly."));
+					}
+					catch (Exception)
+					{
+						System.Windows.Forms.MessageBox.Show(T.Get("%PLUGIN.LCTFILENOTCONVERTED%", "An error occured. Cannot import LCT file"));
+					}
 				}
 				else
 				{

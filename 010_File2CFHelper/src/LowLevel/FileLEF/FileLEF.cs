@@ -79,13 +79,15 @@ namespace File2CFHelper.LowLevel.FileLEF
             try
             {
                 XmlSerializer s = new XmlSerializer(typeof(FileLEF));
-                TextWriter w = new StreamWriter(filename);
-                s.Serialize(w, object_file);
-                w.Close();
+                using (TextWriter w = new StreamWriter(filename))
+                {
+                    s.Serialize(w, object_file);
+                    w.Close();
+                }
             }
             catch (Exception)
             {
-                return;
+                throw;
             }
         }
 
@@ -94,9 +96,11 @@ namespace File2CFHelper.LowLevel.FileLEF
             try
             {
                 XmlSerializer s = new XmlSerializer(typeof(FileLEF));
-                FileStream fr = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
-                object_file = (FileLEF)s.Deserialize(fr);
-                fr.Close();
+                using (FileStream fr = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    object_file = (FileLEF)s.Deserialize(fr);
+                    fr.Close();
+                }
             }
             catch (Exception)
             {
