@@ -42,9 +42,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 			g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.High;
 			g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 			g.DrawImageUnscaledAndClipped((Image)original, new Rectangle(0,0,original.Width,original.Height));
+			g.Dispose();
 			original.Dispose();
-			System.GC.Collect(1);
-			System.GC.WaitForPendingFinalizers();
 		}
 
 		public ClBitmap(IImage im)
@@ -232,7 +231,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 		}
 		public object Clone()
 		{
-			return internalObject.Clone();
+			return new ClBitmap((Bitmap)internalObject.Clone());
 		}
 		
 		public void Dispose()
@@ -328,6 +327,9 @@ namespace GUIEngine.WorkBench.ControlContainer
 
 		public override bool Equals(object obj)
 		{
+			ClBitmap other = obj as ClBitmap;
+			if(other != null)
+				return internalObject.Equals(other.internalObject);
 			return internalObject.Equals(obj);
 		}
 	}
