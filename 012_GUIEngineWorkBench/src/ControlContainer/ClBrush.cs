@@ -29,7 +29,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
 		public object Clone()
 		{
-			return internalObject.Clone();
+			return new ClBrush((System.Drawing.Brush)internalObject.Clone());
 		}
 
 		public void Dispose()
@@ -37,7 +37,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 
 		public bool Equals(object obj)
 		{
-			return internalObject.Equals(obj);
+			ClBrush other = obj as ClBrush;
+			return internalObject.Equals(other != null ? other.NativeObject : obj);
 		}
 	}
 }
