@@ -13,7 +13,10 @@ namespace GUIEngine.WorkBench.ControlContainer
 			get{return internalObject;}
 		}
 
-		public ClColorMatrix(){}
+		public ClColorMatrix()
+		{
+			internalObject = new System.Drawing.Imaging.ColorMatrix();
+		}
 
 		public ClColorMatrix(float[][]ptsArray)
 		{
@@ -183,7 +186,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 		
 		public bool Equals(object obj)
 		{
-			return internalObject.Equals(obj);
+			ClColorMatrix other = obj as ClColorMatrix;
+			return internalObject.Equals(other != null ? other.NativeObject : obj);
 		}
 	}
 }
