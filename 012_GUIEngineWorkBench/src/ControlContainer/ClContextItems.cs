@@ -24,7 +24,7 @@ namespace GUIEngine.WorkBench.ControlContainer {
         public Object AddItem(String Name, Object Object)
         {
             Object lvRef = Search(Name);
-            if (lvRef == null) {
+            if (!this.ContainsKey(Name)) {
                 base.Add(Name, Object);
             }
             return lvRef;
