@@ -15,6 +15,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         public ClContextMenu()
         {
+            internalObject = new System.Windows.Forms.ContextMenu();
             this.InitEvents();
         }
 
