@@ -182,6 +182,14 @@ namespace GUIEngine.WorkBench.ControlContainer
             {
                 naturalIndex = internalObject.IndexOf(objToSend as System.Windows.Forms.Control);
             }
+            else if (objToSend is ClControlItem)
+            {
+                naturalIndex = internalObject.IndexOf((objToSend as ClControlItem).Control);
+            }
+            else
+            {
+                return;
+            }
 
             for (int i = 0; i < indexers.Count; i++)
             {
@@ -193,7 +201,7 @@ namespace GUIEngine.WorkBench.ControlContainer
                         Indexer toMove = Indexer.CloneIndexer(indexers[i]);
                         indexers.Remove(indexers[i]);
                         int baseInd = baseControls.IndexOf(objToSend as IBaseControl);
-                        indexers.Insert(baseControls.Count - 1 , toMove);
+                        indexers.Insert(indexers.Count, toMove);
                     }
                 }
                 else
@@ -225,7 +233,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         public ClControlCollection(ClControlItem cont)
         {
-            this.internalObject = new System.Windows.Forms.Control.ControlCollection(cont.Control);
+            this.internalObject = cont.Control.Controls;
 
             CollectionManager manager = null;
             hash.TryGetValue(internalObject.GetHashCode(), out manager);
@@ -245,12 +253,12 @@ namespace GUIEngine.WorkBench.ControlContainer
             if (parentControl is System.Windows.Forms.Control)
             {
                 System.Windows.Forms.Control vcl = parentControl as System.Windows.Forms.Control;
-                internalObject = new System.Windows.Forms.Control.ControlCollection(vcl);
+                internalObject = vcl.Controls;
             }
             else if (parentControl is ClControlItem)
             {
                 System.Windows.Forms.Control vcl = (parentControl as ClControlItem).Control;
-                internalObject = new System.Windows.Forms.Control.ControlCollection(vcl);
+                internalObject = vcl.Controls;
             }
           
             CollectionManager manager = null;
@@ -292,6 +300,21 @@ namespace GUIEngine.WorkBench.ControlContainer
                     {
                         ind.naturalIndexBaseControl--;
                     }
+                }
+            }
+        }
+
+        private void ShiftNativeIndexersLeft(int startIndex)
+        {
+            if (startIndex < 0)
+            {
+                return;
+            }
+            foreach (Indexer ind in indexers)
+            {
+                if (ind.naturalIndex > startIndex)
+                {
+                    ind.naturalIndex--;
                 }
             }
         }
@@ -400,6 +423,7 @@ namespace GUIEngine.WorkBench.ControlContainer
         {
             internalObject.Clear();
             baseControls.Clear();
+            indexers.Clear();
         }
 
         public bool Contains(object con)
@@ -453,7 +477,7 @@ namespace GUIEngine.WorkBench.ControlContainer
                 Indexer ind = GetIndexer(nIndex, false);
                 int index = indexers.IndexOf(ind);
                 indexers.Remove(ind);
-                ShiftIndexersLeft(index);
+                ShiftNativeIndexersLeft(nIndex);
             }
             else if (value is IBaseControl)
             {
@@ -466,6 +490,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
                 DocumentControl doc = ((value as IBaseControl).InnerControl)as DocumentControl;
 
+                int natIndex = internalObject.IndexOf((Control)doc.NativeObject);
                 internalObject.Remove((Control)doc.NativeObject);
                 indexers.Remove(ind);
                 
@@ -475,6 +500,7 @@ namespace GUIEngine.WorkBench.ControlContainer
                 {
                     ShiftIndexersLeft(nIndex);
                 }
+                ShiftNativeIndexersLeft(natIndex);
             }
             else
             {
@@ -483,7 +509,7 @@ namespace GUIEngine.WorkBench.ControlContainer
                 Indexer ind = GetIndexer(nIndex, false);
                 int index = indexers.IndexOf(ind);
                 indexers.Remove(ind);
-                ShiftIndexersLeft(index);
+                ShiftNativeIndexersLeft(nIndex);
             }
         }
 
@@ -492,11 +518,16 @@ namespace GUIEngine.WorkBench.ControlContainer
             Indexer ind = GetIndexer(index);
             if (ind.IsBaseControlCollecttion)
             {
-                baseControls.RemoveAt(ind.naturalIndex);
+                baseControls.RemoveAt(ind.naturalIndexBaseControl);
+                internalObject.RemoveAt(ind.naturalIndex);
+                indexers.Remove(ind);
+                ShiftIndexersLeft(ind.naturalIndexBaseControl);
+                ShiftNativeIndexersLeft(ind.naturalIndex);
             }
             else
             {
                 internalObject.RemoveAt(ind.naturalIndex);
+                ShiftNativeIndexersLeft(ind.naturalIndex);
             }
             indexers.Remove(ind);
         }
