@@ -778,7 +778,7 @@ namespace GUIEngine.WorkBench.ControlContainer
                     Content cn = this.dockingManager.Contents[j];
                     if (cn.Control != null)
                     {
-                        if (cn.UniqueName == Name)
+                        if (cn.UniqueName == item.Name)
                         {
                             if (ShowAutoHidden || (ShowAutoHidden == false && cn.IsAutoHidden == false))
                             {
@@ -909,7 +909,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 			ctlItem = new ClControlItemFactory().CreateItem(Name, itemControl.Text, Context, Type);
 
 			ClControlItem Ci = ctlItem as ClControlItem;
-			Ci.Control = (itemControl as ClControlItem).Control;
+			if (Ci != null && itemControl is ClControlItem)
+				Ci.Control = (itemControl as ClControlItem).Control;
 
 			if (ctlItem != null)
 			{
@@ -933,7 +934,7 @@ namespace GUIEngine.WorkBench.ControlContainer
                 }
             }
 
-            return this.controlArray.Count - 1;
+            return ctlItem != null ? this.controlArray.Count - 1 : -1;
         }
 
         /// <summary>
@@ -961,8 +962,9 @@ namespace GUIEngine.WorkBench.ControlContainer
 			if(IsVariableView)
 			{
 				ctlItem = new ClControlItemFactory().CreateItem(Name, itemControl.Text, Context, Type);
-				(ctlItem as ClControlItem).Control = (itemControl as ClControlItem).Control;
 				item = ctlItem as ClControlItem;
+				if (item != null && itemControl is ClControlItem)
+					item.Control = (itemControl as ClControlItem).Control;
 			}
 			else
 			{
@@ -988,7 +990,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 				}
 			}
 
-			return this.controlArray.Count - 1;
+			return ctlItem != null ? this.controlArray.Count - 1 : -1;
 		}
         
         /// <summary>
@@ -1156,7 +1158,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 				}
 			}
 			
-			return this.controlArray.Count - 1;
+			return Ci != null ? this.controlArray.Count - 1 : -1;
 		}
 
 		public void RemoveControl(string context, string name)
@@ -1763,7 +1765,17 @@ namespace GUIEngine.WorkBench.ControlContainer
 				try
 				{
 					if(item.Image != null)
-						c.Icon = Icon.FromHandle(((Bitmap)(item.Image.InternalObject)).GetHicon());
+					{
+						IntPtr hIcon = ((Bitmap)(item.Image.InternalObject)).GetHicon();
+						try
+						{
+							c.Icon = (Icon)Icon.FromHandle(hIcon).Clone();
+						}
+						finally
+						{
+							DestroyIcon(hIcon);
+						}
+					}
 					else
 						c.Icon = ((Form)dockingManager.InnerControl.TopLevelControl).Icon;
 				}
@@ -1783,6 +1795,9 @@ namespace GUIEngine.WorkBench.ControlContainer
 				item.CloseOnHide = false;
 			}
 		}
+		[System.Runtime.InteropServices.DllImport("user32.dll")]
+		private static extern bool DestroyIcon(IntPtr hIcon);
+
 		private void Control_Disposed(object sender, EventArgs e)
 		{
 			IEventElementParams eeParams = new EventElementParams();
