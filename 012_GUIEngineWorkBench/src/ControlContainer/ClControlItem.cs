@@ -100,7 +100,7 @@ namespace GUIEngine.WorkBench.ControlContainer {
             }
             set {
                 ClImage img = value as ClImage;
-                image = img.InternalObject as System.Drawing.Image;
+                image = img != null ? img.InternalObject as System.Drawing.Image : null;
             }
         }
 
