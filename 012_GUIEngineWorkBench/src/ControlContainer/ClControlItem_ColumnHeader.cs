@@ -1,7 +1,7 @@
 /*
  * Wraps a ColumnHeader taken from the collection's Add. TextAlign reads and writes that wrapped
- * header through EnumTranslation, while the explicit interface members for Text, Index and Width
- * use this object's own inherited properties.
+ * header through EnumTranslation, and the explicit interface members for Text, Index and Width
+ * likewise use that wrapped header.
  */
 using System;
 
@@ -31,25 +31,25 @@ namespace GUIEngine.WorkBench.ControlContainer{
 
 		string IControlItem_ColumnHeader.Text{
 			get{
-				return this.Text;
+				return this.internalHeader.Text;
 			}
 			set{
-				this.Text = value;
+				this.internalHeader.Text = value;
 			}
 		}
 
 		int IControlItem_ColumnHeader.Index{
 			get{
-				return this.Index;
+				return this.internalHeader.Index;
 			}
 		}
 
 		int IControlItem_ColumnHeader.Width{
 			get{
-				return this.Width;
+				return this.internalHeader.Width;
 			}
 			set{
-				this.Width = value;
+				this.internalHeader.Width = value;
 			}
 		}
 		#endregion
