@@ -115,6 +115,7 @@ namespace GUIEngine.WorkBench.ControlContainer
             catch ( System.Exception e )
             {
                 MessageBox.Show(e.ToString());
+                throw;
             }
             return null;
         }
