@@ -37,7 +37,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         public GridItemType GridItemType { get { return EnumGridItemType.I2W_PropertyTabScope(internalObject.GridItemType); } }
 
-        public IControlItem_GridItem Parent { get { return new ClControlItem_GridItem(internalObject.Parent); } }
+        public IControlItem_GridItem Parent { get { return internalObject.Parent == null ? null : new ClControlItem_GridItem(internalObject.Parent); } }
 
         public PropertyDescriptor PropertyDescriptor { get { return internalObject.PropertyDescriptor; } }
 
@@ -82,6 +82,6 @@ namespace GUIEngine.WorkBench.ControlContainer
         /// </summary>
         /// <returns>An System.Collections.IEnumerator that can iterate through the
         /// grid entries contained in this collection.</returns>
-        public System.Collections.IEnumerator GetEnumerator() { return internalObject.GetEnumerator(); }
+        public System.Collections.IEnumerator GetEnumerator() { foreach (GridItem item in internalObject) yield return new ClControlItem_GridItem(item); }
     }
 }
