@@ -78,12 +78,15 @@ namespace GUIEngine.WorkBench.ControlContainer
                 this.dragEnabled = value;
                 if (this.dragEnabled)
                 {
+                    this.GroupBar.ItemMouseDown -= new ItemMouseEventHandler(Item_MouseDown);
                     this.GroupBar.ItemMouseDown -= new ItemMouseEventHandler(gv_MouseDown);
                     this.GroupBar.ItemMouseDown += new ItemMouseEventHandler(gv_MouseDown);
                 }
                 else
                 {
                     this.GroupBar.ItemMouseDown -= new ItemMouseEventHandler(gv_MouseDown);
+                    this.GroupBar.ItemMouseDown -= new ItemMouseEventHandler(Item_MouseDown);
+                    this.GroupBar.ItemMouseDown += new ItemMouseEventHandler(Item_MouseDown);
                 }
             }
         }
@@ -365,7 +368,7 @@ namespace GUIEngine.WorkBench.ControlContainer
         {
             for (int i = 0; this.GroupBar[i] != null; i++)
             {
-                if (this.GroupBar[i].Object.ToString() == GroupId.ToString())
+                if (Convert.ToString(this.GroupBar[i].Object) == GroupId.ToString())
                 {
                     this.GroupBar[i].Selected = true;
                     this.GroupBar[i].SelectedItemIndex = 0;
@@ -383,12 +386,12 @@ namespace GUIEngine.WorkBench.ControlContainer
             int i = 0, j = 0;
             for (; this.GroupBar[i] != null; i++)
             {
-                if (this.GroupBar[i].Object.ToString() == GroupId.ToString())
+                if (Convert.ToString(this.GroupBar[i].Object) == GroupId.ToString())
                 {
                     this.GroupBar[i].Selected = true;
                     for (j = 0; this.GroupBar[i].Items[j] != null; j++)
                     { 
-                        if (this.GroupBar[i].Items[j].Object.ToString() == ItemID.ToString())
+                        if (Convert.ToString(this.GroupBar[i].Items[j].Object) == ItemID.ToString())
                         {
                             this.GroupBar[i].SelectedItemIndex = j;
                             return;
@@ -408,12 +411,12 @@ namespace GUIEngine.WorkBench.ControlContainer
             int i = 0, j = 0;
             for (; this.GroupBar[i] != null; i++)
             {
-                if (this.GroupBar[i].Object.ToString() == GroupId.ToString())
+                if (Convert.ToString(this.GroupBar[i].Object) == GroupId.ToString())
                 {
                     this.GroupBar[i].Selected = true;
                     for (j = 0; this.GroupBar[i].Items[j] != null; j++)
                     {
-                        if (this.GroupBar[i].Items[j].Object.ToString() == ItemID.ToString())
+                        if (Convert.ToString(this.GroupBar[i].Items[j].Object) == ItemID.ToString())
                         {
                             this.GroupBar[i].Items[j].Enabled = State;
                             return;
@@ -434,12 +437,12 @@ namespace GUIEngine.WorkBench.ControlContainer
             int i = 0, j = 0;
             for (; this.GroupBar[i] != null; i++)
             {
-                if (this.GroupBar[i].Object.ToString() == GroupId.ToString())
+                if (Convert.ToString(this.GroupBar[i].Object) == GroupId.ToString())
                 {
                     this.GroupBar[i].Selected = true;
                     for (j = 0; this.GroupBar[i].Items[j] != null; j++)
                     {
-                        if (this.GroupBar[i].Items[j].Object.ToString() == ItemID.ToString())
+                        if (Convert.ToString(this.GroupBar[i].Items[j].Object) == ItemID.ToString())
                         { return this.GroupBar[i].Items[j].Enabled; }
                     }
                 }
