@@ -10,6 +10,9 @@ namespace GUIEngine.WorkBench.ControlContainer
 		private System.Windows.Forms.ImageList imgControl;
 		private BiDirectionalHashtable imgKey;
 
+		[System.Runtime.InteropServices.DllImport("user32.dll")]
+		private static extern bool DestroyIcon(System.IntPtr hIcon);
+
 		public ClControlItem_ImageList() : this(null, null, null, -1)
 		{
 		}
@@ -31,6 +34,7 @@ namespace GUIEngine.WorkBench.ControlContainer
         public ClControlItem_ImageList(ImageList imageList)
         {
             this.imgControl = imageList;
+            KeyList = new BiDirectionalHashtable();
         }
 
         internal System.Windows.Forms.ImageList NativeObject
@@ -66,7 +70,14 @@ namespace GUIEngine.WorkBench.ControlContainer
 				if(KeyList.ContainsKey(Key)) return;
 				if (System.IO.File.Exists(Filename)==true) 
 				{
-					ImageList.Images.Add(new System.Drawing.Bitmap(Filename));
+					try
+					{
+						ImageList.Images.Add(new System.Drawing.Bitmap(Filename));
+					}
+					catch (System.ArgumentException)
+					{
+						ImageList.Images.Add(ErrorImage(75, 75));
+					}
 				}
 				else ImageList.Images.Add(ErrorImage(75, 75));
 				KeyList.AddItem(Key, ImageList.Images.Count-1);
@@ -121,18 +132,26 @@ namespace GUIEngine.WorkBench.ControlContainer
 				if(exists && !Force) return;
 				if(System.IO.File.Exists(Filename))
 				{
+					try
+					{
 					if(System.IO.Path.GetExtension(Filename).ToLowerInvariant() == ".ico") 
 					{
 						ImageList.Images.Add(new System.Drawing.Icon(Filename));
 					}
 					else
 					{
-						Bitmap bmp = new Bitmap(Filename);
+						using(Bitmap bmp = new Bitmap(Filename))
 						if(bmp!=null)
 						{
 							System.IntPtr ptr = bmp.GetHicon();
-							ImageList.Images.Add(Icon.FromHandle(ptr));
+							try { ImageList.Images.Add(Icon.FromHandle(ptr)); }
+							finally { try { DestroyIcon(ptr); } catch (System.TypeLoadException) { } }
 						}
+					}
+					}
+					catch (System.ArgumentException)
+					{
+						ImageList.Images.Add(SystemIcons.Exclamation);
 					}
 				}
 				else 
