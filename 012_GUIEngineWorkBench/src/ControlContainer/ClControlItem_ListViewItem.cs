@@ -44,14 +44,15 @@ namespace GUIEngine.WorkBench.ControlContainer
 		}
 
 		/// <summary>
-		/// Copies text and Tag, appends each of li's sub-items to the new item, and fixes the hash
-		/// code to li's.
+		/// Copies text and Tag, appends a copy of each of li's sub-items after the first to the new
+		/// item, and fixes the hash code to li's.
 		/// </summary>
 		public static ClControlItem_ListViewItem ClControlItem_ListViewItemFromListViewItem(ListViewItem li){
 			ClControlItem_ListViewItem ret = new ClControlItem_ListViewItem(li.Text);
 			ret.Tag = li.Tag;
-			foreach(ListViewItem.ListViewSubItem subItemI in li.SubItems){
-				ret.SubItems.Add(subItemI);
+			for(int i = 1; i < li.SubItems.Count; i++){
+				ListViewItem.ListViewSubItem subItemI = li.SubItems[i];
+				ret.SubItems.Add(new ListViewItem.ListViewSubItem(ret, subItemI.Text, subItemI.ForeColor, subItemI.BackColor, subItemI.Font));
 			}
 			ret.customHashing = true;
 			ret.hashCode = li.GetHashCode();
