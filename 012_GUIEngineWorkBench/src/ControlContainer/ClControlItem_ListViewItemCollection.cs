@@ -50,7 +50,8 @@ namespace GUIEngine.WorkBench.ControlContainer{
 		public new int Add(object obj){
 			if (obj is IControlItem_ListViewItem){
 				IControlItem_ListViewItem lvit = this.Add(obj as IControlItem_ListViewItem);
-				return lvit.Index;
+				if (lvit != null)
+					return lvit.Index;
 			}
 			return -1;
 		}
