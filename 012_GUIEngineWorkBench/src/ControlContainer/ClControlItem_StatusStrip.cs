@@ -290,6 +290,7 @@ namespace GUIEngine.WorkBench.ControlContainer {
                     {
                         if (strCol != null && strCol.Length > 0)
                         {
+                            colStrings = _objTextBox.AutoCompleteCustomSource;
                             if (colStrings == null)
                             {
                                 colStrings = new System.Windows.Forms.AutoCompleteStringCollection();
@@ -317,6 +318,7 @@ namespace GUIEngine.WorkBench.ControlContainer {
                     {
                         if (!String.IsNullOrEmpty(str))
                         {
+                            colStrings = _objTextBox.AutoCompleteCustomSource;
                             if (colStrings == null)
                             {
                                 colStrings = new System.Windows.Forms.AutoCompleteStringCollection();
@@ -510,9 +512,9 @@ namespace GUIEngine.WorkBench.ControlContainer {
             else
             {
                 pb.Style = ProgressBarStyle.Blocks;
-                pb.Value = Value;
                 pb.Minimum = Minimum;
                 pb.Maximum = Maximum;
+                pb.Value = Value;
                 pb.Step = Step;
             }
 
