@@ -31,11 +31,21 @@ namespace GUIEngine.WorkBench.ControlContainer{
 		}
 		public ClControlItem_TreeNode(string text): base(text){
 		}
-		public ClControlItem_TreeNode(string text, IControlItem_TreeNode[] childs): base(text, (childs as System.Windows.Forms.TreeNode[])){
+		public ClControlItem_TreeNode(string text, IControlItem_TreeNode[] childs): base(text, ToTreeNodes(childs)){
 		}
 		public ClControlItem_TreeNode(string text, int imgIndex, int selImgIndex): base(text, imgIndex, selImgIndex){
 		}
-		public ClControlItem_TreeNode(string text, int imgIndex, int selImgIndex, IControlItem_TreeNode[] childs): base(text, imgIndex, selImgIndex, (childs as System.Windows.Forms.TreeNode[])){
+		public ClControlItem_TreeNode(string text, int imgIndex, int selImgIndex, IControlItem_TreeNode[] childs): base(text, imgIndex, selImgIndex, ToTreeNodes(childs)){
+		}
+		private static System.Windows.Forms.TreeNode[] ToTreeNodes(IControlItem_TreeNode[] childs){
+			if (childs == null){
+				return null;
+			}
+			System.Windows.Forms.TreeNode[] nodes = new System.Windows.Forms.TreeNode[childs.Length];
+			for (int i = 0; i < childs.Length; i++){
+				nodes[i] = childs[i] as System.Windows.Forms.TreeNode;
+			}
+			return nodes;
 		}
 		#endregion
 		#region Properties
