@@ -497,7 +497,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 		{
 			get
 			{
-				return (IControlItem_TreeNode)InternalTree.TopNode;
+				return InternalTree.Nodes.Count > 0 ? (IControlItem_TreeNode)InternalTree.Nodes[0] : null;
 			}
 		}
 		private void InternalTree_LostFocus(object sender, EventArgs e)
