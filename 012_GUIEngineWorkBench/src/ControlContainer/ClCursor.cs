@@ -181,7 +181,8 @@ namespace GUIEngine.WorkBench.ControlContainer {
 		/// <returns>true if this cursor is equal to the specified object</returns>
 		public override bool Equals(object obj)
 		{
-			return internalObject.Equals(obj);
+			ClCursor other = obj as ClCursor;
+			return internalObject.Equals(other != null ? other.NativeObject : obj);
 		}
 	}
 }
