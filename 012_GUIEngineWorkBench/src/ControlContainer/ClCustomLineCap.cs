@@ -55,7 +55,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
 		public  object Clone()
 		{
-			return internalObject.Clone();
+			return new ClCustomLineCap((System.Drawing.Drawing2D.CustomLineCap)internalObject.Clone());
 		}
 
 		public  void SetStrokeCaps(LineCap startCap, LineCap endCap)
@@ -75,7 +75,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 
 		public  bool Equals(object obj)
 		{
-			return internalObject.Equals(obj);
+			ClCustomLineCap other = obj as ClCustomLineCap;
+			return internalObject.Equals(other != null ? other.NativeObject : obj);
 		}
 		#endregion
 	}
