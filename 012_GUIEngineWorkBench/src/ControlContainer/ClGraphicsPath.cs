@@ -48,7 +48,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 		}
 		public object Clone()
 		{
-			return internalObject.Clone();
+			return new ClGraphicsPath((System.Drawing.Drawing2D.GraphicsPath)internalObject.Clone());
 		}
 		public  void Dispose()
 		{
@@ -590,7 +590,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 		}
 		public  bool Equals(object obj)
 		{
-			return internalObject.Equals(obj);
+			return (obj is ClGraphicsPath) ? internalObject.Equals(((ClGraphicsPath)obj).NativeObject) : internalObject.Equals(obj);
 		}
 	}
 }
