@@ -19,7 +19,8 @@ namespace GUIEngine.WorkBench.ControlContainer {
     
         public bool Equals(object obj)
         {
-            return internalObject.Equals(obj);
+            ClGraphicsState other = obj as ClGraphicsState;
+            return object.Equals(internalObject, other != null ? (object)other.internalObject : obj);
         }
     }
 }
