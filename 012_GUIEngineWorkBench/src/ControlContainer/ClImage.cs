@@ -190,7 +190,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 		}		
 		public object Clone()
 		{
-			return(internalObject.Clone());			
+			return(new ClImage((Image)internalObject.Clone()));			
 		}
 		public void Dispose()
 		{
@@ -241,7 +241,9 @@ namespace GUIEngine.WorkBench.ControlContainer
 		public IRectangleF GetBounds(ref GraphicsUnit pageUnit)
 		{
 			System.Drawing.GraphicsUnit pUnit=EnumGraphicsUnit.W2I_GraphicsUnit(pageUnit);
-			return(new ClRectangleF(internalObject.GetBounds(ref pUnit)));
+			RectangleF bounds=internalObject.GetBounds(ref pUnit);
+			pageUnit=EnumGraphicsUnit.I2W_GraphicsUnit(pUnit);
+			return(new ClRectangleF(bounds));
 		}
  		public int GetFrameCount(IFrameDimension dimension)
 		{
@@ -296,7 +298,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 		}
 		public bool Equals(object obj)
 		{
-			return(internalObject.Equals(obj));
+			ClImage other=obj as ClImage;
+			return(internalObject.Equals(other!=null ? other.NativeObject : obj));
 		}
 		#endregion
 	}
@@ -359,7 +362,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 		}
 		public object Clone() 
 		{
-			return internalObject.Clone();
+			return new ClIcon((Icon)internalObject.Clone());
 		}
 		public void Dispose()
 		{
