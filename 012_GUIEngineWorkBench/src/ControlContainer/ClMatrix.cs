@@ -121,6 +121,10 @@ namespace GUIEngine.WorkBench.ControlContainer
                 nativePtfs[i] = clPt.NativeObject;
             }
             this.internalObject.TransformPoints(nativePtfs);
+            for (int i = 0; i < pts.Length; i++)
+            {
+                pts[i] = new ClPointF(nativePtfs[i]);
+            }
         }
         public void TransformPoints(IPoint[] pts)
         {
@@ -131,6 +135,10 @@ namespace GUIEngine.WorkBench.ControlContainer
                 nativePts[i] = clPt.NativeObject;
             }
             this.internalObject.TransformPoints(nativePts);
+            for (int i = 0; i < pts.Length; i++)
+            {
+                pts[i] = new ClPoint(nativePts[i]);
+            }
         }
         public void TransformVectors(IPointF[] pts)
         {
@@ -141,6 +149,10 @@ namespace GUIEngine.WorkBench.ControlContainer
                 nativePtfs[i] = clPt.NativeObject;
             }
             this.internalObject.TransformVectors(nativePtfs);
+            for (int i = 0; i < pts.Length; i++)
+            {
+                pts[i] = new ClPointF(nativePtfs[i]);
+            }
         }
         public void VectorTransformPoints(IPoint[] pts)
         {
@@ -151,6 +163,10 @@ namespace GUIEngine.WorkBench.ControlContainer
                 nativePts[i] = clPt.NativeObject;
             }
             this.internalObject.VectorTransformPoints(nativePts);
+            for (int i = 0; i < pts.Length; i++)
+            {
+                pts[i] = new ClPoint(nativePts[i]);
+            }
         }
         public void TransformVectors(IPoint[] pts)
         {
@@ -161,10 +177,15 @@ namespace GUIEngine.WorkBench.ControlContainer
                 nativePts[i] = clPt.NativeObject;
             }
             this.internalObject.TransformVectors(nativePts);
+            for (int i = 0; i < pts.Length; i++)
+            {
+                pts[i] = new ClPoint(nativePts[i]);
+            }
         }
         public bool Equals(object obj)
         {
-            return internalObject.Equals(obj);
+            ClMatrix other = obj as ClMatrix;
+            return internalObject.Equals(other != null ? other.NativeObject : obj);
         }
 
         #endregion
