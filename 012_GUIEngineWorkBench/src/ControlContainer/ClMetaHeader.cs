@@ -18,7 +18,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 		/// <summary>
 		/// constructors for ClMetaHeader
 		/// </summary>
-		public ClMetaHeader() { }
+		public ClMetaHeader() { internalObject = new System.Drawing.Imaging.MetaHeader(); }
 	
 		/// <summary>
 		/// constructors for ClMetaHeader
@@ -155,7 +155,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 		/// <returns>true: The specified Object is equal to the current Object. false: The specified Object is not equal to the current Object.</returns>
 		public bool Equals(object obj)
 		{
-			return internalObject.Equals(obj);
+			ClMetaHeader other = obj as ClMetaHeader;
+			return internalObject.Equals(other != null ? other.internalObject : obj);
 		}
 	
 		/// <summary>
