@@ -90,7 +90,8 @@ namespace GUIEngine.WorkBench.ControlContainer {
 		}
 
 		public bool Equals(object obj) {
-			return internalObject.Equals(obj);
+			ClMetafileHeader other = obj as ClMetafileHeader;
+			return internalObject.Equals(other != null ? other.internalObject : obj);
 		}
 
 
