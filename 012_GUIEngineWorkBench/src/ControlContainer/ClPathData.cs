@@ -16,6 +16,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
 		public ClPathData()		
 		{
+			internalObject=new PathData();
 		}
 
 		public ClPathData(PathData obj)
@@ -61,7 +62,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 
 		public bool Equals(object obj)
 		{
-			return(internalObject.Equals(obj));
+			ClPathData other=obj as ClPathData;
+			return(internalObject.Equals(other!=null ? other.NativeObject : obj));
 		}
 		#endregion
 	}
