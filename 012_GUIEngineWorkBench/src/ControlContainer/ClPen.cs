@@ -215,7 +215,7 @@ namespace GUIEngine.WorkBench.ControlContainer
         }
         public object Clone()
         {
-            return internalObject.Clone();
+            return new ClPen((System.Drawing.Pen)internalObject.Clone());
         }
         public void Dispose()
         {
@@ -265,7 +265,8 @@ namespace GUIEngine.WorkBench.ControlContainer
         }
         public bool Equals(object obj)
         {
-            return internalObject.Equals(obj);
+            ClPen other = obj as ClPen;
+            return internalObject.Equals(other != null ? other.NativeObject : obj);
         }
     }
 }
