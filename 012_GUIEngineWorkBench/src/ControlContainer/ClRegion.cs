@@ -284,7 +284,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 		}
 		public override bool Equals(object obj)
 		{
-			return(internalObject.Equals(obj));
+			ClRegion clRgn=obj as ClRegion;
+			return(internalObject.Equals(clRgn!=null?(object)clRgn.NativeObject:obj));
 		}
 		public override int GetHashCode()
 		{
