@@ -33,7 +33,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
 		public object Clone()
 		{
-			return internalObject.Clone();
+			return new ClSolidBrush((System.Drawing.SolidBrush)internalObject.Clone());
 		}
 
 		public void Dispose()
@@ -41,7 +41,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 
 		public bool Equals(object obj)
 		{
-			return internalObject.Equals(obj);
+			ClSolidBrush other = obj as ClSolidBrush;
+			return internalObject.Equals(other != null ? other.NativeObject : obj);
 		}
 	}
 }
