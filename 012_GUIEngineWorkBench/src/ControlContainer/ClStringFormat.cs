@@ -56,7 +56,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 		}
 		public object Clone()
 		{
-			return (object)internalObject.Clone();
+			return (object)(new ClStringFormat((StringFormat)internalObject.Clone()));
 		}
 		public int DigitSubstitutionLanguage
 		{
@@ -96,7 +96,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 		#endregion static program Members
 		public bool Equals(object obj)
 		{
-			return internalObject.Equals(obj);
+			ClStringFormat other = obj as ClStringFormat;
+			return internalObject.Equals(other != null ? other.internalObject : obj);
 		}
 	}
 }
