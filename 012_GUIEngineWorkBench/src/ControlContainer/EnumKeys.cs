@@ -435,6 +435,9 @@ namespace GUIEngine.WorkBench.ControlContainer
 				case System.Windows.Forms.Keys.Pause : 
 					o = (Keys)19;
 					break ;
+				case System.Windows.Forms.Keys.Escape : 
+					o = (Keys)27;
+					break ;
 				case System.Windows.Forms.Keys.Space : 
 					o = (Keys)20;
 					break ;
@@ -734,6 +737,9 @@ namespace GUIEngine.WorkBench.ControlContainer
 					break ;
 				case System.Windows.Forms.Keys.LMenu : 
 					o = (Keys)164;
+					break ;
+				case System.Windows.Forms.Keys.RMenu : 
+					o = (Keys)165;
 					break ;
 				case System.Windows.Forms.Keys.Modifiers : 
 					o = (Keys)(-65536);
