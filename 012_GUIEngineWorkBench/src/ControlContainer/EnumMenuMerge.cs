@@ -264,6 +264,9 @@ namespace GUIEngine.WorkBench.ControlContainer
         case GUIEngine.WorkBench.ControlContainer.Border3DSide.All:
           c = global::System.Windows.Forms.Border3DSide.All;
           break;
+        default: // campo agregado para completar conversión de tipo
+         c = (int)enumObj;
+         break;
       }
       return (global::System.Windows.Forms.Border3DSide) c;
     }
@@ -321,6 +324,9 @@ namespace GUIEngine.WorkBench.ControlContainer
         case GUIEngine.WorkBench.ControlContainer.ButtonState.All:
           c = global::System.Windows.Forms.ButtonState.All;
           break;
+        default: // campo agregado para completar conversión de tipo
+         c = (int)enumObj;
+         break;
       }
       return (global::System.Windows.Forms.ButtonState) c;
     }
