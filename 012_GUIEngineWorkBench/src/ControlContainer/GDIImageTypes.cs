@@ -77,6 +77,12 @@ namespace GUIEngine.WorkBench.ControlContainer
 					enImageCodecFlags = ImageCodecFlags.User;
 					break;
 				default:
+					ImageCodecFlags enCombined = 0;
+					foreach (System.Drawing.Imaging.ImageCodecFlags enFlag in System.Enum.GetValues(typeof(System.Drawing.Imaging.ImageCodecFlags)))
+						if ((enumObj & enFlag) != 0)
+							enCombined |= I2W_ImageCodecFlags(enFlag);
+					if (enCombined != 0)
+						enImageCodecFlags = enCombined;
 					break;
 			}
 			
