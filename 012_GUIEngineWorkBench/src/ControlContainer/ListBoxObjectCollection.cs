@@ -24,7 +24,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 		public ListBoxObjectCollection(IListBox listOwner)
 		{
 			ClListBox cListOwner = listOwner as ClListBox;
-			internalObject = new ListBox.ObjectCollection(cListOwner.NativeObject);
+			internalObject = cListOwner.NativeObject.Items;
 		}
 
 		public object this[int index]
