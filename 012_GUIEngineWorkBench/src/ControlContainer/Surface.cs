@@ -73,6 +73,7 @@ namespace GUIEngine.WorkBench.ControlContainer
                 System.Drawing.Graphics g=System.Drawing.Graphics.FromImage(bmp);
                 g.Clear(System.Drawing.Color.White);
                 g.DrawImage(pic.NativeObject,new System.Drawing.Rectangle(0,0,bmp.Width,bmp.Height),0,0,pic.Width,pic.Height,System.Drawing.GraphicsUnit.Pixel);
+                g.Dispose();
                 if(pic.NativeObject!=null)
                     this.internalObject = System.Drawing.Graphics.FromImage(bmp);
                 return;
@@ -555,12 +556,16 @@ namespace GUIEngine.WorkBench.ControlContainer
         {
             System.Drawing.PointF [] ps = IPointF.ToNativeArray(pts);
             this.internalObject.TransformPoints(EnumCoordinateSpace.W2I_CoordinateSpace(destSpace),EnumCoordinateSpace.W2I_CoordinateSpace(srcSpace),ps);
+            for( int i = 0 ; i < ps.Length ; i ++ )
+                pts[i] = new ClPointF(ps[i]);
         }
 
         public void TransformPoints(CoordinateSpace destSpace, CoordinateSpace srcSpace, IPoint[] pts)
         {
             System.Drawing.Point [] ps = ClPoint . ToNativeArray(pts);
             this.internalObject.TransformPoints(EnumCoordinateSpace.W2I_CoordinateSpace(destSpace),EnumCoordinateSpace.W2I_CoordinateSpace(srcSpace),ps);
+            for( int i = 0 ; i < ps.Length ; i ++ )
+                pts[i] = new ClPoint(ps[i]);
         }
 
         public void DrawLine(IPen pen, float x1, float y1, float x2, float y2)
