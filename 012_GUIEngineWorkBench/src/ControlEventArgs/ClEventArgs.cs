@@ -755,6 +755,10 @@ namespace GUIEngine.WorkBench.ControlEventArgs
 			set
 			{
 				effect = value;
+				if( gx!=null )
+				{
+					((DragEventArgs)gx).Effect = DragDropEffectsConverter.Forms( value );
+				}
 			}
 		}
 		
@@ -1042,6 +1046,10 @@ namespace GUIEngine.WorkBench.ControlEventArgs
 			set
 			{
 				cancelEdit = value;
+				if( gx!=null )
+				{
+					((NodeLabelEditEventArgs)gx).CancelEdit = value;
+				}
 			}
 		}
 	}
@@ -1111,6 +1119,10 @@ namespace GUIEngine.WorkBench.ControlEventArgs
 			set
 			{
 				cancelEdit = value;
+				if( gx!=null )
+				{
+					((LabelEditEventArgs)gx).CancelEdit = value;
+				}
 			}
 		}
 		
