@@ -10,7 +10,7 @@ namespace GUIEngine.WorkBench.DocumentContainer {
 
 		public object AddItem(string Name, object Object) {
 			object item = Search(Name);
-			if (item == null) {
+			if (!ContainsKey(Name)) {
 				Add(Name, Object);
 				item = Search(Name);
 			}
