@@ -859,12 +859,12 @@ namespace GUIEngine.WorkBench.DocumentContainer
 					TabGroupLeaf tgl = tabbedMDIManager.FirstLeaf();
 					while (tgl != null)
 					{
-						foreach (Control ctl in tgl.TabPages)
+						foreach (TabPage ctl in tgl.TabPages)
 						{
 							Panel piPanel = null;
-							if (ctl is Form)
+							if (ctl.Controls.Count > 0 && ctl.Controls[0] is Panel)
 							{
-								piPanel = (ctl as Panel);
+								piPanel = (ctl.Controls[0] as Panel);
 								bool bfound = false;
 								if (item.Document.InnerForm is IPanel)
 								{
@@ -876,10 +876,10 @@ namespace GUIEngine.WorkBench.DocumentContainer
 								}
 								if (bfound)
 								{
-									if (tgl.TabPages[piPanel.Text].Title != item.Text)
-										tgl.TabPages[piPanel.Text].Title = item.Text;
-									if (tgl.TabPages[piPanel.Text].Visible != item.Visible)
-										tgl.TabPages[piPanel.Text].Visible = item.Visible;
+									if (ctl.Title != item.Text)
+										ctl.Title = item.Text;
+									if (ctl.Visible != item.Visible)
+										ctl.Visible = item.Visible;
 								}
 							}
 						}
@@ -996,7 +996,7 @@ namespace GUIEngine.WorkBench.DocumentContainer
 								icontrol = item.Document.InnerForm as Control;
 							}
 
-							if (icontrol != null && !icontrol.IsDisposed)
+							if (icontrol is Panel && !icontrol.IsDisposed)
 							{
 								page.Controls.Clear();
 								page.Controls.Add(icontrol);
@@ -1134,8 +1134,20 @@ namespace GUIEngine.WorkBench.DocumentContainer
 			IImage img = cimList.GetImageFromKey(context);
 			if (img == null) return null;
 			IntPtr icoptr = img.Bitmap.GetHicon();
-			return Icon.FromHandle(icoptr);
+			try
+			{
+				using (Icon tmp = Icon.FromHandle(icoptr))
+					return (Icon)tmp.Clone();
+			}
+			finally
+			{
+				try { DestroyIcon(icoptr); }
+				catch (TypeLoadException) { } // Mono has no DestroyIcon
+			}
 		}
+
+		[System.Runtime.InteropServices.DllImport("user32.dll")]
+		private static extern bool DestroyIcon(IntPtr hIcon);
 
 		private Panel DocumentControl(Object pluginDocument)
 		{
@@ -1159,7 +1171,7 @@ namespace GUIEngine.WorkBench.DocumentContainer
 				p.Dock = DockStyle.Fill;
 				p.BackColor = (pluginDocument as Form).BackColor;
 
-				foreach (Control ctrl in (pluginDocument as Form).Controls)
+				foreach (Control ctrl in new ArrayList((pluginDocument as Form).Controls))
 				{
 					p.Controls.Add(ctrl);
 				}
