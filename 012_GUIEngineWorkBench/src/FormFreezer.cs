@@ -72,7 +72,10 @@ namespace GUIEngine.WorkBench {
                 if(form != null)
                     form.Controls.Remove(pictureBox);
                 pictureBox.Paint -= new PaintEventHandler(pictureBox_Paint);
+                var image = pictureBox.Image;
                 pictureBox.Dispose();
+                if(image != null)
+                    image.Dispose();
                 pictureBox = null;
             }
             emergencyUnlock.Enabled = false;
