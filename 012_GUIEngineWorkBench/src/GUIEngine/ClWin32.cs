@@ -170,7 +170,7 @@ namespace GUIEngine
 
         public object Clone()
         {
-            return internalObject.Clone();
+            return new ClMetafile((System.Drawing.Imaging.Metafile)internalObject.Clone());
         }
 
         public void Dispose()
@@ -238,7 +238,9 @@ namespace GUIEngine
         {
             System.Drawing.GraphicsUnit x = EnumGraphicsUnit.W2I_GraphicsUnit(pageUnit);
 
-            return new ClRectangleF(internalObject.GetBounds(ref x));
+            IRectangleF bounds = new ClRectangleF(internalObject.GetBounds(ref x));
+            pageUnit = EnumGraphicsUnit.I2W_GraphicsUnit(x);
+            return bounds;
         }
 
 
@@ -280,7 +282,8 @@ namespace GUIEngine
 
         public bool Equals(object obj)
         {
-            return internalObject.Equals(obj);
+            ClMetafile other = obj as ClMetafile;
+            return internalObject.Equals(other != null ? other.NativeObject : obj);
         }
     }
 
@@ -450,7 +453,8 @@ namespace GUIEngine
         {
             get
             {
-                return new ClMenu(internalObject.Parent);
+                System.Windows.Forms.Menu parent = internalObject.Parent;
+                return parent == null ? null : new ClMenu(parent);
             }
         }
         public bool RadioCheck
@@ -519,7 +523,7 @@ namespace GUIEngine
         }
         public IMenuItem MdiListItem
         {
-            get { return new ClMenuItem(internalObject.MdiListItem); }
+            get { return internalObject.MdiListItem == null ? null : new ClMenuItem(internalObject.MdiListItem); }
         }
         public string Name
         {
@@ -580,7 +584,8 @@ namespace GUIEngine
         }
         public IMenuItem FindMenuItem(int type, IntPtr value)
         {
-            return new ClMenuItem(internalObject.FindMenuItem(type, value));
+            System.Windows.Forms.MenuItem item = internalObject.FindMenuItem(type, value);
+            return item == null ? null : new ClMenuItem(item);
         }
         public IContextMenu GetContextMenu()
         {
@@ -686,7 +691,7 @@ namespace GUIEngine
         }
         public IMenuItem MdiListItem
         {
-            get { return new ClMenuItem(internalObject.MdiListItem); }
+            get { return internalObject.MdiListItem == null ? null : new ClMenuItem(internalObject.MdiListItem); }
         }
         public string Name
         {
@@ -722,7 +727,8 @@ namespace GUIEngine
         }
         public IMenuItem FindMenuItem(int type, IntPtr value)
         {
-            return new ClMenuItem(internalObject.FindMenuItem(type, value));
+            System.Windows.Forms.MenuItem item = internalObject.FindMenuItem(type, value);
+            return item == null ? null : new ClMenuItem(item);
         }
         public IContextMenu GetContextMenu()
         {
@@ -758,7 +764,8 @@ namespace GUIEngine
 
         private void InitEvents()
         {
-            internalObject.Disposed += new EventHandler(WE_Disposed);
+            if (internalObject != null)
+                internalObject.Disposed += new EventHandler(WE_Disposed);
         }
 
     }
