@@ -86,6 +86,9 @@ namespace GUIEngine {
                         }
                     }
                 }
+                if(eventbind) {
+                    break;
+                }
             }
 
             controlType = null;
