@@ -63,7 +63,7 @@ namespace GUIEngine.WorkBench.MenuContainer
         public Object AddItem(String Name, Object Object)
         {
             Object o = Search(Name);
-            if (o == null)
+            if (o == null && !ContainsKey(Name))
             {
                 if (Object is ToolStripMenuItem)
                 {
@@ -139,6 +139,9 @@ namespace GUIEngine.WorkBench.MenuContainer
                             retValue = ((ClMenuItem_ToolBar)mnuItem).Contexts();
                             break;
                     }
+                    if (retValue != null)
+                        foreach (string ctx in retValue)
+                            if (!deletedCtx.Contains(ctx)) deletedCtx.Add(ctx);
                 }
             }
             if (retValue != null)
@@ -269,8 +272,8 @@ namespace GUIEngine.WorkBench.MenuContainer
                     }
                     if (o[item] is ClMenuItem_MenuBar)
                     {
-                        ((ClMenuItem_MenuBar)o[item]).Visible = false;
-                        ((ClMenuItem_MenuBar)o[item]).ShowMenu = false;
+                        ((ClMenuItem_MenuBar)o[item]).Visible = true;
+                        ((ClMenuItem_MenuBar)o[item]).ShowMenu = true;
                     }
                 }
             }
@@ -577,12 +580,13 @@ namespace GUIEngine.WorkBench.MenuContainer
             //mapping of toolstrip order by coordinate
             //key = value calculate as Y*100000+(10000-X) 
             SortedDictionary<int, ToolStrip> toolStripOrder = new SortedDictionary<int, ToolStrip>();
+            Stream s = null;
             
             // Creating file saving in Xml into 
             // the configuration folder. 
             try
             {
-                Stream s = new FileStream(filename, FileMode.Create, FileAccess.ReadWrite);
+                s = new FileStream(filename, FileMode.Create, FileAccess.ReadWrite);
                 StreamWriter w = new StreamWriter(s);
                 
                 w.WriteLine("<?xml version=\"1.0\" encoding=\"utf-8\" ?>");
@@ -631,6 +635,7 @@ namespace GUIEngine.WorkBench.MenuContainer
             }
             catch (Exception e)
             {
+                if (s != null) s.Close();
             }
         }
         #endregion Move ToolBar
