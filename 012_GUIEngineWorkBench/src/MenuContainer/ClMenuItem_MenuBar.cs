@@ -137,6 +137,9 @@ namespace GUIEngine.WorkBench.MenuContainer
                         {
                             itm.DropDownItems.Remove(sn);
                             this.MenuBar.Items.Remove(sn);
+                            ClContextItems sc = mnuContextManager.Search(sn.Name.IndexOf('.') > -1 ? sn.Name.Substring(0, sn.Name.IndexOf('.')) : "GLOBAL");
+                            if (sc != null)
+                                sc.Remove(sn.Name);
                             sn.Dispose();
                         }
                     }
@@ -320,7 +323,8 @@ namespace GUIEngine.WorkBench.MenuContainer
                         if (ShortcutInfo.Length > 0 && !ShortcutInfo[0].Equals(string.Empty))
                         {
                             System.Reflection.FieldInfo fi = typeof(Shortcut).GetField(ShortcutInfo[0]);
-                            mi.ShortcutKeys = (Keys)((Shortcut)fi.GetValue(null));
+                            if (fi != null)
+                                mi.ShortcutKeys = (Keys)((Shortcut)fi.GetValue(null));
 
                             if (ShortcutInfo.Length > 1 && !ShortcutInfo[1].Equals(string.Empty))
                             {
@@ -333,7 +337,8 @@ namespace GUIEngine.WorkBench.MenuContainer
 
                     }
                 }
-                return MenuBar.Items.Add(mi);
+                if (mi != null)
+                    return MenuBar.Items.Add(mi);
             }
             return -1;
         }
@@ -438,7 +443,7 @@ namespace GUIEngine.WorkBench.MenuContainer
                     mi.Name = Name;
                     mi.Text = Text;
                     mi.Click += new EventHandler(Item_Click);
-                    mi.DropDownOpened += new EventHandler(item_BeforePopupItemPaint);
+                    mi.DropDownOpening += new EventHandler(item_BeforePopupItemPaint);
                     ClContextItems cItem = this.mnuContextManager.Add(Context);
                     if (cut != Shortcut.None)
                         cItem.ShortCuts.Add(mi, cut);
@@ -448,7 +453,7 @@ namespace GUIEngine.WorkBench.MenuContainer
 
                 }
             }
-            if (itm != null)
+            if (itm != null && mi != null)
                 return itm.DropDownItems.Add(mi);
 
             return -1;
@@ -589,7 +594,7 @@ namespace GUIEngine.WorkBench.MenuContainer
                     int index = this.MenuBar.Items.IndexOfKey((obj as ToolStripMenuItem).Name);
                     if (index < 0) break;
 
-                    string ctx = FirstItem.Substring(0, FirstItem.IndexOf('.'));
+                    string ctx = FirstItem.IndexOf('.') > -1 ? FirstItem.Substring(0, FirstItem.IndexOf('.')) : "GLOBAL";
                     ClContextItems cItem = mnuContextManager.Add(ctx);
                     if (cItem == null) break;
 
@@ -605,10 +610,10 @@ namespace GUIEngine.WorkBench.MenuContainer
                 {
                     if ((itras = ScanSubNodes(obj, FirstItem) as ToolStripMenuItem) != null)
                     {
-                        int index = (obj as ToolStripMenuItem).DropDownItems.IndexOfKey((itras as ToolStripMenuItem).Name);
+                        int index = (itras.OwnerItem as ToolStripMenuItem).DropDownItems.IndexOfKey((itras as ToolStripMenuItem).Name);
                         if (index < 0) break;
 
-                        string ctx = FirstItem.Substring(0, FirstItem.IndexOf('.'));
+                        string ctx = FirstItem.IndexOf('.') > -1 ? FirstItem.Substring(0, FirstItem.IndexOf('.')) : "GLOBAL";
                         ClContextItems cItem = mnuContextManager.Add(ctx);
                         if (cItem == null) break;
 
@@ -616,7 +621,7 @@ namespace GUIEngine.WorkBench.MenuContainer
                         sep.Name = FirstItem + "_SEP";
                         cItem.AddItem(sep.Name, sep);
 
-                        (obj as ToolStripMenuItem).DropDownItems.Insert(index, sep);
+                        (itras.OwnerItem as ToolStripMenuItem).DropDownItems.Insert(index, sep);
                         break;
                     }
                 }
@@ -706,7 +711,8 @@ namespace GUIEngine.WorkBench.MenuContainer
                     if (ShortcutInfo.Length > 0 && !ShortcutInfo[0].Equals(string.Empty))
                     {
                         System.Reflection.FieldInfo fi = typeof(Shortcut).GetField(ShortcutInfo[0]);
-                        item.ShortcutKeys = (Keys)((Shortcut)fi.GetValue(null));
+                        if (fi != null)
+                            item.ShortcutKeys = (Keys)((Shortcut)fi.GetValue(null));
 
                         if (ShortcutInfo.Length > 1 && !ShortcutInfo[1].Equals(string.Empty))
                         {
@@ -723,16 +729,16 @@ namespace GUIEngine.WorkBench.MenuContainer
 
             foreach (object obj in this.MenuBar.Items)
             {
-                if ((obj as ToolStripMenuItem).Name.Equals(NextItemID, StringComparison.OrdinalIgnoreCase))
+                if (obj is ToolStripMenuItem && (obj as ToolStripMenuItem).Name.Equals(NextItemID, StringComparison.OrdinalIgnoreCase))
                 {
                     MenuBar.Items.Insert(MenuBar.Items.IndexOf(obj as ToolStripMenuItem), item);
-                    break;
+                    return MenuBar.Items.IndexOf(item);
                 }
                 else if ((nextTo = ScanForParent(obj, NextItemID) as ToolStripMenuItem) != null)
                 {
                     mi = ScanSubNodes(nextTo, NextItemID) as ToolStripMenuItem;
                     nextTo.DropDownItems.Insert(nextTo.DropDownItems.IndexOf(mi) + Pos, item);
-                    break;
+                    return nextTo.DropDownItems.IndexOf(item);
                 }
             }
             return -1;
@@ -756,7 +762,7 @@ namespace GUIEngine.WorkBench.MenuContainer
             ClContextItems cItems = mnuContextManager.Add(context);
             foreach (object mess in MenuBar.Items)
             {
-                if ((mess as ToolStripMenuItem).Name.Equals(ItemID, StringComparison.OrdinalIgnoreCase))
+                if (mess is ToolStripMenuItem && (mess as ToolStripMenuItem).Name.Equals(ItemID, StringComparison.OrdinalIgnoreCase))
                 {
 
                     MenuBar.Items.Remove(mess as ToolStripMenuItem);
@@ -791,7 +797,7 @@ namespace GUIEngine.WorkBench.MenuContainer
         {
             foreach (object x in this.MenuBar.Items)
             {
-                (x as ToolStripMenuItem).Enabled = enable;
+                (x as ToolStripItem).Enabled = enable;
                 if (x is ToolStripMenuItem && (x as ToolStripMenuItem).DropDownItems.Count > 0)
                 {
                     SetEnableSubNodes(x, enable);
