@@ -145,6 +145,9 @@ namespace GUIEngine.WorkBench.MenuContainer
 			eventParams.Add("ITEM", (sender as ToolStripItem).Name);
 			eventParams.Add("ITEMSELECTED", (sender as ToolStripItem).Text);
 
+			ToolStripComboBox tsCB = sender as ToolStripComboBox;
+			if (tsCB != null && tsCB.SelectedIndex >= 0 && tsCB.Text == tsCB.ComboBox.GetItemText(tsCB.SelectedItem)) return;
+
 			if (this.ToolbarItem_ComboBoxChangeSelected != null) this.ToolbarItem_ComboBoxChangeSelected(sender, new GUIEngine.WorkBench.ControlEventArgs.ClEventArgs(args), eventParams);
 		}
 
@@ -601,7 +604,7 @@ namespace GUIEngine.WorkBench.MenuContainer
 				{
 					{
 						item = tlbSIS[0];
-						return (item as ToolStripComboBox).SelectedText;
+						return (item as ToolStripComboBox).Text;
 					}
 				}
 			}
@@ -695,7 +698,8 @@ namespace GUIEngine.WorkBench.MenuContainer
 					item = tlbSIS[0] as ToolStripItem;
 
 					string[] choiceList = new string[(item as ToolStripComboBox).Items.Count];
-					(item as ToolStripComboBox).Items.CopyTo(choiceList, 0);
+					for (int i = 0; i < choiceList.Length; i++)
+						choiceList[i] = (item as ToolStripComboBox).ComboBox.GetItemText((item as ToolStripComboBox).Items[i]);
 					return choiceList;
 				}
 			}
