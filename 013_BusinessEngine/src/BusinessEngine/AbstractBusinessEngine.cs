@@ -327,7 +327,7 @@ namespace BusinessEngine
 
             IXMLNode bActions = null;
 
-            if (!myApplicationData.hasNode("BusinessActions"))
+            if (myApplicationData == null || !myApplicationData.hasNode("BusinessActions"))
                 return;
 
             if ((bActions = myApplicationData.getNode ("BusinessActions" )) != null)
@@ -367,7 +367,7 @@ namespace BusinessEngine
         {
             IXMLNode xmlLogging = null;
 
-            if (myApplicationData.hasNode("Logging"))
+            if (myApplicationData != null && myApplicationData.hasNode("Logging"))
             {
                 xmlLogging = myApplicationData.getNode("Logging");
                 if (xmlLogging != null)
@@ -398,7 +398,7 @@ namespace BusinessEngine
         {
             IXMLNode xmlApplicativeEvents = null;
 
-            if (!myApplicationData.hasNode("ApplicativeEvents"))
+            if (myApplicationData == null || !myApplicationData.hasNode("ApplicativeEvents"))
                 return;
 
             if ((xmlApplicativeEvents = myApplicationData.getNode("ApplicativeEvents")) != null)
