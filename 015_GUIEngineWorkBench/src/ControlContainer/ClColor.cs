@@ -675,7 +675,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 
     public override bool Equals( object obj )
     {
-      return internalObject.Equals(obj);
+      ClColor cl=obj as ClColor;
+      return cl!=null ? internalObject.Equals(cl.NativeObject) : internalObject.Equals(obj);
     }
 		#endregion
 
