@@ -81,7 +81,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         public bool Equals(object obj)
         {
-            return this.internalObject.Equals(obj);
+            ClFontFamily other = obj as ClFontFamily;
+            return this.internalObject.Equals(other != null ? other.NativeObject : obj);
         }
 
         public string ToString()
