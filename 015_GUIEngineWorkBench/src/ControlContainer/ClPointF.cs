@@ -62,7 +62,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         public override bool Equals(object obj)
         {
-            return this.internalObject.Equals(obj);
+            ClPointF other = obj as ClPointF;
+            return other != null ? this.internalObject.Equals(other.NativeObject) : this.internalObject.Equals(obj);
         }
 
         public static PointF[] ToNativeArray(IPointF[] points)
