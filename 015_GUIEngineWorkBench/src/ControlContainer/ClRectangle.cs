@@ -220,6 +220,9 @@ namespace GUIEngine.WorkBench.ControlContainer
 		/// </summary>
 		public override bool Equals(object obj)
 		{
+			ClRectangle rect_1 = obj as ClRectangle;
+			if (rect_1 != null)
+				return internalObject.Equals(rect_1.NativeObject);
 			return internalObject.Equals(obj);
 		}
 		public override bool Contains(int x,int y)
