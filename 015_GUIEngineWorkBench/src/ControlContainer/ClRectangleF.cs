@@ -59,7 +59,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 		/// </summary>
 		/// <param name="obj">The other object to be used in the comparison.</param>
 		/// <returns>Equals</returns>
-		public abstract bool Equals(object obj);
+		public abstract override bool Equals(object obj);
 		
 		/// <summary>
 		/// Determines if the specified point is contained within this
@@ -350,6 +350,9 @@ namespace GUIEngine.WorkBench.ControlContainer
 		}
 		public override bool Equals(object obj)
 		{
+			ClRectangleF other = obj as ClRectangleF;
+			if (other != null)
+				return internalObject.Equals(other.internalObject);
 			return internalObject.Equals(obj);
 			
 		}
