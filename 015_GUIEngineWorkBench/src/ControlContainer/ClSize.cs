@@ -26,7 +26,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 	    /// </summary>
 	    /// <param name="obj">The object to test this instance against.</param>
 	    /// <returns>Whether or not the objects are equivalent.</returns>
-		public abstract Boolean Equals(object obj);
+		public abstract override Boolean Equals(object obj);
 
 	    /// <summary>
 	    /// Add the indicated <see cref="T:GUIEngine.WorkBench.ControlContainer.ClSize"></see>s.
@@ -318,7 +318,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 	    /// <returns>Whether or not the objects are equivalent.</returns>
 		public override Boolean Equals(object obj)
 		{
-			return internalObject.Equals(obj);
+			return internalObject.Equals(obj is ISize ? (object)((ISize)obj).internalObject : obj);
 		}
 		
 	    /// <summary>
