@@ -127,7 +127,7 @@ namespace GUIEngine.WorkBench.ControlContainer.CustomPropertyGrid
         {
             set
             {
-                Type valueType = value.GetType();
+                Type valueType = value == null ? null : value.GetType();
                 object sendType = null;
 
                 if (valueType == (typeof(GUIEngine.WorkBench.ControlContainer.ClSize)))
