@@ -21,7 +21,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 		public abstract float Height{get; set;}
 		/// <summary>Tests whether obj is a SizeF structure with the same width and height of this SizeF structure.</summary>
 		/// <param name="obj">The object to test.</param>
-		public abstract bool Equals(object obj);
+		public abstract override bool Equals(object obj);
 		/// <summary>Adds the width and height of one SizeF structure to the width and height of another.</summary>
 		/// <param name="sz1">The first SizeF to add.</param>
 		/// <param name="sz2">The second SizeF to add.</param>
@@ -41,6 +41,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 		/// <param name="sz2">The SizeF structure that is to the right of the equality operator. </param>
 		public static bool operator ==(ISizeF sz1, ISizeF sz2)
 		{
+			if (object.ReferenceEquals(sz1, null) || object.ReferenceEquals(sz2, null))
+				return object.ReferenceEquals(sz1, sz2);
 			return ((ClSizeF)sz1).NativeObject == ((ClSizeF)sz2).NativeObject;
 		}
 		/// <summary>Tests whether two SizeF structures are different.</summary>
@@ -48,6 +50,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 		/// <param name="sz2">The SizeF structure that is to the right of the equality operator.</param>
 		public static bool operator !=(ISizeF sz1, ISizeF sz2)
 		{
+			if (object.ReferenceEquals(sz1, null) || object.ReferenceEquals(sz2, null))
+				return !object.ReferenceEquals(sz1, sz2);
 			return ((ClSizeF)sz1).NativeObject != ((ClSizeF)sz2).NativeObject;
 		}
 		/// <summary>Converts the specified SizeF to a PointF. </summary>
@@ -132,6 +136,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 		/// <param name="obj">The object to test.</param>
 		public override bool Equals(object obj)
 		{
+			if (obj is ClSizeF)
+				return internalObject.Equals(((ClSizeF)obj).NativeObject);
 			return (internalObject.Equals(obj));
 		}
 		/// <summary>Converts the specified SizeF to a System.Drawing.SizeF.</summary>
@@ -153,7 +159,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 		internal System.Drawing.PointF internalObject;
 		/// <summary>Tests whether obj is a IPointF with the same location as this IPointF.</summary>
 		/// <param name="obj">The object to test.</param>
-		public abstract bool Equals(object obj);
+		public abstract override bool Equals(object obj);
 		/// <summary>Indicates whether this instance is equal to System.Drawing.PointF.Empty.</summary>
 		public abstract bool IsEmpty{get;}
 		/// <summary>Gets or sets the x-coordinate of this IPointF.</summary>
@@ -227,6 +233,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 		/// <param name="right">A IPointF to compare for equality. This IPointF is to the right of the equality operator. </param>
 		public static bool operator ==(IPointF left, IPointF right)
 		{
+			if (object.ReferenceEquals(left, null) || object.ReferenceEquals(right, null))
+				return object.ReferenceEquals(left, right);
 			ClPointF leftPoint = (ClPointF)left;
 			ClPointF rightPoint = (ClPointF)right;
 			return (leftPoint.NativeObject == rightPoint.NativeObject);
@@ -237,6 +245,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 		/// <param name="right">A IPointF to compare for inequality. This IPointF is to the right of the inequality operator. </param>
 		public static bool operator !=(IPointF left, IPointF right)
 		{
+			if (object.ReferenceEquals(left, null) || object.ReferenceEquals(right, null))
+				return !object.ReferenceEquals(left, right);
 			ClPointF leftPoint = (ClPointF)left;
 			ClPointF rightPoint = (ClPointF)right;
 			return (leftPoint.NativeObject != rightPoint.NativeObject);
