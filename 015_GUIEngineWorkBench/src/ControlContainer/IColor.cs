@@ -161,7 +161,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 		public abstract int ToArgb();
 		public abstract string Name {get;}
 		public abstract KnownColor ToKnownColor();
-		public abstract bool Equals(object obj);
+		public abstract override bool Equals(object obj);
 		#endregion
 
 		#region Concretes
@@ -172,7 +172,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
 		public string ToString()
 		{
-			return this.internalObject.ToKnownColor().ToString();
+			return this.internalObject.IsKnownColor ? this.internalObject.ToKnownColor().ToString() : this.internalObject.Name;
 		}
 
 		public override int GetHashCode()
@@ -196,12 +196,14 @@ namespace GUIEngine.WorkBench.ControlContainer
 			ClColor cLeft = left as ClColor;
 			ClColor cRight = right as ClColor;
 
+			if ((object)cLeft == null || (object)cRight == null)
+				return (object)cLeft == (object)cRight;
 			return cLeft.NativeObject == cRight.NativeObject;
 		}
 
 		public static explicit operator System.Drawing.Color (IColor col)
 		{
-			return System.Drawing.Color.FromArgb(col.R, col.G, col.B);
+			return System.Drawing.Color.FromArgb(col.A, col.R, col.G, col.B);
 		}
 
 		public static implicit operator IColor (System.Drawing.Color col)
@@ -213,7 +215,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 		{
 			ClColor cLeft = left as ClColor;
 			ClColor cRight = right as ClColor;
-			return cLeft.NativeObject != cRight.NativeObject;
+			return !(cLeft == cRight);
 		}
 
 		public static IColor FromArgb(int argb)
