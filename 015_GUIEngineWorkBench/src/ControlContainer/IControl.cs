@@ -48,7 +48,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 		public abstract void Inflate(int width, int height);
 		/// <summary>Tests whether obj is a IRectangle with the same location and size as this Rectangle.</summary>
 		/// <param name="obj">The object to test.</param>
-		public abstract bool Equals(object obj);
+		public abstract override bool Equals(object obj);
 		/// <summary> Creates a rectangle with the specified location and size.</summary>
 		/// <param name="left">The x and y coordinates of the upper-left corner of the rectangle.</param>
 		/// <param name="top">The x and y coordinates of the upper-right corner of the rectangle.</param>
@@ -117,6 +117,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 		/// <param name="right">The rectangle that is to the right of the equality operator. </param>
 		public static bool operator ==(IRectangle left, IRectangle right)
 		{
+			if(object.ReferenceEquals(left, null) || object.ReferenceEquals(right, null))
+				return object.ReferenceEquals(left, right);
 			ClRectangle leftRect = (ClRectangle)left;
 			ClRectangle rightRect = (ClRectangle)right; 
 			System.Drawing.Rectangle leftValue = leftRect.NativeObject;
@@ -128,6 +130,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 		/// <param name="right">The Rectangle structure that is to the right of the equality operator.</param>
 		public static bool operator !=(IRectangle left, IRectangle right)
 		{
+			if(object.ReferenceEquals(left, null) || object.ReferenceEquals(right, null))
+				return !object.ReferenceEquals(left, right);
 			ClRectangle leftRect = (ClRectangle)left;
 			ClRectangle rightRect = (ClRectangle)right;
 			System.Drawing.Rectangle leftValue = leftRect.NativeObject;
@@ -162,7 +166,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 		internal System.Drawing.Point internalObject;
 		/// <summary>Tests whether obj is a IPoint with the same location as this IPoint.</summary>
 		/// <param name="obj">The object to test.</param>
-		public abstract bool Equals(object obj);
+		public abstract override bool Equals(object obj);
 		/// <summary>Translates this point by the specified amount.</summary>
 		/// <param name="dx">The amount to offset the x-coordinate.</param>
 		/// <param name="dy">The amount to offset the y-coordinate.</param>
@@ -218,6 +222,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 		/// <param name="right">A point to compare for equality.</param>
 		public static bool operator ==(IPoint left, IPoint right)
 		{
+			if(object.ReferenceEquals(left, null) || object.ReferenceEquals(right, null))
+				return object.ReferenceEquals(left, right);
 			ClPoint leftPoint = (ClPoint)left;
 			ClPoint rightPoint = (ClPoint)right;
 			return (leftPoint.NativeObject == rightPoint.NativeObject);
@@ -227,6 +233,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 		/// <param name="right">A point to compare for inequality.</param>
 		public static bool operator !=(IPoint left, IPoint right)
 		{
+			if(object.ReferenceEquals(left, null) || object.ReferenceEquals(right, null))
+				return !object.ReferenceEquals(left, right);
 			ClPoint leftPoint = (ClPoint)left;
 			ClPoint rightPoint = (ClPoint)right;
 			return (leftPoint.NativeObject != rightPoint.NativeObject);
@@ -353,6 +361,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 		/// </summary>
 		public override bool Equals(object obj)
 		{
+			if(obj is ClPoint)
+				return internalObject.Equals(((ClPoint)obj).NativeObject);
 			return (internalObject.Equals(obj));
 		}
 		/// <summary>
