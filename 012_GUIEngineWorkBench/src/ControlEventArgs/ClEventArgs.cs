@@ -1065,6 +1065,11 @@ namespace GUIEngine.WorkBench.ControlEventArgs
 			{
 				return cancel;
 			}
+			set
+			{
+				cancel = value;
+				((TreeViewCancelEventArgs)gx).Cancel = value;
+			}
 		}
 	}
 

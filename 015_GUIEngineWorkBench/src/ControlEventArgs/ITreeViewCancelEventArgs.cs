@@ -5,6 +5,6 @@ namespace GUIEngine.WorkBench.ControlEventArgs
 	/// </summary>
 	public interface ITreeViewCancelEventArgs : ITreeViewEventArgs
 	{
-        bool Cancel {get;}
+        bool Cancel {get; set;}
     }
 }
