@@ -115,26 +115,25 @@ namespace CommissioningPCO
 				}
 				catch(System.Exception ) {return 0;}
 
-                if(SetStatusBarText != null)
 				{
 					if (ConfigStore.ConnectionDirectAddressMode == Store.ConnectionMode.PLAN)
 					{
-						SetStatusBarText(String.Format(stringStorage.ConnectingAutoPLAN, ConfigStore.CommunicationPort), statusBarTextString);
+						if(SetStatusBarText != null) SetStatusBarText(String.Format(stringStorage.ConnectingAutoPLAN, ConfigStore.CommunicationPort), statusBarTextString);
 						word1=(ushort)ConnectionPLAN;
 					}
 					else if (ConfigStore.ConnectionDirectAddressMode == Store.ConnectionMode.SV)
 					{
-						SetStatusBarText(String.Format(stringStorage.ConnectingAutoSV, ConfigStore.CommunicationPort), statusBarTextString);
+						if(SetStatusBarText != null) SetStatusBarText(String.Format(stringStorage.ConnectingAutoSV, ConfigStore.CommunicationPort), statusBarTextString);
 						word1=(ushort)ConnectionSV;
 					}
 					else if (ConfigStore.ConnectionDirectAddressMode == Store.ConnectionMode.COMM_USB)
 					{
-						SetStatusBarText(String.Format(stringStorage.ConnectingCommUSB, ConfigStore.CommunicationPort), statusBarTextString);
+						if(SetStatusBarText != null) SetStatusBarText(String.Format(stringStorage.ConnectingCommUSB, ConfigStore.CommunicationPort), statusBarTextString);
 						word1=(ushort)1;
 					}
 					else
 					{
-						SetStatusBarText(String.Format(stringStorage.Connecting, ConfigStore.CommunicationPort, ConfigStore.ConnectionDirectAddress), statusBarTextString);
+						if(SetStatusBarText != null) SetStatusBarText(String.Format(stringStorage.Connecting, ConfigStore.CommunicationPort, ConfigStore.ConnectionDirectAddress), statusBarTextString);
 					}					
 				}				
 				ushort connectionType = 2; //Elegim el protocol PPP
@@ -214,8 +213,8 @@ namespace CommissioningPCO
             if(SetStatusBarText != null)
 			{
 				SetStatusBarText(stringStorage.Disconnected, statusBarTextString);
-				SetOnLine(false);
 			}
+            if(SetOnLine != null) SetOnLine(false);
             if(SetStatusBarProgress != null) SetStatusBarProgress(0);			
 		}
 
