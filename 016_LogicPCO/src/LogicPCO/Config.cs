@@ -164,11 +164,11 @@ namespace LogicPCO
 
                     file2CW = new File2CD();
 
-                    file2CW.Load(filename);
+                    bool ok = file2CW.Load(filename);
 
                     Cursor.Current = CursorSaved;
 
-                    if (file2CW != null)
+                    if (ok)
                     {
                         File2CWStatus = file2xxStatus.Valid;
 
@@ -188,6 +188,8 @@ namespace LogicPCO
             private void LoadFile2CT(string filename)
             {
                 Util.LogIt(Util.LogLevel.DEBUG, "Store.LoadFile2CT Filename:{0}", filename);
+
+                file2CT = null;
 
                 if (File.Exists(filename) && filename.ToLowerInvariant().EndsWith(".2ct"))
                 {
