@@ -65,12 +65,14 @@ namespace LogicPCO {
         }
 
         public bool UpdateVar(string varName, Variable var) {
-            string name = var.Name;
+            string name = varName;
 
             if (variables.ContainsKey(name)) {
                 Variable svar = (Variable)variables[name];
                 svar.Name = var.Name;
                 svar.Value = var.Value;
+                variables.Remove(name);
+                variables[svar.Name] = svar;
                 return true;
             }
             return false;
