@@ -110,7 +110,7 @@ namespace LogicPCO {
                     continue;
                 if (filterVolatile && var.Volatile != @volatile)
                     continue;
-                if (filterAnalogicOrDigital && var.Type != VariableData.VarType.analogic && var.Type != VariableData.VarType.integer)
+                if (filterAnalogicOrDigital && var.Type != VariableData.VarType.analogic && var.Type != VariableData.VarType.digital)
                     continue;
                 if (filterVirtual && !var.Virtual)
                     continue;
