@@ -661,7 +661,9 @@ namespace LogicPCO
                 }
                 if (resetWriteValue)
                 {
-                    var.WriteValueG = var.ReadValueG;
+                    GenericValue writeValueG = new GenericValue();
+                    writeValueG.InjectBits(var.ReadValueG.GetBits());
+                    var.WriteValueG = writeValueG;
                     var.WriteStatus = VariableData.WriteStatusOption.UNMODIFIED;
                 }
                 if (!checkWritten && !resetWriteValue)
@@ -1068,6 +1070,10 @@ namespace LogicPCO
                 }
                 categories.Add(c.Name, cat);
             }
+            if (accessLevels == null)
+            {
+                accessLevels = new Dictionary<string, UserRight>();
+            }
             foreach (File2CFHelper.HighLevel.CD.AccessLevel aCD in file2CW.AccessLevels.Values)
             {
                 if (accessLevels.ContainsKey(aCD.Name))
@@ -1325,6 +1331,17 @@ namespace LogicPCO
                     {
                         case WatchStatus.RUNNING:
                             status = WatchStatus.RUNNING;
+                            break;
+                        case WatchStatus.STOPPED:
+                            if (!forceStop)
+                                break;
+                            Driver.Sampled_Variable_Control((byte)3);
+                            Driver.Virtualized_Variable_Control((byte)3);
+                            if (eventWatchEnabled)
+                            {
+                                Driver.Event_Variable_Control((byte)3);
+                            }
+                            status = WatchStatus.STOPPED;
                             break;
                     }
                     break;
@@ -1627,25 +1644,32 @@ namespace LogicPCO
         {
             if (status == WatchStatus.RUNNING)
             {
-                delayWatchCallBack = new System.Threading.TimerCallback(DelayedWatchCallBack);
-                timerDelayWatch = new System.Threading.Timer(delayWatchCallBack);
+                if (timerDelayWatch == null)
+                {
+                    delayWatchCallBack = new System.Threading.TimerCallback(DelayedWatchCallBack);
+                    timerDelayWatch = new System.Threading.Timer(delayWatchCallBack);
+                }
                 timerDelayWatch.Change(1, -1);
             }
         }
         System.Threading.Timer timerDelayWatch;
         System.Threading.TimerCallback delayWatchCallBack;
         DateTime timeCounter;
+        readonly object watchSampleLock = new object();
         private void DelayedWatchCallBack(Object state)
         {
             try
             {
-                TimeSpan s = DateTime.Now.Subtract(timeCounter);
-                int msElapsed = (int)s.TotalMilliseconds;
-                timeCounter = DateTime.Now;
-                GetWatchedVars();
-                if (OnNewSampleArrived != null)
+                lock (watchSampleLock)
                 {
-                    OnNewSampleArrived(msElapsed);
+                    TimeSpan s = DateTime.Now.Subtract(timeCounter);
+                    int msElapsed = (int)s.TotalMilliseconds;
+                    timeCounter = DateTime.Now;
+                    GetWatchedVars();
+                    if (OnNewSampleArrived != null)
+                    {
+                        OnNewSampleArrived(msElapsed);
+                    }
                 }
             }
             catch (Exception)
