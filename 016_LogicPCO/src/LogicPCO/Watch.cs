@@ -168,7 +168,7 @@ namespace LogicPCO {
             public bool MoveDown(string varName) {
                 int index = varList.IndexOf(varName);
 
-                if (index < varList.Count - 1) {
+                if (index >= 0 && index < varList.Count - 1) {
                     string tmp = varList[index + 1];
                     varList[index + 1] = varName;
                     varList[index] = tmp;
