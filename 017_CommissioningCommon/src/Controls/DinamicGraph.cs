@@ -150,6 +150,7 @@ namespace CommissioningCommon.Controls
             if (timer == null)
             {
                 timer = new System.Threading.Timer(new TimerCallback(TimerCallBack));
+                this.Disposed += delegate { timer.Dispose(); };
             }
 
             if (start)
@@ -163,7 +164,12 @@ namespace CommissioningCommon.Controls
 
             // Counter is read as degrees, so one sine period takes 360 points (36 s at 100 ms).
             // For example, counter 90 gives 100 and counter 270 gives -100.
-            PushValue((int)(Math.Sin(Math.PI * counter / 180.0) * 100));
+            if (IsDisposed || !IsHandleCreated) return;
+            try
+            {
+                BeginInvoke(new MethodInvoker(delegate { PushValue((int)(Math.Sin(Math.PI * counter / 180.0) * 100)); }));
+            }
+            catch (InvalidOperationException) { }
         }
 
         #endregion
