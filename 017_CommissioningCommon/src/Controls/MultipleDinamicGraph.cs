@@ -232,6 +232,10 @@ namespace CommissioningCommon.Controls {
 		}
 
 		public void TimerCallBack(Object state) {
+			if (InvokeRequired) {
+				BeginInvoke(new System.Threading.TimerCallback(TimerCallBack), state);
+				return;
+			}
 			foreach (Curve c in curves.Values) {
 				// Treats the counter as degrees, so counter 30 pushes (int)(0.5*100) = 50; each
 				// push advances the counter by one.
@@ -846,6 +850,8 @@ namespace CommissioningCommon.Controls {
 			if (freezing) {
 				// Each release starts a fresh five-second timer; its Elapsed handler stops it and
 				// clears freezing, letting the axes scroll and rescale again.
+				if (tmr != null)
+					tmr.Dispose();
 				tmr = new System.Timers.Timer(5000);
 				tmr.Elapsed += new System.Timers.ElapsedEventHandler(tmr_Elapsed);
 				tmr.Start();
