@@ -49,6 +49,8 @@ namespace CommissioningCommon.Controls
         /// </summary>
         private Dictionary<int, GraphTempStore> graphStoreList;
 
+        private readonly object sampleLock = new object();
+
         private bool initialized;
 
         private bool testing;
@@ -116,11 +118,14 @@ namespace CommissioningCommon.Controls
                 return;
             }
 
+            // MainInvoke waits for the UI thread, which may itself wait for sampleLock in
+            // AddVariable or RemoveVariable, so the UI is updated only after the lock is released.
+            List<VariableData> sampled = new List<VariableData>();
+            lock (sampleLock)
             foreach (int variableKey in variableList.Keys)
             {
                 VariableData var = variableList[variableKey];
-                ObjectStore.ui.Invoker.Instance.MainInvoke(new SetCurrentValueDelegate(SetCurrentValue)
-                                                           , new object[] { var });
+                sampled.Add(var);
 
                 double value = 0;
 
@@ -140,6 +145,12 @@ namespace CommissioningCommon.Controls
                 // The counter advances even when parsing failed, so every trace keeps the same
                 // time position.
                 graphStoreList[variableKey].Counter++;
+            }
+
+            foreach (VariableData var in sampled)
+            {
+                ObjectStore.ui.Invoker.Instance.MainInvoke(new SetCurrentValueDelegate(SetCurrentValue)
+                                                           , new object[] { var });
 
                 // Dispatched once per variable; with no variables graphed the unit label is never
                 // updated.
@@ -149,9 +160,10 @@ namespace CommissioningCommon.Controls
 
         private void SetTimeSample(int timeSample)
         {
-            // Integer division: a timeSample of 2500 shows 2, and anything under 1000 shows 0.
+            // timeSample is the measured interval, so it is rounded to tenths: 2500 shows 2.5, 500
+            // shows 0.5, and 998 or 1003 show 1.
             lblUnit.Text = string.Format(T.Get("%COMMON.GRAPH_UNIT%", "N.B. Each graphic's unit is {0} {1}"),
-                                       timeSample / 1000, T.Get("%COMMON.GRAPH_SECS%", "secs"));
+                                       Math.Round(timeSample / 1000.0, 1), T.Get("%COMMON.GRAPH_SECS%", "secs"));
         }
 
         private void SetCurrentValue(VariableData var)
@@ -166,7 +178,10 @@ namespace CommissioningCommon.Controls
             // Rows are keyed by variable name, and SubItems[2] is the third (value) column because
             // SubItems[0] is the item text.
             int index = lstVars.Items.IndexOfKey(var.Name);
-            lstVars.Items[index].SubItems[2].Text = currentValue;
+            if (index >= 0)
+            {
+                lstVars.Items[index].SubItems[2].Text = currentValue;
+            }
         }
 
         public IVarManager VarManager
@@ -230,6 +245,7 @@ namespace CommissioningCommon.Controls
         /// </summary>
         public void setStores(Dictionary<int, GraphTempStore> GraphStoreList)
         {
+            lock (sampleLock)
             foreach (int i in graphStoreList.Keys)
             {
                 GraphTempStore store = graphStoreList[i];
@@ -423,6 +439,7 @@ namespace CommissioningCommon.Controls
         private void AddVariable(VariableData var)
         {
             // Duplicates are skipped, so each variable appears once in the chart and in the list.
+            lock (sampleLock)
             if (variableList.ContainsValue(var) == false)
             {
                 int index = GetIndex();
@@ -466,6 +483,7 @@ namespace CommissioningCommon.Controls
 
         private void RemoveVariable(VariableData var)
         {
+            lock (sampleLock)
             if (variableList.ContainsValue(var) == true)
             {
                 // Linear search for the key holding this variable; the same key is then removed
