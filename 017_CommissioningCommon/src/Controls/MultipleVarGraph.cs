@@ -270,6 +270,7 @@ namespace CommissioningCommon.Controls
 		public void ClearVariables()
 		{
 			variables.Clear();
+			constants.Clear();
 			dinamicGraph.ClearCurves();
 		}
 
