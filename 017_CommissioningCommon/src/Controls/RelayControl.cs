@@ -153,6 +153,7 @@ namespace CommissioningCommon.Controls
         {
             // Uses 16x16 thumbnails of ImageSel or ImageUnsel; when the matching image is null,
             // the button keeps whatever image it had.
+            Image oldImage = chk.Image;
             if (chk.Checked)
             {
                 if(imageSel!=null)
@@ -163,6 +164,8 @@ namespace CommissioningCommon.Controls
                 if (imageUnsel != null)
                     chk.Image = imageUnsel.GetThumbnailImage(16, 16, null, IntPtr.Zero);
             }
+            if (oldImage != null && oldImage != chk.Image)
+                oldImage.Dispose();
         }
 
         private void RelayControl_Load(object sender, EventArgs e)
@@ -203,15 +206,15 @@ namespace CommissioningCommon.Controls
                 int MAXTRY = 2;
                 int i = 0;
                 CancelEventArgs evt = new CancelEventArgs();
+                bool clickedState = ((CheckBox)sender).Checked;
                 do
                 {
                     OnFireClick(this, evt);
-                    // A cancel always leaves the sender unchecked, whether the click had checked
-                    // or unchecked it.
+                    // A cancel restores the sender to the state it had before the click.
                     if (evt.Cancel)
                     {
                         // annulla la modifica
-                        ((CheckBox)sender).Checked = false;
+                        ((CheckBox)sender).Checked = !clickedState;
                         UpdateValue();
                         UpdateImage((CheckBox)sender);
                     }
@@ -280,6 +283,7 @@ namespace CommissioningCommon.Controls
                 {
                     int i = (int)chk.Tag;
                     chk.Checked = Util.GetBit(varValue, i) == 0 ? false : true;
+                    UpdateImage(chk);
                 }
             }
         }
