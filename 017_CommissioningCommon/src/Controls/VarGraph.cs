@@ -146,9 +146,9 @@ namespace CommissioningCommon.Controls
                 dinamicGraph.Title = variable.Name + "(" + variable.Description + ")";
                 dinamicGraph.Autoscale = autoScale;
                 dinamicGraph.Smooth = smooth;
-                // Each bound is divided by 0.9, so min -90 and max 90 become about -100 and 100.
-                dinamicGraph.MinValue = min/0.9;
-                dinamicGraph.MaxValue = max/0.9;
+                // Each bound is moved outward (divided or multiplied by 0.9), so min -90 and max 90 become about -100 and 100.
+                dinamicGraph.MinValue = min < 0 ? min/0.9 : min*0.9;
+                dinamicGraph.MaxValue = max > 0 ? max/0.9 : max*0.9;
                 dinamicGraph.XLabel = xLabel;
                 dinamicGraph.YLabel = yLabel;
                 dinamicGraph.Samples = samples;
