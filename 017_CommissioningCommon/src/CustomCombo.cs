@@ -239,6 +239,8 @@ namespace CommissioningCommon
         {
             if (destinationType == typeof(string))
                 return value.ToString();
+            else if (destinationType == typeof(int))
+                return Convert.ToInt32(value, culture);
             else
                 return base.ConvertTo(context, culture, value, destinationType);
         }
