@@ -44,6 +44,7 @@ namespace CommissioningCommon
 		/// returns at once, so a flash requested during another call is dropped rather than queued.
 		/// </summary>
 		private bool alreadyIn;
+		private readonly object flagLock = new object();
         #region Designer
         /// <summary> 
         /// Required designer variable.
@@ -78,19 +79,20 @@ namespace CommissioningCommon
 		{
 			if (alreadyDisposed)
 			{
-				// Disarms the timer so a disposed control receives no further callbacks.
-				timer.Change(System.Threading.Timeout.Infinite, delay);
+				// The timer is disposed with the control, so it has nothing left to disarm.
 				return;
 			}
-			if (alreadyIn)
+			lock (flagLock)
 			{
-				timer.Change(System.Threading.Timeout.Infinite, delay);
-				return;
+				if (alreadyIn)
+				{
+					// Another call is running; try the hide again after another delay.
+					timer.Change(delay, System.Threading.Timeout.Infinite);
+					return;
+				}
+				else
+					alreadyIn = true;
 			}
-			else
-				alreadyIn = true;
-
-			BackgroundImage = null;
 			try
 			{
 				if(alreadyDisposed || this.Disposing)
@@ -99,12 +101,13 @@ namespace CommissioningCommon
 					return;
 				}
 				ObjectStore.ui.Invoker.Instance.MainInvoke(ControlVisible, new object[] { false });
+				// Disarmed before the refresh, which makes each flash a single one-shot cycle;
+				// inside the try, as the control may have disposed the timer meanwhile.
+				timer.Change(System.Threading.Timeout.Infinite, delay);
 			}
 			catch (System.Exception)
 			{
 			}
-			// Disarmed before the refresh, which makes each flash a single one-shot cycle.
-			timer.Change(System.Threading.Timeout.Infinite, delay);
 			ObjectStore.ui.Invoker.Instance.MainInvoke(ControlRefresh);
 			alreadyIn = false;
 		}
@@ -122,6 +125,7 @@ namespace CommissioningCommon
         {
             if (!alreadyDisposed)
             {
+                BackgroundImage = visible ? image : null;
                 this.Visible = visible;
             }
         }
@@ -170,14 +174,16 @@ namespace CommissioningCommon
 			{
                 return;
 			}
-			if (alreadyIn)
+			lock (flagLock)
 			{
-                return;
-            }
-            else
-                alreadyIn = true;
+				if (alreadyIn)
+				{
+					return;
+				}
+				else
+					alreadyIn = true;
+			}
 
-            BackgroundImage = image;
             try
             {
                 if(alreadyDisposed || this.Disposing)
@@ -214,6 +220,10 @@ namespace CommissioningCommon
                 if (components != null)
                 {
                     components.Dispose();
+                }
+                if (timer != null)
+                {
+                    timer.Dispose();
                 }
             }
             base.Dispose(disposing);
