@@ -155,7 +155,7 @@ namespace CommissioningCommon
             Util.LogIt(Util.LogLevel.RoutineDetails, "DevManager.ToDEVFile HWType:{0} VarList.Count:{1} filename:{2} BigEndian:{3}", HWType, varlist.Count, filename, BigEndian);
 
             byte[] numArray1;
-            FileStream fileStream;
+            FileStream fileStream = null;
             BinaryWriter binaryWriter;
             try
             {
@@ -194,6 +194,8 @@ namespace CommissioningCommon
                                 {
                                     num5 = (ushort)((uint)numArray1[databaseAddress] << BYTE);
                                     ushort num7 = (ushort)((uint)num5 + (uint)numArray1[databaseAddress + 1U]);
+                                    if (!BigEndian)
+                                        num7 = this.InvertEndian(num7);
                                     ushort mask = this.BuildMaskWord(num3, num2);
                                     ushort num8 = (ushort)((uint)num4 << WORD - num3 - num2);
                                     ushort num9 = (ushort)((uint)num7 & ~(uint)mask);
@@ -201,11 +203,11 @@ namespace CommissioningCommon
                                     ushort num10;
                                     if (BigEndian)
                                     {
-                                        num10 = (ushort)num4;
+                                        num10 = num5;
                                     }
                                     else
                                     {
-                                        num10 = this.InvertEndian((ushort)num4);
+                                        num10 = this.InvertEndian(num5);
                                     }
                                     numArray1[databaseAddress] = (byte)((uint)num10 >> BYTE);
                                     numArray1[databaseAddress + 1U] = (byte)num10;
@@ -260,6 +262,8 @@ namespace CommissioningCommon
             }
             catch (Exception)
             {
+                if (fileStream != null)
+                    fileStream.Close();
                 return false;
             }
             return true;
