@@ -27,8 +27,15 @@ namespace CommissioningCommon.Excel
             // The stream is closed before WorkbookData is read, so this relies on the reader
             // taking in the workbook contents inside its constructor.
             FileStream stream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
-            ExcelDataReader excelReader = new ExcelDataReader(stream);
-            stream.Close();
+            ExcelDataReader excelReader;
+            try
+            {
+                excelReader = new ExcelDataReader(stream);
+            }
+            finally
+            {
+                stream.Close();
+            }
             // If the index is past the last sheet, nothing is loaded and any earlier grid stays in
             // place.
             if (excelReader.WorkbookData.Tables.Count > sheet)
@@ -54,8 +61,15 @@ namespace CommissioningCommon.Excel
         public void Load(String filename, String sheet)
         {
             FileStream stream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
-            ExcelDataReader excelReader = new ExcelDataReader(stream);
-            stream.Close();
+            ExcelDataReader excelReader;
+            try
+            {
+                excelReader = new ExcelDataReader(stream);
+            }
+            finally
+            {
+                stream.Close();
+            }
             // The sheet is looked up by table name, and a name that is not found leaves the grid
             // unchanged.
             if (excelReader.WorkbookData.Tables.Contains(sheet))
