@@ -386,6 +386,10 @@ namespace CommissioningCommon
         {
             // The target keeps the file name and is placed in basePath.
             string newFilename = Path.Combine(basePath, Path.GetFileName(filename));
+            if (string.Equals(Path.GetFullPath(filename), Path.GetFullPath(newFilename), StringComparison.OrdinalIgnoreCase))
+            {
+                return true;
+            }
             bool fileExists = File.Exists(newFilename);
             bool overwrite = false;
 
