@@ -264,7 +264,7 @@ namespace CommissioningCommon
                 switch (var.Length)
                 {
                     case 8:
-                        return (byte)val;
+                        return (sbyte)val;
                     case 16:
                         return (short)val;
                     default:
