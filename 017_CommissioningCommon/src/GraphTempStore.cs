@@ -76,7 +76,7 @@ namespace CommissioningCommon
         {
             Util.LogIt(Util.LogLevel.RoutineDetails, "GraphTempStore.Attach");
             //only attach if Point List and var are set
-            if ( var != null && pointList != null)
+            if ( var != null && pointList != null && !attached)
             {
                 varManager.OnNewSampleArrived += new OnNewSampleArrivedDelegate(varManager_OnNewSampleArrived);
                 attached = true;
