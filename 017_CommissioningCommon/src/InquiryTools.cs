@@ -590,7 +590,7 @@ namespace CommissioningCommon
 		
 		public string GetSafeValueOption(int key)
 		{
-			if(this.valueOptions.ContainsKey(key))
+			if(this.valueOptions != null && this.valueOptions.ContainsKey(key))
 			{
 				return this.valueOptions[key];
 			}
