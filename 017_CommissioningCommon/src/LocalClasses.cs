@@ -326,6 +326,7 @@ namespace CommissioningCommon
                     g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.High;
                     g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
                     g.DrawImageUnscaledAndClipped(tmp, new Rectangle(0, 0, tmp.Width, tmp.Height));
+                    g.Dispose();
                     tmp.Dispose();
                     GC.Collect(1);
                     GC.WaitForPendingFinalizers();
