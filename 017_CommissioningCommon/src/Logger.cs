@@ -70,15 +70,18 @@ namespace CommissioningCommon
             Util.LogIt(Util.LogLevel.RoutineDetails, "Logger.Stop");
             if (running && timer.Change(Timeout.Infinite, Timeout.Infinite))
             {
-                if (sw != null)
+                lock (((ICollection)queue).SyncRoot)
                 {
-                    // Final drain while running is still true, because WriteToFile writes nothing
-                    // once it is false.
-                    Tick(null);
-                    sw.Flush();
-                    sw.Close();
-                    sw.Dispose();
-                    sw = null;
+                    if (sw != null)
+                    {
+                        // Final drain while running is still true, because WriteToFile writes nothing
+                        // once it is false.
+                        Tick(null);
+                        sw.Flush();
+                        sw.Close();
+                        sw.Dispose();
+                        sw = null;
+                    }
                 }
             }
             // Set even when nothing was running, so Stop always returns true.
