@@ -82,8 +82,8 @@ namespace CommissioningCommon {
 
         /// <summary>
         /// The value is cast to CustomNumericProperty, so any other type throws
-        /// InvalidCastException. The spinner keeps NumericUpDown's default range of 0 to 100, so
-        /// the stored number must lie in it when the editor opens. DropDownControl blocks until the
+        /// InvalidCastException. The spinner's range is widened to the full int range, so any
+        /// stored number can be shown when the editor opens. DropDownControl blocks until the
         /// drop-down closes, which is why the value is read only afterwards.
         /// </summary>
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value) {
@@ -97,6 +97,8 @@ namespace CommissioningCommon {
             m_edSvc = (IWindowsFormsEditorService)provider.GetService(typeof(IWindowsFormsEditorService));
             NumericUpDown control = new NumericUpDown();
             CustomNumericProperty prop = (CustomNumericProperty)value;
+            control.Minimum = int.MinValue;
+            control.Maximum = int.MaxValue;
             control.Value = prop.number;
             control.Location = new Point(0, 0);
             control.AutoSize = false;
@@ -141,11 +143,13 @@ namespace CommissioningCommon {
             return base.CanConvertTo(context, destinationType);
         }
         /// <summary>
-        /// Only string targets are handled here; any other target goes to the StringConverter base.
+        /// String and int targets are handled here; any other target goes to the StringConverter base.
         /// </summary>
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType) {
             if (destinationType == typeof(string))
                 return value.ToString();
+            if (destinationType == typeof(int))
+                return Convert.ToInt32(value, culture);
 
             return base.ConvertTo(context, culture, value, destinationType);
         }
