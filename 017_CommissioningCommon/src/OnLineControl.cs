@@ -103,6 +103,11 @@ namespace CommissioningCommon
             {
                 components.Dispose();
             }
+            if (disposing && (timer != null))
+            {
+                timer.Dispose();
+                timer = null;
+            }
             base.Dispose(disposing);
         }
 
