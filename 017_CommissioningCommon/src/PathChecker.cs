@@ -78,7 +78,7 @@ namespace CommissioningCommon
         /// <summary>
         /// For each invalid character, only its first occurrence is removed per pass. Assigning
         /// Text raises TextChanged again, which re-enters this check and handles any further
-        /// occurrences. Example: in "ab:c" with the caret at 3, index is 2, and since 3 &lt;= 3 the
+        /// occurrences. Example: in "ab:c" with the caret at 3, index is 2, and since 3 &gt; 2 the
         /// caret moves to 2. The saved caret position is written back at the end.
         /// </summary>
         private void CheckFilename(TextBox txt)
@@ -91,7 +91,7 @@ namespace CommissioningCommon
                 if (index >= 0)
                 {
                     txt.Text = txt.Text.Remove(index, 1);
-                    if (sel <= (index + 1) && sel > 0)
+                    if (sel > index)
                     {
                         sel--;
                     }
@@ -114,7 +114,7 @@ namespace CommissioningCommon
                 if (index >= 0)
                 {
                     txt.Text = txt.Text.Remove(index, 1);
-                    if (sel <= (index + 1) && sel > 0)
+                    if (sel > index)
                     {
                         sel--;
                     }
