@@ -166,6 +166,7 @@ namespace CommissioningCommon
                     retValue = guiForm.Tag.ToString(); //retrieved name of the chosen button
                     this.alreadySelected = retValue;
                 }
+                guiForm.Dispose(); //release the form, its controls and window handles
             }
             return retValue; //none or the selected name
         }
