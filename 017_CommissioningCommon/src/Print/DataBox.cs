@@ -83,7 +83,7 @@ namespace CommissioningCommon.Print
             
             for (int c = 0; c < texts.Length; c++ )
             {
-                headerTexts.Add(c, texts[c]);
+                headerTexts[c] = texts[c];
             }
             return true;
             
@@ -101,7 +101,7 @@ namespace CommissioningCommon.Print
 
             for (int c = 0; c < ints.Length; c++ )
             {
-                colWidths.Add(c, ints[c]);
+                colWidths[c] = ints[c];
             }
             return true;
         }
@@ -118,7 +118,7 @@ namespace CommissioningCommon.Print
 
             for (int c = 0; c < centered.Length; c++ )
             {
-                centeredList.Add(c, centered[c]);
+                centeredList[c] = centered[c];
             }
             return true;
         }
