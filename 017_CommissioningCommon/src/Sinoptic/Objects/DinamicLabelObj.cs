@@ -162,7 +162,7 @@ namespace CommissioningCommon.Sinoptic.Objects
             {
                 refIndexToValue.Add(i, key);
                 ListViewItem lvi = listView.Items.Add(GetOptionsTranslation(key, item.ItemOptions[key]));
-				if (key == currentValue)
+				if (key == currentValue.Replace(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator, "."))
 				{
 					lvi.Font = new System.Drawing.Font(lvi.Font, FontStyle.Bold);
 
@@ -204,6 +204,7 @@ namespace CommissioningCommon.Sinoptic.Objects
             // while the popup is open.
             frm.ShowDialog();
             listView.Dispose();
+            frm.Dispose();
 
         }
 
