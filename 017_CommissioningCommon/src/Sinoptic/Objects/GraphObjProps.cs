@@ -175,16 +175,18 @@ namespace CommissioningCommon.Sinoptic.Objects {
             }
 
             PopulateTimes();
-            // GetIndex returns -1 for a span not in the table, which leaves the combo with no
-            // selection.
-            cbxTimeExtension.SelectedIndex = TimeItem.GetIndex(sampleShown, timeOptions);
 
             radYRangeAuto.Checked = rangeAuto;
             radYRangeManual.Checked = !rangeAuto;
+            radYRange_Click(this, EventArgs.Empty);
             usrMax.Text = rangeMax.ToString();
             usrMin.Text = rangeMin.ToString();
 
             UpdateTranslations();
+
+            // GetIndex returns -1 for a span not in the table, which leaves the combo with no
+            // selection.
+            cbxTimeExtension.SelectedIndex = TimeItem.GetIndex(sampleShown, timeOptions);
 
             loading = false;
         }
@@ -194,9 +196,6 @@ namespace CommissioningCommon.Sinoptic.Objects {
         /// shares those objects rather than holding copies.
         /// </summary>
         private void btnOk_Click(object sender, EventArgs e) {
-            for (int i = 0; i < curves.Length; ++i) {
-                curves[i].Enabled = lstCurves.Items[i].Checked;
-            }
             rangeAuto = radYRangeAuto.Checked;
             rangeMin = usrMin.Value;
             rangeMax = usrMax.Value;
@@ -210,6 +209,9 @@ namespace CommissioningCommon.Sinoptic.Objects {
                 usrMin.Text = usrMax.Text;
                 usrMax.Text = tmp;
             } else {
+                for (int i = 0; i < curves.Length; ++i) {
+                    curves[i].Enabled = lstCurves.Items[i].Checked;
+                }
                 DialogResult = DialogResult.OK;
                 Close();
             }
