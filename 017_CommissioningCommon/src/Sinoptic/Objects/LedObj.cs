@@ -99,7 +99,10 @@ namespace CommissioningCommon.Sinoptic.Objects
             // Width-1 and Height-1 keep the black outline inside the control; for example, a 20 by
             // 20 lamp is drawn in a 19 by 19 box.
             Rectangle rec = new Rectangle(0, 0, Width - 1, Height - 1);
-            e.Graphics.FillEllipse(new SolidBrush(color), rec);
+            using (SolidBrush brush = new SolidBrush(color))
+            {
+                e.Graphics.FillEllipse(brush, rec);
+            }
             e.Graphics.DrawEllipse(Pens.Black, rec);
         }
 
