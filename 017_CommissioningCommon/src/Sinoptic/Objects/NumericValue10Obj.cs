@@ -46,15 +46,16 @@ namespace CommissioningCommon.Sinoptic.Objects
                         string newValue = toCheck;
                         if (CheckMinMax(item.ItemVarName, toCheck, ref newValue, this))
                         {
+                            string sep = NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
+                            string t2 = toCheck.Replace(".", sep).Replace(",", sep);
+                            string scaled = ((int)Math.Round(double.Parse(t2) * 10d, 0)).ToString();
                             if (virtualization && item.Virtualizable)
                             {
-                                CallOnVirtualize(item.ItemVarName, toCheck, true);
+                                CallOnVirtualize(item.ItemVarName, scaled, true);
                                 panVirtual.Visible = true;
                                 virtualizing = true;
                             }
-                            string sep = NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
-                            string t2 = toCheck.Replace(".", sep).Replace(",", sep);
-                            CallOnSetValue(item.ItemVarName, ((int)Math.Round(double.Parse(t2) * 10d, 0)).ToString());
+                            CallOnSetValue(item.ItemVarName, scaled);
                             txt.Visible = false;
                             lbl.Visible = true;
                             valueEditing = false;
