@@ -57,6 +57,17 @@ namespace CommissioningCommon.Sinoptic
         public PropertiesEditorMain()
         {
             InitializeComponent();
+            FormClosed += DisposeUnusedImage;
+        }
+
+        private void DisposeUnusedImage(object sender, FormClosedEventArgs e)
+        {
+            if (tmpImage != null && tmpImage != sinContainer.Groups[groupName].BackgroundImage)
+            {
+                picImage.Image = null;
+                tmpImage.Dispose();
+                tmpImage = null;
+            }
         }
 
         private void PropertiesEditorMain_Load(object sender, EventArgs e)
@@ -105,10 +116,13 @@ namespace CommissioningCommon.Sinoptic
             // they were.
             if (filename != "")
             {
+                Image oldImage = tmpImage;
                 tmpImage = Image.FromFile(filename);
                 //nella preview viene particolarmente brutta (ma nel sinottico ok)
                 //l'immagine può essere fusa (resize)
                 picImage.Image = tmpImage;
+                if (oldImage != null && oldImage != sinContainer.Groups[groupName].BackgroundImage)
+                    oldImage.Dispose();
                 txtImage.Text = Path.GetFileName(filename);
                 nudSizeHeight.Value = tmpImage.Height;
                 nudSizeWidth.Value = tmpImage.Width;
@@ -142,6 +156,8 @@ namespace CommissioningCommon.Sinoptic
                 valore = item.Substring(0, ind).Trim();
                 // Changing the selection also raises SelectedIndexChanged, which sets the same
                 // buttons and text.
+                if (!cbxAlarmsKey.Items.Contains(valore))
+                    cbxAlarmsKey.Items.Add(valore);
                 cbxAlarmsKey.SelectedItem = valore;
                 txtAlarmsString.Text = alarms[valore];
                 btnAlarmDel.Enabled = true;
