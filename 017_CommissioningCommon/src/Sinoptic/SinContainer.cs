@@ -112,7 +112,7 @@ namespace CommissioningCommon.Sinoptic
 
                     item.ItemBackColor = ResolveColor(itm.BACKCOLOR, Color.White);
                     item.ItemForeColor = ResolveColor(itm.FORECOLOR, Color.Black);
-                    item.ItemFont = ResolveFont(itm.FONT_NAME, Int32.Parse(itm.FONT_SIZE), itm.FONT_BOLD =="1" ? true : false);
+                    item.ItemFont = ResolveFont(itm.FONT_NAME, (int)Math.Round(Single.Parse(itm.FONT_SIZE)), itm.FONT_BOLD =="1" ? true : false);
                     item.ItemSize = new Size(itm.WIDTH, itm.HEIGHT);
                     item.ItemPos = new Point(itm.POS_X, itm.POS_Y);
                     item.ItemType = ResolveType(itm.TYPE);
@@ -240,11 +240,13 @@ namespace CommissioningCommon.Sinoptic
                 else if (xmlColor.StartsWith("#"))   // color RGB based
                 {
                     color = Color.FromArgb(Convert.ToInt32(xmlColor.Replace("#", "0x"), 16));
+                    if (xmlColor.Length == 7)
+                        color = Color.FromArgb(255, color);
                 }
                 else
                 {
                     color = Color.FromName(xmlColor);
-                    if (!color.IsNamedColor)
+                    if (!color.IsKnownColor)
                         color = defaultColor;
                 }
 
@@ -429,6 +431,10 @@ namespace CommissioningCommon.Sinoptic
                     }
                     actGrp++;
                 }
+            }
+            else
+            {
+                sinData.GROUPS = new GROUP[0];
             }
 
         }
