@@ -511,11 +511,16 @@ namespace CommissioningCommon.Sinoptic.XML
 			XmlSerializer serializer = new XmlSerializer(typeof(SinData));
 			TextWriter writer = new StreamWriter(filename);
 			
-			// serialize
-			serializer.Serialize(writer, sinData);
-			
-			// close file
-			writer.Close();
+			try
+			{
+				// serialize
+				serializer.Serialize(writer, sinData);
+			}
+			finally
+			{
+				// close file
+				writer.Close();
+			}
 		}
 	}
 }
