@@ -1211,6 +1211,8 @@ namespace CommissioningCommon
 				// Covers the whole rectangle, so no background from a previous tick remains
 				// visible.
 				g.FillRectangle(brush, rect);
+				brush.Dispose();
+				g.Dispose();
 			}
 		}
 		#endregion
