@@ -34,6 +34,7 @@ namespace CommissioningCommon
             Bitmap img = new Bitmap(form.Width, form.Height);            
             form.DrawToBitmap(img, new Rectangle(0,0,form.Width, form.Height));
             g.DrawImage(img, new Point(0, 0));
+            img.Dispose();
         }
 
         public static void DrawControl(Control ctrl, Graphics g)
@@ -49,6 +50,7 @@ namespace CommissioningCommon
                 }
             }
             g.DrawImage(img, new Point(0, 0));
+            img.Dispose();
         }
 
 
@@ -133,6 +135,7 @@ namespace CommissioningCommon
             {
                 MessageBox.Show("_No valid printer available", "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
+            ppd.Dispose();
         }
     }
 
