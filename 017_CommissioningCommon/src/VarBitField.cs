@@ -51,7 +51,13 @@ namespace CommissioningCommon
                 {
                     // Control anpassen
                     this.SuspendLayout();
+                    Control[] old = new Control[this.Controls.Count];
+                    this.Controls.CopyTo(old, 0);
                     this.Controls.Clear();
+                    foreach (Control c in old)
+                    {
+                        c.Dispose();
+                    }
                     // The width is later taken from the last label plus 8 px: 16 bits put the last
                     // label at 235, giving 235 + 13 + 8 = 256 px; the height is 7 + 6 = 13 px.
                     Label[] lbl = new Label[this.var.Dimension];
