@@ -139,7 +139,7 @@ namespace CommissioningCommon
 
         /// <summary>
         /// Both '.' and ',' are mapped to the culture's decimal separator, so "12.5" and "12,5"
-        /// parse alike. A failed TryParse leaves dVal at 0, and that 0 is range-checked. An
+        /// parse alike. Text that fails TryParse is treated as out of range. An
         /// out-of-range value starts a blink, or sets abortBlink if one is already running. An
         /// in-range value restores the colors and sets nudVal.Value, which raises
         /// nudVal_ValueChanged.
@@ -150,9 +150,9 @@ namespace CommissioningCommon
             string decimalSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
             val = val.Replace(".", decimalSeparator);
             val = val.Replace(",", decimalSeparator);
-            decimal.TryParse(val, out dVal);
+            bool parsed = decimal.TryParse(val, out dVal);
             int iVal = Util.Dec2Int(dVal, this.var.Decimals);
-            if (iVal > max || iVal < min)
+            if (!parsed || iVal > max || iVal < min)
             {
                 if (!this.blinking)
                 {
