@@ -23,6 +23,7 @@ namespace CommissioningCommon
         protected override void SetVal(int val)
         {
             base.SetVal(val);
+            System.Drawing.Image oldImage = this.chkVal.Image;
 
             if (val == 0)
             {
@@ -35,6 +36,10 @@ namespace CommissioningCommon
                 this.chkVal.Text = "1";
                 this.chkVal.Checked = true;
                 this.chkVal.Image = this.plugin.Images[ImageStore.ImageListEnum.On].GetThumbnailImage(16, 16, null, IntPtr.Zero);
+            }
+            if (oldImage != null)
+            {
+                oldImage.Dispose();
             }
         }
 
