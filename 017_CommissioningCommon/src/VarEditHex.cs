@@ -44,6 +44,8 @@ namespace CommissioningCommon
 				if (components != null) 
 					components.Dispose();
 			
+			if (disposing && tmr != null)
+				tmr.Dispose();
 			base.Dispose( disposing );
 		}		
 
@@ -175,7 +177,7 @@ namespace CommissioningCommon
 
 			txtMasked.Text = "0x" + Util.Int2Hex((uint)val, var.Dimension);			
 
-			int newVal = (int)((val - var.Min) * 1000.0 / (var.Max - var.Min));
+			int newVal = var.Max > var.Min ? (int)System.Math.Max(0.0, System.Math.Min(1000.0, (val - var.Min) * 1000.0 / (var.Max - var.Min))) : 0;
 
 			tbrVal.TickFrequency = 100;
 			tbrVal.Minimum = 0;
@@ -207,9 +209,9 @@ namespace CommissioningCommon
 				Text = var.Name;
 
 				string mask = "\\0x> ";
-				for (string s2 = new string('A', var.Dimension/4); s2.Length > 0; s2 = s2.Remove(0, 2))
+				for (string s2 = new string('A', var.Dimension/4); s2.Length > 0; s2 = s2.Remove(0, System.Math.Min(2, s2.Length)))
 				{
-					mask += s2.Substring(0, 2) + " ";
+					mask += s2.Substring(0, System.Math.Min(2, s2.Length)) + " ";
 				}
 
 				txtMasked.Mask = mask;
@@ -299,8 +301,8 @@ namespace CommissioningCommon
 			else
 			{
 				times = 0;
-				blinking = false;
 				InRange(txtMasked.Text, var.Min, var.Max);
+				blinking = false;
 			}
 		}
 
