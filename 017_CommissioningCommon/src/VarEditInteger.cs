@@ -72,7 +72,21 @@ namespace CommissioningCommon
                 this.components.Dispose();
             }
 
+            if (disposing && this.tmr != null)
+            {
+                this.tmr.Stop();
+                this.tmr.Dispose();
+            }
+
             base.Dispose(disposing);
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            // Callers show the editor with ShowDialog and never dispose it; a flash still running
+            // would restart itself on the closed form for as long as the text stays out of range.
+            this.tmr.Stop();
+            base.OnFormClosed(e);
         }
 
         private void InitializeComponent()
@@ -377,12 +391,10 @@ namespace CommissioningCommon
         {
             decimal intVal;
 
-            // A failed parse leaves intVal at 0, so empty or unreadable text is checked as 0: with
-            // the range 10..20 it flashes, and with 0..100 it passes and sets the spin box to 0.
-            decimal.TryParse(val, out intVal);
+            // Empty or unreadable text is treated like a value outside the range and flashes.
 
             // bei Wert ausserhalb des Bereiches Fehlersignalisierung
-            if (intVal > max || intVal < min)
+            if (!decimal.TryParse(val, out intVal) || intVal > max || intVal < min)
             {
                 if (!this.blinking)
                 {
