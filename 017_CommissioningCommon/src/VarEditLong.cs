@@ -55,7 +55,18 @@ namespace CommissioningCommon
 			{
 				components.Dispose();
 			}
+			if( disposing && (tmr != null) )
+			{
+				tmr.Dispose();
+			}
 			base.Dispose( disposing );
+		}
+
+		protected override void OnFormClosed(FormClosedEventArgs e)
+		{
+			// The editor is never disposed by its callers, so a flash still running is stopped here.
+			tmr.Stop();
+			base.OnFormClosed(e);
 		}
 
 		private void InitializeComponent()
@@ -241,7 +252,12 @@ namespace CommissioningCommon
 			suspendEvents = true;
 			
 			double val;
-			GetVal(out val);
+			if (!Double.TryParse(txtVal.Text, out val))
+			{
+				nudVal.Value = 0;
+				suspendEvents = false;
+				return;
+			}
 			// The up-down control is reset to 0 after each click, so its sign alone means +1 or -1
 			// from the typed value.
 			if (nudVal.Value > 0)
@@ -327,10 +343,8 @@ namespace CommissioningCommon
 		private bool InRange2(string val, long min, long max)
 		{
 			decimal val2;
-			// If parsing fails val2 stays 0, so empty or non-numeric text passes whenever Min <= 0
-			// <= Max.
-			decimal.TryParse( val, out val2 );
-			if (val2 > max || val2 < min)
+			// Empty or non-numeric text is treated like a value outside the range.
+			if (!decimal.TryParse( val, out val2 ) || val2 > max || val2 < min)
 			{
 				if (!blinking)
 				{
@@ -356,13 +370,13 @@ namespace CommissioningCommon
 
 		protected override void OK()
 		{
-			if (InRange2(txtVal.Text, (long)var.Min, (long)var.Max))
+			double val;
+			if (InRange2(txtVal.Text, (long)var.Min, (long)var.Max) && Double.TryParse(txtVal.Text, out val))
 			{	
 				cancelClose = false;
 				Util.LogIt( Util.LogLevel.RoutineDetails, "VarEdit.OK" );
 				this.DialogResult = DialogResult.OK;
 				
-				double val;
 				var.WriteValueG.SetValue(GetVal(out val), var);
 				var.WriteStatus = VariableData.WriteStatusOption.Modified;
 			}
