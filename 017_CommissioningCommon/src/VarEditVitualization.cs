@@ -434,20 +434,26 @@ namespace CommissioningCommon
 			}
  
 			// Draw scaled points
-			Graphics gG = ctrl.CreateGraphics();
-			gG.Clear(ctrl.BackColor);
-			gG.DrawCurve(new Pen(Color.Black, 1), scaled_points);
+			using(Graphics gG = ctrl.CreateGraphics())
+			using(Pen pen = new Pen(Color.Black, 1))
+			{
+				gG.Clear(ctrl.BackColor);
+				if(scaled_points.Length > 1)
+					gG.DrawCurve(pen, scaled_points);
+			}
 		}
 
 		private void DrawText(string text, Control ctrl)
 		{
-			Graphics gG = ctrl.CreateGraphics();
-			gG.Clear(ctrl.BackColor);
-			SizeF textSize = gG.MeasureString(this.Text, ctrl.Font);
-			PointF point = new PointF(
-				(ctrl.Width - textSize.Width)/(2*8),
-				ctrl.Height/(2*8));
-			gG.DrawString(text, ctrl.Font, Brushes.Black, point);
+			using(Graphics gG = ctrl.CreateGraphics())
+			{
+				gG.Clear(ctrl.BackColor);
+				SizeF textSize = gG.MeasureString(text, ctrl.Font);
+				PointF point = new PointF(
+					(ctrl.Width - textSize.Width)/(2*8),
+					ctrl.Height/(2*8));
+				gG.DrawString(text, ctrl.Font, Brushes.Black, point);
+			}
 		}
 
 		/// <summary>
@@ -527,6 +533,7 @@ namespace CommissioningCommon
 			else
 			{
 				text = T.Get("%COMMON.STIMULUS_FILENOTEXIST%", "File does not exist");
+				points = null;
 				ok = false;
 			}
 
