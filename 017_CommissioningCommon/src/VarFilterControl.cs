@@ -432,7 +432,7 @@ namespace CommissioningCommon
 				varManager.CurrentFilter.FilterWatched = false;
 
 				// filter control changed event
-				_events();
+				FireOnChangedFilterEvent();
 
 			}
 			else // user tried to uncheck the button
@@ -488,7 +488,7 @@ namespace CommissioningCommon
 
 			}
 			// filter control changed event
-			_events();
+			FireOnChangedFilterEvent();
 		}
 
 		/// <summary>
@@ -530,7 +530,7 @@ namespace CommissioningCommon
 
 			}
 			// filter control changed event
-			_events();
+			FireOnChangedFilterEvent();
 		}
 
 		/// <summary>
@@ -572,7 +572,7 @@ namespace CommissioningCommon
 
 			}
 			// filter control changed event
-			_events();
+			FireOnChangedFilterEvent();
 		}
 		/// <summary>
 		/// Same pattern as chkAnalogic_Click, with Alarm as the chosen member of the type group.
@@ -613,7 +613,7 @@ namespace CommissioningCommon
 
 			}
 			// filter control changed event
-			_events();
+			FireOnChangedFilterEvent();
 		}
 		/// <summary>
 		/// Input and Output exclude only each other, and the type group, Logged and Watched keep
@@ -762,7 +762,7 @@ namespace CommissioningCommon
 		private void txtStartWith_TextChanged(object sender, System.EventArgs e)
 		{
 			varManager.CurrentFilter.StartWith = txtStartWith.Text;
-			_events();
+			FireOnChangedFilterEvent();
 			if(txtStartWith.Text != "")
 			{
 				chkAll.Checked = false;
@@ -789,7 +789,7 @@ namespace CommissioningCommon
 		private void txtContaining_TextChanged(object sender, System.EventArgs e)
 		{
 			varManager.CurrentFilter.Contain = txtContaining.Text;
-			_events();
+			FireOnChangedFilterEvent();
 			if(txtContaining.Text != "")
 			{
 				chkAll.Checked = false;
