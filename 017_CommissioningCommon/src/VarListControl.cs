@@ -105,9 +105,13 @@ namespace CommissioningCommon
         {
             Util.LogIt(Util.LogLevel.RoutineDetails, "VarListControl.InitTable");
 
+            table.HeaderContextMenu.OnOrderChanged -= new HeaderContextMenu.OnOrderChangedDelegate(HeaderContextMenu_OnOrderChanged);
             table.HeaderContextMenu.OnOrderChanged +=new HeaderContextMenu.OnOrderChangedDelegate(HeaderContextMenu_OnOrderChanged);
+            table.HeaderContextMenu.OnColumnHideChanged -= new HeaderContextMenu.OnColumnHideChangedDelegate(HeaderContextMenu_OnColumnHideChanged);
             table.HeaderContextMenu.OnColumnHideChanged +=new HeaderContextMenu.OnColumnHideChangedDelegate(HeaderContextMenu_OnColumnHideChanged);
+            table.HeaderContextMenu.OnVarListColumnsChanged -= new VarListColumnsChangedNotificationDelegate(HeaderContextMenu_OnVarListColumnsChanged);
             table.HeaderContextMenu.OnVarListColumnsChanged += new VarListColumnsChangedNotificationDelegate(HeaderContextMenu_OnVarListColumnsChanged);
+            table.HeaderContextMenu.Popup -= new EventHandler(HeaderContextMenu_Popup);
             table.HeaderContextMenu.Popup += new EventHandler(HeaderContextMenu_Popup);
 
             table.NoItemsText = T.Get("%COMMON.LIST_NOITEMS%", "No items to show");
@@ -249,6 +253,8 @@ namespace CommissioningCommon
                         {
                             Row row = tableModel.Rows[top + idx];
                             VariableData var = varManager.GetVarData(row.Cells[nameIndex].Text);
+                            if (var == null)
+                                continue;
 
                             if (readIndex >= 0)
                             {
@@ -315,7 +321,8 @@ namespace CommissioningCommon
                                 // do not show array values, 
                                 // at the moment there is no solution for them
                                 cell.Text = "";
-                                cell.Image = plugin.Images[ImageStore.ImageListEnum.Empty];
+                                if (plugin != null)
+                                    cell.Image = plugin.Images[ImageStore.ImageListEnum.Empty];
                             }
                             else
                             {
@@ -328,12 +335,13 @@ namespace CommissioningCommon
                                         string Msg = T.Get("%COMMON.LIST_ADVICEUPDATEFAIL%", "Warning: In to {0} variable was written {1} but read {2}");
                                         Msg = string.Format(Msg, var.Name, var.GetFormattedStringWriteValue(), var.GetFormattedStringReadValue());
                                         plugin.Notification(Msg, var.Name);
+                                        cell.Image = plugin.Images[ImageStore.ImageListEnum.WriteFail];
                                     }
-                                    cell.Image = plugin.Images[ImageStore.ImageListEnum.WriteFail];
                                 }
                                 else
                                 {
-                                    cell.Image = plugin.Images[ImageStore.ImageListEnum.WriteOk];
+                                    if (plugin != null)
+                                        cell.Image = plugin.Images[ImageStore.ImageListEnum.WriteOk];
                                 }
                             }
                         }
@@ -631,7 +639,8 @@ namespace CommissioningCommon
                     break;
             }
 
-            ve.Plugin = plugin;
+            if (ve != null)
+                ve.Plugin = plugin;
 
             return ve;
         }
@@ -1004,6 +1013,7 @@ namespace CommissioningCommon
                 }
                 if (_width > width) width = _width;
             }
+            graphics.Dispose();
 
             e.Column.Width = width;
             e.Table.Cursor = Cursors.Default;
@@ -1509,6 +1519,7 @@ namespace CommissioningCommon
         private int[] prevColumnOrder;
         private int[] prevTableColumnOrder;
         private int[] currentColumnOrder;
+        private readonly object columnOrderLock = new object();
         /// <summary>
         /// Returns the correct order of the columns number
         /// </summary>
@@ -1527,52 +1538,55 @@ namespace CommissioningCommon
 
         private void CalculateColumnOrder()
         {
-            int idx;
-
-            if (prevColumnOrder == null)
+            lock (columnOrderLock)
             {
-                prevColumnOrder = new int[table.ColumnOrder.Length];
-                for (idx = 0; idx < table.ColumnOrder.Length; idx++)
+                int idx;
+
+                if (prevColumnOrder == null)
                 {
-                    prevColumnOrder[idx] = table.ColumnOrder[idx];
+                    prevColumnOrder = new int[table.ColumnOrder.Length];
+                    for (idx = 0; idx < table.ColumnOrder.Length; idx++)
+                    {
+                        prevColumnOrder[idx] = table.ColumnOrder[idx];
+                    }
                 }
-            }
 
-            if (currentColumnOrder == null)
-            {
-                currentColumnOrder = new int[table.ColumnOrder.Length];
-            }
-
-            if (prevTableColumnOrder == null)
-            {
-                prevTableColumnOrder = new int[table.ColumnOrder.Length];
-            }
-
-            bool change = false;
-
-            for (int i = 0; i < prevColumnOrder.Length; i++)
-            {
-                if (prevTableColumnOrder[i] != table.ColumnOrder[i])
+                if (currentColumnOrder == null)
                 {
-                    change = true;
-                    break;
+                    currentColumnOrder = new int[table.ColumnOrder.Length];
                 }
-            }
 
-            if (change)
-            {
+                if (prevTableColumnOrder == null)
+                {
+                    prevTableColumnOrder = new int[table.ColumnOrder.Length];
+                }
+
+                bool change = false;
+
                 for (int i = 0; i < prevColumnOrder.Length; i++)
                 {
-                    currentColumnOrder[i] = prevColumnOrder[table.ColumnOrder[i]];
+                    if (prevTableColumnOrder[i] != table.ColumnOrder[i])
+                    {
+                        change = true;
+                        break;
+                    }
                 }
-                currentColumnOrder.CopyTo(prevColumnOrder, 0);
-            }
-            else
-            {
-                prevColumnOrder.CopyTo(currentColumnOrder, 0);
-            }
 
-            table.ColumnOrder.CopyTo(prevTableColumnOrder, 0);
+                if (change)
+                {
+                    for (int i = 0; i < prevColumnOrder.Length; i++)
+                    {
+                        currentColumnOrder[i] = prevColumnOrder[table.ColumnOrder[i]];
+                    }
+                    currentColumnOrder.CopyTo(prevColumnOrder, 0);
+                }
+                else
+                {
+                    prevColumnOrder.CopyTo(currentColumnOrder, 0);
+                }
+
+                table.ColumnOrder.CopyTo(prevTableColumnOrder, 0);
+            }
         }
 
 
