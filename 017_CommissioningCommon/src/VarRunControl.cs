@@ -644,6 +644,12 @@ namespace CommissioningCommon
 			// Removal works with a new instance because delegate equality compares target and
 			// method.
 			this.varManager.OnNewEventSampleArrived-=new CommissioningCommon.OnNewEventSampleArrivedDelegate(varManager_OnNewEventSampleArrived);
+			if (this.plugin!=null)
+			{
+				this.plugin.Connection.OnConnected-=new Connection.OnConnectedDelegate(Connection_OnConnected);
+				this.plugin.Connection.OnDisconnected-=new Connection.OnDisconnectedDelegate(Connection_OnDisconnected);
+				this.plugin.Connection.OnErrorConnecting-=new Connection.OnErrorConnectingDelegate(Connection_OnErrorConnecting);
+			}
 		}
 		#endregion
 		#region Eventos de la conexión				
