@@ -96,7 +96,10 @@ namespace CommissioningPCO.Alarms
                 return;
 
             if (!plugin.InitVarManager())
+            {
                 Close();
+                return;
+            }
 
             InitUserControls();
 
@@ -342,6 +345,8 @@ namespace CommissioningPCO.Alarms
             if(services.CommissioningStateAllarmGet
                 && !services.CommissioningStateAllarmSet)
             {              
+                Enabled = true;
+
                 if (!usrVarList.DisableReset)
                 {
                     usrVarList.DisableReset = true;
@@ -514,6 +519,10 @@ namespace CommissioningPCO.Alarms
         {
             Util.LogIt(Util.LogLevel.INOUT, "AlarmsDocument.InitCategories");
 
+            ToolStrip oldCategories = tsCategories;
+            ToolStrip oldSampled = cbxSampledTime != null ? cbxSampledTime.Owner : null;
+            int sampledIndex = (cbxSampledTime != null && cbxSampledTime.SelectedIndex >= 0) ? cbxSampledTime.SelectedIndex : 0;
+
             tsCategories = new ToolStrip();
                      
 
@@ -573,7 +582,7 @@ namespace CommissioningPCO.Alarms
             cbxSampledTime = new ToolStripComboBox();
             for (int i = 0; i < 4; i++)
                 cbxSampledTime.Items.Add(T.Get("%ALARMS.SECS%", "{0} secs", sampleTimes[i]) );
-            cbxSampledTime.SelectedIndex = 0;
+            cbxSampledTime.SelectedIndex = sampledIndex;
             cbxSampledTime.SelectedIndexChanged += new EventHandler(cbxSampledTime_SelectedIndexChanged);
 
             ts.Items.Add(cbxSampledTime);
@@ -581,6 +590,20 @@ namespace CommissioningPCO.Alarms
             ts.GripStyle = ToolStripGripStyle.Hidden;
             tsCategories.GripStyle = ToolStripGripStyle.Hidden;
             tsContainer.TopToolStripPanel.Controls.Clear();
+            if (oldCategories != null)
+            {
+                ContextMenuStrip oldMenu = oldCategories.ContextMenuStrip;
+                oldCategories.Dispose();
+                if (oldMenu != null)
+                {
+                    if (IsHandleCreated)
+                        BeginInvoke(new MethodInvoker(oldMenu.Dispose));
+                    else
+                        oldMenu.Dispose();
+                }
+            }
+            if (oldSampled != null)
+                oldSampled.Dispose();
             tsContainer.TopToolStripPanel.Controls.Add(ts);            
             tsContainer.TopToolStripPanel.Controls.Add(tsCategories);
         }
