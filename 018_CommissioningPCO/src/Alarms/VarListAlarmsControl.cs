@@ -515,7 +515,7 @@ namespace CommissioningPCO.Alarms
                     break;
 
                 Row row = tableModel.Rows[j];
-                string varName = row.Cells[TABLE_NAME_INDEX].Text;
+                string varName = row.Cells[table.GetInternalIndex(TABLE_NAME_INDEX)].Text;
                 VariableData var = varManager.GetVarData(varName);
                 // PLC alarms are read as ordinary variable values and PCO alarms through
                 // GetAlarmStatus; any other alarm type is not read, and its cell shows the value
@@ -547,7 +547,7 @@ namespace CommissioningPCO.Alarms
         {
             // Rewrites the text and image of the status cell; a value of 1 shows ON, anything else
             // OFF.
-            Cell cell = row.Cells[TABLE_STATUS_INDEX];
+            Cell cell = row.Cells[table.GetInternalIndex(TABLE_STATUS_INDEX)];
             cell.Text = (value == 1) ? T.Get("%ALARMS.LIST_ON%", "ON") : T.Get("%ALARMS.LIST_OFF%", "OFF");
             cell.Image = (value == 1) ? plugin.Images[ImageStore.ImageListEnum.StatusOn] : plugin.Images[ImageStore.ImageListEnum.StatusOff];
         }
