@@ -295,7 +295,10 @@ namespace CommissioningPCO.AllVariables
                 return;
             }
             if (!plugin.InitVarManager())
+            {
                 Close();
+                return;
+            }
 
             InitUserControls();
             tmrDelay.Start();
@@ -420,7 +423,12 @@ namespace CommissioningPCO.AllVariables
         {
             Util.LogIt(Util.LogLevel.DEBUG, "AllVariablesDocument.InitCategories");
 
+            List<ToolStripItem> oldItems = new List<ToolStripItem>();
+            foreach (ToolStripItem oldItem in tsCategories.Items)
+                oldItems.Add(oldItem);
             tsCategories.Items.Clear();
+            foreach (ToolStripItem oldItem in oldItems)
+                oldItem.Dispose();
             ToolStripLabel lbl = new ToolStripLabel(T.Get("%ALLVARIABLES.CATEGORIES%", "Categories :"));
             lbl.ForeColor = Color.DarkBlue;
             lbl.MouseDown += new MouseEventHandler(lbl_MouseDown);
@@ -458,7 +466,15 @@ namespace CommissioningPCO.AllVariables
             }
 
             ContextMenuStrip cms = SetupContextMenu(categories);
+            ContextMenuStrip oldCms = tsCategories.ContextMenuStrip;
             tsCategories.ContextMenuStrip = cms;
+            if (oldCms != null)
+            {
+                if (IsHandleCreated)
+                    BeginInvoke(new MethodInvoker(oldCms.Dispose));
+                else
+                    oldCms.Dispose();
+            }
 
             if ((plugin.VarManager.CurrentFilter.Category != "") && (!plugin.VarManager.GetCategories()[plugin.VarManager.CurrentFilter.Category].Hide))
             {
