@@ -42,6 +42,8 @@ namespace CommissioningPCO.AllVariables
 
 		private List<string> selectedVarNames;
 
+		private ContextMenuStrip lastCtxMenu = null;
+
 		#region Constructor
 
 		public VarListAllVariablesControl()
@@ -63,6 +65,11 @@ namespace CommissioningPCO.AllVariables
 				if (components != null)
 				{
 					components.Dispose();
+				}
+				if (lastCtxMenu != null)
+				{
+					lastCtxMenu.Dispose();
+					lastCtxMenu = null;
 				}
 
 			}
@@ -102,7 +109,8 @@ namespace CommissioningPCO.AllVariables
 			Util.LogIt(LogLevel.DirectoryTracking, "VarListAllVariablesControl.ClickOnCell row,col:{0},{1}", row, col);
 			base.ClickOnCell(row, col);
 			VariableData varData = varManager.GetVarData(tableModel.Rows[row].Cells[table.GetInternalIndex(TABLE_NAME_INDEX)].Text);
-			this.OnSelectedVariable(varData);
+			if (this.OnSelectedVariable != null)
+				this.OnSelectedVariable(varData);
 		}
 
 		protected override void InitTable()
@@ -301,7 +309,7 @@ namespace CommissioningPCO.AllVariables
 			Util.LogIt(LogLevel.DirectoryTracking, "VarListAllVariablesControl.SelectRow Index:{0}", rowIndex);
 			base.SelectRow(rowIndex);
 			Row selectedRow = tableModel.Rows[rowIndex];
-			if (selectedRow != null)
+			if (selectedRow != null && this.OnSelectedVariable != null)
 			{
 				this.OnSelectedVariable(varManager.GetVarData(selectedRow.Cells[table.GetInternalIndex(TABLE_NAME_INDEX)].Text));
 			}
@@ -317,7 +325,8 @@ namespace CommissioningPCO.AllVariables
 
 				if (button == MouseButtons.Left)
 				{
-					this.OnSelectedVariable(varManager.GetVarData(this.table.TableModel.Rows[row].Cells[table.GetInternalIndex(TABLE_NAME_INDEX)].Text));
+					if (this.OnSelectedVariable != null)
+						this.OnSelectedVariable(varManager.GetVarData(this.table.TableModel.Rows[row].Cells[table.GetInternalIndex(TABLE_NAME_INDEX)].Text));
 
 					if (!this.table.TableModel.Selections.IsRowSelected(row))
 					{
@@ -339,7 +348,10 @@ namespace CommissioningPCO.AllVariables
 						selectedVarNames.Add(sr.Cells[table.GetInternalIndex(TABLE_NAME_INDEX)].Text);
 					}
 
+					if (lastCtxMenu != null)
+						lastCtxMenu.Dispose();
 					ContextMenuStrip ctxMenu = ShowMenu();
+					lastCtxMenu = ctxMenu;
 					ctxMenu.Show(PointToScreen(location));
 				}
 			}
