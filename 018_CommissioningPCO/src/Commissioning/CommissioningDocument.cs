@@ -191,7 +191,8 @@ namespace CommissioningPCO.Commissioning
             {
                 InitCategories();                
             }
-            usrVarList.FillTable();
+            if (!IsDisposed)
+                usrVarList.FillTable();
         }
 
         public void UpdateUserRight()
@@ -204,6 +205,7 @@ namespace CommissioningPCO.Commissioning
         public void EnableHelp(Help help)
         {
             Util.LogIt(Util.LogLevel.INFO, "CommissioningDocument.EnableHelp");
+            this.help = help;
             help.EnablePanelHelp(this);
         }
 
@@ -315,7 +317,10 @@ namespace CommissioningPCO.Commissioning
             if (DesignMode) return;
 
             if (!plugin.InitVarManager(false, false))
+            {
                 Close();
+                return;
+            }
 
             InitUserControls();
 
@@ -431,7 +436,7 @@ namespace CommissioningPCO.Commissioning
 
         private void CommissioningDocument_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.F1)
+            if (e.KeyCode == Keys.F1 && help != null)
             {
                 help.ShowHelpControlUnderMouse(Control.MousePosition);
             }
@@ -451,7 +456,12 @@ namespace CommissioningPCO.Commissioning
         {
             Util.LogIt(Util.LogLevel.DEBUG, "CommissioningDocument.InitCategories");
             
+            List<ToolStripItem> oldItems = new List<ToolStripItem>();
+            foreach (ToolStripItem oldItem in tsCategories.Items)
+                oldItems.Add(oldItem);
             tsCategories.Items.Clear();
+            foreach (ToolStripItem oldItem in oldItems)
+                oldItem.Dispose();
             ToolStripLabel lbl1 = new ToolStripLabel(T.Get("%SETUP.CATEGORIES%", "Categories :"));
             lbl1.ForeColor = System.Drawing.Color.DarkBlue;
             lbl1.MouseDown += new MouseEventHandler(lbl_MouseDown);
@@ -487,7 +497,15 @@ namespace CommissioningPCO.Commissioning
             // Menu Contestuale
             ContextMenuStrip cm = SetupContextMenu(categories);
 
+            ContextMenuStrip oldCm = tsCategories.ContextMenuStrip;
             tsCategories.ContextMenuStrip = cm;
+            if (oldCm != null)
+            {
+                if (IsHandleCreated)
+                    BeginInvoke(new MethodInvoker(oldCm.Dispose));
+                else
+                    oldCm.Dispose();
+            }
             if (plugin.VarManager.CurrentFilter.Category != "" &&
                 !plugin.VarManager.GetCategories()[plugin.VarManager.CurrentFilter.Category].Hide)
                 tsCategories.Items[plugin.VarManager.CurrentFilter.Category].PerformClick();
