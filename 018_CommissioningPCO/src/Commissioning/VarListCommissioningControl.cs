@@ -39,6 +39,7 @@ namespace CommissioningPCO.Commissioning
         private const int TABLE_READ_INDEX = 5;
         private const int TABLE_WRITTEN_INDEX = 6;
         private OnSelectedVariableDelegate m_OnSelectedVariable;
+        private ContextMenuStrip m_MenuTable;
 
         private System.ComponentModel.IContainer components = null;
 
@@ -95,7 +96,8 @@ namespace CommissioningPCO.Commissioning
             Util.LogIt(Util.LogLevel.Debug4, "VarListCommissioningControl.ClickOnCell");
             base.ClickOnCell(row, col);
             VariableData var = varManager.GetVarData(tableModel.Rows[row].Cells[table.GetInternalIndex(TABLE_NAME_INDEX)].Text);
-            m_OnSelectedVariable(var);
+            if (m_OnSelectedVariable != null)
+                m_OnSelectedVariable(var);
         }
 
         protected override void InitTable()
@@ -366,7 +368,7 @@ namespace CommissioningPCO.Commissioning
             base.SelectRow(rowIndex);
 
             Row selRow = tableModel.Rows[rowIndex];
-            if (selRow != null)
+            if (selRow != null && m_OnSelectedVariable != null)
                 m_OnSelectedVariable(varManager.GetVarData(selRow.Cells[table.GetInternalIndex(TABLE_NAME_INDEX)].Text));
         }
 
@@ -464,8 +466,9 @@ namespace CommissioningPCO.Commissioning
                 Util.LogIt(Util.LogLevel.Debug4, "VarListCommissioningControl.table_CellMouseDown");
                 if (button == MouseButtons.Left)
                 {
-                    m_OnSelectedVariable(
-                    varManager.GetVarData(table.TableModel.Rows[row].Cells[table.GetInternalIndex(TABLE_NAME_INDEX)].Text));
+                    if (m_OnSelectedVariable != null)
+                        m_OnSelectedVariable(
+                        varManager.GetVarData(table.TableModel.Rows[row].Cells[table.GetInternalIndex(TABLE_NAME_INDEX)].Text));
 
                     //chek previous selection
                     if (!table.TableModel.Selections.IsRowSelected(row))
@@ -490,8 +493,10 @@ namespace CommissioningPCO.Commissioning
                     }
 
 
-                    ContextMenuStrip menuTable = this.ShowMenu();
-                    menuTable.Show(this.PointToScreen(location));
+                    if (m_MenuTable != null)
+                        m_MenuTable.Dispose();
+                    m_MenuTable = this.ShowMenu();
+                    m_MenuTable.Show(this.PointToScreen(location));
                 }
 
             }
@@ -746,6 +751,11 @@ namespace CommissioningPCO.Commissioning
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (m_MenuTable != null))
+            {
+                m_MenuTable.Dispose();
+                m_MenuTable = null;
             }
             base.Dispose(disposing);
         }
