@@ -125,9 +125,9 @@ namespace CommissioningPCO
 				if ( File.Exists(INIFileName) )
 				{
                     LoadConfigFile(INIFileName);
-                    if (downloadBOOTEnable == 1) downloadControl.BOOTVisible = true;
-                    if (downloadBIOSEnable == 1) downloadControl.BIOSVisible = true;
-                    if (downloadAPPLICATIONEnable == 1) downloadControl.APPLICATIONVisible = true;
+                    downloadControl.BOOTVisible = (downloadBOOTEnable == 1);
+                    downloadControl.BIOSVisible = (downloadBIOSEnable == 1);
+                    downloadControl.APPLICATIONVisible = (downloadAPPLICATIONEnable == 1);
 				}
 				else 
 				{
@@ -165,8 +165,9 @@ namespace CommissioningPCO
 				{
 					CommissioningPCODocument_Activated(sender);
 				}
-				catch (System.Exception)
+				catch (System.Exception ex)
 				{
+					Util.LogIt(Util.LogLevel.INFO, "CommissioningPCODocument.DocumentContainer_PageChanged: " + ex.ToString());
 				}
 			}
 		}
@@ -786,7 +787,8 @@ namespace CommissioningPCO
 		{
 			if (e.KeyCode == Keys.F1)
 			{
-				help.ShowHelpControlUnderMouse(MousePosition);
+				if (help != null)
+					help.ShowHelpControlUnderMouse(MousePosition);
 			}
 		}
 
@@ -1082,6 +1084,7 @@ namespace CommissioningPCO
 
 		public void EnableHelp(CommissioningCommon.Help help)
 		{
+			this.help = help;
 			help.EnablePanelHelp(this);
 		}
 
