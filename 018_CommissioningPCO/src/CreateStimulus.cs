@@ -278,7 +278,7 @@ namespace CommissioningPCO {
           FailSafeAssign(nudWavePeriod, wave.Period);
           FailSafeAssign(nudWavePhase, wave.Phase);
           FailSafeAssign(nudSampleRate, wave.SampleRate);
-          cbxVarType.SelectedIndex = wave.Decimals;
+          if (!(varType == VariableType.Digital && wave.Decimals == 0)) { cbxVarType.SelectedIndex = wave.Decimals; }
           chkPeriodic.Checked = wave.Periodic;
           disableUpdate = false;
         }
