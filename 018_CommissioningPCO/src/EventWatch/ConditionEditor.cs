@@ -327,8 +327,8 @@ namespace CommissioningPCO.EventWatch
             Close();
         }
         /// <summary>
-        /// Only the fields for the chosen mode are written; the other mode's fields keep their
-        /// earlier values.
+        /// Only the fields for the chosen mode are written, except that variable mode sets Const2a
+        /// to NaN to mark it; the other fields keep their earlier values.
         /// </summary>
         private void btnOk_Click(object sender, EventArgs e)
         {
@@ -337,6 +337,7 @@ namespace CommissioningPCO.EventWatch
             {
                 condition.VarName2a = cbxVar2a.Text;
                 condition.VarName2b = cbxVar2b.Text;
+                condition.Const2a = double.NaN;
             }
             else
             {
@@ -406,8 +407,8 @@ namespace CommissioningPCO.EventWatch
             nudConst2b.DecimalPlaces = vd.Decimals;
             nudConst2a.Value = (decimal)vd.GetDoubleValue(vd.Default);
             nudConst2b.Value = nudConst2a.Value;
-            // Clearing leaves both combos with no selection until rad_CheckedChanged or
-            // UpdateCondition picks one.
+            // Clearing leaves both combos with no selection, so the first item is picked again
+            // once they are refilled.
             cbxVar2a.Items.Clear();
             cbxVar2b.Items.Clear();
             List<string> nms = new List<string>();
@@ -419,6 +420,8 @@ namespace CommissioningPCO.EventWatch
             nms.Sort();
             cbxVar2a.Items.AddRange(nms.ToArray());
             cbxVar2b.Items.AddRange(nms.ToArray());
+            if (cbxVar2a.Items.Count > 0) cbxVar2a.SelectedIndex = 0;
+            if (cbxVar2b.Items.Count > 0) cbxVar2b.SelectedIndex = 0;
         }
         #endregion
 
