@@ -192,7 +192,7 @@ namespace CommissioningPCO.EventWatch
 				// On an empty list the batch is reversed and appended, so its last event ends up
 				// on top. Inserting each event at index 0 gives the same top-to-bottom order for
 				// later batches.
-				if (lstEvent.Items.Count == 0)
+				if (lstEvent.Items.Count == 0 && (!this.progressiveInitialized || (this.addList.Count == 0 && this.insertList.Count == 0)))
 				{
 					items.Reverse();
 					ProgressiveAdd(items);
@@ -518,9 +518,17 @@ namespace CommissioningPCO.EventWatch
 				if (File.Exists(filename))
 				{
 					data = new DataContainer();
-					FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
-					data.DeSerialize(fs);
-					fs.Close();
+					try
+					{
+						using (FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read))
+						{
+							data.DeSerialize(fs);
+						}
+					}
+					catch (InvalidOperationException)
+					{
+						return;
+					}
 					// Setto gli attributi della griglia
 					this.ApplyData(data);
 					// A saved file on disk turns persistent layout on, so resizing keeps the
