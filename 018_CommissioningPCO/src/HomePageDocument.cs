@@ -357,13 +357,14 @@ namespace CommissioningPCO
 
         void IDisposable.Dispose()
         {
-            for (int i = 0; i < components.Components.Count; i++)
+            for (int i = components.Components.Count - 1; i >= 0; i--)
             {
                 IComponent compToDispose = components.Components[i];
 
                 compToDispose.Dispose();
             }
             components = new Container();
+            Dispose();
         }
 
         #endregion
