@@ -133,6 +133,7 @@ namespace CommissioningPCO.LogEditor
 
 			wizard.CancelClicked -= new EventHandler(OnCancelClicked );
 			VariablesSelection tmpstep = (VariablesSelection) wizard.GetStep( "VariablesSelection" );
+			wizard.Dispose();
         
 		}
 	
