@@ -184,6 +184,34 @@ namespace Tests
         }
 
         [Fact]
+        public void AccessLevels_NewDialog_UpAndDownFromATakenLevelWithNoFreeLevelBeyond()
+        {
+            ToolStrip bar = Open(false, out Host host);
+            host.VarManager.AccessLevelAdd("Lowest", "", 0);   // the first and the last row of the list are then taken levels
+            host.VarManager.AccessLevelAdd("Highest", "", 254);
+            Exception error = null;
+            Answer(f =>
+            {
+                ListView list = Find<ListView>(f, "lstList");
+                try
+                {
+                    foreach (int row in new[] { 0, list.Items.Count - 1 })
+                    {
+                        list.SelectedIndices.Clear();
+                        list.Items[row].Selected = true;
+                        typeof(ListView).GetMethod("OnItemActivate", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { EventArgs.Empty });
+                        Find<Button>(f, row == 0 ? "btnUp" : "btnDown").PerformClick();
+                    }
+                }
+                catch (Exception e) { error = e; }
+                f.DialogResult = DialogResult.Cancel;
+            });
+            ItemClicked(bar.ContextMenuStrip.Items[0]);
+            Assert.Null(error);
+            bar.FindForm().Dispose();
+        }
+
+        [Fact]
         public void Categories_NewRenameDelete_AndVariablesMovedByDragAndDrop()
         {
             ToolStrip bar = Open(true, out Host host);

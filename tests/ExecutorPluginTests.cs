@@ -102,6 +102,15 @@ namespace Tests
         }
 
         [Fact]
+        public void BusinessEngineWithoutApplicationDataStarts()
+        {
+            CollectionManifestFile manifests = Manifest("EmptyBE", typeof(ExecutorPluginCounterEngine), "BE", "<EmptyBE/>");
+            ExecutorEngine executor = new ExecutorEngine(manifests, "BE");
+            executor.Initialize(typeof(ExecutorPluginCounterEngine).FullName);
+            Assert.True(manifests.Find("EmptyBE").IsStarted);
+        }
+
+        [Fact]
         public void PluginManagerLoadsAndStartsTheManifestPlugin()
         {
             CollectionManifestFile manifests = Manifest("ExecutorPluginTest", typeof(ExecutorPluginTestPlugin), "PL",

@@ -156,5 +156,27 @@ namespace Tests
             Assert.Equal(300, imported.SV.Variables["Temp_Probe"].HistoryFrequency);
             Assert.Equal("Velocità ventilatore", importedCT.GetTranslation("IT", "Fan_Speed"));
         }
+
+        [Fact]
+        public void VarImportTakesUnquotedNamesAndTrailingSemicolons()
+        {
+            File2CF cf = LoadCF(Path.Combine(Sample, "sample.2cf"));
+            string var = Path.Combine(dir, "sample.var");
+            Assert.True(cf.Export2VAR(var, null));
+            string[] lines = File.ReadAllLines(var);
+            bool inList = false;
+            for (int i = 0; i < lines.Length; i++)
+            {
+                if (lines[i].StartsWith("[")) inList = lines[i] == "[VarList]";
+                else if (inList && lines[i].StartsWith("\""))   // "Temp_Probe";2;... becomes Temp_Probe;2;...;
+                    lines[i] = lines[i].Substring(1).Remove(lines[i].IndexOf('"', 1) - 1, 1) + ";";
+            }
+            File.WriteAllLines(var, lines);
+
+            File2CF imported = new File2CF();
+            File2CT importedCT = null;
+            Assert.True(imported.ImportVAR(var, ref importedCT));
+            Assert.Equal(cf.SV.Variables.Keys, imported.SV.Variables.Keys);
+        }
     }
 }

@@ -107,6 +107,16 @@ namespace Tests
         }
 
         [Fact]
+        public void MenuBarItem_WithAnUnknownShortcutName_IsStillAdded()
+        {
+            IMenuContainer menus = Bench().MenuContainer;
+            menus.Add("GLOBAL.MainBar", "Main", "GLOBAL", IConstMenuItems.ID_MENUBAR);
+            IMenuItem_MenuBar bar = (IMenuItem_MenuBar)menus.Search("GLOBAL.MainBar");
+            Assert.True(bar.AddItem("GLOBAL", "GLOBAL.Edit", -1, new[] { "NoSuchShortcut", "" }) >= 0);
+            Assert.NotNull(bar.FindItem("GLOBAL.Edit"));
+        }
+
+        [Fact]
         public void PopupMenu_StaysHiddenUntilItPopsUp()
         {
             IMenuContainer menus = Bench().MenuContainer;

@@ -77,6 +77,18 @@ namespace Tests
         }
 
         [Fact]
+        public void AReadThatResetsTheWriteValueLeavesItApartFromLaterReads()
+        {
+            VariableData v = vm.GetVarData("Temp_Setpoint");
+            driver.Set_Variable(4100, 16, 0, true, 250);
+            Assert.True(vm.ReadVariableValue("Temp_Setpoint", true, false));
+            driver.Set_Variable(4100, 16, 0, true, 260);
+            Assert.False(vm.ReadVariableValue("Temp_Setpoint", false, true)); // the controller's value moved away from the write value
+            Assert.Equal(250, v.WriteValueG.GetValue(v));
+            Assert.Equal(250, v.WriteValue);
+        }
+
+        [Fact]
         public void WatchRunsPausesStepsAndStopsWithTheSamplingCallback_WritingTheCsvLog()
         {
             int samples = 0;
@@ -141,6 +153,30 @@ namespace Tests
             Assert.Equal(-150, sp.WriteValue);
             Assert.Equal("Temperature set point", sp.Description);
             Assert.DoesNotContain(File.ReadAllLines(csv), l => l.StartsWith("Temp_Probe")); // volatile
+        }
+
+        [Fact]
+        public void ExportsTwoBitFieldsOfOneWordToADevAndReadsBothBack()
+        {
+            File2CF cf = new File2CF();
+            Assert.True(cf.Load(Path.Combine(Sample, "sample.2cf")));
+            var vars = cf.Configurations["Default"].Categories["Settings"].Variables;
+            foreach (string name in new[] { "Temp_Setpoint", "Fan_Speed" })
+            {
+                vars[name].Address = 2404354 + 16;
+                vars[name].Length = 4;
+            }
+            vars["Fan_Speed"].BitPosition = 12; // Temp_Setpoint the top 4 bits of the word, Fan_Speed the bottom 4
+            VarManager m = new VarManager(cf, ConfigStore.File2CD, ConfigStore.File2CT, "EN", "", driver);
+            VariableData sp = m.GetVarData("Temp_Setpoint"), fan = m.GetVarData("Fan_Speed");
+            sp.WriteValue = 3;
+            fan.WriteValue = 5;
+            string dev = Path.Combine(dir, "bits.dev");
+            Assert.True(m.ExportDEV(dev, cf));
+            sp.WriteValue = 0;
+            fan.WriteValue = 0;
+            Assert.True(m.ImportDEV(dev, cf));
+            Assert.Equal(new[] { 3, 5 }, new[] { sp.WriteValue, fan.WriteValue });
         }
 
         [Fact]
@@ -229,6 +265,19 @@ namespace Tests
             soap.Serialize(saved, store);
             saved.Position = 0;
             Assert.Equal(store.Recent2CF.GetList(), ((Store)soap.Deserialize(saved)).Recent2CF.GetList());
+        }
+
+        [Fact]
+        public void AProjectWithoutATextTableDropsThePreviousProjectsTable()
+        {
+            Store store = new Store();
+            store.File2CFPath = Path.Combine(Sample, "sample.2cf");
+            Assert.NotNull(store.File2CT);
+            string cf = Path.Combine(dir, "notexts.2cf");
+            File.Copy(Path.Combine(Sample, "sample.2cf"), cf);
+            store.File2CFPath = cf;
+            Assert.Equal(Store.file2xxStatus.Valid, store.File2CFStatus);
+            Assert.Null(store.File2CT);
         }
     }
 }

@@ -71,6 +71,25 @@ namespace Tests
             return doc;
         }
 
+        [Fact] public void ConditionInVariableModeKeepsItsSecondVariable() { RunInCopyOfBin(nameof(VariableConditionCheck), typeof(PcoEventExportTests)); }
+
+        public static void VariableConditionCheck()
+        {
+            OLPlugin plugin = StartConnected();
+            Item(plugin, 4);
+            ConditionControlPanel panel = Find<ConditionControlPanel>((Control)Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO.EventWatch").Document);
+            // Picking the first variable refills the second-operand lists; OK in variable mode keeps one of them.
+            Answer(d => {
+                if (d is ConditionEditor) {
+                    ((ComboBox)Get(d, "cbxVar1")).SelectedItem = "Fan_Speed";
+                    ((ComboBox)Get(d, "cbxOperator")).SelectedItem = ">";
+                    ((Button)Get(d, "btnOk")).PerformClick();
+                } else { ((SimpleTextEditor)d).Value = "C2"; d.DialogResult = DialogResult.OK; }
+            }, () => Call(panel, "btnNew_Click"));
+            Assert.NotEqual("", panel.SelectedCondition.VarName2a);
+            Close(plugin);
+        }
+
         [Fact] public void EventsOfTheRunWhileThePageIsLeftAreListedOnReturn() { RunInCopyOfBin(nameof(EventsWhileAwayCheck), typeof(PcoEventExportTests)); }
 
         public static void EventsWhileAwayCheck()

@@ -171,5 +171,21 @@ namespace Tests
             Assert.Equal(0u, status);
             Close(plugin);
         }
+
+        [Fact] public void AlarmsRefreshAfterTheNameColumnIsMoved() { RunInCopyOfBin(nameof(AlarmsMovedCheck), typeof(PcoVariablesTests)); }
+
+        public static void AlarmsMovedCheck()
+        {
+            OLPlugin plugin = OpenAndConnect();
+            Item(plugin, 6);
+            object list = List(plugin, "Alarms");
+            // Name and Description swapped, as the header menu's Move right does; the next refresh still reads the name.
+            object table = typeof(VarListControl).GetField("table", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list);
+            table.GetType().GetMethod("SwapColumns", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(table, new object[] { 0, 1 });
+            plugin.Driver.Set_Variable(4096, 1, 1, false, 1);
+            Pump(() => Rows(list).Rows[0].Cells[2].Text == "ON", 8000);
+            Assert.Equal("ON", Rows(list).Rows[0].Cells[2].Text);
+            Close(plugin);
+        }
     }
 }
