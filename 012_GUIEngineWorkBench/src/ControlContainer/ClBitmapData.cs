@@ -80,7 +80,8 @@ namespace GUIEngine.WorkBench.ControlContainer
         /// <returns></returns>
         public bool Equals(object obj)
         {
-            return internalObject.Equals(obj); 
+            ClBitmapData other = obj as ClBitmapData;
+            return internalObject.Equals(other != null ? other.NativeObject : obj); 
         }
         #endregion
 

@@ -30,7 +30,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         public bool Equals(Object obj)
         {
-            return internalObject.Equals(obj);
+            ClColorPalette other = obj as ClColorPalette;
+            return internalObject.Equals(other != null ? other.NativeObject : obj);
         }
 
         Type IColorPalette.GetType()

@@ -62,7 +62,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 		}
 		public bool Equals(object obj)
 		{
-			return this.internalObject.Equals(obj);
+			ClEncoderParameters other = obj as ClEncoderParameters;
+			return this.internalObject.Equals(other != null ? other.NativeObject : obj);
 		}
 		Type IEncoderParameters.GetType()
 		{

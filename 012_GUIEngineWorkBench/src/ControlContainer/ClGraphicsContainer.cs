@@ -15,7 +15,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 
 		public bool Equals(object obj)
 		{
-			return internalObject.Equals(obj);
+			ClGraphicsContainer other = obj as ClGraphicsContainer;
+			return internalObject.Equals(other != null ? other.NativeObject : obj);
 		}
 	}
 }

@@ -33,7 +33,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 		
 		public object Clone()
 		{
-			return internalObject.Clone();
+			return new ClImageAttributes((ImageAttributes)internalObject.Clone());
 		}
 		
 		public void SetColorMatrix(IColorMatrix newColorMatrix)
@@ -244,7 +244,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 
 		public bool Equals(object obj)
 		{
-			return internalObject.Equals(obj);
+			ClImageAttributes other = obj as ClImageAttributes;
+			return internalObject.Equals(other != null ? other.NativeObject : obj);
 		}
 
 		System.Type IImageAttributes.GetType()

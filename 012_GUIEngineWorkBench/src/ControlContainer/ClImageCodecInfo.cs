@@ -104,7 +104,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 
 		public bool Equals(object obj)
 		{
-			return internalObject.Equals(obj);
+			ClImageCodecInfo other = obj as ClImageCodecInfo;
+			return internalObject.Equals(other != null ? other.NativeObject : obj);
 		}
 
 		Type IImageCodecInfo.GetType()

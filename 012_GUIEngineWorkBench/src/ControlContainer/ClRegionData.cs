@@ -35,7 +35,8 @@ namespace GUIEngine.WorkBench.ControlContainer
         }
         public bool Equals(object obj)
         {
-            return internalObject.Equals(obj);
+            ClRegionData other = obj as ClRegionData;
+            return internalObject.Equals(other != null ? other.NativeObject : obj);
         }
     }
 }

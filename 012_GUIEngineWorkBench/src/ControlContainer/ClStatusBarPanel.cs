@@ -105,7 +105,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 
 		public bool Equals(object obj)
 		{
-			return internalObject.Equals(obj);
+			ClStatusBarPanel other = obj as ClStatusBarPanel;
+			return internalObject.Equals(other != null ? other.NativeObject : obj);
 		}
 	}
 }

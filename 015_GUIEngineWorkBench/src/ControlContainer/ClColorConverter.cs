@@ -147,7 +147,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 		
 		public new Boolean Equals(object obj)
 		{
-			return internalObject.Equals(obj);
+			ClColorConverter other = obj as ClColorConverter;
+			return internalObject.Equals(other != null ? other.NativeObject : obj);
 		}
 		
 		public new Int32 GetHashCode()

@@ -174,7 +174,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         public object Clone()
         {
-            return this.internalObject.Clone();
+            return new ClFont((System.Drawing.Font)this.internalObject.Clone());
         }
 
         public void Dispose()
@@ -184,7 +184,8 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         public bool Equals(object obj)
         {
-            return this.internalObject.Equals(obj);
+            ClFont other = obj as ClFont;
+            return this.internalObject.Equals(other != null ? other.NativeObject : obj);
         }
 
         public int GetHashCode()

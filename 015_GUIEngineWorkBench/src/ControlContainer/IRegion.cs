@@ -55,6 +55,6 @@ namespace GUIEngine.WorkBench.ControlContainer
 		public abstract bool IsVisible(IRectangle rect, ISurface g);
 		public abstract IRectangleF[] GetRegionScans(IMatrix matrix);
 		public abstract IRegion FromHrgn(IntPtr hrgn);
-		public abstract bool Equals(object obj);
+		public abstract override bool Equals(object obj);
 	}
 }
