@@ -312,7 +312,7 @@ namespace ObvaZo.CommonLibraries.ZipLibraryWrapper
                     }
                 }
             } catch(Exception ex) {
-                throw ex;
+                throw;
             } finally {
                 inStream.Close();
                 
@@ -365,14 +365,14 @@ namespace ObvaZo.CommonLibraries.ZipLibraryWrapper
                                 fileStreamWriter.Write(data, 0, bufferSize);
                             }
                         } catch (Exception ex) {
-                            throw ex;
+                            throw;
                         } finally {
                             fileStreamWriter.Close();
                         }
                     }
                 }
             } catch(Exception ex) {
-                throw ex;
+                throw;
             } finally {
                 inStream.Close();
 

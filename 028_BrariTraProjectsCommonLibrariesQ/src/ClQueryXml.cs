@@ -39,7 +39,7 @@ namespace BrariTra.Projects.CommonLibraries.QueryXml
 			}
 			catch(Exception e)
 			{
-				throw e;
+				throw;
 			}
 		}
 		public bool Open(string filename)
@@ -57,7 +57,7 @@ namespace BrariTra.Projects.CommonLibraries.QueryXml
 			}
 			catch(Exception e)
 			{
-				throw e;
+				throw;
 			}
 		}
 		public void Close()
@@ -71,7 +71,7 @@ namespace BrariTra.Projects.CommonLibraries.QueryXml
 			}
 			catch(Exception e)
 			{
-				throw e;
+				throw;
 			}
 		}
 		public bool CreateNode(string nodename)
@@ -108,7 +108,7 @@ namespace BrariTra.Projects.CommonLibraries.QueryXml
 			}
 			catch(Exception e)
 			{
-				throw e;
+				throw;
 			}
 		}
 		public bool AddNode(string nodename)
@@ -146,7 +146,7 @@ namespace BrariTra.Projects.CommonLibraries.QueryXml
 			}
 			catch(Exception e)
 			{
-				throw e;
+				throw;
 			}
 		}
 		public bool AddXML(string filename)
@@ -171,7 +171,7 @@ namespace BrariTra.Projects.CommonLibraries.QueryXml
 			}
 			catch(Exception e)
 			{
-				throw e;
+				throw;
 			}
 		}
 		public int SelectNode(string expr)
@@ -187,7 +187,7 @@ namespace BrariTra.Projects.CommonLibraries.QueryXml
 			}
 			catch(Exception e)
 			{
-				throw e;
+				throw;
 			}
 		}
 		public void Save(string filename)
@@ -222,7 +222,7 @@ namespace BrariTra.Projects.CommonLibraries.QueryXml
 			}
 			catch(Exception e)
 			{
-				throw e;
+				throw;
 			}
 		}
 		public bool Execute(string expr, out ArrayList result)
@@ -234,7 +234,7 @@ namespace BrariTra.Projects.CommonLibraries.QueryXml
 			}
 			catch(Exception ex)
 			{
-				throw ex;
+				throw;
 			}
 		}
 		public bool Execute(string expr, out ArrayList result, out ArrayList node)
@@ -269,7 +269,7 @@ namespace BrariTra.Projects.CommonLibraries.QueryXml
 			}
 			catch(Exception ex)
 			{
-				throw ex;
+				throw;
 			}
 		}
 	}

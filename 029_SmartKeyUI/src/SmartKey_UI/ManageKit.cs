@@ -153,7 +153,7 @@ namespace SmartKey_UI
 			}
 			catch(Exception e)
 			{
-				throw e;
+				throw;
 			}
 		}
 

@@ -44,7 +44,7 @@ namespace File2CFHelper.LowLevel.File2CF
         catch (System.Exception e)
         {
             object_file = null;
-            throw e;
+            throw;
         }
         finally
         {
@@ -65,7 +65,7 @@ namespace File2CFHelper.LowLevel.File2CF
         catch (System.Exception e)
         {
             object_file = null;
-            throw e;
+            throw;
 
         }
         finally
