@@ -60,6 +60,7 @@ namespace CommissioningPCO.Watch
 
         private bool disableWrite;
         private VariableData currentSelectedVar;
+        private ContextMenuStrip rowMenu;
 
         private System.ComponentModel.IContainer components;
 
@@ -362,6 +363,8 @@ namespace CommissioningPCO.Watch
                         VariableData var = varManager.GetVarData(varName);
 
                         VarEdit varEdit = GetEditor(var, var.ViewFormat);
+                        if (varEdit == null)
+                            break;
                         varEdit.Variable = var;
                         varEdit.Location = Util.GetSafeWinLocation(varEdit, MousePosition);
                         if (varEdit.ShowDialog(this) == DialogResult.OK)
@@ -430,7 +433,10 @@ namespace CommissioningPCO.Watch
                     {
                         selectedVarNames.Add(r.Cells[table.GetInternalIndex(TABLE_NAME_INDEX)].Text);
                     }
+                    if (rowMenu != null)
+                        rowMenu.Dispose();
                     ContextMenuStrip menu = ShowMenu();
+                    rowMenu = menu;
                     menu.Show(PointToScreen(location));
                 }
             }
@@ -689,6 +695,11 @@ namespace CommissioningPCO.Watch
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (rowMenu != null))
+            {
+                rowMenu.Dispose();
+                rowMenu = null;
             }
             base.Dispose(disposing);
         }
