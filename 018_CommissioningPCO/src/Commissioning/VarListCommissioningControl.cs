@@ -435,6 +435,8 @@ namespace CommissioningPCO.Commissioning
 
                     //dialog for other coulmns
                     VarEdit varEd = GetEditor(var, var.ViewFormat);
+                    if (varEd == null)
+                        break;
                     varEd.Variable = var;
                     varEd.Location = Util.GetSafeWinLocation(varEd, Control.MousePosition);
 
