@@ -295,7 +295,7 @@ namespace CommissioningCommon
 
                 foreach (Row row in tableModel.Rows)
                 {
-                    var = varManager.GetVarData(row.Cells[nameIndex].Text);
+                    var = varManager.GetVarData(row.Cells[table.GetInternalIndex(nameIndex)].Text);
                     if (var != null)
                     {
                         if (readIndex >= 0)
