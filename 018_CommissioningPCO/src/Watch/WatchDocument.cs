@@ -222,6 +222,7 @@ namespace CommissioningPCO.Watch
         public void EnableHelp(CommissioningCommon.Help help)
         {
             Util.LogIt(Util.LogLevel.MediumLevel, "WatchDocument.UpdateUserRight", null);
+            this.help = help;
             help.EnablePanelHelp(this);
         }
         public void UpdateView()
@@ -304,7 +305,10 @@ namespace CommissioningPCO.Watch
             if (this.DesignMode)
                 return;
             if (!plugin.InitVarManager())
+            {
                 Close();
+                return;
+            }
 
             plugin.Connection.OnDisconnected += new CommissioningCommon.Connection.OnDisconnectedDelegate(Connection_OnDisconnected);
             // wait for Context Menu Access utility to clean the xml file
@@ -355,7 +359,7 @@ namespace CommissioningPCO.Watch
 
         private void WatchDocument_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.F1)
+            if (e.KeyCode == Keys.F1 && help != null)
                 help.ShowHelpControlUnderMouse(Control.MousePosition);
         }
         #endregion
