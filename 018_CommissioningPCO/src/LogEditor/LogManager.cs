@@ -328,6 +328,8 @@ namespace CommissioningPCO.LogEditor
 											// with no PVT entry sets retValue to 1 and stops the
 											// event loop.
 											retValue = LogEditorDllWrapper.LogEditEvent((UInt16)1, pvd.CODICE);
+											if (retValue != LogEditorDllWrapper.ERROR_FREE)
+												break;
 										}
 										else
 										{
@@ -349,7 +351,8 @@ namespace CommissioningPCO.LogEditor
 								// An empty string or "0" means the log has no stop event.
 								if (retValue == LogEditorDllWrapper.ERROR_FREE && logData.StopEvent != "" && logData.StopEvent != "0")
 								{
-									retValue = LogEditorDllWrapper.LogEditStopEvent((UInt16)1, pvtm.GetVarData(Convert.ToUInt16(logData.StopEvent)).CODICE);
+									PublicVariableData stopPvd = pvtm.GetVarData(Convert.ToUInt16(logData.StopEvent));
+									retValue = stopPvd != null ? LogEditorDllWrapper.LogEditStopEvent((UInt16)1, stopPvd.CODICE) : (UInt16)1;
 								}
 							}
 
@@ -359,7 +362,8 @@ namespace CommissioningPCO.LogEditor
 								{
 									if (retValue == LogEditorDllWrapper.ERROR_FREE)
 									{
-										retValue = LogEditorDllWrapper.LogEditVariable((UInt16)1, pvtm.GetVarData(inVars).CODICE);
+										PublicVariableData varPvd = pvtm.GetVarData(inVars);
+										retValue = varPvd != null ? LogEditorDllWrapper.LogEditVariable((UInt16)1, varPvd.CODICE) : (UInt16)1;
 									}
 								}
 							}
@@ -724,7 +728,7 @@ namespace CommissioningPCO.LogEditor
 		/// <summary>
 		/// Applies the same sizing as CalcolaIngombroFlash to one log alone. It neither reads nor
 		/// updates the total, and it rejects only a share above 100. For event logs the record
-		/// count is the number of events rather than NumberRecordsGuaranteed.
+		/// count is NumberRecordsGuaranteed, or 1 when there are no events.
 		/// </summary>
 		public bool RiCalcolaIngombroFlash(ref LogData data)
 		{
@@ -743,7 +747,7 @@ namespace CommissioningPCO.LogEditor
 				if (data.LogType == LogManager.LOGTYPE_EVENT)
 				{
 					numVar = data.logVariables.Count > 0 ? data.logVariables.Count : 1;
-					numRecords = data.logEvents.Count > 0 ? data.logEvents.Count : 1;
+					numRecords = data.logEvents.Count > 0 ? data.NumberRecordsGuaranteed : 1;
 
 					//X Event Log must consider the space occupied by timestamp e event code
 					ByteCounter = 8;
