@@ -79,7 +79,7 @@ namespace CommissioningPCO.LogEditor
             {
                 lblStopEvent.Text = string.Format(
                     T.Get("%COMMON.LOG_STOPEVENT%", "Stop Event : {0}"),
-                    (publicVarsByID.ContainsKey(Convert.ToUInt16(log.StopEvent)) ?
+                    (publicVarsByID != null && publicVarsByID.ContainsKey(Convert.ToUInt16(log.StopEvent)) ?
                         publicVarsByID[Convert.ToUInt16(log.StopEvent)].VARPUB_STRINGA :
                         "UNKNOWN STOP EVENT!")
                     );
