@@ -78,10 +78,10 @@ namespace CommissioningPCO.LogEditor
                         publicVarList.Add(var_code, pvd);
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    //if PVT file was not yet created
-                    publicVarList = new Dictionary<ushort, PublicVariableData>();
+                    //if PVT file was not yet created or an entry cannot be read, keep the entries read so far
+                    Util.LogIt(Util.LogLevel.MediumLevel, "PublicVarManager.LoadPublicVarList: " + ex.Message, null);
                 }
                 ReadPVTDllWrapper.Free_List();
             }
