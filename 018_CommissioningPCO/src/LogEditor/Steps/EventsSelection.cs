@@ -21,6 +21,7 @@ namespace CommissioningPCO.LogEditor.Steps
 		private System.Windows.Forms.ProgressBar meter;
 		private LogData logData;
 		private PublicVarManager publicVarManager;
+		private Font percentageFont;
 		#region Costruttori
 		public EventsSelection(LogData log)
 		{
@@ -46,6 +47,8 @@ namespace CommissioningPCO.LogEditor.Steps
 			{
 				if(components != null)
 					components.Dispose();
+				if(percentageFont != null)
+					percentageFont.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -191,16 +194,25 @@ namespace CommissioningPCO.LogEditor.Steps
 				meter.Value = 100;
 				lblPercentage.Text = val.ToString() + "%";
 				lblPercentage.ForeColor = Color.DarkRed;
-				lblPercentage.Font = new Font( lblPercentage.Font, FontStyle.Bold );
+				SetPercentageFont( FontStyle.Bold );
 			}
 			else
 			{
 				meter.Value = val;
 				lblPercentage.Text = val.ToString() + "%";
                 lblPercentage.ForeColor = Color.Black;
-				lblPercentage.Font = new Font( lblPercentage.Font, FontStyle.Regular );
+				SetPercentageFont( FontStyle.Regular );
 			}
 			return val;
+		}
+
+		private void SetPercentageFont( FontStyle style )
+		{
+			Font oldFont = percentageFont;
+			percentageFont = new Font( lblPercentage.Font, style );
+			lblPercentage.Font = percentageFont;
+			if ( oldFont != null )
+				oldFont.Dispose();
 		}
 		#endregion
 
