@@ -686,17 +686,17 @@ namespace CommissioningPCO.LogEditor.Steps
         /// </summary>
         private void saveNewLogValues()
         {
-            int tempSampleValue = 0;
-            int tempTotalValue = 0;
+            long tempSampleValue = 0;
+            long tempTotalValue = 0;
 
             Util.LogIt(Util.LogLevel.INFO_LEV, "FrequencySelection.saveNewLogValues");
             // Reverses the split made in InitControls: boxes reading 0 y, 0 mo, 1 d, 1 h, 1 min, 1
             // s give 86400 + 3600 + 60 + 1 = 90061.
-            tempSampleValue = Convert.ToInt32(tbxSampleSeconds.Text) + Convert.ToInt32(tbxSampleMinutes.Text) * 60 + Convert.ToInt32(tbxSampleHours.Text) * 3600 + Convert.ToInt32(tbxSampleDays.Text) * 86400 + Convert.ToInt32(tbxSampleMonths.Text) * 2592000 + Convert.ToInt32(tbxSampleYears.Text) * 31104000;
-            tempTotalValue = Convert.ToInt32(tbxTotalSeconds.Text) + Convert.ToInt32(tbxTotalMinutes.Text) * 60 + Convert.ToInt32(tbxTotalHours.Text) * 3600 + Convert.ToInt32(tbxTotalDays.Text) * 86400 + Convert.ToInt32(tbxTotalMonths.Text) * 2592000 + Convert.ToInt32(tbxTotalYears.Text) * 31104000;
+            tempSampleValue = Convert.ToInt64(tbxSampleSeconds.Text) + Convert.ToInt64(tbxSampleMinutes.Text) * 60 + Convert.ToInt64(tbxSampleHours.Text) * 3600 + Convert.ToInt64(tbxSampleDays.Text) * 86400 + Convert.ToInt64(tbxSampleMonths.Text) * 2592000 + Convert.ToInt64(tbxSampleYears.Text) * 31104000;
+            tempTotalValue = Convert.ToInt64(tbxTotalSeconds.Text) + Convert.ToInt64(tbxTotalMinutes.Text) * 60 + Convert.ToInt64(tbxTotalHours.Text) * 3600 + Convert.ToInt64(tbxTotalDays.Text) * 86400 + Convert.ToInt64(tbxTotalMonths.Text) * 2592000 + Convert.ToInt64(tbxTotalYears.Text) * 31104000;
 
-            logData.SampleTime = tempSampleValue;
-            logData.TotalTime = tempTotalValue;
+            logData.SampleTime = (int)Math.Max(int.MinValue, Math.Min(int.MaxValue, tempSampleValue));
+            logData.TotalTime = (int)Math.Max(int.MinValue, Math.Min(int.MaxValue, tempTotalValue));
             // When nothing is selected the previous StopEvent is kept; the blank first row yields
             // DBNull, whose ToString is empty, so choosing it stores an empty string.
             if (cbxStopEvent.SelectedValue != null)
@@ -752,7 +752,7 @@ namespace CommissioningPCO.LogEditor.Steps
                 meter.Value = 100;
                 lblPercentage.Text = occupation.ToString() + "%";
                 lblPercentage.ForeColor = Color.DarkRed;
-                lblPercentage.Font = new Font(lblPercentage.Font, FontStyle.Bold);
+                SetPercentageFont(FontStyle.Bold);
             }
             else
             {
@@ -761,10 +761,24 @@ namespace CommissioningPCO.LogEditor.Steps
                 meter.Value = occupation;
                 lblPercentage.Text = occupation.ToString() + "%";
                 lblPercentage.ForeColor = Color.Black;
-                lblPercentage.Font = new Font(lblPercentage.Font, FontStyle.Regular);
+                SetPercentageFont(FontStyle.Regular);
             }
 
             return occupation;
+        }
+
+        /// <summary>
+        /// Font last given to lblPercentage by SetPercentageFont.
+        /// </summary>
+        private Font percentageFont;
+
+        private void SetPercentageFont(FontStyle style)
+        {
+            Font previousFont = percentageFont;
+            percentageFont = new Font(lblPercentage.Font, style);
+            lblPercentage.Font = percentageFont;
+            if (previousFont != null)
+                previousFont.Dispose();
         }
 
         /// <summary>
@@ -772,13 +786,17 @@ namespace CommissioningPCO.LogEditor.Steps
         /// </summary>
         public bool IsNumeric(string numero)
         {
-            // Only FormatException becomes false: "" or "abc" gives false, "12" gives true.
+            // FormatException and OverflowException become false: "" or "abc" gives false, "12" gives true.
             try
             {
                 int.Parse(numero);
                 return true;
             }
             catch (FormatException)
+            {
+                return false;
+            }
+            catch (OverflowException)
             {
                 return false;
             }
