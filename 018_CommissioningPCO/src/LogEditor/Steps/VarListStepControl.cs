@@ -256,12 +256,16 @@ namespace CommissioningPCO.LogEditor.Steps
 			// Old rows are dropped, so each call rebuilds the table from the manager's current
 			// dictionary.
 			ltTableModel.Rows.Clear();
+			countSelected = 0;
 			PublicVariableData data;
 			Row row;
 			Cell cell;
 			foreach (UInt16 key in publicVarList.Keys) {
 				row = new Row();
 				data = publicVarList[key];
+				if (data.SELECTED) {
+					countSelected++;
+				}
 				foreach (int col in ltTable.ColumnOrder) {
 					cell = null;
 					switch (col) {
@@ -436,15 +440,17 @@ namespace CommissioningPCO.LogEditor.Steps
 			// default extension for standard project file
 			saveFileDialog.DefaultExt = ".txt";
 			// default file name
-			saveFileDialog.FileName = sApplicationName.Remove(sApplicationName.LastIndexOf('.'));
+			int dotIndex = sApplicationName.LastIndexOf('.');
+			saveFileDialog.FileName = (dotIndex >= 0) ? sApplicationName.Remove(dotIndex) : sApplicationName;
 			saveFileDialog.Filter = "Public Variables Table TXT (*.txt)|*.txt";
 			saveFileDialog.Title = T.Get("%PLUGIN.SAVEPVTTXT%", "Save TXT file (Public Variables Table)");
 			if (saveFileDialog.ShowDialog() == DialogResult.OK) {
+					TextWriter tw = null;
 					try {
 						// Any SystemException from here on, such as an IOException or an
 						// UnauthorizedAccessException, is shown as a warning instead of being
 						// thrown.
-						TextWriter tw = new StreamWriter(saveFileDialog.FileName);
+						tw = new StreamWriter(saveFileDialog.FileName);
 						// Writes the header line into file
 						StringBuilder riga = new StringBuilder();
 						// The header row names the four tab-separated fields that each data row
@@ -492,6 +498,9 @@ namespace CommissioningPCO.LogEditor.Steps
 					} catch (SystemException) {
 						// The message names the file that could not be written.
 						MessageBox.Show(T.Get("%PLUGIN.EXPORTPVTTXT_ERROR%", "Public Variables Table export failed on file ") + saveFileDialog.FileName, "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					} finally {
+						// After a failed write the closing flush can fail again; the warning is already shown.
+						try { if (tw != null) tw.Close(); } catch (SystemException) { }
 					}
 			}
 		}
