@@ -39,6 +39,7 @@ namespace CommissioningPCO.LogEditor.Steps
         private Label lblPercentage;
         private ProgressBar meter;
         private string helpPath = "";
+        private Font percentageFont;
         #endregion
 
         #region Properties
@@ -125,7 +126,7 @@ namespace CommissioningPCO.LogEditor.Steps
                 meter.Value = 100;
                 this.lblPercentage.Text = percent.ToString() + "%";
                 this.lblPercentage.ForeColor = Color.DarkRed;
-                this.lblPercentage.Font = new Font(lblPercentage.Font, FontStyle.Bold);
+                SetPercentageFont(FontStyle.Bold);
 
             }
             else
@@ -133,10 +134,18 @@ namespace CommissioningPCO.LogEditor.Steps
                 meter.Value = percent;
                 this.lblPercentage.Text = percent.ToString() + "%";
                 this.lblPercentage.ForeColor = Color.Black;
-                this.lblPercentage.Font = new Font(lblPercentage.Font, FontStyle.Regular);
+                SetPercentageFont(FontStyle.Regular);
             }
             return percent;
 
+        }
+        private void SetPercentageFont(FontStyle style)
+        {
+            Font oldFont = percentageFont;
+            percentageFont = new Font(lblPercentage.Font, style);
+            this.lblPercentage.Font = percentageFont;
+            if (oldFont != null)
+                oldFont.Dispose();
         }
         private bool CanGoNext()
         {
