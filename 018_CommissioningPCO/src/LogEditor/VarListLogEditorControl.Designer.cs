@@ -163,7 +163,12 @@ namespace CommissioningPCO.LogEditor
                     this.rowIndex = e.Row;
                     // aggiungo il menu contestuale
                     table.ContextMenuStrip = null;
+                    if (rowMenu != null)
+                    {
+                        rowMenu.Dispose();
+                    }
                     System.Windows.Forms.ContextMenuStrip cms = new System.Windows.Forms.ContextMenuStrip();
+                    rowMenu = cms;
                     //Menu crea main
                     System.Windows.Forms.ToolStripMenuItem toolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem(T.Get("%LOGEDITOR.EDIT%", "Edit"));
                     //Menu new
@@ -213,9 +218,9 @@ namespace CommissioningPCO.LogEditor
             CommissioningCommon.Util.LogIt(CommissioningCommon.Util.LogLevel.DEBUG,
                 "VarListLogEditorControl.itemNew_Click");
 
+            logData = new LogData();
             if (LogManager.CalcolaIngombroFlash(ref logData))
             {
-                logData = new LogData();
                 newLogEditor = new LEWizard(logData);
                 newLogEditor.HelpPath = helpPath;
                 newLogEditor.OnFinishClick += new LEWizard.OnFinishClickedDelegate(lewizard_OnFinishClickNew);
@@ -255,6 +260,12 @@ namespace CommissioningPCO.LogEditor
                 newLogEditor.StartWizard();
 
                 newLogEditor = null;
+            }
+            else
+            {
+                System.Windows.Forms.MessageBox.Show(T.Get("%LOGEDITOR.FLASHFULL%", "Flash Full"));
+                ((OLPlugin)plugin).LogManager.OccFlash += oldLogData.StoredMemory;
+                logManager.AddItemToLogList(oldLogData);
             }
         }
         private void itemCopy_Click(object sender, System.EventArgs e)
@@ -423,6 +434,7 @@ namespace CommissioningPCO.LogEditor
         private int rowIndex;
         private PublicVarManager publicVarManager;
         private LogManager logManager;
+        private System.Windows.Forms.ContextMenuStrip rowMenu;
         #endregion
 
         #region Component Designer generated code
@@ -435,6 +447,11 @@ namespace CommissioningPCO.LogEditor
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (rowMenu != null))
+            {
+                rowMenu.Dispose();
+                rowMenu = null;
             }
             base.Dispose(disposing);
         }
