@@ -748,7 +748,7 @@ namespace CommissioningPCO
 
             if ((varManager == null) || force || reload)
             {
-                if(ConfigStore.File2CF == null || force)
+                if(ConfigStore.File2CF == null)
                     return false;
 
                 if (ConfigStore.File2CD == null)
