@@ -18,6 +18,7 @@ namespace CommissioningPCO {
             bool isLifel = (LogicPCO.Config.ConfigStore.CustomApp == LogicPCO.Config.Store.CustomApps.Lifel);
 
             menuMain.ItemEnable("GLOBAL.ID_OPTION", true);
+            menuMain.ItemVisible("GLOBAL.ID_OPTION", true);
 
             switch(win) {
                 case Win.Home:
