@@ -73,6 +73,7 @@ namespace CommissioningPCO
             if (groupBarBusy)
                 return;
             groupBarBusy = true;
+            bool locked = false;
 
 			try
 			{
@@ -98,9 +99,10 @@ namespace CommissioningPCO
 				// updated.
 				if(groupbar.IsItemEnable(categoryIndex, item_index))
 				{
-					// Holds back container repaints while the view is swapped; the unlock after
-					// the switch runs only on the normal path.
+					// Holds back container repaints while the view is swapped; the unlock runs
+					// in the finally block.
 					myPluginManager.GUIEngine.WorkBench.DocumentContainer.LockFromUpdate();
+					locked = true;
 					currentGroupBarIndex = item_index;
 
 					switch (categoryIndex)
@@ -200,7 +202,6 @@ namespace CommissioningPCO
 						case 30:
 							break;
 					}
-					myPluginManager.GUIEngine.WorkBench.DocumentContainer.UnLockFromUpdate();
 				}
 			}
 			catch (Exception ex)
@@ -209,6 +210,8 @@ namespace CommissioningPCO
 			}
 			finally
 			{
+				if (locked)
+					myPluginManager.GUIEngine.WorkBench.DocumentContainer.UnLockFromUpdate();
 				Cursor.Current = Cursors.Default;
                 groupBarBusy = false;
             }
