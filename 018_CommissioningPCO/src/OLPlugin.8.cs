@@ -26,6 +26,8 @@ public partial class OLPlugin : AbstractPlugin, IPluginInterface, IOptionsForPlu
     private delegate void OnRaiseEventDelegate(OTAppEventArgs args);
     private delegate void SetConnectionIconsDelegate(bool connect, bool disconnect);
     private delegate void lateFillModemInfoDelegate();
+
+    private System.Threading.Timer directReconnectTimer;
     
     public enum Win
     {
@@ -65,8 +67,10 @@ public partial class OLPlugin : AbstractPlugin, IPluginInterface, IOptionsForPlu
 
         if (LogicPCO.Config.ConfigStore.ConnectionDirect && localConnection.retry)
         {
-            System.Threading.Timer reconnectTimer = new System.Threading.Timer(new TimerCallback(TimedReconnect));
-            reconnectTimer.Change(2000, Timeout.Infinite);
+            if (directReconnectTimer != null)
+                directReconnectTimer.Dispose();
+            directReconnectTimer = new System.Threading.Timer(new TimerCallback(TimedReconnect));
+            directReconnectTimer.Change(2000, Timeout.Infinite);
         }
 
         // set the default pCOHome icon
