@@ -399,8 +399,10 @@ namespace CommissioningPCO
                 {
                     if (this.listNotify != null && this.listNotify.Visible)
                         this.listNotify.Visible = false;
-                    this.help.InterceptF1(false);
-                    menuMain.ItemVisible("GLOBAL.ID_BUILD", true);
+                    if (this.help != null)
+                        this.help.InterceptF1(false);
+                    if (menuMain != null)
+                        menuMain.ItemVisible("GLOBAL.ID_BUILD", true);
                 }
             }
         }
@@ -667,7 +669,7 @@ namespace CommissioningPCO
                 case 0: info.hwPicoModel = T.Get("%PLUGIN.LARGE%", "Large"); break;
                 case 1: info.hwPicoModel = T.Get("%PLUGIN.NORMAL%", "Normal"); break;
                 case 2: info.hwPicoModel = T.Get("%PLUGIN.SMALL%", "Small"); break;
-                case 3: info.hwPicoModel = T.Get("%PLUGIN.SMALL%", "Extralarge"); break;
+                case 3: info.hwPicoModel = T.Get("%PLUGIN.EXTRALARGE%", "Extralarge"); break;
                 default: info.hwPicoModel = ""; break;
             }
 
