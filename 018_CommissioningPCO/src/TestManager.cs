@@ -498,7 +498,7 @@ namespace CommissioningPCO
                     }
                     else
                     {
-                        xmlManager.WriteEntry(TESTS, LOAD_BIOS, "NO", args[2] + " " + args[3] + " " + args[5] + " " + resultmessage);
+                        xmlManager.WriteEntry(TESTS, LOAD_BIOS, "NO", args[i + 1] + " " + args[i + 2] + " " + args[i + 4] + " " + resultmessage);
                         return TEST_ERROR;
                     }
                 }
@@ -574,6 +574,8 @@ namespace CommissioningPCO
                          
 
             XmlReader xml = XmlReader.Create(cmdpath);
+            try
+            {
 
             
             String currentCommand = "";
@@ -890,7 +892,7 @@ namespace CommissioningPCO
                                         }
                                         else
                                         {
-                                            xmlManager.WriteEntry(TESTS, READ_VARIABILE, "NO", "Connection needed");
+                                            xmlManager.WriteEntry(TESTS, COMPARE, "NO", "Connection needed");
                                             commandRead = false;
                                             exitForFail = true;
                                         }
@@ -1661,8 +1663,12 @@ namespace CommissioningPCO
 
              }
             
-            xml.Close();
             if (exitForFail) return TEST_ERROR; else return TEST_OK;
+            }
+            finally
+            {
+                xml.Close();
+            }
         }
 
 
@@ -1811,6 +1817,7 @@ namespace CommissioningPCO
 
         private void jump(ref XmlReader xml, string cmdpath, string commandid)
         {
+            xml.Close();
             xml = XmlReader.Create(cmdpath);
 
             bool notEOF = true;
@@ -1893,7 +1900,11 @@ namespace CommissioningPCO
 			        case VariableData.VarType.INTEGER: 
 				        {
 					        int valInt;
-                            int.TryParse(varvalue, out valInt); 
+                            if (!int.TryParse(varvalue, out valInt))
+                            {
+                                resultmessage = varvalue + " :not a valid integer value";
+                                return false;
+                            }
                             varD.WriteValue = valInt;
 
 					        if(valInt>varD.Max || valInt<varD.Min)
@@ -3495,7 +3506,11 @@ namespace CommissioningPCO
 
 
             result = parent.Driver.Nand_GetFileCount(ref fnum);
-            
+            if (result == CommissioningDriver.CommunicationObjectControl.COMMAND_ERROR)
+            {
+                messageresult = "Not possible to count file in NAND";
+                return false;
+            }
 
             if (fnum > 0)
                 messageresult = "";
@@ -3586,7 +3601,14 @@ namespace CommissioningPCO
             settings.ValidationEventHandler += new ValidationEventHandler(validationCallBack);
 
             XmlReader validateFIle = XmlReader.Create(cmdpath, settings);
-            while (validateFIle.Read()) { }
+            try
+            {
+                while (validateFIle.Read()) { }
+            }
+            finally
+            {
+                validateFIle.Close();
+            }
         }
 
         private static void validationCallBack(Object sender, ValidationEventArgs args)
