@@ -433,7 +433,7 @@ namespace CommissioningPCO.UserControls
 	
 				System.IO.Directory.CreateDirectory(newdir);
 				retVal = driver.Download(newdir, (ushort)IDriver.IDriver.DLL_TYPE_OF_DOWNLOAD.BOOT);
-				
+				canClose = false;	
 				this.Invoke(this.OnSetStatusBarText, T.Get("%DOWNLOADCONTROL.DOWNLOADING%"), "TEXT");	
 				
 				this.download_getResult();
@@ -682,6 +682,7 @@ namespace CommissioningPCO.UserControls
 				canClose = true;
 				// A single status read fills Result with no polling.
 				retVal = this.driver.Get_ServiceStatus(ref Result, ref PercentageOfCompletion, ref CurrentDriverState);
+				retval = retVal;
 			}
 			else
 			{
@@ -702,8 +703,8 @@ namespace CommissioningPCO.UserControls
 				}
 			}
 
-            // A success Result is replaced by retval: the last code the loop saw, or
-            // NOTCOMMUNICATING if no loop pass ran.
+            // A success Result is replaced by retval: the last code the loop or the single status
+            // read saw, or NOTCOMMUNICATING if neither ran.
             if(Result == (ushort)IDriver.IDriver.DLL_RET_VALUES.EXECUTED_SUCCESSFULLY)
                 Result = retval;
 
