@@ -92,7 +92,14 @@ namespace CommissioningPCO.UserControls
         {
             // Invoke blocks the timer thread until Step2Scanning, including the whole network
             // scan, has run on the UI thread.
-            this.Invoke(new NoArgsDelegate(Step2Scanning));
+            try
+            {
+                this.Invoke(new NoArgsDelegate(Step2Scanning));
+            }
+            finally
+            {
+                ((System.Timers.Timer)sender).Dispose();
+            }
         }
 
 
