@@ -18,6 +18,10 @@ namespace CommissioningPCO.UserControls
                     int yUnit = GetUnit(y);
                     if (xUnit == yUnit)
                     {
+                        if (xPlan < 0)
+                        {
+                            return string.Compare(x, y, StringComparison.OrdinalIgnoreCase);
+                        }
                         return 0;
                     }
                     else
@@ -75,9 +79,10 @@ namespace CommissioningPCO.UserControls
                 int index = 0;
                 if (k.StartsWith("plan"))
                 {
-                    index = k.IndexOf("unit") + 4;
+                    index = k.IndexOf("unit");
                     if (index >= 0)
                     {
+                        index += 4;
                         string num = k.Substring(index, k.Length - index - 1);
                         r = int.Parse(num);
                     }
@@ -126,24 +131,30 @@ namespace CommissioningPCO.UserControls
                 list = new SortedDictionary<string, string>(new PLanComparer());
                 System.Xml.XmlTextReader r = new System.Xml.XmlTextReader(PTHFile);
                 r.XmlResolver = null;
-                if (r.Read())
+                try
                 {
-                    if (r.ReadToFollowing("PATHS"))
+                    if (r.Read())
                     {
-                        if (r.ReadToFollowing("entry"))
+                        if (r.ReadToFollowing("PATHS"))
                         {
-                            do
+                            if (r.ReadToFollowing("entry"))
                             {
-                                string key = r.GetAttribute("key");
-                                string value = r.GetAttribute("value");
+                                do
+                                {
+                                    string key = r.GetAttribute("key");
+                                    string value = r.GetAttribute("value");
 
-                                list.Add(key, System.IO.Path.GetDirectoryName(value));
+                                    list.Add(key, System.IO.Path.GetDirectoryName(value));
 
-                            } while (r.ReadToNextSibling("entry"));
+                                } while (r.ReadToNextSibling("entry"));
+                            }
                         }
                     }
                 }
-                r.Close();
+                finally
+                {
+                    r.Close();
+                }
 
                 valid = true;
             }
