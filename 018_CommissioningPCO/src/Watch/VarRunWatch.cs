@@ -103,22 +103,34 @@ namespace CommissioningPCO.Watch
 		#region user events
     private void radTable_CheckedChanged(object sender, System.EventArgs e)
     {
+      if (!this.radTable.Checked)
+        return;
       this.radTable.ForeColor = System.Drawing.Color.MediumBlue;
       this.radGraphics.ForeColor = System.Drawing.Color.Black;
-      this.radTable.Font = new System.Drawing.Font (radTable.Font, FontStyle.Bold);
-      this.radGraphics.Font = new System.Drawing.Font (radGraphics.Font, FontStyle.Regular);
+      SetButtonFontStyle(this.radTable, FontStyle.Bold);
+      SetButtonFontStyle(this.radGraphics, FontStyle.Regular);
       if (this.OnTableSelected != null)
         this.OnTableSelected();
     }
 
     private void radGraphics_CheckedChanged(object sender, System.EventArgs e)
     {
+      if (!this.radGraphics.Checked)
+        return;
       this.radTable.ForeColor = System.Drawing.Color.Black;
       this.radGraphics.ForeColor = System.Drawing.Color.MediumBlue;
-      this.radTable.Font = new System.Drawing.Font (radTable.Font, FontStyle.Regular);
-      this.radGraphics.Font = new System.Drawing.Font (radGraphics.Font, FontStyle.Bold);
+      SetButtonFontStyle(this.radTable, FontStyle.Regular);
+      SetButtonFontStyle(this.radGraphics, FontStyle.Bold);
       if (this.OnGraphicsSelected != null)
         this.OnGraphicsSelected();
+    }
+
+    private void SetButtonFontStyle(RadioButton rad, FontStyle style)
+    {
+      Font old = rad.Font;
+      rad.Font = new System.Drawing.Font (old, style);
+      if (!object.ReferenceEquals(old, this.Font))
+        old.Dispose();
     }
 		#endregion
 		
