@@ -85,7 +85,7 @@ namespace CommissioningPCO.Watch
 		//between square brackets
 		private string FormatTimeSpan(TimeSpan ts)
 		{
-			return "[" + ts.Hours.ToString("00") + ":" + ts.Minutes.ToString("00") + ":" + ts.Seconds.ToString("00") + "]";
+			return "[" + ((long)ts.TotalHours).ToString("00") + ":" + ts.Minutes.ToString("00") + ":" + ts.Seconds.ToString("00") + "]";
 		}
 
 
