@@ -209,6 +209,7 @@ namespace CommissioningPCO.Watch
 			{
 				plugin.VarManager.CurrentWatch.RenameGroup(group, ed.Value);
 			}
+			ed.Dispose();
 		}
 		#endregion
 
