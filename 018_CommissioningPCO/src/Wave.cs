@@ -106,6 +106,9 @@ namespace CommissioningPCO
                         case 1:
                             tw.WriteLine(((double)v).ToString("0.0").Replace(',','.'));
                             break;
+                        default:
+                            tw.WriteLine(((double)v).ToString("F" + decimals, CultureInfo.InvariantCulture));
+                            break;
                     }
                 }
             }
@@ -139,8 +142,8 @@ namespace CommissioningPCO
 
             points = new double[period];
             double delta = 2.0f / period;
-            double amplitude = (max - min) / 2;
-            double level = (max + min) / 2;
+            double amplitude = (max - min) / 2.0;
+            double level = (max + min) / 2.0;
             double sample = 0;
 
             // y = ampl * sin(2π * (x + fase) / per) + level
@@ -212,7 +215,7 @@ namespace CommissioningPCO
             double delta = max - min;
             double step = delta / period;
 
-            int count = phase;
+            int count = phase % period;
 
             for (int i = 0; i < points.Length; i++)
             {
@@ -304,6 +307,8 @@ namespace CommissioningPCO
                     return new double[0];
                 }
                 decimals = dec;
+                min = (int)(ci * DecFix());
+                max = (int)(ca * DecFix());
 
                 int samplerate;
                 if (!int.TryParse(excel.Get(1, 2), out samplerate))
@@ -402,7 +407,7 @@ namespace CommissioningPCO
                                     for (int i = 0; i < vars.Count; i++)
                                     {
                                         double value;
-                                        if (spl.Length > varIndexes[i] && double.TryParse(spl[4 + i].Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator), out value))
+                                        if (spl.Length > varIndexes[i] && double.TryParse(spl[varIndexes[i]].Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator), out value))
                                         {
                                             varValues[i].Add(value);
                                         }
@@ -471,11 +476,12 @@ namespace CommissioningPCO
             {
                 this.varName = varName;
             }
+            List<DateTime> times = new List<DateTime>(varTimes);
             if (vars.Contains(varName))
             {
-                list = varValues[vars.IndexOf(varName)];
+                list = new List<double>(varValues[vars.IndexOf(varName)]);
                 list.Reverse();
-                varTimes.Reverse();
+                times.Reverse();
             }
             else
             {
@@ -484,7 +490,7 @@ namespace CommissioningPCO
             }
             bool thereAreHoles = false;
 
-            sampleRate = CalcSampleRate(varTimes, ref thereAreHoles);
+            sampleRate = CalcSampleRate(times, ref thereAreHoles);
             phase = 0;
             periodic = false;
             period = varTimes.Count;
