@@ -132,7 +132,7 @@ namespace CommissioningPCO
             bool bError = ReadEntry(SectionName, KeyName, out strKeyValue);
             if (!bError)
             {
-                KeyValue = Convert.ToInt32(strKeyValue);
+                bError = !int.TryParse(strKeyValue, out KeyValue);
             }
             //return the error status
             return bError;
@@ -168,6 +168,8 @@ namespace CommissioningPCO
                         sfw.Close();
                         sfw = new StreamWriter(File.Open(sharedFilePath, FileMode.Append));
                     }
+                    using (sfw)
+                    {
                     m_xmldoc.Save(sharedFilePath + ".tmp.xml");
                     string[] vFile = File.ReadAllLines(sharedFilePath + ".tmp.xml");     
                     
@@ -186,6 +188,7 @@ namespace CommissioningPCO
                     sfw.WriteLine("");
                     sfw.WriteLine(LastLine);
                     sfw.Close();
+                    }
                     FileSystemPermissions.MakeFileWritable_ByRemovingReadOnlyFlag(sharedFilePath + ".tmp.xml");
                     File.Delete(sharedFilePath + ".tmp.xml");
                 }
