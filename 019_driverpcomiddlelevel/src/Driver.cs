@@ -292,6 +292,8 @@ namespace driver_pco_middlelevel
 
             retval = Raw_Connect_Device(pcom, pwd, size, count, lanaddr, iniBaud, longSpace);
             Check("Connect_Device", retval, new string[] { pcom.ToString(), pwd.ToString(),size.ToString(),count.ToString(),lanaddr.ToString(),iniBaud.ToString() });
+            System.Runtime.InteropServices.Marshal.FreeBSTR(pcom);
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(pwd);
 
             return retval;
         }
@@ -318,7 +320,7 @@ namespace driver_pco_middlelevel
 
         public void Set_LogFileName(string path)
         {
-            char[] filename = path.ToCharArray();
+            char[] filename = (path + "\0").ToCharArray();
             Raw_Set_LogFilename(filename);
         }
 
@@ -661,6 +663,7 @@ namespace driver_pco_middlelevel
             IntPtr pfile = System.Runtime.InteropServices.Marshal.StringToBSTR(fileName);
             retval = Raw_Set_Variable_Stimulus(vaddr, vlength, vbitposition, vlength, pfile);
             Check("Set_Variable_Stimulus", retval, new string[] {vaddr.ToString(), vlength.ToString(), vbitposition.ToString(),fileName });
+            System.Runtime.InteropServices.Marshal.FreeBSTR(pfile);
             return retval;
         }
      
@@ -669,6 +672,7 @@ namespace driver_pco_middlelevel
             IntPtr file = System.Runtime.InteropServices.Marshal.StringToBSTR(filePath);
             retval = Raw_Upload_FW(file);
             Check("Upload_FW", retval, new string[] { file.ToString() });
+            System.Runtime.InteropServices.Marshal.FreeBSTR(file);
 
             return retval;
         }
@@ -703,6 +707,7 @@ namespace driver_pco_middlelevel
             IntPtr file = System.Runtime.InteropServices.Marshal.StringToBSTR(FilePath);
             retval = Raw_Download(file, FileType);
             Check("Download", retval, new string[] { file.ToString(),FileType.ToString() });
+            System.Runtime.InteropServices.Marshal.FreeBSTR(file);
 
             return retval;
         }
@@ -730,6 +735,7 @@ namespace driver_pco_middlelevel
             Check("GetInfo", retval, new string[] { pInfo.ToString() });
 
 			pco_info = (pCO_info_struct)System.Runtime.InteropServices.Marshal.PtrToStructure(pInfo, typeof(pCO_info_struct));
+			System.Runtime.InteropServices.Marshal.FreeHGlobal(pInfo);
 
             return retval;
         }
@@ -777,6 +783,7 @@ namespace driver_pco_middlelevel
 
             retval = PCOS_Verify_File(vFilePath, FileType);
             Check("Verify_File", retval, new string[] { vFilePath.ToString(), FileType.ToString()});
+            System.Runtime.InteropServices.Marshal.FreeBSTR(vFilePath);
 
             return retval;
         }
@@ -797,6 +804,7 @@ namespace driver_pco_middlelevel
 
             retval = PCOS_Ping(pCom,(ushort)address);
             Check("Ping", retval, new string[] { comPort,address.ToString()});
+            System.Runtime.InteropServices.Marshal.FreeBSTR(pCom);
 
             return retval; 
         }
@@ -892,6 +900,7 @@ namespace driver_pco_middlelevel
             IntPtr vfilePath = System.Runtime.InteropServices.Marshal.StringToBSTR(filePath);
             retval = Raw_Nand_Upload(vfilePath, fileName, fileType);
             Check("Nand_Upload", retval, new string[] { vfilePath.ToString(), fileName.ToString(), fileType.ToString() });
+            System.Runtime.InteropServices.Marshal.FreeBSTR(vfilePath);
 
             return retval;
         }
@@ -936,6 +945,7 @@ namespace driver_pco_middlelevel
 
             retval = Raw_Nand_Download(fileName, vdirPath);
             Check("Nand_Download", retval, new string[] { fileName.ToString(), vdirPath.ToString() });
+            System.Runtime.InteropServices.Marshal.FreeBSTR(vdirPath);
 
             return retval;
         }
@@ -1015,6 +1025,7 @@ namespace driver_pco_middlelevel
             Check("Get_ListModem", retval, new string[] { inizio_lista.ToString(),fine_lista.ToString(),vNameModem.ToString() });
 
             System.Runtime.InteropServices.Marshal.Copy(vNameModem, NameModem, 0, 256);
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(vNameModem);
             return retval;
         }
     
