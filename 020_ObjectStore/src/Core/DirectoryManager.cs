@@ -89,7 +89,7 @@ namespace ObjectStore.Core
             if (!Directory.Exists(pathRoot))
             {
                 // Any failure creating the shared top folder is ignored and startup continues; the
-                // per-application shared folder below is still attempted outside any try.
+                // per-application shared folder below is handled the same way.
                 try
                 {
                     Directory.CreateDirectory(pathRoot);
@@ -116,7 +116,13 @@ namespace ObjectStore.Core
             path = GetInternalPath(DirectoryContext.CommonApplicationData);
             if (!Directory.Exists(path))
             {
-                Directory.CreateDirectory(path);
+                try
+                {
+                    Directory.CreateDirectory(path);
+                }
+                catch (Exception)
+                {
+                }
             }
             path = GetInternalPath(DirectoryContext.LocalApplicationData);
             if (!Directory.Exists(path))
