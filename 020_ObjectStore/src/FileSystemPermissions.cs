@@ -40,7 +40,12 @@ namespace ObjectStore
                     return false;
                  }
 
-                 // First check the folder contents
+                 // First check the folder itself
+                 rVal &= checkAndSetFolderWritingAttributes( directory );
+                 if( rVal == false )
+                     return false;
+
+                 // Then check the folder contents
                  rVal &= checkAndSetFilesWritingAttributes( directory );
                  if( rVal == false )
                      return false;
@@ -161,7 +166,7 @@ namespace ObjectStore
             bool rVal = false;
 
             // Get the user.
-            WindowsIdentity identity = WindowsIdentity.GetCurrent();
+            using (WindowsIdentity identity = WindowsIdentity.GetCurrent())
 
             // Loop through the ACLs and determine if write
             // access is denied or allowed.
@@ -380,7 +385,10 @@ namespace ObjectStore
         private static void makeFileWritable(string file)
         {
             FileSecurity fSec = File.GetAccessControl(file);
-            FileSystemAccessRule fRule = new FileSystemAccessRule("BUILTIN\\Users",  FileSystemRights.FullControl, AccessControlType.Allow);
+            string userName;
+            using (WindowsIdentity identity = WindowsIdentity.GetCurrent())
+                userName = identity.Name;
+            FileSystemAccessRule fRule = new FileSystemAccessRule(userName,  FileSystemRights.FullControl, AccessControlType.Allow);
             fSec.AddAccessRule( fRule );
 
             File.SetAccessControl( file, fSec);
@@ -423,6 +431,10 @@ namespace ObjectStore
                 AuthorizationRuleCollection dacls = aSec.GetAccessRules(true, true, typeof(SecurityIdentifier));
                 rVal = FileSystemPermissions.isWritable(dacls);
             } 
+            catch (UnauthorizedAccessException )
+            {
+                rVal = false;
+            }
             catch (SecurityException ) 
             {
                 rVal = false;
