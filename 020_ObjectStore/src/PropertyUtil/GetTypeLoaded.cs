@@ -30,7 +30,7 @@ namespace ObjectStore.PropertyUtil
                     return listType[type];
 
             Type tp= Type.GetType(type);
-            Assembly ass=null;
+            Assembly ass= tp!=null ? tp.Assembly : null;
 
             if(tp==null)
             {
