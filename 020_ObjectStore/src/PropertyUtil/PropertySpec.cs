@@ -184,7 +184,7 @@ namespace ObjectStore.PropertyUtil
 		/// <summary>
 		/// The descriptor takes the property's name and all of its inherited custom attributes.
 		/// </summary>
-		public DefaultPropertyDescriptor( System.Reflection.PropertyInfo prop ) : base( prop.Name , ( prop.GetCustomAttributes( tAttribute , true ) as Attribute[] ) )
+		public DefaultPropertyDescriptor( System.Reflection.PropertyInfo prop ) : base( prop.Name , Attribute.GetCustomAttributes( prop , tAttribute , true ) )
 		{
 			_prop = prop;
 		}
