@@ -131,17 +131,17 @@ public class SupportClass
         }
 
         /// <summary>
-        /// Returns true at the first position where both key and value are equal. It returns false
-        /// only when no position matches before either enumerator runs out.
+        /// Returns false at the first position where the key or the value differs. It returns true
+        /// when every position matches until either enumerator runs out.
         /// </summary>
         public static bool Equals(IDictionaryEnumerator source, IDictionaryEnumerator target)
         {
             while (source.MoveNext() && target.MoveNext())
             {
-                if (source.Key.Equals(target.Key) && source.Value.Equals(target.Value))
-                    return true;
+                if (!(source.Key.Equals(target.Key) && source.Value.Equals(target.Value)))
+                    return false;
             }
-            return false;
+            return true;
         }
 
         /// <summary>
@@ -182,12 +182,12 @@ public class SupportClass
                 {
                     IEnumerator sourceE = source.Keys.GetEnumerator();
 
-                    // Only keys are compared and values are ignored, so {a:1, b:2} equals {a:9,
-                    // b:8}. Each source key that is found is removed from the copy, and any
-                    // missing key returns false at once.
+                    // Keys and their values are compared, so {a:1, b:2} does not equal {a:9,
+                    // b:8}. Each source key that is found with an equal value is removed from the
+                    // copy, and any missing key or differing value returns false at once.
                     while (sourceE.MoveNext())
                     {
-                        if (targetAux.Contains(sourceE.Current))
+                        if (targetAux.Contains(sourceE.Current) && Object.Equals(source[sourceE.Current], targetAux[sourceE.Current]))
                             targetAux.Remove(sourceE.Current);
                         else
                             return false;
