@@ -122,10 +122,8 @@ namespace ObjectStore.configuration {
 				if (File.Exists(sFileName) == true) {
 					try {
 						// Only the first line is read, in the system default encoding.
-						StreamReader oStreamReader = new StreamReader(new StreamReader(sFileName, Encoding.Default).BaseStream, new StreamReader(sFileName, Encoding.Default).CurrentEncoding);
-
-						m_sPropertyFound = oStreamReader.ReadLine();
-						oStreamReader.Close();
+						using (StreamReader oStreamReader = new StreamReader(sFileName, Encoding.Default))
+							m_sPropertyFound = oStreamReader.ReadLine();
 
 						// An empty first line falls through to the default here but stays cached,
 						// so the next call returns it at the cache check.
