@@ -335,7 +335,7 @@ namespace ObjectStore.configuration
                   if (!key.Equals(kEnv2) && !string.IsNullOrEmpty(val) &&
                       val.Contains(keySubst))
                   {
-                     val = val.Replace(keySubst, OTEnvironment.Get(kEnv2));
+                     val = val.Replace(keySubst, OTEnvironment.Get(kEnv2, KeyType.Lib));
                      libenv[key] = val;
                   }
                }
