@@ -38,7 +38,14 @@ namespace ObjectStore.crypto
 		public void SetEncrypttKey(byte[] btAr)
 		{
 			if(btAr == null || btAr.Length == 0) return;
-			encryptKey = new byte[btAr.Length];
+			if(btAr.Length != 8)
+			{
+				using (SHA256 sha = SHA256.Create())
+				{
+					btAr = sha.ComputeHash(btAr);
+				}
+			}
+			encryptKey = new byte[8];
 
 			Array.Copy (btAr,encryptKey,encryptKey.Length );
 		}
@@ -55,31 +62,30 @@ namespace ObjectStore.crypto
 			{
 				return null;
 			}
-			DESCryptoServiceProvider process = new 
-				DESCryptoServiceProvider();
-
-			MemoryStream memStream=new MemoryStream();
-
-			CryptoStream cryptStream=new CryptoStream(
+			using (DESCryptoServiceProvider process = new 
+				DESCryptoServiceProvider())
+			using (MemoryStream memStream=new MemoryStream())
+			using (ICryptoTransform transform = process.CreateEncryptor(encryptKey, 
+				encryptKey))
+			using (CryptoStream cryptStream=new CryptoStream(
                 memStream, 
-				process.CreateEncryptor(encryptKey, 
-				encryptKey),
-				CryptoStreamMode.Write);
+				transform,
+				CryptoStreamMode.Write))
+			using (StreamWriter strmWriter=new 
+				StreamWriter(cryptStream))
+			{
+				strmWriter.Write(originalString);
+				strmWriter.Flush();
 
-			StreamWriter strmWriter=new 
-				StreamWriter(cryptStream);
+				cryptStream.FlushFinalBlock();
 
-			strmWriter.Write(originalString);
-			strmWriter.Flush();
+				strmWriter.Flush();
 
-			cryptStream.FlushFinalBlock();
-
-            strmWriter.Flush();
-
-			return 
-				Convert.ToBase64String(
-                memStream.GetBuffer(),
-               	0,(int)memStream.Length);
+				return 
+					Convert.ToBase64String(
+					memStream.GetBuffer(),
+					0,(int)memStream.Length);
+			}
 
 
 		}
@@ -97,23 +103,22 @@ namespace ObjectStore.crypto
 				return null;
 			}	
 
-			DESCryptoServiceProvider process = new 
-				DESCryptoServiceProvider();
-
-			MemoryStream memStream=new MemoryStream
-				(Convert.FromBase64String(cryptedString));
-
-			CryptoStream cryptStream=new CryptoStream(
+			using (DESCryptoServiceProvider process = new 
+				DESCryptoServiceProvider())
+			using (MemoryStream memStream=new MemoryStream
+				(Convert.FromBase64String(cryptedString)))
+			using (ICryptoTransform transform = process.CreateDecryptor(encryptKey, 
+				encryptKey))
+			using (CryptoStream cryptStream=new CryptoStream(
                 memStream,
-				process.CreateDecryptor(encryptKey, 
-				encryptKey),
-				CryptoStreamMode.Read);
-
-			StreamReader strmReader=new 
-				StreamReader(cryptStream);
-
-			string data= strmReader.ReadToEnd();
-			return data;
+				transform,
+				CryptoStreamMode.Read))
+			using (StreamReader strmReader=new 
+				StreamReader(cryptStream))
+			{
+				string data= strmReader.ReadToEnd();
+				return data;
+			}
 		}
 	}
 }
