@@ -89,7 +89,8 @@ namespace ObjectStore.datastructure
                 throw new ArgumentNullException("item");
 
             object key = itemsToKeys[item];
-            keysToItems.Remove(key);
+            if (key != null)
+                keysToItems.Remove(key);
             itemsToKeys.Remove(item);
         }
 
