@@ -129,6 +129,8 @@ namespace ObjectStore.datastructure
             clone.strGuid = this.GUID;
             clone.xmlDefinition = this.XmlDefinition;
             clone.xmlFilePath = this.XmlFilePath;
+            clone.itemName = this.itemName;
+            clone.libName = this.libName;
             clone.xmlDefinition = this.XmlDefinition;
             return clone;
         }
