@@ -40,7 +40,7 @@ namespace ObjectStore.datastructure.collections
         #region Filtering Methods and Properties
         public ReferenceCollection<ObjType> Filter(ReflectiveFilter<ObjType> filter)
         {
-            // Any exception from the filter is swallowed and reported as null, unlike the static
+            // Any exception from the filter is passed on to the caller, as with the static
             // overloads, which let exceptions through.
             try
             {
@@ -48,7 +48,7 @@ namespace ObjectStore.datastructure.collections
             }
             catch (Exception)
             {
-                return null;
+                throw;
             }
         }
 
