@@ -117,12 +117,12 @@ namespace ObjectStore.dictionary
             if (oNode.hasAttribute(sAttributeName))
             {
                 string sRetVal = oNode.getAttribute(sAttributeName);
-                if (!sAttributeName.Trim().Equals("")) 
+                if (!sRetVal.Trim().Equals("")) 
                 {
                     return sRetVal;
                 }
             }
-            // Reached when the node lacks the attribute or the attribute name is blank.
+            // Reached when the node lacks the attribute or the attribute value is blank.
             return UNSPECIFIED_LANGUAGE_ITEM;
         }
     }
