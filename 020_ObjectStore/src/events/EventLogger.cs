@@ -102,7 +102,7 @@ namespace ObjectStore.events
 					string call = logitem[2];
 					if (len > 6)
 					{
-						for (int j = 3; j < len-2; j++)
+						for (int j = 3; j < len-3; j++)
 						{
 							call = call + ',' + logitem[j];
 						}
@@ -181,6 +181,8 @@ namespace ObjectStore.events
 				}
 				finally
 				{
+					if (fileStream != null)
+						fileStream.Close();
 					fileStream = null;
 				}
 			}
