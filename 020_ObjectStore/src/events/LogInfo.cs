@@ -13,7 +13,7 @@ namespace ObjectStore.events
             this.count = count;
             this.lastused = lastused;
         }
-        public new string ToString()
+        public override string ToString()
         {
             return count + "," + lastused;
         }
