@@ -174,9 +174,10 @@ namespace ObjectStore.events
         {
             // When DoIt and NeedPreventiveCheck are both false, the event is dropped before any
             // lookup, logging or spy notification.
-            if (eventArgs != null)
-                if (!eventArgs.DoIt && !eventArgs.NeedPreventiveCheck)
-                    return;
+            if (eventArgs == null)
+                eventArgs = new OTAppEventArgs("SubscriptionManager");
+            else if (!eventArgs.DoIt && !eventArgs.NeedPreventiveCheck)
+                return;
 
             if (!mySubscriptionList.ContainsKey(eventName))
             {
