@@ -60,7 +60,7 @@ namespace ObjectStore.io
 
             // Desc is zero when the reference is a leading part of the link: C:\a against C:\a\b
             // gives .\b.
-            if (Desc == 0)
+            if (Desc <= 1)
             {
                 Relative = ".";
             }
