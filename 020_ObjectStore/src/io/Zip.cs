@@ -31,7 +31,16 @@ namespace ObjectStore.io
             ZipOutputStream s = new ZipOutputStream(File.Create(Path.ChangeExtension(sfile, ".zip")));
             s.SetLevel(6); // 压缩质量和压缩速度的平衡点
 
-            FileStream fs = File.OpenRead(sfile);
+            FileStream fs;
+            try
+            {
+                fs = File.OpenRead(sfile);
+            }
+            catch
+            {
+                s.Close();
+                throw;
+            }
             // The whole file is buffered, so the buffer length equals the file size, and the
             // entry's Size and CRC both come from this one array.
             byte[] buffer = new byte[fs.Length];
@@ -61,6 +70,9 @@ namespace ObjectStore.io
         public static void UnzipFile(string zipFile, string dDir)
         {
             ZipInputStream s = new ZipInputStream(File.OpenRead(zipFile));
+            FileStream streamWriter = null;
+            try
+            {
             ZipEntry entry;
             // GetNextEntry returns null after the last entry, which ends the loop.
             while ((entry = s.GetNextEntry()) != null)
@@ -71,7 +83,7 @@ namespace ObjectStore.io
                 // creates no folders, so the parent folder of each entry path must already exist
                 // under dDir.
                 string sFailFullPath = GetPathInside(dDir, Path.Combine(dDir, entry.Name));
-                FileStream streamWriter = File.Create(sFailFullPath);//创建文件
+                streamWriter = File.Create(sFailFullPath);//创建文件
                 int size = 2048;
                 byte[] data = new byte[2048];
                 while (true)
@@ -85,8 +97,15 @@ namespace ObjectStore.io
                         break;
                 }
                 streamWriter.Close();
+                streamWriter = null;
             }
-            s.Close();
+            }
+            finally
+            {
+                if (streamWriter != null)
+                    streamWriter.Close();
+                s.Close();
+            }
 
         }
 
@@ -98,13 +117,22 @@ namespace ObjectStore.io
         public static void UnzipFileWithSubDir(string zipFile, string dDir)
         {
             ZipInputStream s = new ZipInputStream(File.OpenRead(zipFile));
+            FileStream streamWriter = null;
+            try
+            {
             ZipEntry entry;
             string directory = "";
             string sFailFullPath = "";
             while ((entry = s.GetNextEntry()) != null)
             {
                 string directoryName = entry.Name;              //得到文件目录名
-                // Only the first path segment is treated as a folder. For entry docs/a.txt, the
+                if (entry.IsDirectory)
+                {
+                    Directory.CreateDirectory(GetPathInside(dDir, Path.Combine(dDir, entry.Name)));
+                    continue;
+                }
+                // The first path segment is checked and created as a folder, and deeper folders
+                // come from the checked file path. For entry docs/a.txt, the
                 // folder dDir\docs is created and the file is written as dDir\docs\a.txt.
                 if (directoryName.Contains("/"))
                 {
@@ -117,10 +145,11 @@ namespace ObjectStore.io
                     // The part of the name after the first slash is checked against the new
                     // subfolder instead of dDir.
                     sFailFullPath = GetPathInside(directory, Path.Combine(directory, entry.Name.Substring(directoryName.IndexOf("/") + 1)));
+                    Directory.CreateDirectory(Path.GetDirectoryName(sFailFullPath));
                 }
                 else
                     sFailFullPath = GetPathInside(dDir, Path.Combine(dDir, entry.Name));
-                FileStream streamWriter = File.Create(sFailFullPath);//创建文件
+                streamWriter = File.Create(sFailFullPath);//创建文件
                 int size = 2048;
                 byte[] data = new byte[2048];
                 while (true)
@@ -132,8 +161,15 @@ namespace ObjectStore.io
                         break;
                 }
                 streamWriter.Close();
+                streamWriter = null;
             }
-            s.Close();
+            }
+            finally
+            {
+                if (streamWriter != null)
+                    streamWriter.Close();
+                s.Close();
+            }
         }
 
 
