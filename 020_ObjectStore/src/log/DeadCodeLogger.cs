@@ -63,8 +63,8 @@ namespace ObjectStore.log
 
 
         /// <summary>
-        /// Each of these flags is true only when the threshold equals that level exactly. With the
-        /// threshold at Debug, IsInfoEnabled is false, even though Info messages still pass LogIt.
+        /// Each of these flags is true only when the threshold equals that level exactly, except
+        /// IsInfoEnabled, which is true whenever Info messages pass LogIt.
         /// </summary>
         public bool IsDebugEnabled
         {
@@ -73,7 +73,7 @@ namespace ObjectStore.log
 
         public bool IsInfoEnabled
         {
-            get { return internalLoggingLevel == LoggingLevel.Info; }
+            get { return internalLoggingLevel <= LoggingLevel.Info; }
         }
 
         public bool IsWarnEnabled
@@ -111,9 +111,10 @@ namespace ObjectStore.log
                 {
                     StackTrace stackTrace = new StackTrace();
                     // Frame 1 is the method that called this overload; when the call came through
-                    // the two-argument LogIt, that frame is that LogIt itself.
-                    MethodBase methodBase = stackTrace.GetFrame(1).GetMethod();
-                    Type type = stackTrace.GetFrame(1).GetMethod().DeclaringType;
+                    // the two-argument LogIt, that frame is that LogIt itself, so frame 2 is used.
+                    int frameIndex = stackTrace.GetFrame(1).GetMethod().DeclaringType == typeof(DeadCodeLogger) ? 2 : 1;
+                    MethodBase methodBase = stackTrace.GetFrame(frameIndex).GetMethod();
+                    Type type = methodBase.DeclaringType;
 
                     loggingText = loggingText + " - " + "Calling method: " + type.ToString() + " : " + methodBase.Name;
                 }
