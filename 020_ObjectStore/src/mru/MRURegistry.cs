@@ -111,7 +111,7 @@ namespace ObjectStore.mru
             Registry.SetValue(MRUBaseKey + "\\" + ext, alphaVal, filename);
             
             mruList = mruList.Replace(alphaVal, String.Empty);
-            mruList = alphaVal + ((mruList.Length > 1) ? mruList.Substring(0, mruList.Length - ((n < MRUMaxEntries) ? 0 : 1)) : mruList);
+            mruList = alphaVal + ((mruList.Length > 1) ? mruList.Substring(0, mruList.Length - ((n <= MRUMaxEntries) ? 0 : 1)) : mruList);
             Registry.SetValue(MRUBaseKey + "\\" + ext, "MRUList", mruList);
             
             //now refresh :
