@@ -3,7 +3,7 @@
  * dictionary first. On a miss it asks ObjectCreator to build the object from the name, then falls
  * back to the object configured by the property and default names given at construction, and it
  * stores whichever succeeds under the requested name so later calls find it in the cache. Writes
- * go through addObject under a lock on the instance, while lookups read without taking it.
+ * go through addObject under a lock on the instance, and lookups read under the same lock.
  */
 using System;
 using System.Collections.Generic;
@@ -86,7 +86,10 @@ namespace ObjectStore.naming
         public virtual Object getObject(String sName)
         {
             Object oObject = null;
-            m_oObjectRegistry.TryGetValue(sName, out oObject);
+            lock (this)
+            {
+                m_oObjectRegistry.TryGetValue(sName, out oObject);
+            }
 
             // A name stored with a null object counts as missing and is built again.
             if (null == oObject)
