@@ -338,12 +338,14 @@ namespace ObjectStore.pluginbase
                         }      
 
                         log.Error("Invalid XML: The filename [" + fileName + "] isn't a valid xml :\n\n" + error1);
+                        return null;
                     }
 
                 }
                 catch (Exception ex)
                 {
                     log.Error("Exception into ParseManifest", ex);
+                    return null;
                 }
             }
             
