@@ -31,14 +31,15 @@ namespace ObjectStore.pluginbase
                     if (e is System.IO.FileLoadException)
                         msg = msg + (e as System.IO.FileLoadException).FileName + "\n\n";
                 }
-                return new ArrayList();
+                System.Diagnostics.Trace.WriteLine(msg);
+                types = rE.Types;
             }
 
 
             foreach (Type type in types)
             {
 
-                if (type.IsPublic == typePubblic && type.IsAbstract == typeAbstract)
+                if (type != null && type.IsPublic == typePubblic && type.IsAbstract == typeAbstract)
                 {
                     if (type.BaseType != null )
                     {
