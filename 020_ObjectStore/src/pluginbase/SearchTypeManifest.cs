@@ -172,11 +172,15 @@ namespace ObjectStore.pluginbase
 					}
 					catch(Exception e)
 					{
+						if (log != null)
+							log.Error("Error loading plugin file:" + pathXmlOrg, e);
 					}
 				}
 			}
 			catch(Exception e)
 			{
+				if (log != null)
+					log.Error("Error searching plugin files in:" + pPath, e);
 			}
 		}
 		#endregion
@@ -221,7 +225,8 @@ namespace ObjectStore.pluginbase
 					if (FNFe != null)
 						errore += FNFe.FileName+"\n\n";
 				}
-                this.log.Error("Assembly.GetTypes: Error while get types, check the file" + errore, rize);
+                if (this.log != null)
+                    this.log.Error("Assembly.GetTypes: Error while get types, check the file" + errore, rize);
 				return myList;
 									
 			}
@@ -288,7 +293,7 @@ namespace ObjectStore.pluginbase
 				{
 					for(int j = i + 1; j < coInformationFile.Count; j++)
 					{
-						if((coInformationFile[j] as ManifestFile).DependsOn((coInformationFile[i] as ManifestFile)))
+						if(leastDependentFirst ? (coInformationFile[j] as ManifestFile).DependsOn((coInformationFile[i] as ManifestFile)) : (coInformationFile[i] as ManifestFile).DependsOn((coInformationFile[j] as ManifestFile)))
 						{
 							ManifestFile myManifestFile = (coInformationFile[j] as ManifestFile);
 							coInformationFile[j] = coInformationFile[i];
