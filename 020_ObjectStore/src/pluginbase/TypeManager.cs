@@ -95,10 +95,12 @@ namespace ObjectStore.pluginbase
                             message = message + exFileLoad.FileName + "\n\n";
                         }
                     }
+                    log.Warn( string.Format( "Plug-in '{0}' could not load its dependencies:\n\n{1}", entry.Assembly, message ) );
                 }
                 catch (MissingManifestResourceException) { /* suppress exception */}
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    log.Warn( string.Format( "Plug-in '{0}' could not be loaded: {1}", entry.Assembly, ex ) );
                 }
             }
             // Runs after the loop so it sees every registered manifest, with firstPluginToLoad
