@@ -21,7 +21,7 @@ namespace ObjectStore.pool{
        public StaticPool(int iSize)
       {
          m_oPool = new object[iSize];
-         m_iPos = iSize;
+         m_iPos = 0;
       }
 
        /// <summary>
