@@ -68,7 +68,7 @@ namespace ObjectStore.reflection
 
             ilgen.Emit(OpCodes.Ldarg_0);
             // Call get method
-            ilgen.EmitCall(OpCodes.Call, method, null);
+            ilgen.EmitCall(method.IsVirtual ? OpCodes.Callvirt : OpCodes.Call, method, null);
 
             // At this point, on the stack, we have our property value, return it
             //
@@ -86,6 +86,8 @@ namespace ObjectStore.reflection
         {
             PropertyValueDictionary typeDic = null;
 
+            lock (_objectTypeGetDelegates)
+            {
             if (!_objectTypeGetDelegates.TryGetValue(typeof(ObjectType), out typeDic))
             {
                 typeDic = new PropertyValueDictionary();
@@ -107,6 +109,7 @@ namespace ObjectStore.reflection
             }
 
             return o as PropertyValueGetDelegate<ObjectType, PropertyType>;
+            }
         }
 
         // ------------------------------------------------------------------------------
