@@ -71,7 +71,7 @@ namespace ObjectStore.reflection
             //
             ilgen.Emit(OpCodes.Castclass, ObjectType);
             // Call get method
-            ilgen.EmitCall(OpCodes.Call, method, null);
+            ilgen.EmitCall(method.IsVirtual ? OpCodes.Callvirt : OpCodes.Call, method, null);
 
             if (PropertyType.IsValueType)
             {
