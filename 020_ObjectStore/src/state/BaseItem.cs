@@ -208,7 +208,7 @@ namespace ObjectStore.state {
 
 			ChangedStateDescriptor changedDesc = SaveOldState(ChangeType.Property);
 			
-			if (changedDesc == null) return;
+			if (changedDesc == null) changedDesc = new ChangedStateDescriptor(StructureID, TypeID);
 			
 			try{
 
@@ -237,6 +237,9 @@ namespace ObjectStore.state {
                     addLookupHandler(this);
 
 			}catch(Exception){
+				if (addLookupHandler != null)
+					addLookupHandler(this);
+				throw;
 			}
 		}
 
@@ -260,6 +263,9 @@ namespace ObjectStore.state {
 			}
 			catch (Exception)
 			{
+				if (addLookupHandler != null)
+					addLookupHandler(this);
+				throw;
 			}
 
 		}
