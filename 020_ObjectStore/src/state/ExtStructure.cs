@@ -78,13 +78,13 @@ namespace ObjectStore.state
 		public int StructureID
 		{
 			get { return m_iStructureID ; }
-			protected set { m_iStructureID = value; }
+			protected set { m_iStructureID = value; hashCode = 0; }
 		}
 
 		public int IndexID
 		{
 			get { return m_iIndexID ; }
-			set { m_iIndexID = value; }
+			set { m_iIndexID = value; hashCode = 0; }
 		}
 
 		public int TypeID
