@@ -647,10 +647,12 @@ namespace ObjectStore.state {
 					CleanUndoRedoData();
 
 					oUndoChange.SetRemove();
-					oUndoChange.Position = m_oState.Count - 1;
+					oUndoChange.Position = oItem.IndexID;
+					oUndoChange.IndexID = oItem.IndexID;
 
 					oRedoChange.SetAdd();
-					oRedoChange.Position = m_oState.Count - 1;
+					oRedoChange.Position = oItem.IndexID;
+					oRedoChange.IndexID = oItem.IndexID;
 					oRedoChange.ItemState = oItem.GetItemState();
 
 					AssignUndoRedoData();
@@ -686,7 +688,7 @@ namespace ObjectStore.state {
 
 						oUndoChange.SetChange();
 						oUndoChange.Position = iIndexID;
-						oUndoChange.ItemState = oValue.GetItemState();
+						oUndoChange.ItemState = oValue != null ? oValue.GetItemState() : null;
 					}
 				}
 
@@ -947,7 +949,7 @@ namespace ObjectStore.state {
 		}
 
 		public void AddLookupKey(LookupTargetType searchType, String key, Type propertyType, Boolean ignoreValueCase) {
-			AddLookupKey(searchType, key, ignoreValueCase, -1, null);
+			AddLookupKey(searchType, key, propertyType, ignoreValueCase, -1, null);
 		}
 		public void AddLookupKey(LookupTargetType searchType, String key, Type propertyType, Boolean ignoreValueCase, Int32 limit, CheckUsePossibleValue checkStorageKey) {
 			propertyItemLookup.ConfigKey(searchType, key, propertyType, ignoreValueCase, limit, checkStorageKey);
