@@ -3,8 +3,7 @@
  * Remove and both AddRange methods keep current through updateMaxID. StateDescriptor exposes the
  * table itself, and its setter replaces the contents from a Hashtable. The collection members pass
  * straight to the SortedDictionary, so Keys, Values and enumeration run in ascending index order.
- * AssociatedType is static and shared by every instance, and only the constructor that takes a
- * list sets it.
+ * AssociatedType is ItemTable for every instance, whichever constructor built it.
  */
 using System;
 using System.Collections.Generic;
@@ -21,18 +20,17 @@ namespace ObjectStore.state
     public class ItemTableState : IDescriptableState, IDescriptableStateGeneric<Object>, ICloneable
     {
         /// <summary>
-        /// Static, so every instance reports the same AssociatedType; it stays null until some
-        /// instance is built with the two-argument constructor.
+        /// Set per instance, so every constructor reports ItemTable as the AssociatedType.
         /// </summary>
-        private static Type m_oAssociatedType = null;
+        private Type m_oAssociatedType = typeof(ItemTable);
 
         private int m_iStructureID = -1;
         private int m_iIndexID = 0;
         private int m_iTypeID = 200;
         private SortedDictionary<int, IDescriptableItemState> m_oTable = new SortedDictionary<int, IDescriptableItemState>();
         /// <summary>
-        /// Starts at -1 for an empty table and is raised by Add and AddRange; the indexer setter
-        /// and Clear leave it unchanged.
+        /// Starts at -1 for an empty table and is raised by Add, AddRange and the indexer setter;
+        /// Clear resets it to -1.
         /// </summary>
         private int m_iMaxIndexID = -1;
 
@@ -125,10 +123,19 @@ namespace ObjectStore.state
             }
             set
             {
-                // Hashtable resolves to the ICollection overload of AddRange. The old entries are
-                // cleared first, so they are gone even if that call adds nothing.
-                m_oTable.Clear();
-                AddRange(value as Hashtable);
+                // A Hashtable adds its values through the ICollection overload of AddRange; a
+                // SortedDictionary is copied first, since it may be this table itself.
+                Hashtable oHash = value as Hashtable;
+                SortedDictionary<int, IDescriptableItemState> oDict = value as SortedDictionary<int, IDescriptableItemState>;
+                if (oHash == null && oDict == null)
+                    throw new ArgumentException("Unsupported state descriptor.", "value");
+                if (oDict != null)
+                    oDict = new SortedDictionary<int, IDescriptableItemState>(oDict);
+                Clear();
+                if (oHash != null)
+                    AddRange(oHash.Values);
+                else
+                    AddRange(oDict);
             }
         }
 
@@ -168,8 +175,9 @@ namespace ObjectStore.state
             }
             set
             {
-                // Adds or replaces directly, without updating MaxIndexID.
+                // Adds or replaces directly, raising MaxIndexID when needed.
                 m_oTable[iIndexID] = value;
+                updateMaxID(iIndexID, true);
             }
         }
 
@@ -246,6 +254,7 @@ namespace ObjectStore.state
         public void Clear()
         {
             m_oTable.Clear();
+            m_iMaxIndexID = -1;
         }
 
         public ICollection Keys { get { return m_oTable.Keys; } }
@@ -271,7 +280,7 @@ namespace ObjectStore.state
 
         public int Count { get { return m_oTable.Count; } }
 
-        public bool IsSynchronized { get { return true; } }
+        public bool IsSynchronized { get { return false; } }
 
         public void CopyTo(Array array, int index)
         {
@@ -304,7 +313,7 @@ namespace ObjectStore.state
             }
         }
 
-        public object SyncRoot { get { return null; } }
+        public object SyncRoot { get { return ((ICollection)m_oTable).SyncRoot; } }
 
         #endregion
 
