@@ -189,7 +189,7 @@ namespace ObjectStore.state
 	    /// <returns>The duplicated structure change list</returns>
 	    public object Clone()
 	    {
-		    return new StructureChangeList(m_iStructureID, m_iTypeID, m_oList);
+		    return new StructureChangeList(m_iStructureID, m_iTypeID, m_oList) { IndexID = m_iIndexID, NeedReverseOnRestore = m_bNeedReverseOnRestore };
 	    }
         #endregion
 
