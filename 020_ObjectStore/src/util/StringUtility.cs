@@ -68,7 +68,7 @@ namespace ObjectStore.util
 					}
 					ret.Append(sReplace);
 					ret.Append(chTmp);
-					find = find + 1; // se lo metto a len non prende l'occorrenze contigue
+					find = find + Math.Max(len, 1); // avanzo oltre l'occorrenza, senza sovrapposizioni
 				}
 			}
 			return ret;
