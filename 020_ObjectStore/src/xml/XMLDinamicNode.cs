@@ -245,8 +245,9 @@ namespace ObjectStore.xml
                                 {
                                     node.addNode(created);
                                 }
-                                doReadChield = true;
+                                doReadChield = string.Empty != created.NodeName;
                             }
+                            else doReadChield = true;
 
                             if (reader.Depth <= parentDepth2) doReadChield = false;
                             if (reader.NodeType == XmlNodeType.EndElement) doReadChield = true;
@@ -309,7 +310,7 @@ namespace ObjectStore.xml
         {
             //We don.t call any method for initializing because there is no configuration need for initialization
             StringReader sr = null;
-            if (sXmlString.IndexOf("<")==0)
+            if (sXmlString.IndexOf("<")<=0)
                 sr = new StringReader(sXmlString);
             else
                 sr = new StringReader(sXmlString.Substring(sXmlString.IndexOf("<")));
@@ -480,12 +481,12 @@ namespace ObjectStore.xml
                 XMLDinamicNode oNode = MemberwiseClone() as XMLDinamicNode;
                 oNode.OutputEncoding = this.OutputEncoding;
 
-                if (m_oAttributeList != null && m_oAttributeList.Count > 0)
+                if (m_oAttributeList != null)
                 {
                     oNode.m_oAttributeList = new Dictionary<string, string>(m_oAttributeList, StringComparer.InvariantCultureIgnoreCase);
                 }
 
-                if (m_oNodeList != null && m_oNodeList.Count > 0)
+                if (m_oNodeList != null)
                 {
                     oNode.m_oNodeList = new List<XMLDinamicNode>();
                     foreach (IXMLNode oNodeProc in m_oNodeList)
@@ -908,6 +909,7 @@ namespace ObjectStore.xml
         [Obsolete]
         public virtual System.Collections.Hashtable getAttributes()
         {
+            if (null == m_oAttributeList) return new System.Collections.Hashtable(StringComparer.InvariantCultureIgnoreCase);
             return new System.Collections.Hashtable(m_oAttributeList, StringComparer.InvariantCultureIgnoreCase);
         }
 
@@ -1285,7 +1287,7 @@ namespace ObjectStore.xml
                 return false;
             if (size() != oProcValue.size())
                 return false;
-            if (m_oAttributeList == null ? null != oProcValue.m_oAttributeList : m_oAttributeList.Count != oProcValue.m_oAttributeList.Count) return false;
+            if (m_oAttributeList == null ? null != oProcValue.m_oAttributeList : (oProcValue.m_oAttributeList == null || m_oAttributeList.Count != oProcValue.m_oAttributeList.Count)) return false;
             if (!SupportClass.EqualsSupport.Equals(m_oAttributeList, oProcValue.m_oAttributeList))
                 return false;
             if (m_bReadOnly != oProcValue.m_bReadOnly)
@@ -1309,7 +1311,7 @@ namespace ObjectStore.xml
                 return false;
             if (size() != oProcValue.size())
                 return false;
-            if (m_oAttributeList == null ? null != oProcValue.m_oAttributeList : m_oAttributeList.Count != oProcValue.m_oAttributeList.Count) return false;
+            if (m_oAttributeList == null ? null != oProcValue.m_oAttributeList : (oProcValue.m_oAttributeList == null || m_oAttributeList.Count != oProcValue.m_oAttributeList.Count)) return false;
             if (!SupportClass.EqualsSupport.Equals(m_oAttributeList, oProcValue.m_oAttributeList))
                 return false;
             if (m_bReadOnly != oProcValue.m_bReadOnly)
@@ -1334,7 +1336,7 @@ namespace ObjectStore.xml
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (m_sNodeName == null ? 0 : m_sNodeName.GetHashCode()) ^ (m_sTextValue == null ? 0 : m_sTextValue.GetHashCode());
         }
 
 
