@@ -355,7 +355,7 @@ namespace ObjectStore.xml
         protected internal static IXMLNode parseFromString(IXMLNodeFactory oIXMLNodeFactory, string sXmlString, bool bReadOnly)
 		{
             StringReader stringReader = null;
-            if (sXmlString.IndexOf(TAG_BEGIN) != 0)
+            if (sXmlString.IndexOf(TAG_BEGIN) > 0)
                 stringReader = new StringReader(sXmlString.Substring(sXmlString.IndexOf(TAG_BEGIN)));
             else
                 stringReader = new StringReader(sXmlString);
@@ -577,7 +577,7 @@ namespace ObjectStore.xml
                 }
 
 				//Clone children...
-				if(null != m_oNodeList && m_oNodeList.Count > 0)
+				if(null != m_oNodeList)
 				{
 					oClone.m_oNodeList = new List<XMLDynamicNode>();
 					foreach(XMLDynamicNode child in this.m_oNodeList)
@@ -684,7 +684,7 @@ namespace ObjectStore.xml
                 }
                 else
                 {
-                    yield return null;
+                    yield break;
                 }
             }
         }
@@ -785,7 +785,7 @@ namespace ObjectStore.xml
 
 			for(int i = 0; i < m_oNodeList.Count; i++ )
 			{
-				if(m_oNodeList[i].NodeName.Equals(sNodeName))
+				if(m_oNodeList[i].NodeName.Equals(sNodeName, StringComparison.OrdinalIgnoreCase))
 				{
 					m_oNodeList.RemoveAt(i);
 					i--;
@@ -870,7 +870,7 @@ namespace ObjectStore.xml
 			for(int i = 0; i < iSize; i++)
 			{
 				node = m_oNodeList[i];
-				if(node.NodeName.Equals(sNodeName))
+				if(node.NodeName.Equals(sNodeName, StringComparison.OrdinalIgnoreCase))
 				{
 					if(null == oNodeChildren)
 						oNodeChildren = new List<IXMLNode>();
@@ -1094,7 +1094,7 @@ namespace ObjectStore.xml
 			int size = 0;
 			for(int i = 0; i < m_oNodeList.Count; i++)
 			{
-				if(m_oNodeList[i].NodeName.Equals(sNodeName))
+				if(m_oNodeList[i].NodeName.Equals(sNodeName, StringComparison.OrdinalIgnoreCase))
 					size ++;
 			}
 			return size;
@@ -1666,7 +1666,7 @@ namespace ObjectStore.xml
 			if(size() != oNative.size())
 				return false;
 
-			if(m_oAttributeList == null ? null != oNative.m_oAttributeList : m_oAttributeList.Count != oNative.m_oAttributeList.Count)
+			if(m_oAttributeList == null ? null != oNative.m_oAttributeList : (null == oNative.m_oAttributeList || m_oAttributeList.Count != oNative.m_oAttributeList.Count))
 				return false;
 
 			if(SupportClass.EqualsSupport.Equals(m_oAttributeList, oNative.m_oAttributeList) == false)
@@ -1715,7 +1715,7 @@ namespace ObjectStore.xml
 			if(size() != oNative.size())
 				return false;
 
-            if (m_oAttributeList == null ? null != oNative.m_oAttributeList : m_oAttributeList.Count != oNative.m_oAttributeList.Count)
+            if (m_oAttributeList == null ? null != oNative.m_oAttributeList : (null == oNative.m_oAttributeList || m_oAttributeList.Count != oNative.m_oAttributeList.Count))
 				return false;
 
 			if(SupportClass.EqualsSupport.Equals(m_oAttributeList, oNative.m_oAttributeList) == false)
@@ -1766,7 +1766,7 @@ namespace ObjectStore.xml
 		/// <returns>Message digest generation integer.</returns>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return (m_sNodeName == null ? 0 : m_sNodeName.GetHashCode()) ^ (m_sTextValue == null ? 0 : m_sTextValue.GetHashCode());
 		}
 		#endregion
 
