@@ -145,8 +145,8 @@ namespace ObjectStore.xml{
           }
           catch (OutOfMemoryException)
           {
-              //task aborted like in the old implementation using string instead of simple string builder
-              return;
+              //task aborted, the error is passed on to the caller
+              throw;
           }
       }
 
@@ -224,8 +224,8 @@ namespace ObjectStore.xml{
           }
           catch (OutOfMemoryException)
           {
-              //task aborted like in the old implementation using string instead of simple string builder
-              return;
+              //task aborted, the error is passed on to the caller
+              throw;
           }
       }
 
@@ -298,10 +298,13 @@ namespace ObjectStore.xml{
       private String spaces(int iNum)
       {
           String spaceStr = string.Empty;
-          if (!spaceLists.TryGetValue(iNum, out spaceStr))
+          lock (spaceLists)
           {
-              spaceStr = string.Empty.PadLeft(iNum, SPACE_CHAR);
-              spaceLists.Add(iNum,spaceStr);
+              if (!spaceLists.TryGetValue(iNum, out spaceStr))
+              {
+                  spaceStr = string.Empty.PadLeft(iNum, SPACE_CHAR);
+                  spaceLists.Add(iNum,spaceStr);
+              }
           }
           return spaceStr;
       }
