@@ -59,11 +59,12 @@ namespace ObjectStore.xml {
 		/// </summary>
 		/// <returns>a XMLNode</returns>
 		protected internal static IXMLNode getXMLNode(string encoding) {
-			// The encoding is applied only when a new node is made; a pooled node keeps whatever
-			// output encoding it already had.
-			if (0 < m_oXmlObjectPool.size())
-				return (m_oXmlObjectPool.get_Renamed()) as IXMLNode;
-			else
+			// The encoding is applied both to a new node and to a pooled node.
+			if (0 < m_oXmlObjectPool.size()) {
+				IXMLNode oXmlNode = (m_oXmlObjectPool.get_Renamed()) as IXMLNode;
+				oXmlNode.OutputEncoding = encoding;
+				return oXmlNode;
+			} else
 				return new XMLDinamicNode(encoding);
 		}
 
@@ -93,7 +94,7 @@ namespace ObjectStore.xml {
 
 				IXMLNode oXmlNode = (m_oXmlObjectPool.get_Renamed()) as IXMLNode;
 				oXmlNode.setNodeName(sNodeName, sTextValue, bReadOnly);
-				// Here the encoding is applied to reused nodes too, unlike in the overload that
+				// Here the encoding is applied to reused nodes too, as in the overload that
 				// takes only an encoding.
 				oXmlNode.OutputEncoding = encoding;
 				return oXmlNode;
