@@ -77,14 +77,19 @@ namespace ObjectStore.xml
 			{
 				// Problems inside a readable schema are reported through SchemaReadError, while
 				// text that is not well-formed XML throws an XmlException, which is caught below.
+				m_bValidSchema = true;
 				XmlSchema sourceSchema = XmlSchema.Read(schemaReader, new ValidationEventHandler(this.SchemaReadError));
 			
 				m_schSchemas.Add(sourceSchema);
-				m_bValidSchema = m_bValidSchema;
 			}
 			catch(XmlException ex)
 			{
 				SchemaGenericError(ex, schemaFileName);
+				m_bValidSchema = false;
+			}
+			catch(XmlSchemaException ex)
+			{
+				m_sValidationError.Add(ex.Message);
 				m_bValidSchema = false;
 			}
 			finally
@@ -162,6 +167,8 @@ namespace ObjectStore.xml
 			catch(Exception ex)
 			{
 				dummyMessage = ex.Message;
+				m_bValidXML = false;
+				m_sValidationError.Add(ex.Message);
 			}
 
 			// Close the XML reader
