@@ -19,18 +19,21 @@ namespace ObjectStore.zip
         /// <param name="savepathinfo">true se vuole salvare le info sul path completo dei vari file es. /sotto/cartella/filesDaZippare</param>
         public static bool CreateZipFromStringList(string zipfullname, List<string> filenames, bool savepathinfo)
         {
+            FileStream zipFile = null;
+            FileStream fileStream = null;
             try
             {
 
                 Crc32 crc = new Crc32();
-                ZipOutputStream zipStream = new ZipOutputStream(File.Create(zipfullname));
+                zipFile = File.Create(zipfullname);
+                ZipOutputStream zipStream = new ZipOutputStream(zipFile);
                 string basepath = Path.GetDirectoryName(zipfullname);
                 zipStream.SetLevel(6);
                 string entryName = string.Empty;
                 string name = string.Empty;
                 foreach (string fileToZip in filenames)
                 {
-                    FileStream fileStream = File.OpenRead(fileToZip);
+                    fileStream = File.OpenRead(fileToZip);
                     byte[] buffer = new byte[fileStream.Length];
                     fileStream.Read(buffer, 0, buffer.Length);
                     entryName = fileToZip;
@@ -39,7 +42,7 @@ namespace ObjectStore.zip
                     entryName=entryName.Replace('\\', '/');
                     if (!savepathinfo)
                     {
-                        entryName = "\\" + name;
+                        entryName = name;
                     }
 
                     ZipEntry entry = new ZipEntry(entryName);
@@ -62,6 +65,11 @@ namespace ObjectStore.zip
             catch (Exception)
             {
                 return false;
+            }
+            finally
+            {
+                if (fileStream != null) fileStream.Close();
+                if (zipFile != null) zipFile.Close();
             }
             return true;
         }
