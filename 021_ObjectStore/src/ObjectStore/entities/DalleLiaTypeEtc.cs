@@ -544,7 +544,7 @@ namespace ObjectStore.entities
             if(enValue == ETypeItemValue._bool)
                 return true ;
             if(enValue == ETypeItemValue._float)
-                return 0;
+                return 0f;
             if(enValue == ETypeItemValue._int)
                 return 0;
             if(enValue == ETypeItemValue._string)
@@ -552,7 +552,7 @@ namespace ObjectStore.entities
             if(enValue == ETypeItemValue._word)
                 return 0;
             if(enValue == ETypeItemValue._digital)
-                return 0;
+                return false;
             if(enValue == ETypeItemValue._variant)
                 return new object();
             return null;
