@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using ObjectStore.enumeration;
 
 
@@ -44,6 +45,7 @@ namespace ObjectStore.entities
         /// </summary>
         /// <param name="detail"></param>
         /// <returns></returns>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static EETypeLanguageDetails SearchByValue(ETypeLanguage detail)
         {
             searchDetail = detail;
@@ -65,6 +67,7 @@ namespace ObjectStore.entities
         /// </summary>
         /// <param name="detailID"></param>
         /// <returns></returns>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static EETypeLanguageDetails SearchByEnumID(object detailID)
         {
             searchID = detailID as string;
@@ -79,6 +82,7 @@ namespace ObjectStore.entities
 
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static EETypeLanguageDetails SearchByEnumIDWithNull(object detailID)
         {
             searchID = detailID as string;
