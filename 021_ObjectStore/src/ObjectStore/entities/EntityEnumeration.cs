@@ -533,9 +533,9 @@ namespace ObjectStore.entities
         {
             list = new List<TypeObjectGraphSchemaDetails>();
 
-            list.Add(new TypeObjectGraphSchemaDetails("TS1", TypeObjectGraphSchema.GS1));
-            list.Add(new TypeObjectGraphSchemaDetails("TS2", TypeObjectGraphSchema.GS2));
-            list.Add(new TypeObjectGraphSchemaDetails("TS3", TypeObjectGraphSchema.GS3));
+            list.Add(new TypeObjectGraphSchemaDetails("GS1", TypeObjectGraphSchema.GS1));
+            list.Add(new TypeObjectGraphSchemaDetails("GS2", TypeObjectGraphSchema.GS2));
+            list.Add(new TypeObjectGraphSchemaDetails("GS3", TypeObjectGraphSchema.GS3));
             list.Add(new TypeObjectGraphSchemaDetails("Undefinited", TypeObjectGraphSchema.Undefinited));
         }
 
