@@ -261,6 +261,7 @@ namespace Starter
         public AboutDlg()
         {
             InitializeComponent();
+            Email = email;
         }
         #endregion
 
