@@ -54,24 +54,26 @@ namespace Starter
 				} catch (Exception) {}
 				
 				//creo e apro il file di diagnostica
+				bool reportWritten = false;
 				try {
 					string diagInfo = String.Empty;
 					diagInfo += SystemInfo.GetSystemInfo();
 					diagInfo += SystemInfo.GetApplicationInfo(null);
 					diagInfo += SystemInfo.GetDirectoryContent();
 					
-					// Any failure while collecting or writing is swallowed; success is judged only
-					// by whether the file exists afterwards.
+					// Any failure while collecting or writing is swallowed; success is judged by
+					// whether the write completed and the file exists afterwards.
 					FrmIDE.writeFile(diagFileName, diagInfo);
+					reportWritten = true;
 					
 				} catch (Exception) {}
 				Cursor.Current = Cursors.Default;
 				
-				if (File.Exists(diagFileName)) {
+				if (reportWritten && File.Exists(diagFileName)) {
 					MessageBox.Show("Diagnostic file: '"+diagFileName+"'","Diagnostic",MessageBoxButtons.OK,MessageBoxIcon.Information);
 					System.Diagnostics.Process p = new System.Diagnostics.Process();
 					p.StartInfo.FileName = "explorer.exe";
-					p.StartInfo.Arguments = " /e, /root,\""+Path.GetDirectoryName(diagFileName)+"\" select,\""+diagFileName+"\"";
+					p.StartInfo.Arguments = " /e, /root,\""+Path.GetDirectoryName(diagFileName)+"\" /select,\""+diagFileName+"\"";
 					try {
 						p.Start();
 						p.WaitForExit();
