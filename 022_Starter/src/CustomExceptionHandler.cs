@@ -26,7 +26,7 @@ namespace Starter
 		public void OnThreadException(object sender, ThreadExceptionEventArgs t)
 		{
 			if (log != null) {
-				if (log.IsInfoEnabled) {
+				if (log.IsErrorEnabled) {
 					if (t != null)
 						log.Error(MSG_ThreadException, t.Exception);
 					else
