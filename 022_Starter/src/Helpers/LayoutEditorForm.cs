@@ -399,7 +399,6 @@ namespace Starter.Helpers
 			{
 				openSaveButton.Enabled = false;
 			}
-			openSaveButton.Enabled = true;
 		}
 
 		/// <summary>
@@ -433,29 +432,43 @@ namespace Starter.Helpers
                     // whatever Docking already holds.
                     if (guiEngine != null)
                     {
+                        string foregroundContext = null;
+                        bool locked = false;
+                        bool stateOff = false;
                         try
                         {
                             guiEngine.WorkBench.LockFromUpdate(true);
-                            string foregroundContext = guiEngine.WorkBench.ForegroundContext;
+                            locked = true;
+                            foregroundContext = guiEngine.WorkBench.ForegroundContext;
                             guiEngine.WorkBench.DocumentContainer.SaveLayout(foregroundContext);
 
                             //no se recargan los Controles
                             guiEngine.WorkBench.SetState(foregroundContext, false);
+                            stateOff = true;
                             //salvamos layout
                             guiEngine.WorkBench.ControlContainer.SaveLayout();
                             guiEngine.WorkBench.MenuContainer.SaveLayout();
                             //vuleven a cargarse los controles
                             guiEngine.WorkBench.SetState(foregroundContext, true);
+                            stateOff = false;
                             // The foreground document layout is reloaded so the workspace looks as
                             // it did before the save.
                             guiEngine.WorkBench.DocumentContainer.LoadLayout(foregroundContext);
                             guiEngine.WorkBench.UnLockFromUpdate(true);
+                            locked = false;
                         }
                         catch(Exception ex)
                         {
                             // A failure here is only reported, and the archive is still created
                             // from the Docking folder.
                             MessageBox.Show(ex.Message);
+                        }
+                        finally
+                        {
+                            if (stateOff)
+                                guiEngine.WorkBench.SetState(foregroundContext, true);
+                            if (locked)
+                                guiEngine.WorkBench.UnLockFromUpdate(true);
                         }
 
 
@@ -499,35 +512,41 @@ namespace Starter.Helpers
 
             string layout = DirectoryManager.Combine(DirectoryContext.InstallationDirectory, "Docking");
 
-            // Only top-level files are removed, so the unpacked archive does not mix with the old
-            // layout files.
-            foreach (string item in Directory.GetFiles(layout))
-            {
-                File.Delete(item);
-            }
-
 			//Descomprimimos el fichero olb en la carpeta Docking
 
             String currentDocContext = "";
+            bool locked = false;
+            bool stateOff = false;
 
 			try
             {
                 guiEngine.WorkBench.LockFromUpdate(true);
+                locked = true;
 
                 currentDocContext = guiEngine.WorkBench.ForegroundContext;
                 // The foreground context is turned off while the files are replaced underneath it,
                 // then turned back on and shown.
                 guiEngine.WorkBench.SetState(currentDocContext, false);
+                stateOff = true;
+
+                // Only top-level files are removed, so the unpacked archive does not mix with the old
+                // layout files.
+                foreach (string item in Directory.GetFiles(layout))
+                {
+                    File.Delete(item);
+                }
 
 				ZipLibraryWrapper zipLibWrap = new ZipLibraryWrapper();
 				zipLibWrap.UnZip(finalPath, layout, false);
 				zipLibWrap = null;
 
                 guiEngine.WorkBench.SetState(currentDocContext, true);
+                stateOff = false;
 
                 guiEngine.WorkBench.DocumentContainer.ShowEx(currentDocContext, true);
 
                 guiEngine.WorkBench.UnLockFromUpdate(true);
+                locked = false;
 
 				Close();
 			}
@@ -537,6 +556,10 @@ namespace Starter.Helpers
 			}
 			finally
 			{
+				if (stateOff)
+					guiEngine.WorkBench.SetState(currentDocContext, true);
+				if (locked)
+					guiEngine.WorkBench.UnLockFromUpdate(true);
 				// The form closes whether the unpack succeeded or not.
 				Close();
 			}
