@@ -146,7 +146,7 @@ namespace Starter.Helpers.SystemInfo
                         try
                         {
                             sb.Append("CPU Speed: " + formatSpeed(Int64.Parse(mo["MaxClockSpeed"].ToString())) + ret);
-                            sb.Append("L2 Cache Size: " + formatSize(Int64.Parse(mo["L2CacheSize"].ToString()), false) + ret);
+                            sb.Append("L2 Cache Size: " + formatSize(Int64.Parse(mo["L2CacheSize"].ToString()), true) + ret);
                         }
                         catch (Exception ex)
                         {
@@ -218,6 +218,8 @@ namespace Starter.Helpers.SystemInfo
                     // without dividing by 1024.
                     o = new ObjectQuery("SELECT * FROM Win32_LogicalMemoryConfiguration");
                     searcher = new ManagementObjectSearcher(Scope, o);
+                    try
+                    {
                     queryCollection = searcher.Get();
 
                     sb.Append("\r\n- Logical Memory Configuration -\r\n");
@@ -234,6 +236,11 @@ namespace Starter.Helpers.SystemInfo
                         {
                             sb.Append("Logical memory configuration [exception]: " + ex.Message + ret);
                         }
+                    }
+                    }
+                    catch (Exception ex)
+                    {
+                        sb.Append("Logical memory configuration [exception]: " + ex.Message + ret);
                     }
 
                     o = new ObjectQuery("SELECT * FROM Win32_NetworkConnection");
@@ -312,9 +319,11 @@ namespace Starter.Helpers.SystemInfo
 
                     // A graphics object for the desktop, taken from handle zero, gives the screen
                     // DPI, e.g. 96 at the default scale.
-                    System.Drawing.Graphics gr = System.Drawing.Graphics.FromHwnd(IntPtr.Zero);
-                    sb.Append("DPI X: " + gr.DpiX + ret);
-                    sb.Append("DPI Y: " + gr.DpiY + ret);
+                    using (System.Drawing.Graphics gr = System.Drawing.Graphics.FromHwnd(IntPtr.Zero))
+                    {
+                        sb.Append("DPI X: " + gr.DpiX + ret);
+                        sb.Append("DPI Y: " + gr.DpiY + ret);
+                    }
                 }
                 catch (Exception ex)
                 {
