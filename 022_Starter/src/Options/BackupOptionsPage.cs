@@ -150,6 +150,8 @@ namespace Starter.Options
 				
 				numHours.Value = 0;
 				numMinutes.Value = 0;
+				startNumHours = 0;
+				startNumMinutes = 0;
 			}
 			
 		}
@@ -316,8 +318,8 @@ namespace Starter.Options
 				cbEnableAutosave.Enabled = false;
 				cbEnableAutosave.Checked = false;
 				
-				numHours.Enabled = false;
-				numMinutes.Enabled = false;
+				numHours.Enabled = true;
+				numMinutes.Enabled = true;
 				
 				numHours.Value = 1;
 				numMinutes.Value = 0;
