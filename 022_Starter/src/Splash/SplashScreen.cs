@@ -53,9 +53,9 @@ namespace Starter.Splash
 		if (applicationIcon.EndsWith(".ico"))
 		  this.Icon = new Icon(applicationIcon);
 		else {
-		  FileStream fs = new FileStream(applicationIcon, FileMode.Open);
-		  this.Icon = Icon.FromHandle((Image.FromStream(fs) as Bitmap).GetHicon());
-		  fs.Close(); fs = null;
+		  using (FileStream fs = new FileStream(applicationIcon, FileMode.Open)) {
+		    this.Icon = Icon.FromHandle((Image.FromStream(fs) as Bitmap).GetHicon());
+		  }
 		}
 	      }
 	    } catch {}
@@ -79,9 +79,11 @@ namespace Starter.Splash
                     Image img = null;
                     try
                     {
-                        FileStream fs = new FileStream(splashImagePath, FileMode.Open);
-                        img = Image.FromStream(fs);
-                        fs.Close(); fs = null;
+                        using (FileStream fs = new FileStream(splashImagePath, FileMode.Open, FileAccess.Read))
+                        using (Image loaded = Image.FromStream(fs))
+                        {
+                            img = new Bitmap(loaded);
+                        }
                     }
                     catch { }
                     // setta le dimensioni in base all'immagine caricata
