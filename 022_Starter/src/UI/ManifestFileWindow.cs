@@ -209,15 +209,15 @@ namespace Starter.UI
         #region Traslation
         private void Traslation()
         {
-            Text = TranslateControlText("MANIFEST_FILE.MANIFEST_CAPTION");
-            tabPage3.Text = TranslateControlText("MANIFEST_FILE.MANIFEST_TAB_PLUGIN");
-            tabPage1.Text = TranslateControlText("MANIFEST_FILE.MANIFEST_TAB_BENGINE");
-            columnHeader1.Text = TranslateControlText("MANIFEST_FILE.MANIFEST_COL_NAME");
-            columnHeader2.Text = TranslateControlText("MANIFEST_FILE.MANIFEST_COL_TYPE");
-            columnHeader3.Text = TranslateControlText("MANIFEST_FILE.MANIFEST_COL_STATUS");
-            columnHeader4.Text = TranslateControlText("MANIFEST_FILE.MANIFEST_COL_NAME");
-            columnHeader5.Text = TranslateControlText("MANIFEST_FILE.MANIFEST_COL_TYPE");
-            columnHeader6.Text = TranslateControlText("MANIFEST_FILE.MANIFEST_COL_STATUS");
+            Text = TranslateControlText("MANIFEST_FILE.MANIFEST_CAPTION") ?? Text;
+            tabPage3.Text = TranslateControlText("MANIFEST_FILE.MANIFEST_TAB_PLUGIN") ?? tabPage3.Text;
+            tabPage1.Text = TranslateControlText("MANIFEST_FILE.MANIFEST_TAB_BENGINE") ?? tabPage1.Text;
+            columnHeader1.Text = TranslateControlText("MANIFEST_FILE.MANIFEST_COL_NAME") ?? columnHeader1.Text;
+            columnHeader2.Text = TranslateControlText("MANIFEST_FILE.MANIFEST_COL_TYPE") ?? columnHeader2.Text;
+            columnHeader3.Text = TranslateControlText("MANIFEST_FILE.MANIFEST_COL_STATUS") ?? columnHeader3.Text;
+            columnHeader4.Text = TranslateControlText("MANIFEST_FILE.MANIFEST_COL_NAME") ?? columnHeader4.Text;
+            columnHeader5.Text = TranslateControlText("MANIFEST_FILE.MANIFEST_COL_TYPE") ?? columnHeader5.Text;
+            columnHeader6.Text = TranslateControlText("MANIFEST_FILE.MANIFEST_COL_STATUS") ?? columnHeader6.Text;
         }
 
         private string TranslateControlText(string itemlabel)
@@ -225,12 +225,12 @@ namespace Starter.UI
             if (DicLoc != null)
             {
                 string tmpres = DicLoc.GetCompleteItem(itemlabel);
-                if (string.IsNullOrEmpty(tmpres)) return string.Empty;
+                if (string.IsNullOrEmpty(tmpres)) return null;
 
                 return tmpres;
 
             }
-            return string.Empty; ;
+            return null;
         }
         #endregion
 
@@ -343,6 +343,8 @@ namespace Starter.UI
                     PluginTypes.AvailablePlugin tmpPlugin = (currentItem.Tag as PluginTypes.AvailablePlugin);
                     if (tmpPlugin != null)
                     {
+                        currentItem.Selected = true;
+                        reInizializeToolStripMenuItem.Visible = true;
                         menuPL.Show();
                     }
                 }
