@@ -64,16 +64,18 @@ namespace ObvaZo.CommonLibraries.ZipLibraryWrapper
             
             Crc32 crc = new Crc32();
             
-            foreach(string file in Filenames)
-            {
-                ZipEntry(file, OutStream, crc);
-            }
-            
-            // Restore the current directory
-            Directory.SetCurrentDirectory(currentDir);
+            try {
+                foreach(string file in Filenames)
+                {
+                    ZipEntry(file, OutStream, crc);
+                }
+            } finally {
+                // Restore the current directory
+                Directory.SetCurrentDirectory(currentDir);
 
-            OutStream.Finish();
-            OutStream.Close();
+                OutStream.Finish();
+                OutStream.Close();
+            }
             
             // Must dump the OutStream before its finalizer runs or it may invalid argument
             OutStream = null;
@@ -128,13 +130,16 @@ namespace ObvaZo.CommonLibraries.ZipLibraryWrapper
             ArrayList Result = new ArrayList();
             
             ZipInputStream inStream = new ZipInputStream(File.OpenRead(ZipArchive));
-            ZipEntry entry;
-            while((entry = inStream.GetNextEntry()) != null) {
-                if(entry.Name.ToUpperInvariant().Contains(filePattern.ToUpperInvariant())) {
-                    Result.Add(entry.Name);
+            try {
+                ZipEntry entry;
+                while((entry = inStream.GetNextEntry()) != null) {
+                    if(entry.Name.ToUpperInvariant().Contains(filePattern.ToUpperInvariant())) {
+                        Result.Add(entry.Name);
+                    }
                 }
+            } finally {
+                inStream.Close();
             }
-            inStream.Close();
             return Result;
         }
         
@@ -409,6 +414,7 @@ namespace ObvaZo.CommonLibraries.ZipLibraryWrapper
             if(TargetDirectory.Length == 0) {
                 TargetDirectory = ".";
             }
+            FileToUnzip = Path.GetFullPath(FileToUnzip);
             Directory.SetCurrentDirectory(TargetDirectory);
             
             ZipInputStream inStream = new ZipInputStream(File.OpenRead(FileToUnzip));
@@ -438,16 +444,19 @@ namespace ObvaZo.CommonLibraries.ZipLibraryWrapper
                         if(FileName != string.Empty)
                         {
                             FileStream fileStreamWriter = File.Create(GetPathInside(".", entry.Name));
-                            int bufferSize = 2048;
-                            byte[] data = new byte[2048];
-                            while(true)
-                            {
-                                bufferSize = inStream.Read(data, 0, data.Length);
-                                if (bufferSize <= 0)
-                                    break;
-                                fileStreamWriter.Write(data, 0, bufferSize);
+                            try {
+                                int bufferSize = 2048;
+                                byte[] data = new byte[2048];
+                                while(true)
+                                {
+                                    bufferSize = inStream.Read(data, 0, data.Length);
+                                    if (bufferSize <= 0)
+                                        break;
+                                    fileStreamWriter.Write(data, 0, bufferSize);
+                                }
+                            } finally {
+                                fileStreamWriter.Close();
                             }
-                            fileStreamWriter.Close();
                         }
                         Found = true;
                         break;
@@ -460,7 +469,8 @@ namespace ObvaZo.CommonLibraries.ZipLibraryWrapper
                 }
             } catch(Exception) {
                 Directory.SetCurrentDirectory(currentDir);
-                throw NotFound;
+                inStream.Close();
+                throw;
             }
             
             // Restore the current directory
@@ -496,6 +506,7 @@ namespace ObvaZo.CommonLibraries.ZipLibraryWrapper
             // Save the current directory
             string currentDir = Directory.GetCurrentDirectory();
             
+            ZipFile = Path.GetFullPath(ZipFile);
             string directoryName = Path.GetDirectoryName(ZipFile);
             if(directoryName.Length == 0) {
                 directoryName = ".";
@@ -561,16 +572,18 @@ namespace ObvaZo.CommonLibraries.ZipLibraryWrapper
             }
             
             // it is a replacement if the file do not exist we add it just the same
-            if(!removeOnly) {
-                crc.Reset();
-                ZipEntry(modPathName, rootDir, OutStream, crc);
-            }
-            
-            // Restore the current directory
-            Directory.SetCurrentDirectory(currentDir);
+            try {
+                if(!removeOnly) {
+                    crc.Reset();
+                    ZipEntry(modPathName, rootDir, OutStream, crc);
+                }
+            } finally {
+                // Restore the current directory
+                Directory.SetCurrentDirectory(currentDir);
 
-            OutStream.Finish();
-            OutStream.Close();
+                OutStream.Finish();
+                OutStream.Close();
+            }
         }
         #endregion AddModule
         
