@@ -875,7 +875,11 @@ namespace OTWizard
 		public ImageList TabImageList 
 		{
 			get {return this.tabImageList;}
-			set {this.tabImageList = value;}
+			set
+			{
+				this.tabImageList = value;
+				this.tabStep.ImageList = value;
+			}
 		}
 
 		/// <summary>
@@ -1167,7 +1171,15 @@ namespace OTWizard
 			IBaseStep removedStep = Steps[name];
 
 			if (removedStep != null)
+			{
 				Steps.Remove(name);
+				TabPage tPage = this.tabStep.TabPages[name];
+				if (tPage != null)
+				{
+					this.tabStep.TabPages.Remove(tPage);
+					this.UpdateStepMovements();
+				}
+			}
 
 			return removedStep;
 		}
@@ -1547,6 +1559,7 @@ namespace OTWizard
 						break;
 				}
 			}
+			base.OnClosing(e);
 		}
 
 		/// <summary>
@@ -1628,7 +1641,11 @@ namespace OTWizard
 		/// <param name="e"></param>
 		protected virtual void OnLogoChanged(object sender, EventArgs e)
 		{
-			logo.Image = BaseWizard.DefaultLogo;
+			// A step has no logo of its own: the wizard's logo, else the built-in default.
+			if (this.imageLogo == null)
+				logo.Image = BaseWizard.DefaultLogo;
+			else
+				logo.Image = imageLogo;
 		}
 		
 		/// <summary>
