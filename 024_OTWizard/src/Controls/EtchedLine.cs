@@ -24,10 +24,10 @@ namespace OTWizard.Controls
 			switch (this.Dock)
 			{
 				case DockStyle.Bottom:
-					startEdge = new Point(0, Height - 1);
-					endEdge = new Point(Width, Height - 1);
-					startSurface = new Point(0, Height);
-					endSurface = new Point(Width, Height);
+					startEdge = new Point(0, Height - 2);
+					endEdge = new Point(Width, Height - 2);
+					startSurface = new Point(0, Height - 1);
+					endSurface = new Point(Width, Height - 1);
 					break;
 				case DockStyle.Left :
 					startEdge = new Point(0, 0);
@@ -37,10 +37,10 @@ namespace OTWizard.Controls
 					break;
 
 				case DockStyle.Right :
-					startEdge = new Point(Width - 1, 0);
-					endEdge = new Point(Width - 1, Height);
-					startSurface = new Point(Width, 0);
-					endSurface = new Point(Width, Height);
+					startEdge = new Point(Width - 2, 0);
+					endEdge = new Point(Width - 2, Height);
+					startSurface = new Point(Width - 1, 0);
+					endSurface = new Point(Width - 1, Height);
 					break;
 
 				case DockStyle.None :
