@@ -160,6 +160,7 @@ namespace PcoSystem.Memory
         {
             //clear
             memoryTable.Clear();
+            isloaded = false;
 
             //file path
             if (basePath == null)
@@ -175,9 +176,10 @@ namespace PcoSystem.Memory
             }
 
             //parse
+            XmlTextReader reader = null;
             try
             {
-                XmlTextReader reader = new XmlTextReader(filePath);
+                reader = new XmlTextReader(filePath);
                 reader.WhitespaceHandling = WhitespaceHandling.None;
                 reader.XmlResolver = null;
 
@@ -192,6 +194,10 @@ namespace PcoSystem.Memory
             }
             catch (Exception)
             {
+                if (reader != null)
+                {
+                    reader.Close();
+                }
                 memoryTable.Clear();
                 return false;
             }
@@ -310,6 +316,10 @@ namespace PcoSystem.Memory
 
                     reader.ReadStartElement(); //move to next
                     reader.ReadEndElement();  
+                }
+                else if (reader.NodeType != XmlNodeType.Element)
+                {
+                    reader.Read(); //move to next
                 }
                 else
                 {
