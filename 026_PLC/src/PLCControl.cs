@@ -589,7 +589,7 @@ namespace PLC
 						allOk=false;
 					}
 					// L'estensione del file di output deve essere csv
-					else if(Path.GetExtension(this.myView.getResultFileName())!=PLCControl.EXT_CSV)
+					else if(!string.Equals(Path.GetExtension(this.myView.getResultFileName()), PLCControl.EXT_CSV, StringComparison.OrdinalIgnoreCase))
 					{
 						if(this.languageFileAvaible)
 						{
@@ -634,7 +634,7 @@ namespace PLC
 				allOk=false;
 			}
 			// Controlla se il file di input esiste
-			if(File.Exists(this.myView.getLogFileName())==false)
+			else if(File.Exists(this.myView.getLogFileName())==false)
 			{
 				if(this.languageFileAvaible)
 				{
@@ -650,7 +650,7 @@ namespace PLC
 				allOk=false;
 			}
 			// L'estensione del file di input deve essere csv
-			if(Path.GetExtension(this.myView.getLogFileName())!=PLCControl.EXT_CSV)
+			else if(!string.Equals(Path.GetExtension(this.myView.getLogFileName()), PLCControl.EXT_CSV, StringComparison.OrdinalIgnoreCase))
 			{
 				if(this.languageFileAvaible)
 				{
