@@ -27,7 +27,7 @@ namespace PLC
 	{
 		#region Constants	
 		/// <summary>
-		/// Both file dialogs compare against this exact lowercase extension.
+		/// Both file dialogs compare against this lowercase extension.
 		/// </summary>
 		private const string EXT_CSV=".csv";
 		/// <summary>
@@ -283,8 +283,8 @@ namespace PLC
 				savefileDialog.InitialDirectory=AppDomain.CurrentDomain.BaseDirectory; 
 			}
 			
-			// The extension is added by hand below. That check is case-sensitive, so 'data'
-			// becomes 'data.csv' and 'DATA.CSV' becomes 'DATA.CSV.csv'.
+			// The extension is added by hand below. That check ignores case, so 'data'
+			// becomes 'data.csv' and 'DATA.CSV' stays as it is.
 			savefileDialog.AddExtension=false;
 			savefileDialog.DefaultExt=EXT_CSV;
 			//Setting Filter ...
@@ -301,7 +301,7 @@ namespace PLC
 		        {
 		        	string namepath=savefileDialog.FileName;
 		        	//Force .csv ext
-		        	if(Path.GetExtension(namepath)!=EXT_CSV)
+		        	if(!string.Equals(Path.GetExtension(namepath),EXT_CSV,StringComparison.OrdinalIgnoreCase))
 		        		namepath+=EXT_CSV;
 		        	myControl.setResultNamePath(namepath);
 		        	savefileDialog.FileName="";
