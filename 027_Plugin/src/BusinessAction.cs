@@ -66,11 +66,12 @@ namespace Plugin {
         public bool isValid { get { return this.m_bIsValid; } }
         
         /// <summary>
-        /// Sets only the target BE and parses nothing, so the action stays valid with every other
-        /// field at its default.
+        /// Sets only the target BE and target plugin and parses nothing, so the action stays valid
+        /// with every other field at its default.
         /// </summary>
         public BusinessAction(string sDefaultBE, string sTargetPlugin) {
             this.m_sTargetBE = sDefaultBE;
+            this.m_sTargetPI = sTargetPlugin;
         }
         public BusinessAction(IXMLNode oNode, string sDefaultBE, string sTargetPlugin) {
             this.m_sTargetBE = sDefaultBE;
