@@ -367,7 +367,7 @@ namespace Plugin
 						PluginTypes.AvailablePlugin data = m_oPlugin.PluginManager.AvailablePlugins.Find(m_oPlugin.Name);
 						
 						if(data != null)
-							pluginBasePath = basePath.Replace(IDELinker.BASEPATH_PLUGIN, data.InternalManifestFile.PathAbsolute);	
+							pluginBasePath = data.InternalManifestFile.PathAbsolute + basePath.Substring(IDELinker.BASEPATH_PLUGIN.Length);	
 						
 						return this.pluginBasePath;
 					}
@@ -922,6 +922,8 @@ namespace Plugin
 					treeNode = tvw.Nodes.Add(oLocUtil.getLocalizedText(oNode, IDE_CTRL_TREEV_ATT_NAME), imgx);
 						
 			}
+			else if(sParent != null)
+				treeNode = sParent.Nodes.Add(oLocUtil.getLocalizedText(oNode, IDE_CTRL_TREEV_ATT_NAME));
 			else
 				treeNode = tvw.Nodes.Add(oLocUtil.getLocalizedText(oNode, IDE_CTRL_TREEV_ATT_NAME));
 
