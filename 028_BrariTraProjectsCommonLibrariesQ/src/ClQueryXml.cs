@@ -166,6 +166,7 @@ namespace BrariTra.Projects.CommonLibraries.QueryXml
 						tempXmlNode = myXmlDocument.ImportNode(tempXmlDoc.DocumentElement, true);
 						xmlTempNode.AppendChild(tempXmlNode);
 					}
+					return true;
 				}
 				return false;
 			}
@@ -212,7 +213,10 @@ namespace BrariTra.Projects.CommonLibraries.QueryXml
 				ResultXmlDoc.AppendChild(RootNode);		
 
 				// Add Next Node
-				xmlNode = ResultXmlDoc.ImportNode(myXmlDocument.SelectSingleNode(expr), true);
+				xmlNode = myXmlDocument.SelectSingleNode(expr);
+				if(xmlNode == null)
+					return false;
+				xmlNode = ResultXmlDoc.ImportNode(xmlNode, true);
 				ResultXmlDoc.SelectSingleNode("ROOT").AppendChild(xmlNode);
 
 				// Set Node in Result
