@@ -155,9 +155,9 @@ namespace BrariTra.Projects.CommonLibraries.Files.XMLConfigFile
 			err = ReadEntry( SectionName, KeyName, out value );
             if (err == false)
             {
-                // Non-numeric text, including an empty value, makes Convert.ToInt32 throw a
-                // FormatException, which this overload does not catch.
-                KeyValue = Convert.ToInt32(value);
+                // Non-numeric text, including an empty value, gives 0 together with the error
+                // flag true.
+                err = !int.TryParse(value, out KeyValue);
             }
             else
             {
