@@ -56,6 +56,10 @@ namespace BrariTra.Projects.CommonLibraries.IE_Interface
 			obj4 = System.Reflection.Missing.Value;
 
 			ie.Navigate("about:blank",ref obj1,ref obj2,ref obj3,ref obj4);
+			while (ie.Busy || ie.ReadyState != SHDocVw.tagREADYSTATE.READYSTATE_COMPLETE)
+			{
+				System.Threading.Thread.Sleep(10);
+			}
 			// The blank page supplies the document that writeln fills, and close ends the write.
 			doc = ie.Document as mshtml.IHTMLDocument2;
 			doc.writeln(new object[] {xml_string});
