@@ -158,10 +158,10 @@ namespace SmartKey_UI
 
 		private void btnBrowse_Click(object sender, System.EventArgs e)
 		{
-			// The dialog result is not checked: on cancel the box still receives SelectedPath,
-			// which keeps its previous value.
-			folderBrowserDialog1.ShowDialog(this);
-			tbxPath.Text=folderBrowserDialog1.SelectedPath.ToString();
+			// The box only receives SelectedPath when the dialog is confirmed; on cancel
+			// it keeps its current text.
+			if (folderBrowserDialog1.ShowDialog(this) == DialogResult.OK)
+				tbxPath.Text=folderBrowserDialog1.SelectedPath.ToString();
 		}
 
 		public event EventHandler PathChanged;
