@@ -254,6 +254,7 @@ namespace SmartKey_UI
       FileSearch fileSearch = new FileSearch();
       fileSearch.fileSelected += new FileSelectedEventHandler(fileSearch_fileSelected);
       fileSearch.ShowDialog();
+      fileSearch.Dispose();
     }
 
     /// <summary>
