@@ -36,13 +36,14 @@ namespace SmartKey_UI
 	    /// Set only by Ok. The Closing handler uses it to tell an Ok close from any other close.
 	    /// </summary>
 	    private bool okSelected = false;
+	    private bool exitRaised = false;
 		private System.ComponentModel.Container components = null;
 
 		public string LanguageDescription
 		{
 			get
 			{
-				return cbxLanguage.SelectedItem.ToString();
+				return cbxLanguage.GetItemText(cbxLanguage.SelectedItem);
 			}
 			set
 			{
@@ -245,6 +246,7 @@ namespace SmartKey_UI
 			{
 				BtnExitSelected(this,EventArgs.Empty);
 			}
+			exitRaised = true;
 			Close();
 		}
 
@@ -254,7 +256,7 @@ namespace SmartKey_UI
 		private void LanguageConfig_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// if the user close the language window forcing ok
-			if(!okSelected && BtnExitSelected != null)
+			if(!okSelected && !exitRaised && BtnExitSelected != null)
 			{
 				BtnExitSelected(this, EventArgs.Empty);
 			}
