@@ -71,12 +71,11 @@ namespace SmartKey_UI
 			m_xmldoc = new XmlDocument();
 			m_FileName = Path.Combine(kitFilePath, kitFileName);
 
-			if(!File.Exists(m_FileName))
-			{
-				m_xmldoc.AppendChild(m_xmldoc.CreateXmlDeclaration("1.0", "utf-16", null));
-				XmlElement root = m_xmldoc.CreateElement("KIT-FILE-ROOT");
-				m_xmldoc.AppendChild(root);
-			}
+			// An existing kit is rewritten from scratch: WriteFile only appends, so loading it
+			// would keep the old parameters and files ahead of the new ones.
+			m_xmldoc.AppendChild(m_xmldoc.CreateXmlDeclaration("1.0", "utf-16", null));
+			XmlElement root = m_xmldoc.CreateElement("KIT-FILE-ROOT");
+			m_xmldoc.AppendChild(root);
 
 			// Each parameter becomes a PARAM element whose VALUE attribute holds the value and
 			// whose ID attribute holds the parameter name. The kit's own file name is stored under
