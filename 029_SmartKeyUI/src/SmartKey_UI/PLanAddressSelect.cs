@@ -243,12 +243,13 @@ namespace SmartKey_UI
 		*/
 		private void btnOk_Click(object sender, System.EventArgs e)
 		{
+			tbxHidden.Text = "";
 			for(int i=0; i<checkBoxList.Length; i++)
 			{
 				if(checkBoxList[i].Checked)
 				{
-					// Numbers are appended in ascending order to whatever the hidden box already
-					// holds, including text set through pLanAddressList before Ok.
+					// Numbers are appended in ascending order to the hidden box, which is emptied
+					// first so that text set through pLanAddressList before Ok is replaced.
 					tbxHidden.Text += i.ToString()+",";
 				}
 			}
