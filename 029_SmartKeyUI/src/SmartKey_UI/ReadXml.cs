@@ -91,7 +91,9 @@ namespace SmartKey_UI
       // first VALUE found.
       xPath = "KIT-FILE-ROOT/PARAMS/PARAM" + "[@ID = '" + nodeName + "']";
       query.Execute(xPath + "/@VALUE", out result);
-      return Convert.ToString(result[0]);
+      if (result.Count > 0)
+        return Convert.ToString(result[0]);
+      return string.Empty;
     }
 
     /// <summary>
