@@ -318,8 +318,6 @@ public class SerialPortConfig : System.Windows.Forms.Form
 
 	private void btnExit_Click(object sender, System.EventArgs e)
 	{
-		if (BtnExitSelected != null)
-			BtnExitSelected( this, EventArgs.Empty );
 		DialogResult = DialogResult.Cancel;
 		Close();
 	}
@@ -339,6 +337,11 @@ public class SerialPortConfig : System.Windows.Forms.Form
 			this.cbxCOM.Visible = true;
 			this.btnOk.Enabled = true;
 			this.Forced = cbxForceCOM.Checked;
+		}
+		else
+		{
+			this.cbxCOM.Visible = false;
+			this.btnOk.Enabled = cbxSerialPort.Items.Count != 0;
 		}
 	}
 
