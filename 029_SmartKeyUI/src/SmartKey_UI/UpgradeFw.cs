@@ -127,6 +127,8 @@ namespace SmartKey_UI
 			// is open reaches this form. ShowDialog blocks until FileSearch closes.
 			fileSearch.fileSelected += new FileSelectedEventHandler(fileSearch_fileSelected);
 			fileSearch.ShowDialog();
+			fileSearch.fileSelected -= new FileSelectedEventHandler(fileSearch_fileSelected);
+			fileSearch.Dispose();
 		}
 
 		private void fileSearch_fileSelected(object sender,FileSelectedEventArgs e)
