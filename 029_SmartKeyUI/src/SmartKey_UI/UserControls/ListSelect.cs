@@ -57,7 +57,7 @@ namespace SmartKey_UI.UserControls
         /// </summary>
         private bool changed = false;
         /// <summary>
-        /// Cleared by the &gt;&gt; button and set again by the &lt;&lt; button once the right list
+        /// Set from the right list's row count by the &gt;&gt; button and set again by the &lt;&lt; button once the right list
         /// has no items; a double-click add leaves it untouched.
         /// </summary>
         private bool rightpanelempty = true;
@@ -560,7 +560,7 @@ namespace SmartKey_UI.UserControls
             addToListFile();
             this.listBox2.SelectedIndex = -1;
             changed = true;
-            rightpanelempty = false;
+            rightpanelempty = ds.Tables[0].Rows.Count == 0;
         }
 
         public event ListBox1SelectedEventHandler listBox1Selected;
