@@ -101,6 +101,11 @@ namespace SmartKey_UI
 
 			e.Graphics.DrawString(appNameRow, font, lightBrush, 140, 18);
 			e.Graphics.DrawString(copyright, fontIta, lightBrush, 140, 38);
+
+			font.Dispose();
+			fontIta.Dispose();
+			lightBrush.Dispose();
+			rowFormat.Dispose();
 		}
 		private void pictureBox_Click(object sender, System.EventArgs e)
 		{
