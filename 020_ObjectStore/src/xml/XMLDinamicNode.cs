@@ -580,7 +580,7 @@ namespace ObjectStore.xml
             if (null == m_oNodeList) return false;
             for (int iCount = 0; iCount < m_oNodeList.Count; ++iCount)
             {
-                if (m_oNodeList[iCount].NodeName.Equals(sNodeName))
+                if (m_oNodeList[iCount].NodeName.Equals(sNodeName, StringComparison.OrdinalIgnoreCase))
                 {
                     m_oNodeList.RemoveAt(iCount);
                     --iCount;
@@ -629,7 +629,7 @@ namespace ObjectStore.xml
             for (int iCont = 0; iCont < iCount; ++iCont)
             {
                 oNodeProc = m_oNodeList[iCont];
-                if (oNodeProc.NodeName.Equals(sNodeName))
+                if (oNodeProc.NodeName.Equals(sNodeName, StringComparison.OrdinalIgnoreCase))
                 {
                     if (alResult == null)
                         alResult = new List<IXMLNode>();
@@ -804,7 +804,7 @@ namespace ObjectStore.xml
             if (null == m_oNodeList) return 0;
             int iCount = 0;
             for (int iCont = 0; iCont < m_oNodeList.Count; ++iCont)
-                if (m_oNodeList[iCont].NodeName.Equals(sNodeName)) ++iCount;
+                if (m_oNodeList[iCont].NodeName.Equals(sNodeName, StringComparison.OrdinalIgnoreCase)) ++iCount;
             return iCount;
         }
         public virtual int size()
