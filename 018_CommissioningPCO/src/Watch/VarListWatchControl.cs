@@ -61,6 +61,8 @@ namespace CommissioningPCO.Watch
         private bool disableWrite;
         private VariableData currentSelectedVar;
         private ContextMenuStrip rowMenu;
+        private Font boldFont;
+        private Font regularFont;
 
         private System.ComponentModel.IContainer components;
 
@@ -96,6 +98,7 @@ namespace CommissioningPCO.Watch
                         SetVarVirtualView(ref cell, var);
                         varManager.Virtualize(varName);
                     }
+                    virtualEdit.Dispose();
                     break;
                 default:
                     break;
@@ -374,6 +377,7 @@ namespace CommissioningPCO.Watch
                             cell.Text = var.GetFormattedStringWriteValue();
                             cell.ForeColor = var.GetWriteCellColor();
                         }
+                        varEdit.Dispose();
                         break;
                     }
                 default:
@@ -546,11 +550,19 @@ namespace CommissioningPCO.Watch
                         string valueR = var.GetFormattedStringReadValue();
                         if (cell.Text != valueR)
                         {
-                            cell.Font = new Font(cell.Font, FontStyle.Bold);
+                            if (boldFont == null)
+                            {
+                                boldFont = new Font(cell.Font, FontStyle.Bold);
+                            }
+                            cell.Font = boldFont;
                         }
                         else
                         { 
-                            cell.Font = new Font(cell.Font, FontStyle.Regular);
+                            if (regularFont == null)
+                            {
+                                regularFont = new Font(cell.Font, FontStyle.Regular);
+                            }
+                            cell.Font = regularFont;
                         }
                         cell.Text = valueR;
                         cell.ForeColor = var.GetReadCellColor();
@@ -700,6 +712,17 @@ namespace CommissioningPCO.Watch
             {
                 rowMenu.Dispose();
                 rowMenu = null;
+            }
+            if (disposing)
+            {
+                if (boldFont != null)
+                {
+                    boldFont.Dispose();
+                }
+                if (regularFont != null)
+                {
+                    regularFont.Dispose();
+                }
             }
             base.Dispose(disposing);
         }
