@@ -209,8 +209,8 @@ namespace CommissioningPCO.Watch
             if (SetAccessLevel())
             {
                 usrWatchTable.InitWatchGroups();
+                usrWatchTable.FillTable();
             }
-            usrWatchTable.FillTable();
         }
 
         public void UpdateUserRight()
@@ -310,6 +310,7 @@ namespace CommissioningPCO.Watch
                 return;
             }
 
+            plugin.Connection.OnDisconnected -= new CommissioningCommon.Connection.OnDisconnectedDelegate(Connection_OnDisconnected);
             plugin.Connection.OnDisconnected += new CommissioningCommon.Connection.OnDisconnectedDelegate(Connection_OnDisconnected);
             // wait for Context Menu Access utility to clean the xml file
             tmrDelay.Start();
@@ -462,6 +463,7 @@ namespace CommissioningPCO.Watch
             plugin.PluginManager.GUIEngine.WorkBench.DocumentContainer.PageCloseRequest -= new EventPageCloseRequestDelegate(DocumentContainer_PageCloseRequest);
             plugin.PluginManager.GUIEngine.WorkBench.DocumentContainer.PageLoaded -= new EventPageLoadedDelegate(DocumentContainer_PageLoaded);
             usrVarRun.OnNewSampleArrived -= new CommissioningCommon.VarRunControl.OnNewSampleArrivedDelegate(usrVarRun_OnNewSampleArrived);
+            plugin.Connection.OnDisconnected -= new CommissioningCommon.Connection.OnDisconnectedDelegate(Connection_OnDisconnected);
             plugin.PluginManager.GUIEngine.WorkBench.DocumentContainer.Remove(plugin.Context, plugin.Context + ".Watch");
         }
         #endregion
