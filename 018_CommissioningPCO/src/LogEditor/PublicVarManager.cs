@@ -95,7 +95,7 @@ namespace CommissioningPCO.LogEditor
 
         public PublicVariableData GetVarData(ushort codice)
         {
-            if (publicVarList.ContainsKey(codice))
+            if (publicVarList != null && publicVarList.ContainsKey(codice))
                 return publicVarList[codice];
             else
                 return null;
