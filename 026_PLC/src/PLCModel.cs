@@ -352,7 +352,7 @@ namespace PLC
 						return RES_FILE_NO_NAME;
 
 				//Check FileExt
-				if(Path.GetExtension(resultFileNamePath)!=EXT_CSV)
+				if(!string.Equals(Path.GetExtension(resultFileNamePath),EXT_CSV,StringComparison.OrdinalIgnoreCase))
 						return RES_FILE_WRONG_EXT;
 			}
 			catch (Exception)
@@ -370,7 +370,7 @@ namespace PLC
 				return LOG_FILE_NOT_EXIST;
 			
 			//Check FileExt
-			if(Path.GetExtension(LogFileNamePath)!=EXT_CSV)
+			if(!string.Equals(Path.GetExtension(LogFileNamePath),EXT_CSV,StringComparison.OrdinalIgnoreCase))
 				return LOG_FILE_WRONG_EXT;
 
 			//Check if is Empty
