@@ -53,7 +53,7 @@ namespace Starter.Splash
 		if (applicationIcon.EndsWith(".ico"))
 		  this.Icon = new Icon(applicationIcon);
 		else {
-		  using (FileStream fs = new FileStream(applicationIcon, FileMode.Open)) {
+		  using (FileStream fs = new FileStream(applicationIcon, FileMode.Open, FileAccess.Read)) {
 		    this.Icon = Icon.FromHandle((Image.FromStream(fs) as Bitmap).GetHicon());
 		  }
 		}
