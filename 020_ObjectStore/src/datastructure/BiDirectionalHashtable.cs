@@ -76,11 +76,12 @@ namespace ObjectStore.datastructure
             if (key == null)
                 throw new ArgumentNullException("key");
 
-            // An absent key gives null here, and removing null from itemsToKeys then throws
-            // ArgumentNullException.
+            // An absent key gives null here, which is not passed to itemsToKeys.Remove, since
+            // removing null would throw ArgumentNullException.
             object item = keysToItems[key];
             keysToItems.Remove(key);
-            itemsToKeys.Remove(item);
+            if (item != null)
+                itemsToKeys.Remove(item);
         }
 
         public void RemoveByItem(object item)
