@@ -77,32 +77,37 @@ namespace File2CFHelper.HighLevel.CD
 
         public string DESEncrypt(string text)
         {
-            System.Security.Cryptography.DES des = new System.Security.Cryptography.DESCryptoServiceProvider();
-            MemoryStream mStream = new MemoryStream();
-            System.Security.Cryptography.CryptoStream cStream = new System.Security.Cryptography.CryptoStream(mStream,
-                des.CreateEncryptor(Key, IV), System.Security.Cryptography.CryptoStreamMode.Write);
-            cStream.Write(System.Text.Encoding.ASCII.GetBytes(text), 0, text.Length);
-            cStream.FlushFinalBlock();
-            cStream.Close();
+            using (System.Security.Cryptography.DES des = new System.Security.Cryptography.DESCryptoServiceProvider())
+            using (System.Security.Cryptography.ICryptoTransform e = des.CreateEncryptor(Key, IV))
+            using (MemoryStream mStream = new MemoryStream())
+            using (System.Security.Cryptography.CryptoStream cStream = new System.Security.Cryptography.CryptoStream(mStream,
+                e, System.Security.Cryptography.CryptoStreamMode.Write))
+            {
+                cStream.Write(System.Text.Encoding.ASCII.GetBytes(text), 0, text.Length);
+                cStream.FlushFinalBlock();
+                cStream.Close();
 
-            return Convert.ToBase64String(mStream.ToArray());
+                return Convert.ToBase64String(mStream.ToArray());
+            }
         }
 
         public string DESDecrypt(string text)
         {
             byte[] temp = Convert.FromBase64String(text);
-            System.Security.Cryptography.DES des = new System.Security.Cryptography.DESCryptoServiceProvider();
-            System.Security.Cryptography.ICryptoTransform d = des.CreateDecryptor(Key, IV);
-            MemoryStream mStream = new MemoryStream(temp);
-            System.Security.Cryptography.CryptoStream cStream = new System.Security.Cryptography.CryptoStream(mStream,
-                des.CreateDecryptor(Key, IV), System.Security.Cryptography.CryptoStreamMode.Read);
-            Byte[] outBytes = new byte[temp.Length];
-            cStream.Read(outBytes, 0, temp.Length);
-            cStream.Close();
+            using (System.Security.Cryptography.DES des = new System.Security.Cryptography.DESCryptoServiceProvider())
+            using (System.Security.Cryptography.ICryptoTransform d = des.CreateDecryptor(Key, IV))
+            using (MemoryStream mStream = new MemoryStream(temp))
+            using (System.Security.Cryptography.CryptoStream cStream = new System.Security.Cryptography.CryptoStream(mStream,
+                d, System.Security.Cryptography.CryptoStreamMode.Read))
+            {
+                Byte[] outBytes = new byte[temp.Length];
+                cStream.Read(outBytes, 0, temp.Length);
+                cStream.Close();
 
-            string textreturn = System.Text.Encoding.ASCII.GetString(outBytes);
+                string textreturn = System.Text.Encoding.ASCII.GetString(outBytes);
 
-            return textreturn.TrimEnd(new char[] { '\0' });
+                return textreturn.TrimEnd(new char[] { '\0' });
+            }
         }
     }
 }
