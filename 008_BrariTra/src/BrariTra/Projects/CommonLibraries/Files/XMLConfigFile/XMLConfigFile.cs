@@ -97,7 +97,7 @@ namespace BrariTra.Projects.CommonLibraries.Files.XMLConfigFile
             error = ReadEntry(SectionName, KeyName, out helper);
             if (!error)
             {
-                KeyValue = Convert.ToInt32(helper);
+                error = !int.TryParse(helper, out KeyValue);
             }
             else
             {
