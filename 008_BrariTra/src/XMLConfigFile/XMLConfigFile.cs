@@ -130,7 +130,7 @@ namespace XMLConfigFile
             error = ReadEntry(SectionName, KeyName, out KeyValueS);
             if (!error)
             {
-                KeyValue = Convert.ToInt32(KeyValueS);
+                error = !int.TryParse(KeyValueS, out KeyValue);
             }
             else
             {
