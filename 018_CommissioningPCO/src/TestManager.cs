@@ -1885,7 +1885,11 @@ namespace CommissioningPCO
 			        case VariableData.VarType.FLOAT: 
 				        {
                             decimal dec;
-                            decimal.TryParse(varvalue, out dec); 
+                            if (!decimal.TryParse(varvalue, out dec))
+                            {
+                                resultmessage = varvalue + " :not a valid value";
+                                return false;
+                            }
                             varD.WriteValue = Util.Dec2Int(dec, varD.Decimals);
 
                             double d = varD.WriteValue;
@@ -1918,7 +1922,11 @@ namespace CommissioningPCO
 			        case VariableData.VarType.HIDDEN: 
 				        {
 					        double doubVal;
-					        double.TryParse(varvalue, out doubVal);
+					        if (!double.TryParse(varvalue, out doubVal))
+					        {
+						        resultmessage = varvalue + " :not a valid value";
+						        return false;
+					        }
 					        varD.WriteValueG.SetValue(doubVal,varD);
 
 					        if(doubVal>varD.Max || doubVal<varD.Min)
@@ -1932,7 +1940,11 @@ namespace CommissioningPCO
 			        case VariableData.VarType.DIGITAL: 
 				        {
                             decimal dec;
-					        decimal.TryParse(varvalue, out dec);
+					        if (!decimal.TryParse(varvalue, out dec))
+					        {
+						        resultmessage = varvalue + " :not a valid value";
+						        return false;
+					        }
 					        int valInt= (System.Int32)(dec);
 					        varD.WriteValue = valInt;
 
