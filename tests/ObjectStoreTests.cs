@@ -2,8 +2,10 @@ using System.IO;
 using ObjectStore.configuration;
 using ObjectStore.dictionary;
 using ObjectStore.entities;
+using ObjectStore.events;
 using ObjectStore.log;
 using ObjectStore.pluginbase;
+using ObjectStore.reflection;
 using ObjectStore.xml;
 using Xunit;
 
@@ -12,6 +14,17 @@ namespace Tests
     /// <summary>The manifest marker that SearchTypeManifest looks for in Tests.dll.</summary>
     public class TestPluginManifest : AbstractManifest
     {
+    }
+
+    /// <summary>A base type whose property a derived type overrides, for the property delegate tests.</summary>
+    public class ShapeItem
+    {
+        public virtual string Kind { get { return "shape"; } }
+    }
+
+    public class CircleItem : ShapeItem
+    {
+        public override string Kind { get { return "circle"; } }
     }
 
     public class ObjectStoreTests
@@ -112,6 +125,68 @@ namespace Tests
             Assert.Equal(0x248A80, segments.GetBaseAddress("PCO3", ETypeMemory.SmallIntegerVariable.ToString()));
             Assert.Equal(ETypeMemory.BufferVariable.ToString(), segments.GetMemoryName("PCO3", 0x50));
             Assert.Equal(-1, segments.GetSize("PCO3", ETypeMemory.Flag.ToString()));
+        }
+
+        [Fact]
+        public void PcoSystemSegmentsLoadWithACommentInTheSegmentList()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            var segments = PcoSystem.PcoSystem.CreateMemorySegments();
+            File.WriteAllText(segments.GetConfigurationFilePath(dir),
+                "<?xml version=\"1.0\"?><MEMORY><CONTROLLERS><CONTROLLER NAME=\"PCO3\"><MEMORY_SEGMENTS>" +
+                "<!-- buffer variables --><SEG_X_ALL BASE_ADDR=\"0\" DIMENSION=\"100\"></SEG_X_ALL>" +
+                "</MEMORY_SEGMENTS></CONTROLLER></CONTROLLERS></MEMORY>");
+
+            Assert.True(segments.Load(dir));
+            Assert.Equal(0x100, segments.GetSize("PCO3", ETypeMemory.BufferVariable.ToString()));
+        }
+
+        [Fact]
+        public void ElementAfterTextIsKept()
+        {
+            IXMLNode node = new XMLNodeFactory().parseFromString("<a>x<b/><c>y</c></a>", false);
+
+            Assert.Equal("x", node.TextValue);
+            Assert.Equal(2, node.size());
+            Assert.Equal("b", node.getNode(0).NodeName);
+            Assert.Equal("y", node.getNode("c").TextValue);
+        }
+
+        [Fact]
+        public void CloneOfEmptiedNodeHasItsOwnChildren()
+        {
+            IXMLNode node = new XMLNodeFactory().parseFromString("<a><b/></a>", false);
+            node.removeNodes("b");
+
+            IXMLNode clone = (IXMLNode)node.Clone();
+            clone.addNode("c", "");
+
+            Assert.Equal(1, clone.size());
+            Assert.Equal(0, node.size());
+        }
+
+        [Fact]
+        public void EventUsageLogKeepsOneEntryForCallerWithComma()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string id = "TEST_USAGE_" + Path.GetRandomFileName();
+            EventLogger.AddLogInfo(LogInfoType.INFO, id, "Caller, with comma");
+
+            EventLogger.Save(Path.Combine(dir, "first.log"));
+            EventLogger.Load(Path.Combine(dir, "first.log"));
+            EventLogger.Save(Path.Combine(dir, "second.log"));
+
+            Assert.Single(File.ReadAllLines(Path.Combine(dir, "second.log")), line => line.Contains(id));
+        }
+
+        [Fact]
+        public void PropertyDelegateOfBaseTypeCallsTheOverride()
+        {
+            ShapeItem item = new CircleItem();
+
+            Assert.Equal("circle", LegacyDynamicProperty.GetPropertyValueDelegate(typeof(ShapeItem), typeof(string), "Kind")(item));
         }
     }
 }
