@@ -107,5 +107,39 @@ namespace Tests
             answer.Stop();
             Close(plugin);
         }
+
+        [Fact] public void LogEraseTheControllerDoesAtOnceIsReportedAsSuccess() { RunInCopyOfBin(nameof(EraseLogsCheck), typeof(PcoLoadLogTests)); }
+
+        public static void EraseLogsCheck()
+        {
+            OLPlugin plugin = Start();
+            ConfigStore.CommunicationPort = "COM1";
+            Click(plugin, "CommissioningPCO.ID_CON_CONNECT");
+            Pump(() => plugin.ConnectionIsEstablished(), 10000);
+            Click(plugin, "CommissioningPCO.ID_MOD_OTLOAD");
+            Pump(() => false, 1000);
+            CommissioningPCODocument doc = (CommissioningPCODocument)Gui(plugin).WorkBench.DocumentContainer.Search("CommissioningPCO.WinLoad").Document;
+            Item(plugin, 12);
+            Pump(() => false, 500);
+            var download = Field<CommissioningPCO.UserControls.DownloadControl>(doc, "downloadControl");
+            Field<RadioButton>(download, "rbnLogs").Checked = true;
+            Pump(() => Field<Button>(download, "btnEraseLogs").Enabled, 3000);
+            // The stand-in erases at once: the confirmation is answered Yes, the result box is noted.
+            var boxes = new System.Collections.Generic.List<string>();
+            Timer yes = new Timer { Interval = 300 };
+            yes.Tick += delegate {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Name.Contains("MessageBox")).ToList()) {
+                    Button ok = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+                    if (ok != null) ok.PerformClick();
+                    else { boxes.Add(Field<string>(f, "msgbox_text")); f.DialogResult = DialogResult.OK; f.Close(); }
+                }
+            };
+            yes.Start();
+            Press(download, "btnEraseLogs");
+            Pump(() => boxes.Count > 0, 5000);
+            yes.Stop();
+            Assert.Equal("Download completed with success", Assert.Single(boxes));
+            Close(plugin);
+        }
     }
 }
