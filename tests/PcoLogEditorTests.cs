@@ -16,6 +16,9 @@ namespace Tests
     public class PcoLogEditorTests
     {
         [Fact] public void WizardLogsSaveToALefThatReopensAndItsLctImports() { RunInCopyOfBin(nameof(LefCheck), typeof(PcoLogEditorTests)); }
+        [Fact] public void LctWithAVariableMissingFromThePvtIsAnErrorNotACrash() { RunInCopyOfBin(nameof(MissingVariableCheck), typeof(PcoLogEditorTests)); }
+        [Fact] public void FlashShareAfterAFlashSizeChangeCountsTheGuaranteedRecords() { RunInCopyOfBin(nameof(FlashShareCheck), typeof(PcoLogEditorTests)); }
+        [Fact] public void FrequencyStepTakesHugeNumbersWithoutACrashOrANegativeTime() { RunInCopyOfBin(nameof(FrequencyCheck), typeof(PcoLogEditorTests)); }
 
         static void Tick(object step, int row) { var list = Find<CommissioningPCO.LogEditor.Steps.VarListStepControl>((Control)step); list.GetType().GetMethod("ClickOnCell", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(list, new object[] { row, 1 }); }
 
@@ -37,6 +40,42 @@ namespace Tests
             Tick(vars, 0); Tick(vars, 1);
             Pump(() => false, 300); Shot("lef_variables");
             ((Button)Get(w, "finish")).PerformClick();
+        }
+
+        /// <summary>Saving the LCT of a log whose variable code has no PVT entry returns an error code.</summary>
+        public static void MissingVariableCheck()
+        {
+            string dir = Application.StartupPath, pvt = Path.Combine(dir, "plant.pvt");
+            File.WriteAllText(pvt, "PLANT\n1 Temperature\n2 Pressure\n3 Alarm\n");
+            LogManager manager = new LogManager();
+            manager.AddItemToLogList(new LogData("Alarms", LogManager.LOGTYPE_EVENT, 100, 1, 1, 0, 0, "", 0, new List<ushort> { 9 }, new List<ushort> { 3 }));
+            Assert.NotEqual(0, manager.WriteLCTFile(Path.Combine(dir, "plant.lct"), 1, 1, pvt));
+        }
+
+        /// <summary>An event log of 10000 guaranteed records on 1MB takes 4 blocks (28%), when added and after a flash size change alike.</summary>
+        public static void FlashShareCheck()
+        {
+            LogManager manager = new LogManager();
+            LogData alarms = new LogData("Alarms", LogManager.LOGTYPE_EVENT, 10000, 1, 1, 0, 0, "", 0, new List<ushort> { 1 }, new List<ushort> { 3 });
+            Assert.True(LogManager.CalcolaIngombroFlash(ref alarms));
+            Assert.Equal(28, alarms.StoredMemory);
+            manager.AddItemToLogList(alarms);
+            int share = 0;
+            Assert.True(manager.updateOccFlash(ref share));
+            Assert.Equal(28, share);
+        }
+
+        /// <summary>A number too large for an int is reset to 0, and 70 years of total time stay positive.</summary>
+        public static void FrequencyCheck()
+        {
+            new LogManager();
+            LogData trend = new LogData("Trends", LogManager.LOGTYPE_FREQ, 0, 0, 0, 10, 3600, "", 0, new List<ushort>());
+            var step = new CommissioningPCO.LogEditor.Steps.FrequencySelection(trend);
+            TextBox years = (TextBox)Get(step, "tbxTotalYears");
+            years.Text = "12345678901";
+            Assert.Equal("0", years.Text);
+            years.Text = "70";
+            Assert.True(trend.TotalTime > 0, trend.TotalTime.ToString());
         }
 
         public static void LefCheck()
