@@ -19,6 +19,30 @@ namespace Tests
         {
             RunInCopyOfBin(nameof(StimulusCheck), typeof(PcoStimulusTests), prepare: d => File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "stimulus", "custom.xls"), Path.Combine(d, "custom.xls")));
         }
+        [Fact] public void SineFromZeroToOneSwingsBetweenThemInsteadOfStayingFlat() { RunInCopyOfBin(nameof(SineCheck), typeof(PcoStimulusTests)); }
+        [Fact] public void WaveFromALogKeepsItsOrderAndSampleRateWhenTheVariableIsSetAgain() { RunInCopyOfBin(nameof(LogWaveCheck), typeof(PcoStimulusTests)); }
+
+        /// <summary>Min 0 and max 1 (an odd span) give amplitude and level 0.5, not 0.</summary>
+        public static void SineCheck()
+        {
+            WaveSin sine = new WaveSin { Min = 0, Max = 1, Period = 4 };
+            Assert.Equal(new double[] { 0.5, 1, 0.5, 0 }, sine.Build().Select(v => Math.Round(v, 6)).ToArray());
+        }
+
+        /// <summary>A log of three samples 5 s apart, newest first: each SetVariable gives the samples oldest first and a rate of 5 s.</summary>
+        public static void LogWaveCheck()
+        {
+            string log = Path.Combine(Application.StartupPath, "wave.csv");
+            File.WriteAllLines(log, new[] { "EVENT,EVENT INITIAL VALUE,EVENT FINAL VALUE,TIME,Fan_Speed", ",,,2024/01/01 00:00:10,3", ",,,2024/01/01 00:00:05,2", ",,,2024/01/01 00:00:00,1" });
+            WaveFromLog wave = new WaveFromLog { Filename = log };
+            Assert.True(wave.LoadFile());
+            for (int i = 0; i < 2; i++)
+            {
+                Assert.True(wave.SetVariable("Fan_Speed"));
+                Assert.Equal(5, wave.SampleRate);
+                Assert.Equal(new double[] { 1, 2, 3 }, wave.Build());
+            }
+        }
 
         public static void StimulusCheck()
         {
