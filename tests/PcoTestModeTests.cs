@@ -30,6 +30,25 @@ namespace Tests
         }
 
         [Fact]
+        public void TestModeFailsAWriteOfANonNumericValueInsteadOfWritingZero() { RunInCopyOfBin(nameof(NonNumericWriteCheck), typeof(PcoTestModeTests)); }
+
+        // Fan_Speed is an integer variable of the sample project; "abc" is no integer.
+        public static void NonNumericWriteCheck()
+        {
+            string dir = Application.StartupPath, cmd = Path.Combine(dir, "cmd.xml"), result = Path.Combine(dir, "result.xml");
+            File.Copy(Path.Combine(dir, "Starter.exe"), Path.Combine(dir, "PcoManager.exe"));
+            File.Copy(Path.Combine(dir, "Starter.exe.config"), Path.Combine(dir, "PcoManager.exe.config"));
+            File.WriteAllText(cmd, "<commands xmlns='urn:commands-schema'><command id='1'><entry value='load2cf'/><entry value='sample'/></command>" +
+                "<command id='2'><entry value='connectusb'/><entry value='COM1'/><entry value='10'/><entry value='0'/></command>" +
+                "<command id='3'><entry value='writecommand'/><entry value='Fan_Speed'/><entry value='abc'/></command><command id='4'><entry value='disconnect'/></command></commands>");
+            using (Process p = Process.Start(new ProcessStartInfo("mono", "PcoManager.exe commandfile " + cmd + " savepath " + result) { UseShellExecute = false, WorkingDirectory = dir }))
+                Assert.True(p.WaitForExit(120000));
+            XElement session = XElement.Load(result);
+            Assert.Contains(session.Element("tests").Elements("entry"), e => (string)e.Attribute("key") == "writecommand" && (string)e.Attribute("value") == "NO");
+            Assert.Contains(session.Element("final_result").Elements("entry"), e => (string)e.Attribute("key") == "tests result" && (string)e.Attribute("value") == "NO");
+        }
+
+        [Fact]
         public void F1OpensTheHelpPageThatShipsWithThePlugin() { RunInCopyOfBin(nameof(HelpCheck), typeof(PcoTestModeTests)); }
 
         public static void HelpCheck()
