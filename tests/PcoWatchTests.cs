@@ -72,6 +72,13 @@ namespace Tests
         internal static object Get(object o, string field) { return o.GetType().GetField(field, Any) != null ? o.GetType().GetField(field, Any).GetValue(o) : o.GetType().BaseType.GetField(field, Any).GetValue(o); }
         internal static void Shot(string name) { using (Bitmap b = new Bitmap(1280, 900)) { using (Graphics g = Graphics.FromImage(b)) g.CopyFromScreen(0, 0, 0, 0, b.Size); b.Save(Path.Combine(Path.GetTempPath(), name + ".png"), ImageFormat.Png); } }
 
+        [Fact]
+        public void OnTimeOverADayShowsAllItsHours()
+        {
+            object view = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(VarViewWatchControl));
+            Assert.Equal("[26:03:04]", typeof(VarViewWatchControl).GetMethod("FormatTimeSpan", Any).Invoke(view, new object[] { new TimeSpan(1, 2, 3, 4) }));
+        }
+
         [Fact] public void WatchAddsVariablesRunsStopsAndGraphs() { RunInCopyOfBin(nameof(WatchCheck), typeof(PcoWatchTests)); }
 
         public static void WatchCheck()
