@@ -85,5 +85,28 @@ namespace Tests
             }
             finally { model.unregisterView(view); }
         }
+
+        [Fact]
+        public void Window_UpperCaseCsvExtensions_AreAcceptedAndConverted()
+        {
+            var asm = typeof(IPLCGui).Assembly;
+            var model = (IPLCModel)asm.GetType("PLC.PLCModel").GetMethod("PLCModelIstance").Invoke(null, null);
+            var control = (IPLCControl)Activator.CreateInstance(asm.GetType("PLC.PLCControl"), 0);
+            var view = new View();
+            model.registerView(view);
+            try
+            {
+                string log = Path.Combine(Tmp, "UPPER.CSV"), res = Path.Combine(Tmp, "RESULT.CSV");
+                File.Copy(Log, log, true);
+                control.wireUPControl(model, view);
+                control.setLogNamePath(log);
+                control.setResultNamePath(res);
+                Assert.True(view.ConvertEnabled);
+                Assert.True(control.convert());
+                Assert.Empty(view.Errors);
+                Assert.Equal("TEMP", File.ReadAllLines(res)[0].Split(',')[1]);
+            }
+            finally { model.unregisterView(view); }
+        }
     }
 }
