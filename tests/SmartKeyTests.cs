@@ -85,6 +85,45 @@ namespace Tests
         }
 
         [Fact]
+        public void Kit_SavedAgainOverAnExistingKitFile_HoldsOnlyTheNewParametersAndFiles()
+        {
+            var kit = new ManageKit.kit_struct { kitVersion = "1", pCoType = 1, pCoModel = 2, pLanAddressList = new ushort[0] };
+            var writer = new ManageKit();
+            writer.writeKitParams(tmp, "K4.kit", kit);
+            writer.writeKitFile(tmp, "K4.kit", "old.bin");
+            kit.pCoType = 3;
+            kit.pCoModel = 4;
+            writer = new ManageKit();
+            writer.writeKitParams(tmp, "K4.kit", kit);
+            writer.writeKitFile(tmp, "K4.kit", "new.bin");
+            var read = new ManageKit.kit_struct();
+            new ManageKit().readKitParams(Path.Combine(tmp, "K4.kit"), ref read);
+            ArrayList files = null;
+            new ManageKit().readKitFile(Path.Combine(tmp, "K4.kit"), ref files);
+            Assert.Equal(3, read.pCoType);
+            Assert.Equal(4, read.pCoModel);
+            Assert.Equal(new[] { "new.bin" }, files.Cast<string>());
+        }
+
+        [Fact]
+        public void SerialPortDialog_WithNoPortFound_ForceComUncheckedAgain_DisablesOk()
+        {
+            var dialog = new SerialPortConfig();
+            var ok = (Button)dialog.Controls.Find("btnOk", true).Single();
+            var force = (CheckBox)dialog.Controls.Find("cbxForceCOM", true).Single();
+            var fixedList = (ComboBox)dialog.Controls.Find("cbxCOM", true).Single();
+            dialog.Show();
+            Assert.False(ok.Enabled); // no virtual COM port in this registry
+            force.Checked = true;
+            Assert.True(ok.Enabled);
+            Assert.True(fixedList.Visible);
+            force.Checked = false;
+            Assert.False(ok.Enabled);
+            Assert.False(fixedList.Visible);
+            dialog.Close();
+        }
+
+        [Fact]
         public void PLanAddresses_ParsedAndListedByTheDialog()
         {
             var dialog = new PLanAddressSelect("1,5,12");
