@@ -83,6 +83,7 @@ namespace Tests
         [Fact] public void DiagnosticWritesItsReport() { RunInCopyOfBin(nameof(DiagnosticCheck)); }
         [Fact] public void OptionIsAppliedAndReadBack() { RunInCopyOfBin(nameof(OptionCheck)); }
         [Fact] public void LayoutIsExportedThenImported() { RunInCopyOfBin(nameof(LayoutCheck)); }
+        [Fact] public void TimedBackupLetsTheIntervalBeSet() { RunInCopyOfBin(nameof(TimedBackupCheck)); }
 
         public static void MainWindowCheck()
         {
@@ -130,6 +131,14 @@ namespace Tests
             Assert.IsType<OTForms.OTMessageBox>(Assert.Single(ModalsOpenedBy(() => ((Button)options.AcceptButton).PerformClick())));
             Assert.False(autosave(page()).Checked);
             Assert.Contains("<add key=\"TimerBackupMinutes\" value=\"0\"", File.ReadAllText(Application.ExecutablePath + ".config"));
+        }
+
+        public static void TimedBackupCheck()
+        {
+            BackupOptionsPage backup = new BackupOptionsPage(ConfigurationManager.AppSettings, string.Empty, Dictionary(), null);
+            ((RadioButton)backup.Controls.Find("rbConfiguredBackup", true)[0]).Checked = true;
+            Assert.True(backup.Controls.Find("numHours", true)[0].Enabled);
+            Assert.True(backup.Controls.Find("numMinutes", true)[0].Enabled);
         }
 
         public static void LayoutCheck()
