@@ -30,6 +30,19 @@ namespace Tests
         }
 
         [Fact]
+        public void XMLConfigFile_NonNumericIntEntry_GivesZeroAndTheErrorFlag()
+        {
+            string file = Path.Combine(TempDir(), "OTLoad_Config.XML");
+            File.WriteAllText(file, "<Configuration-File-Root><Configuration><entry key=\"DownloadBOOT\" value=\"yes\" /><entry key=\"DownloadBIOS\" value=\"\" /></Configuration></Configuration-File-Root>");
+            var ini = new global::XMLConfigFile.XMLConfigFile(file, false);
+            int boot = 7, bios = 7;
+            Assert.True(ini.ReadEntry("Configuration", "DownloadBOOT", ref boot));
+            Assert.Equal(0, boot);
+            Assert.True(ini.ReadEntry("Configuration", "DownloadBIOS", ref bios));
+            Assert.Equal(0, bios);
+        }
+
+        [Fact]
         public void ZipLibraryWrapper_ZipsAndUnzipsAFolder()
         {
             string root = TempDir(), target = TempDir(), archive = Path.Combine(TempDir(), "a.zip");
