@@ -223,6 +223,8 @@ namespace CommissioningCommon
                 }
                 if (timer != null)
                 {
+                    // Set before the Disposed event, so a callback running meanwhile leaves the timer alone.
+                    alreadyDisposed = true;
                     timer.Dispose();
                 }
             }
