@@ -475,7 +475,6 @@ namespace GUIEngine.WorkBench.ControlContainer
                 int nIndex = internalObject.IndexOf((value as ClControlItem).Control);
                 internalObject.Remove((value as ClControlItem).Control);
                 Indexer ind = GetIndexer(nIndex, false);
-                int index = indexers.IndexOf(ind);
                 indexers.Remove(ind);
                 ShiftNativeIndexersLeft(nIndex);
             }
@@ -507,7 +506,6 @@ namespace GUIEngine.WorkBench.ControlContainer
                 int nIndex = internalObject.IndexOf(value as Control);
                 internalObject.Remove(value as Control);
                 Indexer ind = GetIndexer(nIndex, false);
-                int index = indexers.IndexOf(ind);
                 indexers.Remove(ind);
                 ShiftNativeIndexersLeft(nIndex);
             }
@@ -516,20 +514,14 @@ namespace GUIEngine.WorkBench.ControlContainer
         public void RemoveAt(int index)
         {
             Indexer ind = GetIndexer(index);
+            indexers.Remove(ind);
             if (ind.IsBaseControlCollecttion)
             {
                 baseControls.RemoveAt(ind.naturalIndexBaseControl);
-                internalObject.RemoveAt(ind.naturalIndex);
-                indexers.Remove(ind);
                 ShiftIndexersLeft(ind.naturalIndexBaseControl);
-                ShiftNativeIndexersLeft(ind.naturalIndex);
             }
-            else
-            {
-                internalObject.RemoveAt(ind.naturalIndex);
-                ShiftNativeIndexersLeft(ind.naturalIndex);
-            }
-            indexers.Remove(ind);
+            internalObject.RemoveAt(ind.naturalIndex);
+            ShiftNativeIndexersLeft(ind.naturalIndex);
         }
     }
 }
