@@ -121,10 +121,7 @@ namespace GUIEngine.WorkBench.ControlContainer
                 nativePtfs[i] = clPt.NativeObject;
             }
             this.internalObject.TransformPoints(nativePtfs);
-            for (int i = 0; i < pts.Length; i++)
-            {
-                pts[i] = new ClPointF(nativePtfs[i]);
-            }
+            ClPointF.FromNativeArray(nativePtfs).CopyTo(pts, 0);
         }
         public void TransformPoints(IPoint[] pts)
         {
@@ -135,10 +132,7 @@ namespace GUIEngine.WorkBench.ControlContainer
                 nativePts[i] = clPt.NativeObject;
             }
             this.internalObject.TransformPoints(nativePts);
-            for (int i = 0; i < pts.Length; i++)
-            {
-                pts[i] = new ClPoint(nativePts[i]);
-            }
+            ClPoint.FromNativeArray(nativePts).CopyTo(pts, 0);
         }
         public void TransformVectors(IPointF[] pts)
         {
@@ -149,10 +143,7 @@ namespace GUIEngine.WorkBench.ControlContainer
                 nativePtfs[i] = clPt.NativeObject;
             }
             this.internalObject.TransformVectors(nativePtfs);
-            for (int i = 0; i < pts.Length; i++)
-            {
-                pts[i] = new ClPointF(nativePtfs[i]);
-            }
+            ClPointF.FromNativeArray(nativePtfs).CopyTo(pts, 0);
         }
         public void VectorTransformPoints(IPoint[] pts)
         {
@@ -163,10 +154,7 @@ namespace GUIEngine.WorkBench.ControlContainer
                 nativePts[i] = clPt.NativeObject;
             }
             this.internalObject.VectorTransformPoints(nativePts);
-            for (int i = 0; i < pts.Length; i++)
-            {
-                pts[i] = new ClPoint(nativePts[i]);
-            }
+            ClPoint.FromNativeArray(nativePts).CopyTo(pts, 0);
         }
         public void TransformVectors(IPoint[] pts)
         {
@@ -177,10 +165,7 @@ namespace GUIEngine.WorkBench.ControlContainer
                 nativePts[i] = clPt.NativeObject;
             }
             this.internalObject.TransformVectors(nativePts);
-            for (int i = 0; i < pts.Length; i++)
-            {
-                pts[i] = new ClPoint(nativePts[i]);
-            }
+            ClPoint.FromNativeArray(nativePts).CopyTo(pts, 0);
         }
         public bool Equals(object obj)
         {
