@@ -1173,12 +1173,7 @@ namespace OTWizard
 			if (removedStep != null)
 			{
 				Steps.Remove(name);
-				TabPage tPage = this.tabStep.TabPages[name];
-				if (tPage != null)
-				{
-					this.tabStep.TabPages.Remove(tPage);
-					this.UpdateStepMovements();
-				}
+				HideTabPage(name);
 			}
 
 			return removedStep;
