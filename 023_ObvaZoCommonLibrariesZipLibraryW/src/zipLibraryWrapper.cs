@@ -467,16 +467,11 @@ namespace ObvaZo.CommonLibraries.ZipLibraryWrapper
                     Directory.SetCurrentDirectory(currentDir);
                     throw NotFound;
                 }
-            } catch(Exception) {
+            } finally {
+                // Restore the current directory
                 Directory.SetCurrentDirectory(currentDir);
                 inStream.Close();
-                throw;
             }
-            
-            // Restore the current directory
-            Directory.SetCurrentDirectory(currentDir);
-            
-            inStream.Close();
         }
         #endregion GetModule
 
