@@ -355,17 +355,9 @@ namespace GUIEngine.WorkBench.ControlContainer
 				Ret = System.Windows.Forms.ValidationConstraints.ImmediateChildren;
 				break;
 			case ValidationConstraints.Enabled | ValidationConstraints.Selectable:
-				Ret = (System.Windows.Forms.ValidationConstraints)(int)enumObj;
-				break;
 			case ValidationConstraints.Selectable | ValidationConstraints.Visible:
-				Ret = (System.Windows.Forms.ValidationConstraints)(int)enumObj;
-				break;
 			case ValidationConstraints.Enabled | ValidationConstraints.Visible:
-				Ret = (System.Windows.Forms.ValidationConstraints)(int)enumObj;
-				break;
 			case ValidationConstraints.Enabled | ValidationConstraints.Selectable | ValidationConstraints.Visible:
-				Ret = (System.Windows.Forms.ValidationConstraints)(int)enumObj;
-				break;
 			default:
 				Ret = (System.Windows.Forms.ValidationConstraints)(int)enumObj;
 				break;
@@ -398,17 +390,9 @@ namespace GUIEngine.WorkBench.ControlContainer
 				Ret = ValidationConstraints.ImmediateChildren;
 				break;
 			case System.Windows.Forms.ValidationConstraints.Enabled | System.Windows.Forms.ValidationConstraints.Selectable:
-				Ret = (ValidationConstraints)(int)enumObj;
-				break;
 			case System.Windows.Forms.ValidationConstraints.Selectable | System.Windows.Forms.ValidationConstraints.Visible:
-				Ret = (ValidationConstraints)(int)enumObj;
-				break;
 			case System.Windows.Forms.ValidationConstraints.Enabled | System.Windows.Forms.ValidationConstraints.Visible:
-				Ret = (ValidationConstraints)(int)enumObj;
-				break;
 			case System.Windows.Forms.ValidationConstraints.Enabled | System.Windows.Forms.ValidationConstraints.Selectable | System.Windows.Forms.ValidationConstraints.Visible:
-				Ret = (ValidationConstraints)(int)enumObj;
-				break;
 			default:
 				Ret = (ValidationConstraints)(int)enumObj;
 				break;
