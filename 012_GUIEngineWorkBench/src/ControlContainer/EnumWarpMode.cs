@@ -380,7 +380,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 				
 				case StringFormatFlags.NoClip:  obj = System.Drawing.StringFormatFlags.NoClip;  break;
 				
-				default:  obj = W2I_CombinedFlags(enumObj);  break;
+				default:  obj = (System.Drawing.StringFormatFlags)(int)enumObj;  break;
 				
 			}
 			return (System.Drawing.StringFormatFlags) obj;
@@ -409,38 +409,10 @@ namespace GUIEngine.WorkBench.ControlContainer
 				
 				case System.Drawing.StringFormatFlags.NoClip:  obj = StringFormatFlags.NoClip;  break;
 				
-				default:  obj = I2W_CombinedFlags(enumObj);  break;
+				default:  obj = (StringFormatFlags)(int)enumObj;  break;
 				
 			}
 			return (StringFormatFlags) obj;
-		}
-		private static System.Drawing.StringFormatFlags W2I_CombinedFlags(StringFormatFlags enumObj)
-		{
-			System.Drawing.StringFormatFlags result = 0;
-			if ((enumObj & StringFormatFlags.DirectionRightToLeft) != 0) result |= System.Drawing.StringFormatFlags.DirectionRightToLeft;
-			if ((enumObj & StringFormatFlags.DirectionVertical) != 0) result |= System.Drawing.StringFormatFlags.DirectionVertical;
-			if ((enumObj & StringFormatFlags.FitBlackBox) != 0) result |= System.Drawing.StringFormatFlags.FitBlackBox;
-			if ((enumObj & StringFormatFlags.DisplayFormatControl) != 0) result |= System.Drawing.StringFormatFlags.DisplayFormatControl;
-			if ((enumObj & StringFormatFlags.NoFontFallback) != 0) result |= System.Drawing.StringFormatFlags.NoFontFallback;
-			if ((enumObj & StringFormatFlags.MeasureTrailingSpaces) != 0) result |= System.Drawing.StringFormatFlags.MeasureTrailingSpaces;
-			if ((enumObj & StringFormatFlags.NoWrap) != 0) result |= System.Drawing.StringFormatFlags.NoWrap;
-			if ((enumObj & StringFormatFlags.LineLimit) != 0) result |= System.Drawing.StringFormatFlags.LineLimit;
-			if ((enumObj & StringFormatFlags.NoClip) != 0) result |= System.Drawing.StringFormatFlags.NoClip;
-			return result;
-		}
-		private static StringFormatFlags I2W_CombinedFlags(System.Drawing.StringFormatFlags enumObj)
-		{
-			StringFormatFlags result = 0;
-			if ((enumObj & System.Drawing.StringFormatFlags.DirectionRightToLeft) != 0) result |= StringFormatFlags.DirectionRightToLeft;
-			if ((enumObj & System.Drawing.StringFormatFlags.DirectionVertical) != 0) result |= StringFormatFlags.DirectionVertical;
-			if ((enumObj & System.Drawing.StringFormatFlags.FitBlackBox) != 0) result |= StringFormatFlags.FitBlackBox;
-			if ((enumObj & System.Drawing.StringFormatFlags.DisplayFormatControl) != 0) result |= StringFormatFlags.DisplayFormatControl;
-			if ((enumObj & System.Drawing.StringFormatFlags.NoFontFallback) != 0) result |= StringFormatFlags.NoFontFallback;
-			if ((enumObj & System.Drawing.StringFormatFlags.MeasureTrailingSpaces) != 0) result |= StringFormatFlags.MeasureTrailingSpaces;
-			if ((enumObj & System.Drawing.StringFormatFlags.NoWrap) != 0) result |= StringFormatFlags.NoWrap;
-			if ((enumObj & System.Drawing.StringFormatFlags.LineLimit) != 0) result |= StringFormatFlags.LineLimit;
-			if ((enumObj & System.Drawing.StringFormatFlags.NoClip) != 0) result |= StringFormatFlags.NoClip;
-			return result;
 		}
 	}
 	
