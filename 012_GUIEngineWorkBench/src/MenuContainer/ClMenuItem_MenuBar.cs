@@ -137,7 +137,7 @@ namespace GUIEngine.WorkBench.MenuContainer
                         {
                             itm.DropDownItems.Remove(sn);
                             this.MenuBar.Items.Remove(sn);
-                            ClContextItems sc = mnuContextManager.Search(sn.Name.IndexOf('.') > -1 ? sn.Name.Substring(0, sn.Name.IndexOf('.')) : "GLOBAL");
+                            ClContextItems sc = mnuContextManager.Search(ContextOf(sn.Name));
                             if (sc != null)
                                 sc.Remove(sn.Name);
                             sn.Dispose();
@@ -594,7 +594,7 @@ namespace GUIEngine.WorkBench.MenuContainer
                     int index = this.MenuBar.Items.IndexOfKey((obj as ToolStripMenuItem).Name);
                     if (index < 0) break;
 
-                    string ctx = FirstItem.IndexOf('.') > -1 ? FirstItem.Substring(0, FirstItem.IndexOf('.')) : "GLOBAL";
+                    string ctx = ContextOf(FirstItem);
                     ClContextItems cItem = mnuContextManager.Add(ctx);
                     if (cItem == null) break;
 
@@ -613,7 +613,7 @@ namespace GUIEngine.WorkBench.MenuContainer
                         int index = (itras.OwnerItem as ToolStripMenuItem).DropDownItems.IndexOfKey((itras as ToolStripMenuItem).Name);
                         if (index < 0) break;
 
-                        string ctx = FirstItem.IndexOf('.') > -1 ? FirstItem.Substring(0, FirstItem.IndexOf('.')) : "GLOBAL";
+                        string ctx = ContextOf(FirstItem);
                         ClContextItems cItem = mnuContextManager.Add(ctx);
                         if (cItem == null) break;
 
@@ -742,6 +742,15 @@ namespace GUIEngine.WorkBench.MenuContainer
                 }
             }
             return -1;
+        }
+
+        /// <summary>
+        /// The context of an item name: the part before its first dot, else GLOBAL.
+        /// </summary>
+        private static string ContextOf(string name)
+        {
+            int iPos = name.IndexOf('.');
+            return iPos > -1 ? name.Substring(0, iPos) : "GLOBAL";
         }
 
         public int DeleteItem(string ItemID)
