@@ -158,11 +158,12 @@ namespace CommissioningCommon.Sinoptic.Objects
             listView.HotTracking = false;
             listView.FullRowSelect = true;
             listView.Columns.Add("");
+            string currentKey = currentValue.Replace(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator, ".");
             foreach (string key in item.ItemOptions.Keys)
             {
                 refIndexToValue.Add(i, key);
                 ListViewItem lvi = listView.Items.Add(GetOptionsTranslation(key, item.ItemOptions[key]));
-				if (key == currentValue.Replace(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator, "."))
+				if (key == currentKey)
 				{
 					lvi.Font = new System.Drawing.Font(lvi.Font, FontStyle.Bold);
 
