@@ -357,13 +357,6 @@ namespace CommissioningPCO
 
         void IDisposable.Dispose()
         {
-            for (int i = components.Components.Count - 1; i >= 0; i--)
-            {
-                IComponent compToDispose = components.Components[i];
-
-                compToDispose.Dispose();
-            }
-            components = new Container();
             Dispose();
         }
 
