@@ -63,7 +63,7 @@ namespace GUIEngine.WorkBench.MenuContainer
         public Object AddItem(String Name, Object Object)
         {
             Object o = Search(Name);
-            if (o == null && !ContainsKey(Name))
+            if (!ContainsKey(Name))
             {
                 if (Object is ToolStripMenuItem)
                 {
@@ -72,7 +72,6 @@ namespace GUIEngine.WorkBench.MenuContainer
                         ShortCuts.Add((ToolStripItem)toolMenu, (Shortcut)toolMenu.ShortcutKeys);
                 }
                 Add(Name, Object);
-                AddItem(Name);
             }
             return o;
         }
@@ -140,16 +139,13 @@ namespace GUIEngine.WorkBench.MenuContainer
                             break;
                     }
                     if (retValue != null)
+                    {
                         foreach (string ctx in retValue)
+                        {
                             if (!deletedCtx.Contains(ctx)) deletedCtx.Add(ctx);
-                }
-            }
-            if (retValue != null)
-            {
-                foreach (string ctx in retValue)
-                {
-                    if (!deletedCtx.Contains(ctx)) deletedCtx.Add(ctx);
 
+                        }
+                    }
                 }
             }
             foreach (string ctx in mnuContextManager.Keys)
