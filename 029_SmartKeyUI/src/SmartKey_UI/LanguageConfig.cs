@@ -36,7 +36,6 @@ namespace SmartKey_UI
 	    /// Set only by Ok. The Closing handler uses it to tell an Ok close from any other close.
 	    /// </summary>
 	    private bool okSelected = false;
-	    private bool exitRaised = false;
 		private System.ComponentModel.Container components = null;
 
 		public string LanguageDescription
@@ -242,11 +241,7 @@ namespace SmartKey_UI
 
 		private void btnExit_Click(object sender, System.EventArgs e)
 		{
-			if(BtnExitSelected != null)
-			{
-				BtnExitSelected(this,EventArgs.Empty);
-			}
-			exitRaised = true;
+			// The Closing handler raises BtnExitSelected, as for any close other than Ok.
 			Close();
 		}
 
@@ -256,7 +251,7 @@ namespace SmartKey_UI
 		private void LanguageConfig_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// if the user close the language window forcing ok
-			if(!okSelected && !exitRaised && BtnExitSelected != null)
+			if(!okSelected && BtnExitSelected != null)
 			{
 				BtnExitSelected(this, EventArgs.Empty);
 			}
