@@ -240,6 +240,7 @@ namespace CommissioningCommon.Controls
                 chk.ForeColor = Color.Black;
                 chk.BackColor = Color.Transparent;
             }
+            UpdateImage(chk);
         }
 
         private void RelayControl_Resize(object sender, EventArgs e)
@@ -283,7 +284,6 @@ namespace CommissioningCommon.Controls
                 {
                     int i = (int)chk.Tag;
                     chk.Checked = Util.GetBit(varValue, i) == 0 ? false : true;
-                    UpdateImage(chk);
                 }
             }
         }
