@@ -1765,17 +1765,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 				try
 				{
 					if(item.Image != null)
-					{
-						IntPtr hIcon = ((Bitmap)(item.Image.InternalObject)).GetHicon();
-						try
-						{
-							c.Icon = (Icon)Icon.FromHandle(hIcon).Clone();
-						}
-						finally
-						{
-							DestroyIcon(hIcon);
-						}
-					}
+						c.Icon = GUIEngine.WorkBench.DocumentContainer.ClDocumentContainer.IconFromHicon(((Bitmap)(item.Image.InternalObject)).GetHicon());
 					else
 						c.Icon = ((Form)dockingManager.InnerControl.TopLevelControl).Icon;
 				}
@@ -1795,9 +1785,6 @@ namespace GUIEngine.WorkBench.ControlContainer
 				item.CloseOnHide = false;
 			}
 		}
-		[System.Runtime.InteropServices.DllImport("user32.dll")]
-		private static extern bool DestroyIcon(IntPtr hIcon);
-
 		private void Control_Disposed(object sender, EventArgs e)
 		{
 			IEventElementParams eeParams = new EventElementParams();

@@ -10,9 +10,6 @@ namespace GUIEngine.WorkBench.ControlContainer
 		private System.Windows.Forms.ImageList imgControl;
 		private BiDirectionalHashtable imgKey;
 
-		[System.Runtime.InteropServices.DllImport("user32.dll")]
-		private static extern bool DestroyIcon(System.IntPtr hIcon);
-
 		public ClControlItem_ImageList() : this(null, null, null, -1)
 		{
 		}
@@ -143,9 +140,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 						using(Bitmap bmp = new Bitmap(Filename))
 						if(bmp!=null)
 						{
-							System.IntPtr ptr = bmp.GetHicon();
-							try { ImageList.Images.Add(Icon.FromHandle(ptr)); }
-							finally { try { DestroyIcon(ptr); } catch (System.TypeLoadException) { } }
+							ImageList.Images.Add(GUIEngine.WorkBench.DocumentContainer.ClDocumentContainer.IconFromHicon(bmp.GetHicon()));
 						}
 					}
 					}

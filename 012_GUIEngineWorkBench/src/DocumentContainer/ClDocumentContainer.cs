@@ -1133,7 +1133,14 @@ namespace GUIEngine.WorkBench.DocumentContainer
 			if (cimList == null) return null;
 			IImage img = cimList.GetImageFromKey(context);
 			if (img == null) return null;
-			IntPtr icoptr = img.Bitmap.GetHicon();
+			return IconFromHicon(img.Bitmap.GetHicon());
+		}
+
+		/// <summary>
+		/// An icon of its own copied from a handle that GetHicon made; the handle is freed.
+		/// </summary>
+		internal static Icon IconFromHicon(IntPtr icoptr)
+		{
 			try
 			{
 				using (Icon tmp = Icon.FromHandle(icoptr))
