@@ -24,8 +24,6 @@ namespace CommissioningConfAccessLevel
 
         private List<string> selectedVarName;
 
-        private ContextMenuStrip rowMenu;
-
         public VarListConfAccessLevelControl()
         {
             InitializeComponent();
@@ -167,10 +165,7 @@ namespace CommissioningConfAccessLevel
                 }
                 else if (button == MouseButtons.Right)
                 {
-                    if (rowMenu != null)
-                        rowMenu.Dispose();
                     ContextMenuStrip menu = new ContextMenuStrip();
-                    rowMenu = menu;
 
                     ToolStripMenuItem item = new ToolStripMenuItem(T.Get("%ACCESSLEVEL.SENDTO%", "Send to"));
 
@@ -206,7 +201,7 @@ namespace CommissioningConfAccessLevel
 
                     AddPrintOnContextMenu(menu, T.Get("%ACCESSLEVEL.PRINT%", "Print..."), T.Get("%ACCESSLEVEL.PRINTTITLE%", "Access levels"), null, false);
 
-                    menu.Show(PointToScreen(location));
+                    ShowRowMenu(menu, location);
                 }
 
             }
@@ -291,11 +286,6 @@ namespace CommissioningConfAccessLevel
             if (disposing && (components != null))
             {
                 components.Dispose();
-            }
-            if (disposing && (rowMenu != null))
-            {
-                rowMenu.Dispose();
-                rowMenu = null;
             }
             base.Dispose(disposing);
         }

@@ -2036,6 +2036,22 @@ namespace CommissioningCommon
         private System.ComponentModel.IContainer components;
 
         /// <summary>
+        /// The row menu shown last; the next one, or Dispose, releases it.
+        /// </summary>
+        private ContextMenuStrip rowMenu;
+
+        /// <summary>
+        /// Shows a row menu at a point of this control and releases the one shown before.
+        /// </summary>
+        protected void ShowRowMenu(ContextMenuStrip menu, System.Drawing.Point location)
+        {
+            if (rowMenu != null)
+                rowMenu.Dispose();
+            rowMenu = menu;
+            menu.Show(PointToScreen(location));
+        }
+
+        /// <summary>
         /// Clean up any resources being used.
         /// </summary>
         protected override void Dispose(bool disposing)
@@ -2045,6 +2061,11 @@ namespace CommissioningCommon
                 if (components != null)
                 {
                     components.Dispose();
+                }
+                if (rowMenu != null)
+                {
+                    rowMenu.Dispose();
+                    rowMenu = null;
                 }
             }
 

@@ -42,8 +42,6 @@ namespace CommissioningPCO.AllVariables
 
 		private List<string> selectedVarNames;
 
-		private ContextMenuStrip lastCtxMenu = null;
-
 		#region Constructor
 
 		public VarListAllVariablesControl()
@@ -65,11 +63,6 @@ namespace CommissioningPCO.AllVariables
 				if (components != null)
 				{
 					components.Dispose();
-				}
-				if (lastCtxMenu != null)
-				{
-					lastCtxMenu.Dispose();
-					lastCtxMenu = null;
 				}
 
 			}
@@ -348,11 +341,8 @@ namespace CommissioningPCO.AllVariables
 						selectedVarNames.Add(sr.Cells[table.GetInternalIndex(TABLE_NAME_INDEX)].Text);
 					}
 
-					if (lastCtxMenu != null)
-						lastCtxMenu.Dispose();
 					ContextMenuStrip ctxMenu = ShowMenu();
-					lastCtxMenu = ctxMenu;
-					ctxMenu.Show(PointToScreen(location));
+					ShowRowMenu(ctxMenu, location);
 				}
 			}
 		}

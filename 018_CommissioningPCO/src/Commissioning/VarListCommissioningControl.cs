@@ -39,7 +39,6 @@ namespace CommissioningPCO.Commissioning
         private const int TABLE_READ_INDEX = 5;
         private const int TABLE_WRITTEN_INDEX = 6;
         private OnSelectedVariableDelegate m_OnSelectedVariable;
-        private ContextMenuStrip m_MenuTable;
 
         private System.ComponentModel.IContainer components = null;
 
@@ -495,10 +494,8 @@ namespace CommissioningPCO.Commissioning
                     }
 
 
-                    if (m_MenuTable != null)
-                        m_MenuTable.Dispose();
-                    m_MenuTable = this.ShowMenu();
-                    m_MenuTable.Show(this.PointToScreen(location));
+                    ContextMenuStrip menuTable = this.ShowMenu();
+                    ShowRowMenu(menuTable, location);
                 }
 
             }
@@ -753,11 +750,6 @@ namespace CommissioningPCO.Commissioning
             if (disposing && (components != null))
             {
                 components.Dispose();
-            }
-            if (disposing && (m_MenuTable != null))
-            {
-                m_MenuTable.Dispose();
-                m_MenuTable = null;
             }
             base.Dispose(disposing);
         }

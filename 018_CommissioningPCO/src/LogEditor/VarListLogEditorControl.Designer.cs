@@ -163,12 +163,7 @@ namespace CommissioningPCO.LogEditor
                     this.rowIndex = e.Row;
                     // aggiungo il menu contestuale
                     table.ContextMenuStrip = null;
-                    if (rowMenu != null)
-                    {
-                        rowMenu.Dispose();
-                    }
                     System.Windows.Forms.ContextMenuStrip cms = new System.Windows.Forms.ContextMenuStrip();
-                    rowMenu = cms;
                     //Menu crea main
                     System.Windows.Forms.ToolStripMenuItem toolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem(T.Get("%LOGEDITOR.EDIT%", "Edit"));
                     //Menu new
@@ -190,7 +185,7 @@ namespace CommissioningPCO.LogEditor
 
                     cms.Items.Add(toolStripMenuItem);
 
-                    cms.Show(this.PointToScreen(e.Location));
+                    ShowRowMenu(cms, e.Location);
                 }
             }
         }
@@ -434,7 +429,6 @@ namespace CommissioningPCO.LogEditor
         private int rowIndex;
         private PublicVarManager publicVarManager;
         private LogManager logManager;
-        private System.Windows.Forms.ContextMenuStrip rowMenu;
         #endregion
 
         #region Component Designer generated code
@@ -447,11 +441,6 @@ namespace CommissioningPCO.LogEditor
             if (disposing && (components != null))
             {
                 components.Dispose();
-            }
-            if (disposing && (rowMenu != null))
-            {
-                rowMenu.Dispose();
-                rowMenu = null;
             }
             base.Dispose(disposing);
         }

@@ -60,7 +60,6 @@ namespace CommissioningPCO.Watch
 
         private bool disableWrite;
         private VariableData currentSelectedVar;
-        private ContextMenuStrip rowMenu;
         private Font boldFont;
         private Font regularFont;
 
@@ -437,11 +436,8 @@ namespace CommissioningPCO.Watch
                     {
                         selectedVarNames.Add(r.Cells[table.GetInternalIndex(TABLE_NAME_INDEX)].Text);
                     }
-                    if (rowMenu != null)
-                        rowMenu.Dispose();
                     ContextMenuStrip menu = ShowMenu();
-                    rowMenu = menu;
-                    menu.Show(PointToScreen(location));
+                    ShowRowMenu(menu, location);
                 }
             }
         }
@@ -707,11 +703,6 @@ namespace CommissioningPCO.Watch
             if (disposing && (components != null))
             {
                 components.Dispose();
-            }
-            if (disposing && (rowMenu != null))
-            {
-                rowMenu.Dispose();
-                rowMenu = null;
             }
             if (disposing)
             {
