@@ -339,13 +339,7 @@ namespace CommissioningConfAccessLevel
 
             ContextMenuStrip oldCms = tsAccessLevels.ContextMenuStrip;
             tsAccessLevels.ContextMenuStrip = cms;
-            if (oldCms != null)
-            {
-                if (IsHandleCreated)
-                    BeginInvoke(new MethodInvoker(oldCms.Dispose));
-                else
-                    oldCms.Dispose();
-            }
+            Util.DisposeLater(this, oldCms);
 
             if (plugin.VarManager.GetAccessLevelFromValue(plugin.VarManager.CurrentFilter.AccessLevel) != null && plugin.VarManager.GetAccessLevels().ContainsKey(plugin.VarManager.GetAccessLevelFromValue(plugin.VarManager.CurrentFilter.AccessLevel)))
                 tsAccessLevels.Items[plugin.VarManager.GetAccessLevelFromValue(plugin.VarManager.CurrentFilter.AccessLevel)].PerformClick();

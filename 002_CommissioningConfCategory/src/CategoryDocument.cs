@@ -437,12 +437,7 @@ namespace CommissioningConfCategory {
 
             ContextMenuStrip oldMenu = tsCategories.ContextMenuStrip;
             tsCategories.ContextMenuStrip = InitContextMenu();
-            if (oldMenu != null) {
-                if (IsHandleCreated)
-                    BeginInvoke(new MethodInvoker(oldMenu.Dispose));
-                else
-                    oldMenu.Dispose();
-            }
+            Util.DisposeLater(this, oldMenu);
             // Clicks the button of the filter category unless that category is hidden, otherwise
             // the first button; when only the label is present, nothing is clicked.
             if ((plugin.VarManager.CurrentFilter.Category != "") && (!plugin.VarManager.GetCategories()[plugin.VarManager.CurrentFilter.Category].Hide))

@@ -127,5 +127,19 @@ namespace CommissioningCommon
                 width = Math.Max(width, TextRenderer.MeasureText(combo.GetItemText(item), combo.Font).Width + SystemInformation.VerticalScrollBarWidth);
             combo.DropDownWidth = width;
         }
+
+        /// <summary>
+        /// Disposes a replaced menu once owner has handled the messages already queued, as the
+        /// click that replaced it may still be closing it; at once while owner has no handle.
+        /// </summary>
+        public static void DisposeLater(Control owner, IDisposable menu)
+        {
+            if (menu == null)
+                return;
+            if (owner.IsHandleCreated)
+                owner.BeginInvoke(new MethodInvoker(menu.Dispose));
+            else
+                menu.Dispose();
+        }
     }
 }

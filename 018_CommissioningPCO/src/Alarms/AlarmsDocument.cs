@@ -594,13 +594,7 @@ namespace CommissioningPCO.Alarms
             {
                 ContextMenuStrip oldMenu = oldCategories.ContextMenuStrip;
                 oldCategories.Dispose();
-                if (oldMenu != null)
-                {
-                    if (IsHandleCreated)
-                        BeginInvoke(new MethodInvoker(oldMenu.Dispose));
-                    else
-                        oldMenu.Dispose();
-                }
+                Util.DisposeLater(this, oldMenu);
             }
             if (oldSampled != null)
                 oldSampled.Dispose();

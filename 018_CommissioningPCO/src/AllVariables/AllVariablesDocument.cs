@@ -468,13 +468,7 @@ namespace CommissioningPCO.AllVariables
             ContextMenuStrip cms = SetupContextMenu(categories);
             ContextMenuStrip oldCms = tsCategories.ContextMenuStrip;
             tsCategories.ContextMenuStrip = cms;
-            if (oldCms != null)
-            {
-                if (IsHandleCreated)
-                    BeginInvoke(new MethodInvoker(oldCms.Dispose));
-                else
-                    oldCms.Dispose();
-            }
+            Util.DisposeLater(this, oldCms);
 
             if ((plugin.VarManager.CurrentFilter.Category != "") && (!plugin.VarManager.GetCategories()[plugin.VarManager.CurrentFilter.Category].Hide))
             {

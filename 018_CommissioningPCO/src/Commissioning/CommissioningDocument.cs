@@ -499,13 +499,7 @@ namespace CommissioningPCO.Commissioning
 
             ContextMenuStrip oldCm = tsCategories.ContextMenuStrip;
             tsCategories.ContextMenuStrip = cm;
-            if (oldCm != null)
-            {
-                if (IsHandleCreated)
-                    BeginInvoke(new MethodInvoker(oldCm.Dispose));
-                else
-                    oldCm.Dispose();
-            }
+            Util.DisposeLater(this, oldCm);
             if (plugin.VarManager.CurrentFilter.Category != "" &&
                 !plugin.VarManager.GetCategories()[plugin.VarManager.CurrentFilter.Category].Hide)
                 tsCategories.Items[plugin.VarManager.CurrentFilter.Category].PerformClick();
