@@ -16,7 +16,7 @@ using Xunit;
 
 namespace Tests
 {
-    // The access-level page (001) and the category page (002) on the sample project, and the wizard base (024).
+    // The access-level page (CommissioningConfAccessLevel) and the category page (CommissioningConfCategory) on the sample project, and the wizard base (OTWizard).
     public class AccessLevelCategoryTests
     {
         static readonly string Sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample");

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Project files of 010 File2CFHelper, on the sample project of stubs/sample.</summary>
+    /// <summary>Project files of  File2CFHelper, on the sample project of stubs/sample.</summary>
     public class File2CFTests : IDisposable
     {
         private static readonly string Sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample");

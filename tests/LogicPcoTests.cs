@@ -17,7 +17,7 @@ namespace Tests
     [CollectionDefinition("Controller", DisableParallelization = true)]
     public class ControllerCollection { }
 
-    /// <summary>016 LogicPCO: the variable manager, settings store and connection on the sample project and the controller stand-in.</summary>
+    /// <summary> LogicPCO: the variable manager, settings store and connection on the sample project and the controller stand-in.</summary>
     [Collection("Controller")]
     public class LogicPcoTests : IDisposable
     {
@@ -260,7 +260,7 @@ namespace Tests
             Assert.Equal(new[] { "F5", "f11", "f10", "f9" }, store.Recent2CF.GetList().Take(4));
             Assert.Equal(RecentFiles.MAX, store.Recent2CF.GetList().Length);
 
-            SoapFormatter soap = new SoapFormatter(); // as 018 saves its settings
+            SoapFormatter soap = new SoapFormatter(); // as CommissioningPCO saves its settings
             MemoryStream saved = new MemoryStream();
             soap.Serialize(saved, store);
             saved.Position = 0;

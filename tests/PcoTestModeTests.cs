@@ -7,7 +7,7 @@ using static Tests.CommissioningPcoTests;
 
 namespace Tests
 {
-    /// <summary>Test mode and help of the running plug-in (issue 10: 12, 13; issue 20).</summary>
+    /// <summary>Test mode and help of the running plug-in.</summary>
     public class PcoTestModeTests
     {
         [Fact]

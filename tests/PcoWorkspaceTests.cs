@@ -14,7 +14,7 @@ using static Tests.PcoWatchTests;
 
 namespace Tests
 {
-    /// <summary>Access levels, categories, print/help/about, test mode and the workspace, from the running plug-in (issue 10: 6, 7, 12, 13, 14); the IDE's layout (issue 17: 2, 3).</summary>
+    /// <summary>Access levels, categories, print/help/about, test mode and the workspace, from the running plug-in; the IDE's layout.</summary>
     public class PcoWorkspaceTests
     {
         static T Find<T>(Control parent, string name) where T : Control { return (T)parent.Controls.Find(name, true)[0]; }

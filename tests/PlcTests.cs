@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    // The log converter (026): the silent command-line form run as its own program, and the error path through
+    // The log converter (PLC): the silent command-line form run as its own program, and the error path through
     // its control and model with a recording view.
     public class PlcTests
     {

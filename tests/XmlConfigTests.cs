@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-    // 008's global-namespace XMLConfigFile (read by 018 with ReadEntry by ref) and 023's ZipLibraryWrapper.
+    // The global-namespace XMLConfigFile (read by CommissioningPCO with ReadEntry by ref) and ZipLibraryWrapper.
     public class XmlConfigTests
     {
         static string TempDir()

@@ -1,4 +1,4 @@
-// The controller driver interface, written from its callers in 016, 017 and 018 and from 019's
+// The controller driver interface, written from its callers in LogicPCO, CommissioningCommon and CommissioningPCO and from driver_pco_middlelevel's
 // Driver and DriverDemo. Return codes: 0 done, 1 and 2 a service still running (poll
 // Get_ServiceStatus), 3 failed (the result code of Get_ServiceStatus tells why).
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for CSharpCustomPanelControl.CustomPanel, written from the project's callers alone (018 HomePageDocument):
+// Stand-in for CSharpCustomPanelControl.CustomPanel, written from the project's callers alone (CommissioningPCO HomePageDocument):
 // a panel painted with a linear gradient from BackColor to BackColor2 and rounded corners (radius Curvature) where CurveMode says.
 using System.Drawing;
 using System.Drawing.Drawing2D;

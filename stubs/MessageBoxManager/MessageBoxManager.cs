@@ -1,4 +1,4 @@
-// Stand-in for MessageBoxManager, written from the project's callers alone (022 ApplicationLoader: Register at start,
+// Stand-in for MessageBoxManager, written from the project's callers alone (Starter ApplicationLoader: Register at start,
 // Unregister at exit inside a try). The original relabels MessageBox buttons through a Windows message hook; there is
 // no such hook under Mono, so this keeps only the registration state: Unregister without Register throws.
 namespace System.Windows.Forms

@@ -1,4 +1,4 @@
-// Stand-in for OTLock.Mac (the maker's licence-lock library), written from the project's callers alone (022 SystemInfo:
+// Stand-in for OTLock.Mac (the maker's licence-lock library), written from the project's callers alone (Starter SystemInfo:
 // the network adapters listed in the diagnostic report). It lists the adapters that have a MAC address, through
 // NetworkInterface; it takes no part in any licence check.
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Stand-in for the GUIEngine.Toolbox toolbox control (the ToolBox behind the workbench group bar), written from the
-// project's callers alone (012 ClControlItem_GroupBar / ClControlItem_ScrollableGroupBar): an owner-drawn control with
+// project's callers alone (GUIEngine.WorkBench ClControlItem_GroupBar / ClControlItem_ScrollableGroupBar): an owner-drawn control with
 // stacked tab headers and the selected tab's items as icon tiles; selection, mouse and click events.
 // Selection events are raised for the user's mouse actions only, not when the callers set Selected.
 using System;

@@ -1,4 +1,4 @@
-/* Stand-in for PcoLoad.dll, the controller driver that 019 driver_pco_middlelevel.Driver
+/* Stand-in for PcoLoad.dll, the controller driver that  driver_pco_middlelevel.Driver
    imports; written from the project's callers. It simulates a controller in memory: no port
    is opened and no device is reached, whatever port name the caller gives.
    - A 64 KiB memory image read and written by (address, length 1/8/16/32 bits, bit position),
@@ -80,7 +80,7 @@ static int hit(void)
 {
     int64_t x = sx(rd(mem, cond.a, cond.l, cond.b)), y = cond.kind == 2 ? sx(rd(mem, cond.a2, cond.l, cond.b2)) : sx(cond.c1), z = sx(cond.c2);
     if (cond.kind == 3) { int c = x != cond.last; cond.last = x; return c; }
-    switch (cond.cmp) { /* the codes of 016 VarManager.GetComparisonCode */
+    switch (cond.cmp) { /* the codes of LogicPCO VarManager.GetComparisonCode */
     case 1: return x == y; case 2: return x != y; case 3: return x > y; case 4: return x >= y;
     case 5: return x < y; case 6: return x <= y; case 7: return x >= y && x <= z; case 8: return x < y || x > z;
     }

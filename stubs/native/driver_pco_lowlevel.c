@@ -1,4 +1,4 @@
-/* Stand-in for driver_pco_lowlevel.dll, the low-level controller driver that 019
+/* Stand-in for driver_pco_lowlevel.dll, the low-level controller driver that driver_pco_middlelevel
    driver_pco_middlelevel.Driver imports; written from the project's callers. No device is
    reached: the loopback keeps the last value set, device selection always succeeds. */
 #include <stdint.h>

@@ -1,6 +1,6 @@
 // Stand-in for the third-party table control used as GUIEngine.WorkBench.ControlContainer.ListTable
-// (no package registry serves it). Written from the project's callers (017 VarListControl and its
-// subclasses in 001, 002, 018; 012 ClControlContainer): only the members they use.
+// (no package registry serves it). Written from the project's callers (CommissioningCommon VarListControl and its
+// subclasses in CommissioningConfAccessLevel, CommissioningConfCategory, CommissioningPCO; GUIEngine.WorkBench ClControlContainer): only the members they use.
 // This file: the table control itself, painted by hand on plain WinForms.
 using System;
 using System.ComponentModel;

@@ -1,6 +1,6 @@
 /*
  * Stand-in for SMARTKEY_DLL, the native driver of the SmartKey programming key (a device), written
- * from its callers in 029 ManageSmartKey.cs; built as libSMARTKEY_DLL.so. It does no serial I/O:
+ * from its callers in SmartKey_UI ManageSmartKey.cs; built as libSMARTKEY_DLL.so. It does no serial I/O:
  * the key is the folder $SMARTKEY_STANDIN_DIR (default: smartkey_standin/ beside this library),
  * holding key.cfg (type, pCO password, key password, password enable, firmware release, erased
  * files) and one sub-folder per kit. KEY_File_GetInfo gives FILE_TYPE 1 for a kit, 3 for a log (a

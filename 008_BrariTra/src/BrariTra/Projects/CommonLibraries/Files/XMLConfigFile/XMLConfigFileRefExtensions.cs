@@ -1,9 +1,0 @@
-// ReadEntry by ref, as 004 and 011 call it; C# forbids ref/out-only overloads, so these forward to the out forms.
-namespace BrariTra.Projects.CommonLibraries.Files.XMLConfigFile
-{
-    public static class XMLConfigFileRefExtensions
-    {
-        public static bool ReadEntry(this XMLConfigFile file, string SectionName, string KeyName, ref string KeyValue) { return file.ReadEntry(SectionName, KeyName, out KeyValue); }
-        public static bool ReadEntry(this XMLConfigFile file, string SectionName, string KeyName, ref int KeyValue) { return file.ReadEntry(SectionName, KeyName, out KeyValue); }
-    }
-}
