@@ -234,9 +234,7 @@ namespace driver_pco_middlelevel
 
         public bool Is_Service_Available(ushort serviceId, ushort protId)
         {
-            bool available = Raw_Is_Service_Available(serviceId, protId);
-
-            return available;
+            return Raw_Is_Service_Available(serviceId, protId);
         }
 
         /// <summary>
@@ -260,9 +258,7 @@ namespace driver_pco_middlelevel
 
         public bool Is_Communication_Protocol_Available(ushort protId)
         {
-            bool available = Raw_Is_Communication_Protocol_Available(protId);
-
-            return available;
+            return Raw_Is_Communication_Protocol_Available(protId);
         }
 
         public ushort Get_ServiceStatus(ref ushort result_code, ref ushort progress, ref ushort serviceID)
