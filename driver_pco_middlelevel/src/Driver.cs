@@ -208,26 +208,26 @@ namespace driver_pco_middlelevel
 
         public ushort Get_Driver_Version(ref string version)
         {
-            ushort strVer = 0;
+            ushort versionNumber = 0;
 
-            retval = Raw_Get_Driver_Version(ref strVer);
-            Check("Get_Driver_Version", retval, new string[] { strVer.ToString() });
+            retval = Raw_Get_Driver_Version(ref versionNumber);
+            Check("Get_Driver_Version", retval, new string[] { versionNumber.ToString() });
 
-            string ver = Convert.ToString(strVer);
-            version = ver.Substring(0, ver.Length-1)+"."+Convert.ToString(strVer).Substring(ver.Length-1,1);
+            string ver = Convert.ToString(versionNumber);
+            version = ver.Substring(0, ver.Length-1)+"."+Convert.ToString(versionNumber).Substring(ver.Length-1,1);
 
             return retval;
         }
       
         public ushort Get_Converter_Version(ref string version)
         {
-            ushort strVer = 0;
+            ushort versionNumber = 0;
 
-            retval = Raw_Get_Converter_Version(ref strVer);
-            Check("Get_Converter_Version", retval, new string[] { strVer.ToString() });
+            retval = Raw_Get_Converter_Version(ref versionNumber);
+            Check("Get_Converter_Version", retval, new string[] { versionNumber.ToString() });
 
-            string ver = Convert.ToString(strVer);
-            version = ver.Substring(0, ver.Length - 1) + "." + Convert.ToString(strVer).Substring(ver.Length - 1, 1);
+            string ver = Convert.ToString(versionNumber);
+            version = ver.Substring(0, ver.Length - 1) + "." + Convert.ToString(versionNumber).Substring(ver.Length - 1, 1);
 
             return retval;
         }
@@ -322,26 +322,26 @@ namespace driver_pco_middlelevel
 
         public ushort Get_Firmware_Version(ref string version)
         {
-            ushort strVer=0;
+            ushort versionNumber=0;
 
-            retval = Raw_Get_Firmware_Version(ref strVer);
-            Check("Get_Firmware_Version", retval, new string[] { strVer.ToString() });
+            retval = Raw_Get_Firmware_Version(ref versionNumber);
+            Check("Get_Firmware_Version", retval, new string[] { versionNumber.ToString() });
 
-            string ver=Convert.ToString(strVer);
-            version = ver.Substring(0, ver.Length-1)+"."+Convert.ToString(strVer).Substring(ver.Length-1,1);
+            string ver=Convert.ToString(versionNumber);
+            version = ver.Substring(0, ver.Length-1)+"."+Convert.ToString(versionNumber).Substring(ver.Length-1,1);
 
             return retval;
         }
 
         public ushort Get_Firmware_Manifest(ref string manifest)
         {
-            ushort strMan=0;
+            ushort manifestNumber=0;
 
-            retval = Raw_Get_Firmware_Manifest(ref strMan);
-            Check("Get_Firmware_Manifest", retval, new string[] { strMan.ToString() });
+            retval = Raw_Get_Firmware_Manifest(ref manifestNumber);
+            Check("Get_Firmware_Manifest", retval, new string[] { manifestNumber.ToString() });
 
-            string man = Convert.ToString(strMan);
-            manifest = man.Substring(0, man.Length - 1) + "." + Convert.ToString(strMan).Substring(man.Length - 1, 1);
+            string man = Convert.ToString(manifestNumber);
+            manifest = man.Substring(0, man.Length - 1) + "." + Convert.ToString(manifestNumber).Substring(man.Length - 1, 1);
 
             return retval;
         }
