@@ -215,12 +215,12 @@ namespace driver_pco_middlelevel
             throw new NotImplementedException();
         }
 
-        public ushort Get_Attribute(int vaddr, byte vlength, byte vbitposition, out ushort vvisibility)
+        public ushort Get_Attribute(int vaddr, byte vlength, byte vbitposition, out ushort vattribute)
         {
             throw new NotImplementedException();
         }
 
-        public ushort Set_Attribute(int vaddr, byte vlength, byte vbitposition, ushort vvisibility)
+        public ushort Set_Attribute(int vaddr, byte vlength, byte vbitposition, ushort vattribute)
         {
             throw new NotImplementedException();
         }
