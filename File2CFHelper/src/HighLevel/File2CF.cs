@@ -1133,7 +1133,7 @@ namespace File2CFHelper.HighLevel
         }
         private string FormatValue(int value, int decimals, string format)
         {
-            return ((double)((double)value / Math.Pow(10, decimals))).ToString(format);
+            return ((double)value / Math.Pow(10, decimals)).ToString(format);
 		}
 		private Dictionary<int, string> measureUnitList;
 		private Dictionary<int, string> categoryList;
