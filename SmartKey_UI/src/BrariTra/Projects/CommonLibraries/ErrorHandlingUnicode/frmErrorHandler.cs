@@ -241,7 +241,7 @@ namespace BrariTra.Projects.CommonLibraries.ErrorHandlingUnicode
             }
             // Then if you print with the following statements, the text won't overflow the pageborder:
             System.IO.StringReader sr = new System.IO.StringReader(this.m_textToPrint);
-            int capacityLines = this.m_printedLines;
+            int linesToSkip = this.m_printedLines;
 
             string Line = null;
             int count = 0;
@@ -254,7 +254,7 @@ namespace BrariTra.Projects.CommonLibraries.ErrorHandlingUnicode
                     break;
                 else
                 {
-                    if (capacityLines-- <= 0)
+                    if (linesToSkip-- <= 0)
                     {
                         fYPos = yPosition + (count * height);
                         e.Graphics.DrawString(Line, m_printFont, Brushes.Black, fLeftMargin, fYPos);
