@@ -100,7 +100,7 @@ namespace BrariTra.Projects.CommonLibraries.ErrorHandlingUnicode
 		private void ResolveINIConstants(XMLConfigFile xmlcf, ref string DescriptionString)
 		{
 			int iState = 0, iBeginStr, iEndStr;
-			string str = DescriptionString, Section, Data = null;
+			string str = DescriptionString, ConstantName, Data = null;
 
 			while (true)
 			{
@@ -117,14 +117,14 @@ namespace BrariTra.Projects.CommonLibraries.ErrorHandlingUnicode
 
 				if (iEndStr - iBeginStr > 1)
 				{
-					Section = str.Substring(iBeginStr+1,iEndStr-iBeginStr-1);
+					ConstantName = str.Substring(iBeginStr+1,iEndStr-iBeginStr-1);
 
-					xmlcf.ReadEntry(INI_CONSTANTS_SECTION, Section, ref Data);
+					xmlcf.ReadEntry(INI_CONSTANTS_SECTION, ConstantName, ref Data);
 
 					// Empty data leaves the marker in place for ResolveArguments.
 					if (Data.Length > 0)
 					{
-						DescriptionString  = DescriptionString.Replace("{" + Section + "}", Data);
+						DescriptionString  = DescriptionString.Replace("{" + ConstantName + "}", Data);
 					}
 				}
 
