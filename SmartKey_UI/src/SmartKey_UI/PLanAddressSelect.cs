@@ -91,7 +91,7 @@ namespace SmartKey_UI
 			this.tbxHidden.Visible = false;
 
 			createCheckBoxList();
-			string[] strArray = new string[33];
+			string[] strArray = new string[ManageSmartKey.DIM_OF_PLAN_ADDR_LIST];
 			int i = 0;
 			// Worked example "1,5,12": "1" is taken and "5,12" remains, then "5" is taken and "12"
 			// remains. "12" has no more than two characters, so it is taken whole and the loop
