@@ -113,8 +113,8 @@ namespace SmartKey_UI
 				}
 				i += 1;
 			}
-			int num2 = strArray.Length;
-			for(int j = 0; j < num2; j++)
+			int slotCount = strArray.Length;
+			for(int j = 0; j < slotCount; j++)
 			{
 				// Unused slots stay null and are skipped. A number outside 0 to 31 indexes past
 				// checkBoxList and throws.
