@@ -167,11 +167,11 @@ namespace SmartKey_UI
 			{
 				serialport = "";
 				firmwareVersion = "";
-				String folderSelected = "";      
+				String noLanguage = "";      
 	            
 				//Save this one
-				this.Save(Initialize.INIFileName, "Language", folderSelected);
-				language = folderSelected;
+				this.Save(Initialize.INIFileName, "Language", noLanguage);
+				language = noLanguage;
 			}
 			else
 			{
