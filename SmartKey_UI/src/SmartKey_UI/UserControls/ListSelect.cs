@@ -307,13 +307,13 @@ namespace SmartKey_UI.UserControls
 
         public string lblFileListText
         {
-            get { return this.lblFileList.Text.ToString(); }
+            get { return this.lblFileList.Text; }
             set { this.lblFileList.Text = value; }
         }
 
         public string lblFileSelectedText
         {
-            get { return this.lblFileSelected.Text.ToString(); }
+            get { return this.lblFileSelected.Text; }
             set { this.lblFileSelected.Text = value; }
         }
 
