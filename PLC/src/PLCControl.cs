@@ -251,13 +251,13 @@ namespace PLC
             {
                 if (culture.TwoLetterISOLanguageName == shortName)
                 {
-                    longName = culture.EnglishName.ToString();
+                    longName = culture.EnglishName;
                     break;
                 }
             }
             if ((longName == null))
             {
-                return System.Globalization.CultureInfo.CurrentCulture.EnglishName.ToString();
+                return System.Globalization.CultureInfo.CurrentCulture.EnglishName;
             }
             return longName;
         }
