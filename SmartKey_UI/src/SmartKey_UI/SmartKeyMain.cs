@@ -1,6 +1,6 @@
 /*
- * Main window of the SmartKey programmer, and its Main; the first commit has neither, so both are
- * written from the forms and helpers they drive. Menu.xml enables the menu items of each state,
+ * Main window of the SmartKey programmer, and its Main, which drive the forms and helpers below.
+ * Menu.xml enables the menu items of each state,
  * Types.xml gives the tab pages of the key type (RWSTATE "RW" enables their writing buttons), the
  * language file gives the texts, Initialize keeps the settings in Config.XML, ManageSmartKey runs
  * the key jobs (long ones polled through DLL_GetResult) and ManageKit writes and reads kit files.
