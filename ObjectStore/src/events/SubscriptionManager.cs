@@ -261,7 +261,7 @@ namespace ObjectStore.events
                 mySubscriptionList.Add(eventName, otl);
             }
 
-            bool itsatrap = false;
+            bool alreadySubscribed = false;
             if (mySubscriptionList[eventName] != null)
             {
                 Delegate[] d2 = mySubscriptionList[eventName].GetInvocationList();
@@ -273,13 +273,13 @@ namespace ObjectStore.events
                     // on the same object twice is ignored, and the call still returns true.
                     if (d2[i].Equals(d))
                     {
-                        itsatrap = true;
+                        alreadySubscribed = true;
                         break;
                     }
                 }
             }
 
-            if (!itsatrap)
+            if (!alreadySubscribed)
             {
                 SubscriptionEventList[eventName] +=
                 d;
