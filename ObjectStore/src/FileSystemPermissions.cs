@@ -419,15 +419,15 @@ namespace ObjectStore
         /// <summary>
         /// Indicates that the file is writable.
         /// </summary>
-        /// <param name="directory">File path to check</param>
+        /// <param name="file">File path to check</param>
         /// <returns>true if the current user may write to the file</returns>
-        private static bool isFileWritable(string directory)
+        private static bool isFileWritable(string file)
         {
             bool rVal = false;
 
             try 
             {
-                FileSecurity aSec = File.GetAccessControl(directory, AccessControlSections.Access);
+                FileSecurity aSec = File.GetAccessControl(file, AccessControlSections.Access);
                 AuthorizationRuleCollection dacls = aSec.GetAccessRules(true, true, typeof(SecurityIdentifier));
                 rVal = FileSystemPermissions.isWritable(dacls);
             } 
