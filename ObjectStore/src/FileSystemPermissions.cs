@@ -398,11 +398,11 @@ namespace ObjectStore
         /// Make file readable = change attribute
         /// </summary>
         /// <param name="file">File path</param>
-        /// <param name="isReadOnly">true  - make file writable, false - make it read only</param>
-        public static void makeFileReadable( string file, bool isReadOnly)
+        /// <param name="writable">true  - make file writable, false - make it read only</param>
+        public static void makeFileReadable( string file, bool writable)
         {
             FileInfo fInfo = new FileInfo( file );
-            fInfo.IsReadOnly = !isReadOnly;
+            fInfo.IsReadOnly = !writable;
         }
 
         /// <summary>
