@@ -82,8 +82,8 @@ namespace ObjectStore.io
                 // such as ..\x.txt throws IOException before any file is created. This overload
                 // creates no folders, so the parent folder of each entry path must already exist
                 // under dDir.
-                string sFailFullPath = GetPathInside(dDir, Path.Combine(dDir, entry.Name));
-                streamWriter = File.Create(sFailFullPath);//创建文件
+                string sFileFullPath = GetPathInside(dDir, Path.Combine(dDir, entry.Name));
+                streamWriter = File.Create(sFileFullPath);//创建文件
                 int size = 2048;
                 byte[] data = new byte[2048];
                 while (true)
@@ -122,7 +122,7 @@ namespace ObjectStore.io
             {
             ZipEntry entry;
             string directory = "";
-            string sFailFullPath = "";
+            string sFileFullPath = "";
             while ((entry = s.GetNextEntry()) != null)
             {
                 string directoryName = entry.Name;              //得到文件目录名
@@ -144,12 +144,12 @@ namespace ObjectStore.io
                     Directory.CreateDirectory(directory);
                     // The part of the name after the first slash is checked against the new
                     // subfolder instead of dDir.
-                    sFailFullPath = GetPathInside(directory, Path.Combine(directory, entry.Name.Substring(directoryName.IndexOf("/") + 1)));
-                    Directory.CreateDirectory(Path.GetDirectoryName(sFailFullPath));
+                    sFileFullPath = GetPathInside(directory, Path.Combine(directory, entry.Name.Substring(directoryName.IndexOf("/") + 1)));
+                    Directory.CreateDirectory(Path.GetDirectoryName(sFileFullPath));
                 }
                 else
-                    sFailFullPath = GetPathInside(dDir, Path.Combine(dDir, entry.Name));
-                streamWriter = File.Create(sFailFullPath);//创建文件
+                    sFileFullPath = GetPathInside(dDir, Path.Combine(dDir, entry.Name));
+                streamWriter = File.Create(sFileFullPath);//创建文件
                 int size = 2048;
                 byte[] data = new byte[2048];
                 while (true)
