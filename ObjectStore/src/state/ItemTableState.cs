@@ -26,7 +26,7 @@ namespace ObjectStore.state
 
         private int m_iStructureID = -1;
         private int m_iIndexID = 0;
-        private int m_iTypeID = 200;
+        private int m_iTypeID = ItemTable.TYPEID;
         private SortedDictionary<int, IDescriptableItemState> m_oTable = new SortedDictionary<int, IDescriptableItemState>();
         /// <summary>
         /// Starts at -1 for an empty table and is raised by Add, AddRange and the indexer setter;
