@@ -50,7 +50,7 @@ namespace ObjectStore.pluginbase
 				//array di stringhe
 				for(int j=0; j<a.Length; j++)
 				{
-					String pathXmlOrg      = (String)a[j];
+					String pathXmlOrg      = a[j];
 					FileInfo fi = new FileInfo(pathXmlOrg); 
 					try
 					{
@@ -100,7 +100,7 @@ namespace ObjectStore.pluginbase
 						System.Collections.ArrayList myList = null;
 						for(int i=0; i<pTypeToSearch.Length; i++)
 						{
-							TypeToSearch myTypeToSearch = (TypeToSearch)pTypeToSearch[i];
+							TypeToSearch myTypeToSearch = pTypeToSearch[i];
 							myList = sType.SearchClassType(myAssembly,myTypeToSearch.TypeObject.ToString(),myTypeToSearch.Pubblic,myTypeToSearch.Abstract, pathXmlOrg);
 							if(myList.Count > 0)
 							{
