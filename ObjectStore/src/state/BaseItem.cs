@@ -339,7 +339,7 @@ namespace ObjectStore.state {
 			if (m_oState == null)
 			{
 				m_oState = new TS();
-				return (IDescriptableState)m_oState;
+				return m_oState;
 			}
 			else
 			return ((IDescriptableStateGeneric<object>)m_oState).Clone() as IDescriptableState;
@@ -348,7 +348,7 @@ namespace ObjectStore.state {
         public void SetItemState(IDescriptableState oItemState)
 		{
             TS oCS = new TS();
-            IDescriptableState oStateClone = (IDescriptableState)oCS;
+            IDescriptableState oStateClone = oCS;
 
             oStateClone.IndexID = oItemState.IndexID;
             oStateClone.StructureID = oItemState.StructureID;
@@ -402,7 +402,7 @@ namespace ObjectStore.state {
 				return GetItemState();
 			}
 			else
-				return (IDescriptableState)m_oState;
+				return m_oState;
 		}
     }
 }

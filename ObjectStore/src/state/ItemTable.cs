@@ -1025,7 +1025,7 @@ namespace ObjectStore.state {
 				if (toRet == null)
 					return new IndexItemList();
 				if (spl.Length == 1) {
-					return (toRet != null) ? toRet : (IndexItemList)new IndexItemList();
+					return (toRet != null) ? toRet : new IndexItemList();
 				}
 
 				for (int i = 1; i < spl.Length; i++) {
