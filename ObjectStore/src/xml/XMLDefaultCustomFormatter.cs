@@ -54,9 +54,7 @@ namespace ObjectStore.xml
 					oBuffer.Append( EMPTY_SEP );
 					oBuffer.Append( XMLTextCompliance.StandardizeNodeAndAttributesNames( kvp.Key ) );
 					oBuffer.Append( ATTRIBUTE_BEGIN );
-					// Attribute values are cast to string, so a value of any other type throws
-					// InvalidCastException.
-					oBuffer.Append( XMLTextCompliance.parse( ((System.String) kvp.Value) ) );
+					oBuffer.Append( XMLTextCompliance.parse( kvp.Value ) );
 					oBuffer.Append( ATTRIBUTE_END );
 				}
 			}
@@ -95,7 +93,7 @@ namespace ObjectStore.xml
 					oBuffer.Append( EMPTY_SEP );
 					oBuffer.Append( XMLTextCompliance.StandardizeNodeAndAttributesNames( kvp.Key ) );
 					oBuffer.Append( ATTRIBUTE_BEGIN );
-					oBuffer.Append( XMLTextCompliance.parse( ((System.String) kvp.Value) ) );
+					oBuffer.Append( XMLTextCompliance.parse( kvp.Value ) );
 					oBuffer.Append( ATTRIBUTE_END );
 				}
 			}
@@ -136,7 +134,7 @@ namespace ObjectStore.xml
 					oBuffer.Write( EMPTY_SEP );
 					oBuffer.Write( XMLTextCompliance.StandardizeNodeAndAttributesNames( kvp.Key ) );
 					oBuffer.Write( ATTRIBUTE_BEGIN );
-					oBuffer.Write( XMLTextCompliance.parse( ( (System.String) kvp.Value ) ) );
+					oBuffer.Write( XMLTextCompliance.parse( kvp.Value ) );
 					oBuffer.Write( ATTRIBUTE_END );
 				}
 			}
