@@ -672,7 +672,7 @@ namespace ObjectStore.xml
 
             List<IXMLNode> alResult = new List<IXMLNode>(iCount);
             for (int iCont = 0; iCont < iCount; ++iCont)
-                alResult.Add(m_oNodeList[iCont] as IXMLNode);
+                alResult.Add(m_oNodeList[iCont]);
 
             if (alResult == null) return null;
             return alResult.ToArray();
@@ -686,7 +686,7 @@ namespace ObjectStore.xml
 
             List<IXMLNode> alResult = new List<IXMLNode>(iCount);
             for (int iCont = 0; iCont < iCount; ++iCont)
-                alResult.Add(m_oNodeList[iCont] as IXMLNode);
+                alResult.Add(m_oNodeList[iCont]);
 
             if (alResult == null) return null;
 
@@ -747,7 +747,7 @@ namespace ObjectStore.xml
             try
             {
                 if (iNode != -1 && null != m_oNodeList)
-                    oNode = m_oNodeList[iNode] as IXMLNode;
+                    oNode = m_oNodeList[iNode];
             }
             catch { }
 
@@ -1328,7 +1328,7 @@ namespace ObjectStore.xml
 
         private bool equalsString(string s1, string s2)
         {
-            return ((object)s1 == null ? null == (object)s2 : s1.Equals((String)s2));
+            return ((object)s1 == null ? null == (object)s2 : s1.Equals(s2));
         }
         public virtual bool equalsIgnoreCase(IXMLNode oXMLNode)
         {
