@@ -158,7 +158,7 @@ public class SupportClass
                 return array.GetEnumerator();
             }
             else
-                return (IEnumerator)collection.GetEnumerator();
+                return collection.GetEnumerator();
         }
 
         /// <summary>
