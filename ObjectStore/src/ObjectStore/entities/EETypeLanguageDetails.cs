@@ -102,7 +102,7 @@ namespace ObjectStore.entities
 
         private static bool MatchEnumID(EETypeLanguageDetails detail)
         {
-            int key = (int)detail.Value;
+            int key = detail.Value;
             if (!lookup.TryGetValue(key, out check))
             {
                 check = detail.Detail.ToString();

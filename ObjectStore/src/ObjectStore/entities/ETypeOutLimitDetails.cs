@@ -70,7 +70,7 @@ namespace ObjectStore.entities
 
         private static bool MatchEnumID(ETypeOutLimitDetails detail)
         {
-            int key = (int)detail.Value;
+            int key = detail.Value;
             if (!lookup.TryGetValue(key, out check))
             {
                 check = detail.Detail.ToString();

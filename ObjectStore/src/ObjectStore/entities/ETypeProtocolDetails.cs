@@ -72,7 +72,7 @@ namespace ObjectStore.entities
 
         private static bool MatchEnumID(ETypeProtocolDetails detail)
         {
-            int key = (int)detail.Value;
+            int key = detail.Value;
             if (!lookup.TryGetValue(key, out check))
             {
                 check = detail.Detail.ToString();
