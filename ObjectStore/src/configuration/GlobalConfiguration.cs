@@ -38,8 +38,7 @@ namespace ObjectStore.configuration
             }
             // A name that is absent from the section returns null, so the matching field stays
             // null.
-            string sValue = m_oStdProperties.Get(sPropertyName);
-            return sValue;
+            return m_oStdProperties.Get(sPropertyName);
         }
 
         public static readonly string DEFAULT_IMPL_XMLFACTORY = loadStdConfiguration("DEFAULT_IMPL_XMLFACTORY");

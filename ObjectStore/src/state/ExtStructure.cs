@@ -34,8 +34,7 @@ namespace ObjectStore.state
 
 		public GenericItemReference Clone()
 		{
-			GenericItemReference oClone = new GenericItemReference( m_iStructureID , m_iIndexID , m_iTypeID , m_oAssociatedType );
-			return oClone;
+			return new GenericItemReference( m_iStructureID , m_iIndexID , m_iTypeID , m_oAssociatedType );
 		}
 
 		/// <summary>
@@ -128,8 +127,7 @@ namespace ObjectStore.state
 		{
 			// Index 7 in structure 3 gives "7,3", which FromCommaSeparatedString reads back in the
 			// same order.
-			string cos = gir.m_iIndexID.ToString() + "," + gir.m_iStructureID.ToString();
-			return cos;
+			return gir.m_iIndexID.ToString() + "," + gir.m_iStructureID.ToString();
 		}
 
 		/// <summary>
