@@ -32,8 +32,7 @@ namespace ObjectStore.entities
         public static ETypeOfDisplayDetails SearchByValue(ETypeOfDisplay detail)
         {
             searchDetail = detail;
-            ETypeOfDisplayDetails foundDetails = list.Find(MatchEnumValue);
-            return foundDetails;
+            return list.Find(MatchEnumValue);
         }
         static bool MatchEnumValue(ETypeOfDisplayDetails detail)
         {
@@ -95,8 +94,7 @@ namespace ObjectStore.entities
         public static EModeOfTerminalDetails SearchByValue(EModeOfTerminal state)
         {
             searchDetail = state;
-            EModeOfTerminalDetails foundDetails = list.Find(MatchEnumValue);
-            return foundDetails;
+            return list.Find(MatchEnumValue);
         }
         static bool MatchEnumValue(EModeOfTerminalDetails detail)
         {
@@ -153,8 +151,7 @@ namespace ObjectStore.entities
         public static EPresenceOfBuzzerDetails SearchByValue(EPresenceOfBuzzer state)
         {
             searchDetail = state;
-            EPresenceOfBuzzerDetails foundDetails = list.Find(MatchEnumValue);
-            return foundDetails;
+            return list.Find(MatchEnumValue);
         }
         static bool MatchEnumValue(EPresenceOfBuzzerDetails detail)
         {
@@ -211,8 +208,7 @@ namespace ObjectStore.entities
         public static EStatusOfLedDetail SearchByValue(EStatusOfLed state)
         {
             searchDetail = state;
-            EStatusOfLedDetail foundDetails = list.Find(MatchEnumValue);
-            return foundDetails;
+            return list.Find(MatchEnumValue);
         }
         static bool MatchEnumValue(EStatusOfLedDetail detail)
         {
@@ -268,8 +264,7 @@ namespace ObjectStore.entities
         public static ETypeIntExtDetails SearchByValue(ETypeIntExt state)
         {
             searchDetail = state;
-            ETypeIntExtDetails foundDetails = list.Find(MatchEnumValue);
-            return foundDetails;
+            return list.Find(MatchEnumValue);
         }
         static bool MatchEnumValue(ETypeIntExtDetails detail)
         {
@@ -326,8 +321,7 @@ namespace ObjectStore.entities
         public static ETypePositionMaskDetails SearchByValue(ETypePositionMask state)
         {
             searchDetail = state;
-            ETypePositionMaskDetails foundDetails = list.Find(MatchEnumValue);
-            return foundDetails;
+            return list.Find(MatchEnumValue);
         }
         static bool MatchEnumValue(ETypePositionMaskDetails detail)
         {
@@ -429,8 +423,7 @@ namespace ObjectStore.entities
         public static ETypeOfBACNetUnitsDetails SearchByValue(ETypeOfBACNetUnits detail)
         {
             searchDetail = detail;
-            ETypeOfBACNetUnitsDetails foundDetails = list.Find(MatchEnumValue);
-            return foundDetails;
+            return list.Find(MatchEnumValue);
         }
         static bool MatchEnumValue(ETypeOfBACNetUnitsDetails detail)
         {
@@ -571,8 +564,7 @@ namespace ObjectStore.entities
         public static ETypeItemValueDetails SearchByValue(ETypeItemValue detail)
         {
             searchDetail = detail;
-            ETypeItemValueDetails foundDetails = list.Find(MatchEnumValue);
-            return foundDetails;
+            return list.Find(MatchEnumValue);
         }
         static bool MatchEnumValue(ETypeItemValueDetails detail)
         {

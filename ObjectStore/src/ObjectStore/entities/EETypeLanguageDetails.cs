@@ -49,8 +49,7 @@ namespace ObjectStore.entities
         public static EETypeLanguageDetails SearchByValue(ETypeLanguage detail)
         {
             searchDetail = detail;
-            EETypeLanguageDetails result = list.Find(MatchEnumValue);
-            return result;
+            return list.Find(MatchEnumValue);
         }
 
         private static bool MatchEnumValue(EETypeLanguageDetails detail)

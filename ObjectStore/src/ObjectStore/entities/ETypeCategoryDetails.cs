@@ -48,8 +48,7 @@ namespace ObjectStore.entities
 		public static ETypeCategoryDetails SearchByValue(ETypeCategory detail)
 		{
 			searchDetail = detail;
-			ETypeCategoryDetails found = list.Find( MatchEnumValue );
-			return found;
+			return list.Find( MatchEnumValue );
 		}
 
 		private static bool MatchEnumValue(ETypeCategoryDetails detail)

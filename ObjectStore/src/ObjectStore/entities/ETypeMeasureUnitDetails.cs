@@ -66,8 +66,7 @@ namespace ObjectStore.entities
 		public static ETypeMeasureUnitDetails SearchByValue(ETypeMeasureUnit detail)
 		{
 			searchDetail = detail;
-			ETypeMeasureUnitDetails found = list.Find( MatchEnumValue );
-			return found;
+			return list.Find( MatchEnumValue );
 		}
 
 		private static bool MatchEnumValue(ETypeMeasureUnitDetails detail)

@@ -37,8 +37,7 @@ namespace ObjectStore.entities
         public static ETypeOutLimitDetails SearchByValue(ETypeOutLimit detail)
         {
             searchDetail = detail;
-            ETypeOutLimitDetails result = list.Find(MatchEnumValue);
-            return result;
+            return list.Find(MatchEnumValue);
         }
 
         private static bool MatchEnumValue(ETypeOutLimitDetails detail)

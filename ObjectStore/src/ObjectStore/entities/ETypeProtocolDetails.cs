@@ -39,8 +39,7 @@ namespace ObjectStore.entities
         public static ETypeProtocolDetails SearchByValue(ETypeProtocol detail)
         {
             searchDetail = detail;
-            ETypeProtocolDetails result = list.Find(MatchEnumValue);
-            return result;
+            return list.Find(MatchEnumValue);
         }
 
         private static bool MatchEnumValue(ETypeProtocolDetails detail)

@@ -32,8 +32,7 @@ namespace ObjectStore.entities
 		public static ETypeResourceDetails SearchByValue(ETypeResource detail)
 		{
 			searchDetail = detail;
-			ETypeResourceDetails found = list.Find( MatchEnumValue );
-			return found;
+			return list.Find( MatchEnumValue );
 		}
 
 		private static bool MatchEnumValue(ETypeResourceDetails detail)

@@ -38,8 +38,7 @@ namespace ObjectStore.entities
         public static ETypeScopeDetails SearchByValue(ETypeScope detail)
         {
             searchDetail = detail;
-            ETypeScopeDetails result = list.Find(MatchEnumValue);
-            return result;
+            return list.Find(MatchEnumValue);
         }
 
         private static bool MatchEnumValue(ETypeScopeDetails detail)

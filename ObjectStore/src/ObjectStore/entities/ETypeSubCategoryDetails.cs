@@ -49,8 +49,7 @@ namespace ObjectStore.entities
 		public static ETypeSubCategoryDetails SearchByValue(ETypeSubCategory detail)
 		{
 			searchDetail = detail;
-			ETypeSubCategoryDetails found = list.Find( MatchEnumValue );
-			return found;
+			return list.Find( MatchEnumValue );
 		}
 
 		private static bool MatchEnumValue(ETypeSubCategoryDetails detail)

@@ -91,8 +91,7 @@ namespace ObjectStore.entities
 		public static ETypeUnitMeasureLonDetails SearchByValue(ETypeUnitMeasureLon detail)
 		{
 			searchDetail = detail;
-			ETypeUnitMeasureLonDetails found = list.Find( MatchEnumValue );
-			return found;
+			return list.Find( MatchEnumValue );
 		}
 
 		private static bool MatchEnumValue(ETypeUnitMeasureLonDetails detail)

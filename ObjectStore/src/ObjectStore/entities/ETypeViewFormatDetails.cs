@@ -48,8 +48,7 @@ namespace ObjectStore.entities
 		public static ETypeViewFormatDetails SearchByValue(ETypeViewFormat detail)
 		{
 			searchDetail = detail;
-			ETypeViewFormatDetails found = list.Find( MatchEnumValue );
-			return found;
+			return list.Find( MatchEnumValue );
 		}
 		
 		public static ETypeViewFormatDetails SearchByText(string detailText)

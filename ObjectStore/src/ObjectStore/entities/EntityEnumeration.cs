@@ -61,8 +61,7 @@ namespace ObjectStore.entities
         public static ETypeDataDetails SearchByValue(ETypeData detail)
         {
             searchDetail = detail;
-            ETypeDataDetails value = list.Find(MatchEnumValue);
-            return value;
+            return list.Find(MatchEnumValue);
         }
 
         private static bool MatchEnumValue(ETypeDataDetails detail)
@@ -168,8 +167,7 @@ namespace ObjectStore.entities
         public static ETypeStatusDetails SearchByValue(ETypeStatus detail)
         {
             searchDetail = detail;
-            ETypeStatusDetails value = list.Find(MatchEnumValue);
-            return value;
+            return list.Find(MatchEnumValue);
         }
 
         private static bool MatchEnumValue(ETypeStatusDetails detail)
@@ -268,8 +266,7 @@ namespace ObjectStore.entities
         public static ETypeOfEntityDetails SearchByValue(ETypeOfEntity detail)
         {
             searchDetail = detail;
-            ETypeOfEntityDetails value = list.Find(MatchEnumValue);
-            return value;
+            return list.Find(MatchEnumValue);
         }
 
         private static bool MatchEnumValue(ETypeOfEntityDetails detail)
@@ -362,8 +359,7 @@ namespace ObjectStore.entities
         public static TypeObjectMaskDetails SearchByValue(TypeObjectMask detail)
         {
             searchDetail = detail;
-            TypeObjectMaskDetails value = list.Find(MatchEnumValue);
-            return value;
+            return list.Find(MatchEnumValue);
         }
 
         private static bool MatchEnumValue(TypeObjectMaskDetails detail)
@@ -453,8 +449,7 @@ namespace ObjectStore.entities
         public static TypeObjectTouchSchemaDetails SearchByValue(TypeObjectTouchSchema detail)
         {
             searchDetail = detail;
-            TypeObjectTouchSchemaDetails value = list.Find(MatchEnumValue);
-            return value;
+            return list.Find(MatchEnumValue);
         }
 
         private static bool MatchEnumValue(TypeObjectTouchSchemaDetails detail)
@@ -544,8 +539,7 @@ namespace ObjectStore.entities
         public static TypeObjectGraphSchemaDetails SearchByValue(TypeObjectGraphSchema detail)
         {
             searchDetail = detail;
-            TypeObjectGraphSchemaDetails value = list.Find(MatchEnumValue);
-            return value;
+            return list.Find(MatchEnumValue);
         }
 
         private static bool MatchEnumValue(TypeObjectGraphSchemaDetails detail)
@@ -637,8 +631,7 @@ namespace ObjectStore.entities
         public static ETypeAutoconnectionDetails SearchByValue(ETypeAutoconnection detail)
         {
             searchDetail = detail;
-            ETypeAutoconnectionDetails value = list.Find(MatchEnumValue);
-            return value;
+            return list.Find(MatchEnumValue);
         }
 
         private static bool MatchEnumValue(ETypeAutoconnectionDetails detail)
@@ -729,8 +722,7 @@ namespace ObjectStore.entities
         public static ETypeOrientationDetails SearchByValue(ETypeOrientation detail)
         {
             searchDetail = detail;
-            ETypeOrientationDetails value = list.Find(MatchEnumValue);
-            return value;
+            return list.Find(MatchEnumValue);
         }
 
         private static bool MatchEnumValue(ETypeOrientationDetails detail)
@@ -819,8 +811,7 @@ namespace ObjectStore.entities
         public static ETypeConnectRestrDetails SearchByValue(ETypeConnectRestr detail)
         {
             searchDetail = detail;
-            ETypeConnectRestrDetails value = list.Find(MatchEnumValue);
-            return value;
+            return list.Find(MatchEnumValue);
         }
 
         private static bool MatchEnumValue(ETypeConnectRestrDetails detail)
