@@ -295,7 +295,7 @@ namespace ObjectStore.events
         public bool AddDelegateSubscription(string eventName, string methodName, object target, Type tartgetType)
         {
             OTHandler h = GetHandler(methodName, target, tartgetType);
-            return AddDelegateSubscription(eventName, GetHandler(methodName, target, tartgetType));
+            return AddDelegateSubscription(eventName, h);
         }
 
         public bool AddDelegateSubscription(string eventName, List<OTHandler> list)
