@@ -131,10 +131,10 @@ namespace ObjectStore.pluginbase
 
                                                 if (appsett != null)
                                                 {
-                                                    object defo = appsett.GetType().InvokeMember("Default",
+                                                    object defaultSettings = appsett.GetType().InvokeMember("Default",
                                                         BindingFlags.DeclaredOnly | BindingFlags.Public | BindingFlags.Static |
                                                         BindingFlags.Instance | BindingFlags.GetProperty, null, appsett, null);
-                                                    sMan.Settings = defo as System.Configuration.ApplicationSettingsBase;
+                                                    sMan.Settings = defaultSettings as System.Configuration.ApplicationSettingsBase;
                                                 }
                                             }
                                         }
