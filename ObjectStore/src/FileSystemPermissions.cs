@@ -54,8 +54,8 @@ namespace ObjectStore
                  DirectoryInfo[] dirsInfo = dirInfo.GetDirectories();
                  for (int i = 0; i < dirsInfo.Length; i++)
                  {
-                     DirectoryInfo siubDirInfo = dirsInfo[i];
-                     rVal &= checkAndSetFolderRecursiveWritingAttributes( siubDirInfo.FullName );
+                     DirectoryInfo subDirInfo = dirsInfo[i];
+                     rVal &= checkAndSetFolderRecursiveWritingAttributes( subDirInfo.FullName );
                      if( rVal == false )
                          return false;
                  }
