@@ -195,7 +195,7 @@ namespace ObjectStore.util
             }
             catch (Exception e)
             {
-                string bla = e.ToString();
+                string exceptionText = e.ToString();
                
             }
 
