@@ -359,9 +359,9 @@ namespace ObjectStore.state {
 		public void Copy (ICollection items)
 		{
 			if (m_oCustomClipboard != null) {
-				IEnumerator nums = items.GetEnumerator();
-				while (nums.MoveNext()) {
-					m_oCustomClipboard.Put(this[(nums.Current as GenericItemReference).IndexID].Clone());
+				IEnumerator itemEnumerator = items.GetEnumerator();
+				while (itemEnumerator.MoveNext()) {
+					m_oCustomClipboard.Put(this[(itemEnumerator.Current as GenericItemReference).IndexID].Clone());
 				}
 			}
 		}
@@ -369,15 +369,15 @@ namespace ObjectStore.state {
 		public void Cut (ICollection items)
 		{
 			if (m_oCustomClipboard != null) {
-				IEnumerator nums = items.GetEnumerator();
+				IEnumerator itemEnumerator = items.GetEnumerator();
 				if (m_oCustomClipboard != null) {
-					while (nums.MoveNext()) {
-						m_oCustomClipboard.Put(this[(nums.Current as GenericItemReference).IndexID].Clone());
+					while (itemEnumerator.MoveNext()) {
+						m_oCustomClipboard.Put(this[(itemEnumerator.Current as GenericItemReference).IndexID].Clone());
 					}
 				}
-				nums.Reset();
-				while (nums.MoveNext()) {
-					Remove((nums.Current as GenericItemReference).IndexID);
+				itemEnumerator.Reset();
+				while (itemEnumerator.MoveNext()) {
+					Remove((itemEnumerator.Current as GenericItemReference).IndexID);
 				}
 				SignalChange();
 			}
