@@ -82,10 +82,10 @@ namespace ObjectStore.util
 		public static StringBuilder createStringBufferOfChar(string sChar, int iLen)
 		{
 			int i = 0;
-			StringBuilder oNewDocPosition = new StringBuilder();
+			StringBuilder oBuffer = new StringBuilder();
 			for (i=0; i<iLen; i++)
-				oNewDocPosition.Append(sChar);
-			return oNewDocPosition;
+				oBuffer.Append(sChar);
+			return oBuffer;
 		}
 		#endregion createStringOfChar
 
