@@ -2243,7 +2243,7 @@ namespace CommissioningPCO
 
             int timemode= -2;
 
-            result = parent.Driver.Connect_Device(ConfigStore.CommunicationPort, password, (ushort)CommissioningDriver.CommunicationObjectControl.COMMAND_LISTEN, (ushort)CommissioningDriver.CommunicationObjectControl.MODE_SERIAL, (uint)timemode, 0, 1);
+            result = parent.Driver.Connect_Device(ConfigStore.CommunicationPort, password, CommissioningDriver.CommunicationObjectControl.COMMAND_LISTEN, CommissioningDriver.CommunicationObjectControl.MODE_SERIAL, (uint)timemode, 0, 1);
 
 
             if (result == CommissioningDriver.CommunicationObjectControl.COMMAND_ERROR)
@@ -2325,7 +2325,7 @@ namespace CommissioningPCO
 
             int timemode = 1;
 
-            result = parent.Driver.Connect_Device(ConfigStore.CommunicationPort, password, (ushort)CommissioningDriver.CommunicationObjectControl.COMMAND_LISTEN, (ushort)CommissioningDriver.CommunicationObjectControl.MODE_SERIAL, (uint)timemode, 0, 0);
+            result = parent.Driver.Connect_Device(ConfigStore.CommunicationPort, password, CommissioningDriver.CommunicationObjectControl.COMMAND_LISTEN, CommissioningDriver.CommunicationObjectControl.MODE_SERIAL, (uint)timemode, 0, 0);
 
 
             if (result == CommissioningDriver.CommunicationObjectControl.COMMAND_ERROR)
@@ -2424,7 +2424,7 @@ namespace CommissioningPCO
 
             int timemode = -1;
 
-            result = parent.Driver.Connect_Device(ConfigStore.CommunicationPort, password, (ushort)CommissioningDriver.CommunicationObjectControl.COMMAND_LISTEN, (ushort)CommissioningDriver.CommunicationObjectControl.MODE_SERIAL, (uint)timemode, 0, 0);
+            result = parent.Driver.Connect_Device(ConfigStore.CommunicationPort, password, CommissioningDriver.CommunicationObjectControl.COMMAND_LISTEN, CommissioningDriver.CommunicationObjectControl.MODE_SERIAL, (uint)timemode, 0, 0);
 
 
             if (result == CommissioningDriver.CommunicationObjectControl.COMMAND_ERROR)

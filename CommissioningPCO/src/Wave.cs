@@ -97,17 +97,17 @@ namespace CommissioningPCO
 
                 foreach (double value in points)
                 {
-                    double v = (double)value;
+                    double v = value;
                     switch (decimals)
                     {
                         case 0:
                             tw.WriteLine(((int)v).ToString());
                             break;
                         case 1:
-                            tw.WriteLine(((double)v).ToString("0.0").Replace(',','.'));
+                            tw.WriteLine(v.ToString("0.0").Replace(',','.'));
                             break;
                         default:
-                            tw.WriteLine(((double)v).ToString("F" + decimals, CultureInfo.InvariantCulture));
+                            tw.WriteLine(v.ToString("F" + decimals, CultureInfo.InvariantCulture));
                             break;
                     }
                 }
@@ -435,7 +435,7 @@ namespace CommissioningPCO
             {
                 foreach (double value in vl)
                 {
-                    double var = (double)value;
+                    double var = value;
                     string curSep = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
                     string varStr = var.ToString();
                     int pos = varStr.IndexOf(curSep);
@@ -581,7 +581,7 @@ namespace CommissioningPCO
             max = double.MinValue;
             foreach (double valuepre in list)
             {
-                double value = (double)valuepre;
+                double value = valuepre;
                 if (value > max)
                     max = value;
                 if (value < min)

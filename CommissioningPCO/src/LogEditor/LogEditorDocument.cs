@@ -268,7 +268,7 @@ namespace CommissioningPCO.LogEditor
         /// </summary>
         public object InnerForm
         {
-            get { return (object)this; }
+            get { return this; }
         }
 
         /// <summary>
