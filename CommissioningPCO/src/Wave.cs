@@ -269,8 +269,8 @@ namespace CommissioningPCO
                     return new double[0];
                 }
                 string t = "";
-                double ci = int.MaxValue;
-                double ca = int.MinValue;
+                double lowest = int.MaxValue;
+                double highest = int.MinValue;
                 List<double> _list = new List<double>();
                 do
                 {
@@ -287,18 +287,18 @@ namespace CommissioningPCO
                             break;
                         }
                         _list.Add(d);
-                        if (d > ca)
-                            ca = d;
-                        if (d < ci)
-                            ci = d;
+                        if (d > highest)
+                            highest = d;
+                        if (d < lowest)
+                            lowest = d;
                     }
                     init++;
                 }
                 while (t != "");
                 points = _list.ToArray();
                 period = points.Length;
-                min = (int)ci;
-                max = (int)ca;
+                min = (int)lowest;
+                max = (int)highest;
                 phase = 0;
 
                 int dec;
@@ -307,8 +307,8 @@ namespace CommissioningPCO
                     return new double[0];
                 }
                 decimals = dec;
-                min = (int)(ci * DecFix());
-                max = (int)(ca * DecFix());
+                min = (int)(lowest * DecFix());
+                max = (int)(highest * DecFix());
 
                 int samplerate;
                 if (!int.TryParse(excel.Get(1, 2), out samplerate))
