@@ -480,22 +480,22 @@ namespace CommissioningPCO.UserControls
 		public bool isAscii(char[] caratteri) 
 		{
 			int j;
-			bool iAS = false;
+			bool allAscii = false;
 		    Util.LogIt(Util.LogLevel.DEBUG,"NANDControl.isAscii");
 			for (int i = 0; i < caratteri.Length; i++)		
 			{
 				j = caratteri[i];
 				if (j <=255 ) // is ASCII 
 				{
-					iAS = true;
+					allAscii = true;
 				}
 				else
 				{
-					iAS = false;
+					allAscii = false;
 					return false;
 				}
 			}
-			return iAS;
+			return allAscii;
 		}
         
 
