@@ -462,16 +462,16 @@ namespace CommissioningPCO.LogEditor.Steps
 						tw.WriteLine(riga);
 						// Writes every variable, selected or not, in the dictionary's enumeration
 						// order.
-						foreach(PublicVariableData riffa in this.publicVarList.Values)
+						foreach(PublicVariableData publicVar in this.publicVarList.Values)
 						{
 							// Writes the data line into file
 							riga = new StringBuilder();
-							riga.Append(riffa.VARPUB_STRINGA);
+							riga.Append(publicVar.VARPUB_STRINGA);
 							riga.Append("\t");
 							// Example: CODICE 0x4005 shifted right by 13 gives 2, written as
 							// INTEGER (SIGNED); any top-bit value that is not in the enum is
 							// written as Unknown.
-							switch ((riffa.CODICE >> 13))
+							switch ((publicVar.CODICE >> 13))
 							{
 								case (int)PublicVarType.SIGNED_ANALOG:
 									riga.Append("ANALOG (SIGNED)"); break;
@@ -488,10 +488,10 @@ namespace CommissioningPCO.LogEditor.Steps
 							}
 							riga.Append("\t");
 							// The low 13 bits give the index, 0 to 8191; for 0x4005 this is 5.
-							riga.Append(riffa.CODICE & 0x1FFF);
+							riga.Append(publicVar.CODICE & 0x1FFF);
 							riga.Append("\t");
 							// A bool is written as True or False.
-							riga.Append(riffa.SELECTED);
+							riga.Append(publicVar.SELECTED);
 							tw.WriteLine(riga);
 						}
 						tw.Close();
