@@ -353,28 +353,22 @@ namespace CommissioningPCO
                              return;
 
                          if (activeView is Alarms.AlarmsDocument) {
-                             Alarms.AlarmsDocument titlePridingDocument = (Alarms.AlarmsDocument)activeView;
-                             titlePridingDocument.Print(); 
+                             ((Alarms.AlarmsDocument)activeView).Print();
                          }
                          else if (activeView is Commissioning.CommissioningDocument) {
-                             Commissioning.CommissioningDocument titlePridingDocument = (Commissioning.CommissioningDocument)activeView;
-                             titlePridingDocument.Print();
+                             ((Commissioning.CommissioningDocument)activeView).Print();
                          }
                          else if (activeView is Watch.WatchDocument) {
-                             Watch.WatchDocument titlePridingDocument = (Watch.WatchDocument)activeView;
-                             titlePridingDocument.Print();
+                             ((Watch.WatchDocument)activeView).Print();
                          }
                          else if (activeView is AllVariables.AllVariablesDocument) {
-                             AllVariables.AllVariablesDocument titlePridingDocument = (AllVariables.AllVariablesDocument)activeView;
-                             titlePridingDocument.Print();
+                             ((AllVariables.AllVariablesDocument)activeView).Print();
                          }
                          else if (activeView is CommissioningConfAccessLevel.AccessLevelDocument) {
-                             CommissioningConfAccessLevel.AccessLevelDocument titlePridingDocument = (CommissioningConfAccessLevel.AccessLevelDocument)activeView;
-                             titlePridingDocument.Print();
+                             ((CommissioningConfAccessLevel.AccessLevelDocument)activeView).Print();
                          }
                          else if (activeView is CommissioningConfCategory.CategoryDocument) {
-                             CommissioningConfCategory.CategoryDocument titlePridingDocument = (CommissioningConfCategory.CategoryDocument)activeView;
-                             titlePridingDocument.Print();
+                             ((CommissioningConfCategory.CategoryDocument)activeView).Print();
                          }
                         break;
                     }
