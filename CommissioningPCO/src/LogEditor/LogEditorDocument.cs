@@ -470,8 +470,7 @@ namespace CommissioningPCO.LogEditor
         public void UpdateVars()
         {
             Util.LogIt(Util.LogLevel.DEBUG, "LogEditorDocument.UpdateVars");
-            LogData foobar = new LogData("", "", 0, 0, 0, 0, 0, "", 0, new List<UInt16>());
-            this.usrLogView.ShowRowInfo(foobar);
+            this.usrLogView.ShowRowInfo(new LogData("", "", 0, 0, 0, 0, 0, "", 0, new List<UInt16>()));
             this.usrVarList.FillTable();
             this.usrVarList.ResizeGrid();
             this.usrVarList.InitMenu();
