@@ -448,7 +448,6 @@ namespace CommissioningPCO.UserControls
 		/// </summary>
 		private void clbPCFiles_ItemCheck(object sender, System.Windows.Forms.ItemCheckEventArgs e)
 		{
-            string temp = "";
 			string item = "";
 		    Util.LogIt(Util.LogLevel.DEBUG,"NANDControl.clbPCFiles_ItemCheck");
 			if(e.NewValue == CheckState.Checked)
@@ -465,8 +464,7 @@ namespace CommissioningPCO.UserControls
 					// later sends the original name.
 					if(drc == DialogResult.OK && nfn.FileName != "")
 					{
-						temp = nfn.FileName;
-						fileHash[item]=temp;						
+						fileHash[item]=nfn.FileName;						
 					}					
 				}
 			}						
