@@ -114,7 +114,7 @@ public partial class OLPlugin : AbstractPlugin, IPluginInterface, IOptionsForPlu
         }
     }
     
-    private string convertCharArrayToString(byte[] array)
+    private string convertByteArrayToString(byte[] array)
     {
         int size = array.Length;
         

@@ -593,10 +593,10 @@ namespace CommissioningPCO
             IDriver.pCO_info_struct uInformation = new IDriver.pCO_info_struct();
             driver.GetInfo(ref uInformation);
 
-            info.biosVer = convertCharArrayToString(uInformation.BiosVers);
-            info.biosDate = convertCharArrayToString(uInformation.BiosDate);
-            info.bootVer = convertCharArrayToString(uInformation.BootVers);
-            info.bootDate = convertCharArrayToString(uInformation.BootDate);
+            info.biosVer = convertByteArrayToString(uInformation.BiosVers);
+            info.biosDate = convertByteArrayToString(uInformation.BiosDate);
+            info.bootVer = convertByteArrayToString(uInformation.BootVers);
+            info.bootDate = convertByteArrayToString(uInformation.BootDate);
 
 
             switch (uInformation.pCO_TYPE)

@@ -483,7 +483,7 @@ namespace CommissioningPCO.LogEditor
 							get_first_event = 1;
 							while (eol_event == 0)
 							{
-								retValue = LogEditorDllWrapper.LogGetEvent(convertCharArrayToString(log_info.LOG_NOME), get_first_event, ref eol_event, ref code_var);
+								retValue = LogEditorDllWrapper.LogGetEvent(convertByteArrayToString(log_info.LOG_NOME), get_first_event, ref eol_event, ref code_var);
 								get_first_event = 0;
 								// The value is appended after every call, including the call that
 								// sets eol_event.
@@ -498,7 +498,7 @@ namespace CommissioningPCO.LogEditor
 						get_first_event = 1;
 						while (eol_event == 0)
 						{
-							retValue = LogEditorDllWrapper.LogGetVariable(convertCharArrayToString(log_info.LOG_NOME), get_first_event, ref eol_event, ref code_var);
+							retValue = LogEditorDllWrapper.LogGetVariable(convertByteArrayToString(log_info.LOG_NOME), get_first_event, ref eol_event, ref code_var);
 							get_first_event = 0;
 							codici_var_list.Add(code_var);
 						}
@@ -512,7 +512,7 @@ namespace CommissioningPCO.LogEditor
 						{
 							// Event logs pass event_list. Frequency logs use the constructor
 							// without it.
-							logDataTmp = new LogData(convertCharArrayToString(log_info.LOG_NOME), LOGTYPE_EVENT,
+							logDataTmp = new LogData(convertByteArrayToString(log_info.LOG_NOME), LOGTYPE_EVENT,
 								log_info.EVENTLOG_NUM_RECORD,
 								(int)log_info.EVENTLOG_NUM_VARIABILI,
 								(int)log_info.EVENTLOG_NUM_EVENTI,
@@ -526,7 +526,7 @@ namespace CommissioningPCO.LogEditor
 						}
 						else // inserimento log di tipo frequency
 						{
-							logDataTmp = new LogData(convertCharArrayToString(log_info.LOG_NOME), LOGTYPE_FREQ,
+							logDataTmp = new LogData(convertByteArrayToString(log_info.LOG_NOME), LOGTYPE_FREQ,
 								log_info.EVENTLOG_NUM_RECORD,
 								(int)log_info.EVENTLOG_NUM_VARIABILI,
 								(int)log_info.EVENTLOG_NUM_EVENTI,
@@ -614,7 +614,7 @@ namespace CommissioningPCO.LogEditor
 		}
 
 		//Funzione che converte degli Array di char in una stringa
-		private static string convertCharArrayToString(byte[] array)
+		private static string convertByteArrayToString(byte[] array)
 		{
 			string output = "";
 			// Reads up to the first zero byte or the end of the array, and each byte becomes the
