@@ -695,14 +695,14 @@ namespace CommissioningPCO.UserControls
 			ushort status = 0;
 			ushort play_status = 0;
 			byte[] pszFileName;
-			ushort fileType=0;
+			ushort fileType=CommissioningDriver.CommunicationObjectControl.TYPE_NONE;
             Util.LogIt(Util.LogLevel.DEBUG,"NANDControl.uploadNand_files");
 			System.Text.ASCIIEncoding encoder = new System.Text.ASCIIEncoding();
 			foreach (string item in clbPCFiles.CheckedItems)
 			{
 				if(result == 3)
 				{
-					fileType=0;
+					fileType=CommissioningDriver.CommunicationObjectControl.TYPE_NONE;
 					if(fileHash[item]==null)
 					{
 						// The device-side name is the ASCII-encoded list name, or the replacement
@@ -718,41 +718,41 @@ namespace CommissioningPCO.UserControls
 					// and "x.grp" both get 7.
 					if(item.ToLowerInvariant().EndsWith(".iup"))
 					{
-						fileType = 5;
+						fileType = CommissioningDriver.CommunicationObjectControl.TYPE_IUP;
 					}
 					else if(item.ToLowerInvariant().EndsWith(".blb"))
 					{
-						fileType = 6;
+						fileType = CommissioningDriver.CommunicationObjectControl.TYPE_EXE;
 					}
 					else if(item.ToLowerInvariant().EndsWith(".dev"))
 					{
-						fileType = 3;
+						fileType = CommissioningDriver.CommunicationObjectControl.TYPE_DEV;
 					}
 					else if(item.ToLowerInvariant().EndsWith(".grt"))
 					{
-						fileType = 7;
+						fileType = CommissioningDriver.CommunicationObjectControl.TYPE_GRT;
 					}
 					else if(item.ToLowerInvariant().EndsWith(".grp"))
 					{
-						fileType = 7;
+						fileType = CommissioningDriver.CommunicationObjectControl.TYPE_GRT;
 					}
 					else if(item.ToLowerInvariant().EndsWith(".pvt"))
 					{
-						fileType = 11;
+						fileType = CommissioningDriver.CommunicationObjectControl.TYPE_PVT;
 					}
 					else if(item.ToLowerInvariant().EndsWith(".lct"))
 					{
-						fileType = 12;
+						fileType = CommissioningDriver.CommunicationObjectControl.TYPE_LCT;
 					}
 					else if(item.ToLowerInvariant().EndsWith(".blx"))
 					{
-						fileType = 10;
+						fileType = CommissioningDriver.CommunicationObjectControl.TYPE_BLX;
 					}
 					// A .bin file gets type 6 only when the driver's Verify_File with type 6
 					// returns 0; otherwise it keeps type 0.
-					if(item.ToLowerInvariant().EndsWith(".bin")  && (driver.Verify_File(Path.Combine(tbxFilePath.Text, item), 6)==0))
+					if(item.ToLowerInvariant().EndsWith(".bin")  && (driver.Verify_File(Path.Combine(tbxFilePath.Text, item), CommissioningDriver.CommunicationObjectControl.TYPE_EXE)==CommissioningDriver.CommunicationObjectControl.COMMAND_PROCESSED))
 					{
-						fileType = 6;
+						fileType = CommissioningDriver.CommunicationObjectControl.TYPE_EXE;
 					}
 
 					retVal = driver.Nand_Upload(Path.Combine(tbxFilePath.Text, item), pszFileName, fileType);
