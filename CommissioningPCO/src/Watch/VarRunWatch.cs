@@ -85,10 +85,10 @@ namespace CommissioningPCO.Watch
 		#endregion
 
 		#region Events
-    public delegate void OnxxxSelectedDelegate();
+    public delegate void OnViewSelectedDelegate();
 
-    public event OnxxxSelectedDelegate OnTableSelected;
-    public event OnxxxSelectedDelegate OnGraphicsSelected;
+    public event OnViewSelectedDelegate OnTableSelected;
+    public event OnViewSelectedDelegate OnGraphicsSelected;
 		#endregion 
 		
     #region ctor

@@ -62,10 +62,10 @@ namespace CommissioningPCO.Watch
             this.usrVarRun.SelectedOption = 0;
             this.usrVarRun.Size = new System.Drawing.Size(844, 32);
             this.usrVarRun.TabIndex = 3;
-            this.usrVarRun.OnGraphicsSelected += new VarRunWatch.OnxxxSelectedDelegate(this.usrVarRun_OnGraphicsSelected);
+            this.usrVarRun.OnGraphicsSelected += new VarRunWatch.OnViewSelectedDelegate(this.usrVarRun_OnGraphicsSelected);
             this.usrVarRun.OnStop += new CommissioningCommon.VarRunControl.OnCommandDelegate(this.usrVarRun_OnStop);
             this.usrVarRun.OnRun += new CommissioningCommon.VarRunControl.OnCommandDelegate(this.usrVarRun_OnRun);
-            this.usrVarRun.OnTableSelected += new VarRunWatch.OnxxxSelectedDelegate(this.usrVarRun_OnTableSelected);
+            this.usrVarRun.OnTableSelected += new VarRunWatch.OnViewSelectedDelegate(this.usrVarRun_OnTableSelected);
             this.usrVarRun.OnNewSampleArrived += new CommissioningCommon.VarRunControl.OnNewSampleArrivedDelegate(this.usrVarRun_OnNewSampleArrived);
             this.usrVarRun.OnBeforeRun += new CommissioningCommon.VarRunControl.OnCommandDelegate(this.usrVarRun_OnBeforeRun);
             // 
