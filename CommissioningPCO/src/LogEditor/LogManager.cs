@@ -596,12 +596,12 @@ namespace CommissioningPCO.LogEditor
 			{
 				case 0:
 					{
-						memSize = 1;
+						memSize = LOGDIM_1MB;
 						break;
 					}
 				case 1:
 					{
-						memSize = 2;
+						memSize = LOGDIM_2MB;
 						break;
 					}
 				default:
