@@ -188,7 +188,7 @@ namespace CommissioningPCO.AllVariables
 				foreach (int columnIndex in table.ColumnOrder)
 				{
 					Cell newCell;
-					if (columnIndex == 0)
+					if (columnIndex == TABLE_NAME_INDEX)
 						newCell = new Cell("..", this.plugin.Images[ImageStore.ImageListEnum.ArrowUp]);
 					else
 						newCell = new Cell("");
