@@ -8,7 +8,7 @@ namespace GUIEngine.WorkBench.ControlContainer
     {
         #region Private Members & Properties
 
-        private Dictionary<int, string> Gondrolls;
+        private Dictionary<int, string> classNames;
         private Dictionary<int, Assembly> Assembli;
 
         /// <summary>
@@ -16,7 +16,7 @@ namespace GUIEngine.WorkBench.ControlContainer
         /// </summary>
         private ClExtendedControlBag()
         {
-            Gondrolls = new Dictionary<int, string>();
+            classNames = new Dictionary<int, string>();
             Assembli = new Dictionary<int, Assembly>();
         }
 
@@ -33,9 +33,9 @@ namespace GUIEngine.WorkBench.ControlContainer
         /// <returns>result</returns>
         public bool Add(int clsid, string classname, Assembly assembly)
         {
-            if (!Gondrolls.ContainsKey(clsid) && !Assembli.ContainsKey(clsid))
+            if (!classNames.ContainsKey(clsid) && !Assembli.ContainsKey(clsid))
             {
-                Gondrolls[clsid] = classname;
+                classNames[clsid] = classname;
                 Assembli[clsid] = assembly;
             }
             else
@@ -54,7 +54,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 		{
 			string classname = String.Empty;
 			Assembly assembly = null;
-			if(Gondrolls.TryGetValue(clsid,out classname))
+			if(classNames.TryGetValue(clsid,out classname))
 			{
 				if(Assembli.TryGetValue(clsid, out assembly))
 				{
