@@ -9,7 +9,7 @@ namespace GUIEngine.WorkBench.ControlContainer
         #region Private Members & Properties
 
         private Dictionary<int, string> classNames;
-        private Dictionary<int, Assembly> Assembli;
+        private Dictionary<int, Assembly> assemblies;
 
         /// <summary>
         /// Private Constructor
@@ -17,7 +17,7 @@ namespace GUIEngine.WorkBench.ControlContainer
         private ClExtendedControlBag()
         {
             classNames = new Dictionary<int, string>();
-            Assembli = new Dictionary<int, Assembly>();
+            assemblies = new Dictionary<int, Assembly>();
         }
 
         #endregion
@@ -33,10 +33,10 @@ namespace GUIEngine.WorkBench.ControlContainer
         /// <returns>result</returns>
         public bool Add(int clsid, string classname, Assembly assembly)
         {
-            if (!classNames.ContainsKey(clsid) && !Assembli.ContainsKey(clsid))
+            if (!classNames.ContainsKey(clsid) && !assemblies.ContainsKey(clsid))
             {
                 classNames[clsid] = classname;
-                Assembli[clsid] = assembly;
+                assemblies[clsid] = assembly;
             }
             else
                 return false;
@@ -56,7 +56,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 			Assembly assembly = null;
 			if(classNames.TryGetValue(clsid,out classname))
 			{
-				if(Assembli.TryGetValue(clsid, out assembly))
+				if(assemblies.TryGetValue(clsid, out assembly))
 				{
 					return CreateControl(classname, assembly, pars);
 				}
