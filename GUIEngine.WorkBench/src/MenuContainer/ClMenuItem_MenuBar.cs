@@ -132,8 +132,8 @@ namespace GUIEngine.WorkBench.MenuContainer
                     itm = ScanSubNodes(itm, nodeName) as ToolStripMenuItem;
                     if (itm != null && itm.DropDownItems != null)
                     {
-                        ArrayList ararageTake = new ArrayList(itm.DropDownItems);
-                        foreach (ToolStripMenuItem sn in ararageTake)
+                        ArrayList subItems = new ArrayList(itm.DropDownItems);
+                        foreach (ToolStripMenuItem sn in subItems)
                         {
                             itm.DropDownItems.Remove(sn);
                             this.MenuBar.Items.Remove(sn);
