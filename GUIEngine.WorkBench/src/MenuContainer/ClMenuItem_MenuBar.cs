@@ -586,7 +586,7 @@ namespace GUIEngine.WorkBench.MenuContainer
         }
         public void AddSeparator(string FirstItem)
         {
-            ToolStripItem itras = null;
+            ToolStripItem foundItem = null;
             foreach (object obj in MenuBar.Items)
             {
                 if (obj is ToolStripMenuItem && (obj as ToolStripMenuItem).Name.Equals(FirstItem, StringComparison.OrdinalIgnoreCase))
@@ -608,9 +608,9 @@ namespace GUIEngine.WorkBench.MenuContainer
                 }
                 else if (obj is ToolStripMenuItem)
                 {
-                    if ((itras = ScanSubNodes(obj, FirstItem) as ToolStripMenuItem) != null)
+                    if ((foundItem = ScanSubNodes(obj, FirstItem) as ToolStripMenuItem) != null)
                     {
-                        int index = (itras.OwnerItem as ToolStripMenuItem).DropDownItems.IndexOfKey((itras as ToolStripMenuItem).Name);
+                        int index = (foundItem.OwnerItem as ToolStripMenuItem).DropDownItems.IndexOfKey((foundItem as ToolStripMenuItem).Name);
                         if (index < 0) break;
 
                         string ctx = ContextOf(FirstItem);
@@ -621,7 +621,7 @@ namespace GUIEngine.WorkBench.MenuContainer
                         sep.Name = FirstItem + "_SEP";
                         cItem.AddItem(sep.Name, sep);
 
-                        (itras.OwnerItem as ToolStripMenuItem).DropDownItems.Insert(index, sep);
+                        (foundItem.OwnerItem as ToolStripMenuItem).DropDownItems.Insert(index, sep);
                         break;
                     }
                 }
