@@ -188,11 +188,11 @@ namespace GUIEngine.WorkBench.MenuContainer
                     }
                 }
 
-                foreach (ClContextItems cItemss in this.mnuContextManager.Values)
+                foreach (ClContextItems contextItems in this.mnuContextManager.Values)
                 {
-                    if (cItemss != null)
+                    if (contextItems != null)
                     {
-                        foreach (ToolStripItem itm in cItemss.Values)
+                        foreach (ToolStripItem itm in contextItems.Values)
                         {
                             CheckParentBarItemEnabling(itm);
                         }
@@ -217,11 +217,11 @@ namespace GUIEngine.WorkBench.MenuContainer
                     itm.Visible = false;
                 }
             }
-            foreach (ClContextItems cItemss in this.mnuContextManager.Values)
+            foreach (ClContextItems contextItems in this.mnuContextManager.Values)
             {
-                if (cItemss != null)
+                if (contextItems != null)
                 {
-                    foreach (ToolStripItem itm in cItemss.Values)
+                    foreach (ToolStripItem itm in contextItems.Values)
                     {
                         if (itm is ToolStripMenuItem) 
                             CheckParentBarItemEnabling(itm);
