@@ -134,8 +134,8 @@ namespace GUIEngine.WorkBench.ControlContainer
             }
             set
             {
-                ClMatrix cpwnmatrix = value as ClMatrix;
-                internalObject.Transform = cpwnmatrix.NativeObject;
+                ClMatrix clMatrix = value as ClMatrix;
+                internalObject.Transform = clMatrix.NativeObject;
             }
         }
         public PenType PenType
@@ -231,13 +231,13 @@ namespace GUIEngine.WorkBench.ControlContainer
         }
         public void MultiplyTransform(IMatrix matrix)
         {
-            ClMatrix cpwnmatrix = matrix as ClMatrix;
-            internalObject.MultiplyTransform(cpwnmatrix.NativeObject);
+            ClMatrix clMatrix = matrix as ClMatrix;
+            internalObject.MultiplyTransform(clMatrix.NativeObject);
         }
         public void MultiplyTransform(IMatrix matrix, MatrixOrder order)
         {
-            ClMatrix cpwnmatrix = matrix as ClMatrix;
-            internalObject.MultiplyTransform(cpwnmatrix.NativeObject, EnumMatrixOrder.W2I_MatrixOrder(order));
+            ClMatrix clMatrix = matrix as ClMatrix;
+            internalObject.MultiplyTransform(clMatrix.NativeObject, EnumMatrixOrder.W2I_MatrixOrder(order));
         }
         public void TranslateTransform(float dx, float dy)
         {
