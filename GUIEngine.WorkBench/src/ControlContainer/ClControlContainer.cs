@@ -667,12 +667,12 @@ namespace GUIEngine.WorkBench.ControlContainer
 
             if (Cc != null)
             {
-                Dictionary<string, bool> vilibileArray = new Dictionary<string, bool>();
+                Dictionary<string, bool> visibilityByName = new Dictionary<string, bool>();
                 foreach (IControlItem i in Cc.Values)
                 {
                     if (i != null && ((ClControlItem)i).Control != null)
                     {
-                        vilibileArray.Add(i.Name, i.Visible);
+                        visibilityByName.Add(i.Name, i.Visible);
                     }
                 }
 
