@@ -123,7 +123,7 @@ namespace GUIEngine.WorkBench.MenuContainer
         {
             IMenuItem mnuItem;
             List<string> retValue = null;
-            List<string> deletedCtx = new List<string>();
+            List<string> allContexts = new List<string>();
             for (int i = 0; i < menuArray.Count; i++)
             {
                 mnuItem = ((IMenuItem)menuArray[i]);
@@ -142,7 +142,7 @@ namespace GUIEngine.WorkBench.MenuContainer
                     {
                         foreach (string ctx in retValue)
                         {
-                            if (!deletedCtx.Contains(ctx)) deletedCtx.Add(ctx);
+                            if (!allContexts.Contains(ctx)) allContexts.Add(ctx);
 
                         }
                     }
@@ -150,10 +150,10 @@ namespace GUIEngine.WorkBench.MenuContainer
             }
             foreach (string ctx in mnuContextManager.Keys)
             {
-                if (!deletedCtx.Contains(ctx)) deletedCtx.Add(ctx);
+                if (!allContexts.Contains(ctx)) allContexts.Add(ctx);
 
             }
-            return deletedCtx;
+            return allContexts;
         }
 
 		//Show a context object
