@@ -383,7 +383,7 @@ namespace GUIEngine.WorkBench.ControlContainer{
 			return subItem;
 		}
 		#endregion
-		#region Treeadores
+		#region Delegates
 		/// <summary>
 		/// Signature matches EnsureVisible(int) so the method can be invoked on the control's
 		/// thread.
