@@ -38,8 +38,8 @@ namespace GUIEngine.WorkBench.ControlContainer{
 				if(lvItem is ClControlItem_ListViewItem)
 					return this.internalCollection.Add(lvItem as ClControlItem_ListViewItem) as IControlItem_ListViewItem;
 			}else{
-				AddListviewDeletegate depp = new AddListviewDeletegate(this.Add);
-				return this.listview.Invoke(depp, new object[]{lvItem}) as IControlItem_ListViewItem;
+				AddListviewDeletegate addDelegate = new AddListviewDeletegate(this.Add);
+				return this.listview.Invoke(addDelegate, new object[]{lvItem}) as IControlItem_ListViewItem;
 			}
 			return null;
 		}
