@@ -131,10 +131,10 @@ namespace GUIEngine.WorkBench.MenuContainer
                 {
                     switch (mnuItem.ID)
                     {
-                        case 1:
+                        case IConstMenuItems.ID_MENUBAR:
                             retValue = ((ClMenuItem_MenuBar)mnuItem).Contexts();
                             break;
-                        case 2:
+                        case IConstMenuItems.ID_TOOLBAR:
                             retValue = ((ClMenuItem_ToolBar)mnuItem).Contexts();
                             break;
                     }
@@ -171,12 +171,12 @@ namespace GUIEngine.WorkBench.MenuContainer
                     {
                         switch (mnuItem.ID)
                         {
-                            case 1:
+                            case IConstMenuItems.ID_MENUBAR:
                                 ((ClMenuItem_MenuBar)mnuItem).Show(Context);
                                 if (mnuItem.Context.Equals(Context) || 
                                     mnuItem.Context.Equals("GLOBAL")) mnuItem.Visible = true ;
                                 break;
-                            case 2:
+                            case IConstMenuItems.ID_TOOLBAR:
                                 if (mnuItem.Context.Equals(Context) ||
                                     mnuItem.Context.Equals("GLOBAL"))
                                 {
@@ -210,10 +210,10 @@ namespace GUIEngine.WorkBench.MenuContainer
                     {
                         switch (mnuItem.ID)
                         {
-                            case 1:
+                            case IConstMenuItems.ID_MENUBAR:
                                 ((ClMenuItem_MenuBar)mnuItem).Hide(Context);
                                 break;
-                            case 2 :
+                            case IConstMenuItems.ID_TOOLBAR:
                                 if (mnuItem.Context.Equals(Context) ||
                                     mnuItem.Context.Equals("GLOBAL"))
                                 {
