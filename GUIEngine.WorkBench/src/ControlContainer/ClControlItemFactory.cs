@@ -14,22 +14,22 @@ namespace GUIEngine.WorkBench.ControlContainer {
         /// <returns>ControlItem created</returns>
         public virtual IControlItem CreateItem(string Name, string Text, string Context, Int16 Type)
         {
-            switch (Type) {
-                case 1:
+            switch ((CONSTANTS.CONTROLS)Type) {
+                case CONSTANTS.CONTROLS.TreeView:
                     return new ClControlItem_TreeView(Name, Text, Context, Type);
-                case 2:
+                case CONSTANTS.CONTROLS.ListView:
                     return new ClControlItem_ListView(Name, Text, Context, Type);
-                case 3:
+                case CONSTANTS.CONTROLS.GroupBar:
                     return new ClControlItem_GroupBar(Name, Text, Context, Type);
-                case 4:
+                case CONSTANTS.CONTROLS.ImageList:
                     return new ClControlItem_ImageList(Name, Text, Context, Type);
-                case 5:
+                case CONSTANTS.CONTROLS.PropertyGrid:
                     return new ClControlItem_PropertyGrid(Name, Text, Context, Type);
-                case 9:
+                case CONSTANTS.CONTROLS.GenericItem:
                     return new ClControlItem_Generic(Name, Text, Context, Type);
-                case 11:
+                case CONSTANTS.CONTROLS.StatusStrip:
                     return new ClControlItem_StatusStrip(Name, Text, Context, Type);
-				case 14:
+				case CONSTANTS.CONTROLS.ScrollableGroupBar:
 					return new ClControlItem_ScrollableGroupBar(Name, Text, Context, Type, true);
                 default:
                 object[] cstr = new object[]{ Name, Text, Context, Type};
