@@ -33,8 +33,7 @@ namespace GUIEngine.WorkBench.ControlContainer {
 					return new ClControlItem_ScrollableGroupBar(Name, Text, Context, Type, true);
                 default:
                 object[] cstr = new object[]{ Name, Text, Context, Type};
-                IControlItem ctrl = ClExtendedControlBag.Instance.CreateControl(Type, cstr);
-                return ctrl;
+                return ClExtendedControlBag.Instance.CreateControl(Type, cstr);
             }
         }
 

@@ -26,8 +26,7 @@ namespace GUIEngine.WorkBench.ControlContainer{
 			// The wrapped collection creates the column, with the alignment translated by
 			// EnumTranslation. The returned ColumnHeader is then wrapped in a new
 			// ClControlItem_ColumnHeader, a separate object from the column that was added.
-			ClControlItem_ColumnHeader ch = new ClControlItem_ColumnHeader(this.internalCollection.Add(title, width, EnumTranslation.W2I_HorizontalAlignment(TextAlignment)));
-			return ch;
+			return new ClControlItem_ColumnHeader(this.internalCollection.Add(title, width, EnumTranslation.W2I_HorizontalAlignment(TextAlignment)));
 		}
 		/// <summary>
 		/// Adds a new Columns Header

@@ -87,8 +87,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
 		private Image ErrorImage(int width, int height)
 		{
-			Image image = SystemIcons.Exclamation.ToBitmap();
-			return image;
+			return SystemIcons.Exclamation.ToBitmap();
 		}
 
 		public void AddBitmap(IImage Image)

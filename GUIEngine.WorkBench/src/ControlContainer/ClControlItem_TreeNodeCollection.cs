@@ -94,8 +94,7 @@ namespace GUIEngine.WorkBench.ControlContainer{
 		/// </summary>
 		public int Add(object obj){
 			if (obj is IControlItem_TreeNode){
-				int place = this.internalCollection.Add((obj as System.Windows.Forms.TreeNode));
-				return place;
+				return this.internalCollection.Add((obj as System.Windows.Forms.TreeNode));
 			}
 			return -1;
 		}
