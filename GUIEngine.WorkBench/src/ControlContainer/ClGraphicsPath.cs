@@ -190,7 +190,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 			for (int i=0; i < points.Length; i++)
 			{
 				ClPointF clpObj = (points[i] as ClPointF);
-				clObj[i]= (System.Drawing.PointF)clpObj.NativeObject;
+				clObj[i]= clpObj.NativeObject;
 			}
 			internalObject.AddLines(clObj);
 		}
@@ -210,7 +210,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 			for (int i=0; i < points.Length; i++)
 			{
 				ClPoint clpObj = (points[i] as ClPoint);
-				clObj[i]= (System.Drawing.Point)clpObj.NativeObject;
+				clObj[i]= clpObj.NativeObject;
 			}
 			internalObject.AddLines(clObj);
 		}
@@ -250,7 +250,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 			for (int i=0; i < points.Length; i++)
 			{
 				ClPointF clpObj = (points[i] as ClPointF);
-				clObj[i]= (System.Drawing.PointF)clpObj.NativeObject;
+				clObj[i]= clpObj.NativeObject;
 			}
 			internalObject.AddBeziers(clObj);
 		}
@@ -272,7 +272,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 			for (int i=0; i < points.Length; i++)
 			{
 				ClPoint clpObj = (points[i] as ClPoint);
-				clObj[i]= (System.Drawing.Point)clpObj.NativeObject;
+				clObj[i]= clpObj.NativeObject;
 			}
 			internalObject.AddBeziers(clObj);
 		}
@@ -282,7 +282,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 			for (int i=0; i < points.Length; i++)
 			{
 				ClPointF clpObj = (points[i] as ClPointF);
-				clObj[i]= (System.Drawing.PointF)clpObj.NativeObject;
+				clObj[i]= clpObj.NativeObject;
 			}
 			internalObject.AddCurve(clObj);
 		}
@@ -292,7 +292,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 			for (int i=0; i < points.Length; i++)
 			{
 				ClPointF clpObj = (points[i] as ClPointF);
-				clObj[i]= (System.Drawing.PointF)clpObj.NativeObject;
+				clObj[i]= clpObj.NativeObject;
 			}
 			internalObject.AddCurve(clObj, tension);
 		}
@@ -302,7 +302,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 			for (int i=0; i < points.Length; i++)
 			{
 				ClPointF clpObj = (points[i] as ClPointF);
-				clObj[i]= (System.Drawing.PointF)clpObj.NativeObject;
+				clObj[i]= clpObj.NativeObject;
 			}
 			internalObject.AddCurve(clObj, offset, numberOfSegments, tension);
 		}
@@ -312,7 +312,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 			for (int i=0; i < points.Length; i++)
 			{
 				ClPoint clpObj = (points[i] as ClPoint);
-				clObj[i]= (System.Drawing.Point)clpObj.NativeObject;
+				clObj[i]= clpObj.NativeObject;
 			}
 			internalObject.AddCurve(clObj);
 		}
@@ -322,7 +322,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 			for (int i=0; i < points.Length; i++)
 			{
 				ClPoint clpObj = (points[i] as ClPoint);
-				clObj[i]= (System.Drawing.Point)clpObj.NativeObject;
+				clObj[i]= clpObj.NativeObject;
 			}
 			internalObject.AddCurve(clObj, tension);
 		}
@@ -332,7 +332,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 			for (int i=0; i < points.Length; i++)
 			{
 				ClPoint clpObj = (points[i] as ClPoint);
-				clObj[i]= (System.Drawing.Point)clpObj.NativeObject;
+				clObj[i]= clpObj.NativeObject;
 			}
 			internalObject.AddCurve(clObj, offset, numberOfSegments, tension);
 		}
@@ -342,7 +342,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 			for (int i=0; i < points.Length; i++)
 			{
 				ClPointF clpObj = (points[i] as ClPointF);
-				clObj[i]= (System.Drawing.PointF)clpObj.NativeObject;
+				clObj[i]= clpObj.NativeObject;
 			}
 			internalObject.AddClosedCurve(clObj);
 		}
@@ -352,7 +352,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 			for (int i=0; i < points.Length; i++)
 			{
 				ClPointF clpObj = (points[i] as ClPointF);
-				clObj[i]= (System.Drawing.PointF)clpObj.NativeObject;
+				clObj[i]= clpObj.NativeObject;
 			}
 			internalObject.AddClosedCurve(clObj, tension);
 		}
@@ -362,7 +362,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 			for (int i=0; i < points.Length; i++)
 			{
 				ClPoint clpObj = (points[i] as ClPoint);
-				clObj[i]= (System.Drawing.Point)clpObj.NativeObject;
+				clObj[i]= clpObj.NativeObject;
 			}
 			internalObject.AddClosedCurve(clObj);
 		}
@@ -372,7 +372,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 			for (int i=0; i < points.Length; i++)
 			{
 				ClPoint clpObj = (points[i] as ClPoint);
-				clObj[i]= (System.Drawing.Point)clpObj.NativeObject;
+				clObj[i]= clpObj.NativeObject;
 			}
 			internalObject.AddClosedCurve(clObj, tension);
 		}
@@ -387,7 +387,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 			for (int i=0; i < rects.Length; i++)
 			{
 				ClRectangleF clpObj = (rects[i] as ClRectangleF);
-				clObj[i]= (System.Drawing.RectangleF)clpObj.NativeObject;
+				clObj[i]= clpObj.NativeObject;
 			}
 			internalObject.AddRectangles(clObj);
 		}
@@ -402,7 +402,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 			for (int i=0; i < rects.Length; i++)
 			{
 				ClRectangle clpObj = (rects[i] as ClRectangle);
-				clObj[i]= (System.Drawing.Rectangle)clpObj.NativeObject;
+				clObj[i]= clpObj.NativeObject;
 			}
 			internalObject.AddRectangles(clObj);
 		}
@@ -443,7 +443,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 			for (int i=0; i < points.Length; i++)
 			{
 				ClPointF clpObj = (points[i] as ClPointF);
-				clObj[i]= (System.Drawing.PointF)clpObj.NativeObject;
+				clObj[i]= clpObj.NativeObject;
 			}
 			internalObject.AddPolygon(clObj);
 		}
@@ -453,7 +453,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 			for (int i=0; i < points.Length; i++)
 			{
 				ClPoint clpObj = (points[i] as ClPoint);
-				clObj[i]= (System.Drawing.Point)clpObj.NativeObject;
+				clObj[i]= clpObj.NativeObject;
 			}
 			internalObject.AddPolygon(clObj);
 		}
@@ -548,7 +548,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 			for (int i=0; i < destPoints.Length; i++)
 			{
 				ClPointF clpObj = (destPoints[i] as ClPointF);
-				oObj[i]= (System.Drawing.PointF)clpObj.NativeObject;
+				oObj[i]= clpObj.NativeObject;
 			}
 			internalObject.Warp(oObj, clObj.NativeObject);
 		}
@@ -560,7 +560,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 			for (int i=0; i < destPoints.Length; i++)
 			{
 				ClPointF clpObj = (destPoints[i] as ClPointF);
-				oObj[i]= (System.Drawing.PointF)clpObj.NativeObject;
+				oObj[i]= clpObj.NativeObject;
 			}
 			internalObject.Warp(oObj, clsObj.NativeObject, clObj.NativeObject);
 		}
@@ -572,7 +572,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 			for (int i=0; i < destPoints.Length; i++)
 			{
 				ClPointF clpObj = (destPoints[i] as ClPointF);
-				oObj[i]= (System.Drawing.PointF)clpObj.NativeObject;
+				oObj[i]= clpObj.NativeObject;
 			}
 			internalObject.Warp(oObj, clsObj.NativeObject, clObj.NativeObject, EnumWarpMode.W2I_WarpMode(warpMode));
 		}
@@ -584,7 +584,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 			for (int i=0; i < destPoints.Length; i++)
 			{
 				ClPointF clpObj = (destPoints[i] as ClPointF);
-				oObj[i]= (System.Drawing.PointF)clpObj.NativeObject;
+				oObj[i]= clpObj.NativeObject;
 			}
 			internalObject.Warp(oObj, clsObj.NativeObject, clObj.NativeObject, EnumWarpMode.W2I_WarpMode(warpMode), flatness);
 		}
