@@ -483,7 +483,7 @@ namespace GUIEngine.WorkBench.MenuContainer
 			{
 				if (tlbSIS[0] is ToolStripComboBox)
 				{
-					item = tlbSIS[0] as ToolStripItem;
+					item = tlbSIS[0];
 					if ((item as ToolStripComboBox).Items.Count > 0 || itemID == -1)
 						(item as ToolStripComboBox).SelectedIndex = itemID;
 				}
@@ -501,7 +501,7 @@ namespace GUIEngine.WorkBench.MenuContainer
 				if (tlbSIS[0] is ToolStripComboBox)
 				{
 					{
-						item = tlbSIS[0] as ToolStripItem;
+						item = tlbSIS[0];
 						return (item as ToolStripComboBox).ToolTipText;
 					}
 				}
@@ -519,7 +519,7 @@ namespace GUIEngine.WorkBench.MenuContainer
 			{
 				if (tlbSIS[0] is ToolStripComboBox)
 				{
-					item = tlbSIS[0] as ToolStripItem;
+					item = tlbSIS[0];
 					(item as ToolStripComboBox).ToolTipText = toolTipToSet;
 				}
 			}
@@ -535,7 +535,7 @@ namespace GUIEngine.WorkBench.MenuContainer
 			{
 				if (tlbSIS[0] is ToolStripComboBox)
 				{
-					item = tlbSIS[0] as ToolStripItem;
+					item = tlbSIS[0];
 					(item as ToolStripComboBox).SelectedText = text;
 					(item as ToolStripComboBox).Text = text;
 				}
@@ -552,7 +552,7 @@ namespace GUIEngine.WorkBench.MenuContainer
 			{
 				if (tlbSIS[0] is ToolStripComboBox)
 				{
-					item = tlbSIS[0] as ToolStripItem;
+					item = tlbSIS[0];
 					(item as ToolStripComboBox).ComboBox.BackColor = bkgndColor;
 				}
 			}
@@ -568,7 +568,7 @@ namespace GUIEngine.WorkBench.MenuContainer
 			{
 				if (tlbSIS[0] is ToolStripComboBox)
 				{
-					item = tlbSIS[0] as ToolStripItem;
+					item = tlbSIS[0];
 					(item as ToolStripComboBox).ComboBox.ForeColor = fgndColor;
 				}
 			}
@@ -640,7 +640,7 @@ namespace GUIEngine.WorkBench.MenuContainer
 			{
 				if (tlbSIS[0] is ToolStripComboBox)
 				{
-					item = tlbSIS[0] as ToolStripItem;
+					item = tlbSIS[0];
 					if (editable)
 						(item as ToolStripComboBox).DropDownStyle = ComboBoxStyle.DropDown;
 					else (item as ToolStripComboBox).DropDownStyle = ComboBoxStyle.DropDownList;
@@ -658,7 +658,7 @@ namespace GUIEngine.WorkBench.MenuContainer
 			{
 				if (tlbSIS[0] is ToolStripComboBox)
 				{
-					item = tlbSIS[0] as ToolStripItem;
+					item = tlbSIS[0];
 
 					(item as ToolStripComboBox).Items.Clear();
 					(item as ToolStripComboBox).Items.AddRange(choiceList);
@@ -678,7 +678,7 @@ namespace GUIEngine.WorkBench.MenuContainer
 			{
 				if (tlbSIS[0] is ToolStripComboBox)
 				{
-					item = tlbSIS[0] as ToolStripItem;
+					item = tlbSIS[0];
 					(item as ToolStripComboBox).Size = new Size(minWidth, 25);
 					(item as ToolStripComboBox).AutoSize = true;
 				}
@@ -695,7 +695,7 @@ namespace GUIEngine.WorkBench.MenuContainer
 			{
 				if (tlbSIS[0] is ToolStripComboBox)
 				{
-					item = tlbSIS[0] as ToolStripItem;
+					item = tlbSIS[0];
 
 					string[] choiceList = new string[(item as ToolStripComboBox).Items.Count];
 					for (int i = 0; i < choiceList.Length; i++)
@@ -823,7 +823,7 @@ namespace GUIEngine.WorkBench.MenuContainer
 			{
 				if (tlbSIS[0] is ToolStripComboBox)
 				{
-					item = tlbSIS[0] as ToolStripItem;
+					item = tlbSIS[0];
 					return (item as ToolStripComboBox).Items.Count;
 				}
 			}
@@ -840,7 +840,7 @@ namespace GUIEngine.WorkBench.MenuContainer
 			{
 				if (tlbSIS[0] is ToolStripComboBox)
 				{
-					item = tlbSIS[0] as ToolStripItem;
+					item = tlbSIS[0];
 					(item as ToolStripComboBox).Items.Remove(simpleItem);
 				}
 			}
@@ -856,7 +856,7 @@ namespace GUIEngine.WorkBench.MenuContainer
 			{
 				if (tlbSIS[0] is ToolStripComboBox)
 				{
-					item = tlbSIS[0] as ToolStripItem;
+					item = tlbSIS[0];
 					(item as ToolStripComboBox).Items.RemoveAt(index);
 				}
 			}
@@ -872,7 +872,7 @@ namespace GUIEngine.WorkBench.MenuContainer
 			{
 				if (tlbSIS[0] is ToolStripComboBox)
 				{
-					item = tlbSIS[0] as ToolStripItem;
+					item = tlbSIS[0];
 					(item as ToolStripComboBox).Items.Clear();
 				}
 			}
