@@ -69,7 +69,7 @@ namespace GUIEngine.WorkBench.MenuContainer
                 {
                     ToolStripMenuItem toolMenu = Object as ToolStripMenuItem;
                     if (toolMenu.ShortcutKeys != System.Windows.Forms.Keys.None)
-                        ShortCuts.Add((ToolStripItem)toolMenu, (Shortcut)toolMenu.ShortcutKeys);
+                        ShortCuts.Add(toolMenu, (Shortcut)toolMenu.ShortcutKeys);
                 }
                 Add(Name, Object);
             }
@@ -126,7 +126,7 @@ namespace GUIEngine.WorkBench.MenuContainer
             List<string> allContexts = new List<string>();
             for (int i = 0; i < menuArray.Count; i++)
             {
-                mnuItem = ((IMenuItem)menuArray[i]);
+                mnuItem = menuArray[i];
                 if ((mnuItem != null))
                 {
                     switch (mnuItem.ID)
@@ -166,7 +166,7 @@ namespace GUIEngine.WorkBench.MenuContainer
             {
                 for (int i = 0; i < menuArray.Count; i++)
                 {
-                    mnuItem = ((IMenuItem)menuArray[i]);
+                    mnuItem = menuArray[i];
                     if ((mnuItem != null))
                     {
                         switch (mnuItem.ID)
@@ -205,7 +205,7 @@ namespace GUIEngine.WorkBench.MenuContainer
             {
                 for (int i = 0; i < menuArray.Count; i++)
                 {
-                    mnuItem = ((IMenuItem)menuArray[i]);
+                    mnuItem = menuArray[i];
                     if ((mnuItem != null))
                     {
                         switch (mnuItem.ID)
