@@ -859,7 +859,7 @@ namespace GUIEngine.WorkBench.MenuContainer
             
             if (ownerItem != null)
             {
-                foreach (ToolStripItem x in (ownerItem as ToolStripMenuItem).DropDownItems)
+                foreach (ToolStripItem x in ownerItem.DropDownItems)
                 {
                     if (x is ToolStripMenuItem)
                         x.Enabled = State;
