@@ -211,9 +211,9 @@ namespace GUIEngine.WorkBench.ControlContainer
             if (this.FevControlVisibleChanged != null)
                 this.FevControlVisibleChanged(c,
                                                 new ClEventArgs(
-                                                (EventArgs)cea
+                                                cea
                                                 ),
-                                                (IEventElementParams)eeParams);
+                                                eeParams);
         }
 
 
@@ -240,7 +240,7 @@ namespace GUIEngine.WorkBench.ControlContainer
             // Send to subscribers
             if (this.FevFloatingFormActivated != null)
                 this.FevFloatingFormActivated(ff,
-                                                (IEventElementParams)eeParams);
+                                                eeParams);
         }
 
         /// <summary>
@@ -266,7 +266,7 @@ namespace GUIEngine.WorkBench.ControlContainer
             // Send to subscribers
             if (this.FevFloatingFormActivatedMouseUp != null)
                 this.FevFloatingFormActivatedMouseUp(ff,
-                                                (IEventElementParams)eeParams);
+                                                eeParams);
         }
 
         /// <summary>
@@ -292,7 +292,7 @@ namespace GUIEngine.WorkBench.ControlContainer
             // Send to subscribers
             if (this.FevFloatingFormSdockFromDragAction != null)
                 this.FevFloatingFormSdockFromDragAction(ff,
-                                                (IEventElementParams)eeParams);
+                                                eeParams);
         }
 
         /// <summary>
@@ -362,7 +362,7 @@ namespace GUIEngine.WorkBench.ControlContainer
             // Send to subscribers
             if (this.FevControlWindowsActivated != null)
                 this.FevControlWindowsActivated(ff,
-                                                (IEventElementParams)eeParams);
+                                                eeParams);
         }
         #endregion
 
@@ -702,7 +702,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 				}
 			}
 
-			return (IControlItem)null;
+			return null;
 		}
 		
 
@@ -882,7 +882,7 @@ namespace GUIEngine.WorkBench.ControlContainer
         /// <returns>Index of Control item. -1 if error occured.</returns>
         public int Add(string Name, string Context, short Type, IControlItem itemControl)
         {
-            return this.Add(Name, Context, Type, itemControl, (IImage)null);
+            return this.Add(Name, Context, Type, itemControl, null);
         }
 
 		/// <summary>
@@ -929,7 +929,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 					// Per ora assegno lo stesso valore per tutti
                     if (Ci.NeedsDocking)
                     {
-                        this.ControlItemDockingLink((IControlItem)Ci);
+                        this.ControlItemDockingLink(Ci);
                     }
                 }
             }
@@ -985,7 +985,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 					// Per ora assegno lo stesso valore per tutti
 					if (item.NeedsDocking)
 					{
-						this.ControlItemDockingLink((IControlItem) item);
+						this.ControlItemDockingLink(item);
 					}
 				}
 			}
@@ -1019,7 +1019,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 			}
 			
 			ClControlItem item = new ClControlItem_Generic(Name, c.Text, Context, Type);
-			ClControlItem Ci = (item as ClControlItem);
+			ClControlItem Ci = item;
 			Ci.Control = c;
 
 			// Se manca il contesto lo aggiungo all'hashtable generale dei contesti ClContextManager
@@ -1034,7 +1034,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 			if (item != null)
 			{
 				// Add Control
-				this.controlArray.Add((IControlItem)item);
+				this.controlArray.Add(item);
 
 				// Add Control to helper
 				if(Cc != null)
@@ -1046,7 +1046,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 					// Per ora assegno lo stesso valore per tutti
 					if (Ci.NeedsDocking)
 					{
-						this.ControlItemDockingLink((IControlItem) Ci);
+						this.ControlItemDockingLink(Ci);
 					}
 				}
 			}
@@ -1094,7 +1094,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 		/// <returns>Index of Control item. -1 if error occured.</returns>
 		public int Add(string Name, string Text, string Context, short Type)
         {
-            return this.Add(Name, Text, Context, Type, (IImage)null);
+            return this.Add(Name, Text, Context, Type, null);
         }
 
         /// <summary>
@@ -1153,7 +1153,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 					// Per ora assegno lo stesso valore per tutti                
 					if (ci.NeedsDocking)
 					{
-						this.ControlItemDockingLink((IControlItem) ci);
+						this.ControlItemDockingLink(ci);
 					}
 				}
 			}
@@ -1222,7 +1222,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
 					if (innerControl is Control)
 					{
-                        this.dockingManager.InnerControl = (Control)(innerControl as TabbedGroups);
+                        this.dockingManager.InnerControl = innerControl as TabbedGroups;
                     }
 
 					// Init DesignMode
@@ -1796,7 +1796,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
 			// Send to subscribers
 			if (this.FevControlDisposed != null)
-				this.FevControlDisposed(new ClEventArgs((EventArgs)e), (IEventElementParams)eeParams);
+				this.FevControlDisposed(new ClEventArgs(e), eeParams);
 		}
 
 		
