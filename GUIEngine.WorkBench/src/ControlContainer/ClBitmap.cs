@@ -37,11 +37,11 @@ namespace GUIEngine.WorkBench.ControlContainer
 		{
 			System.Drawing.Bitmap original = new Bitmap(fileName);
 			internalObject = new Bitmap(original.Width,original.Height);
-			Graphics g = Graphics.FromImage((Image)internalObject);
+			Graphics g = Graphics.FromImage(internalObject);
 			g.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
 			g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.High;
 			g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-			g.DrawImageUnscaledAndClipped((Image)original, new Rectangle(0,0,original.Width,original.Height));
+			g.DrawImageUnscaledAndClipped(original, new Rectangle(0,0,original.Width,original.Height));
 			g.Dispose();
 			original.Dispose();
 		}

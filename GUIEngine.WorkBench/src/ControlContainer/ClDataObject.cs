@@ -16,17 +16,17 @@ namespace GUIEngine.WorkBench.ControlContainer
 
 		public object GetData(string format, bool autoConvert)
 		{
-			return (object)internalObject.GetData(format, autoConvert);
+			return internalObject.GetData(format, autoConvert);
 		}
 
 		public object GetData(string format)
 		{
-			return (object)internalObject.GetData(format);
+			return internalObject.GetData(format);
 		}
 
 		public object GetData(Type format)
 		{
-			return (object)internalObject.GetData(format);
+			return internalObject.GetData(format);
 		}
 
 		public bool GetDataPresent(Type format)
@@ -76,7 +76,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
 		public Stream GetAudioStream()
 		{
-			return (Stream)internalObject.GetAudioStream();
+			return internalObject.GetAudioStream();
 		}
 
 		public IImage GetImage()
@@ -96,7 +96,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
 		public void SetAudio(Stream audioStream)
 		{
-			internalObject.SetAudio((Stream)audioStream);
+			internalObject.SetAudio(audioStream);
 		}
 
 		public void SetImage(IImage image)

@@ -56,7 +56,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 		}
 		public object Clone()
 		{
-			return (object)(new ClStringFormat((StringFormat)internalObject.Clone()));
+			return new ClStringFormat((StringFormat)internalObject.Clone());
 		}
 		public int DigitSubstitutionLanguage
 		{
@@ -83,14 +83,14 @@ namespace GUIEngine.WorkBench.ControlContainer
 		{
 			get
 			{
-				return (IStringFormat)(new ClStringFormat(StringFormat.GenericDefault));			
+				return new ClStringFormat(StringFormat.GenericDefault);			
 			}
 		}
 		public IStringFormat GenericTypographic
 		{
 			get
 			{
-				return (IStringFormat)(new ClStringFormat(StringFormat.GenericTypographic));			
+				return new ClStringFormat(StringFormat.GenericTypographic);			
 			}
 		}
 		#endregion static program Members
