@@ -25,7 +25,7 @@ namespace GUIEngine.WorkBench.ControlContainer {
         /// <param name="Name">Context name</param>
         /// <returns>ContextItems thats contained the Context name</returns>
         public ClContextItems Search(String Name) {
-            return this.ContainsKey(Name) ? (ClContextItems)this[Name] : null;
+            return this.ContainsKey(Name) ? this[Name] : null;
         }        
     }
 }

@@ -13,7 +13,7 @@ namespace GUIEngine.WorkBench.DocumentContainer {
 
 		public ClContextItems Search(string Name) {
 			if (ContainsKey(Name))
-				return (ClContextItems)this[Name];
+				return this[Name];
 			return null;
 		}
 	}
