@@ -64,7 +64,7 @@ namespace GUIEngine.WorkBench.ControlContainer{
 				oParams.Add("ID", this.ID);
 				oParams.Add("NAME", this.Name);
 				if(this.itemClickHandler != null)
-					this.itemClickHandler(sender, new ControlEventArgs.ClEventArgs(e), (IEventElementParams)oParams);
+					this.itemClickHandler(sender, new ControlEventArgs.ClEventArgs(e), oParams);
 			}
 			catch(Exception ex){
 			
@@ -99,7 +99,7 @@ namespace GUIEngine.WorkBench.ControlContainer{
 				// selected.
 				oParams.Add("TAG", this.InternalListView.SelectedItems[0].Tag);
 				if(this.itemDoubleClickHandler != null)
-					this.itemDoubleClickHandler(sender, new ControlEventArgs.ClEventArgs(e), (IEventElementParams)oParams);
+					this.itemDoubleClickHandler(sender, new ControlEventArgs.ClEventArgs(e), oParams);
 			}
 			catch(Exception ex){
 

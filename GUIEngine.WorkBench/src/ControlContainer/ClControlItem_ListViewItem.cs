@@ -68,9 +68,9 @@ namespace GUIEngine.WorkBench.ControlContainer
 		/// by ConvertToSubItems has that runtime type, so both casts pass it through unchanged to
 		/// the base constructor.
 		/// </summary>
-		public ClControlItem_ListViewItem(string[] items, int imgIndex): base((System.Windows.Forms.ListViewItem.ListViewSubItem[])(ClControlItem_ListViewItem.ConvertToSubItems(items) as ClControlItem_ListViewSubItem[]), imgIndex){}
+		public ClControlItem_ListViewItem(string[] items, int imgIndex): base(ClControlItem_ListViewItem.ConvertToSubItems(items) as ClControlItem_ListViewSubItem[], imgIndex){}
 		public ClControlItem_ListViewItem(string[] items, int imgIndex, Color fColor, Color bColor, Font ft): base(items, imgIndex, fColor, bColor, ft){}
-		public ClControlItem_ListViewItem(object[] items, int imgIndex): base((System.Windows.Forms.ListViewItem.ListViewSubItem[])(items as ClControlItem_ListViewSubItem[]), imgIndex){
+		public ClControlItem_ListViewItem(object[] items, int imgIndex): base(items as ClControlItem_ListViewSubItem[], imgIndex){
 			// Only arrays whose runtime type is ClControlItem_ListViewSubItem[] are accepted; for
 			// any other object array the body throws.
 			if(!(items is ClControlItem_ListViewSubItem[]))
