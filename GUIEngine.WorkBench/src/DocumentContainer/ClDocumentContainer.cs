@@ -141,7 +141,7 @@ namespace GUIEngine.WorkBench.DocumentContainer
 
 		public int Count
 		{
-			get { return (int)documentArray.Count; }
+			get { return documentArray.Count; }
 		}
 
 		/// <summary>
@@ -468,12 +468,12 @@ namespace GUIEngine.WorkBench.DocumentContainer
 							{
 								if (control is Panel)
 								{
-									Panel piPanel = (Panel)(control as Panel);
+									Panel piPanel = control as Panel;
 									bfound = false;
 									bselect = false;
-									if ((item as IDocumentItem).Document.InnerForm is IPanel)
+									if (item.Document.InnerForm is IPanel)
 									{
-										bfound = ((item as IDocumentItem).Document.InnerForm as IPanel).CompareWithPanel(piPanel);
+										bfound = (item.Document.InnerForm as IPanel).CompareWithPanel(piPanel);
 									}
 									else
 									{
@@ -484,7 +484,7 @@ namespace GUIEngine.WorkBench.DocumentContainer
 									{
 										if (comparewithdocname)
 										{
-											IDocumentItem idoc = item as IDocumentItem;
+											IDocumentItem idoc = item;
 											if (idoc != null)
 											{
 												if (idoc.Name.Equals(docname, StringComparison.OrdinalIgnoreCase))
