@@ -1,4 +1,3 @@
 // Old names that some files still use for types in GUIEngine.WorkBench.ControlContainer.
 global using GraphicLib = GUIEngine.WorkBench.ControlContainer;
 global using EngineNS = GUIEngine.WorkBench.ControlContainer;
-global using BitmapPixcelFormat = GUIEngine.WorkBench.ControlContainer.PixelFormat;

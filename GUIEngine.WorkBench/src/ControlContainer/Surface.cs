@@ -64,9 +64,9 @@ namespace GUIEngine.WorkBench.ControlContainer
         {
             //处理Bitmap
             ClBitmap pic = bitmap as ClBitmap ;
-            if( pic.PixelFormat == BitmapPixcelFormat.Format8bppIndexed
-                || pic.PixelFormat == BitmapPixcelFormat.Format4bppIndexed
-                || pic.PixelFormat == BitmapPixcelFormat.Format1bppIndexed )
+            if( pic.PixelFormat == PixelFormat.Format8bppIndexed
+                || pic.PixelFormat == PixelFormat.Format4bppIndexed
+                || pic.PixelFormat == PixelFormat.Format1bppIndexed )
             {
                 System.Drawing.Bitmap bmp;
                 bmp=new System.Drawing.Bitmap(pic.Width,pic.Height);
