@@ -15,7 +15,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         System.Boolean AutoEllipsis { get; set; }
 
-        GraphicLib.IPoint AutoScrollOffset { get; set; }
+        IPoint AutoScrollOffset { get; set; }
 
         System.Boolean AutoSize { get; set; }
 
@@ -23,11 +23,11 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         AutoSizeMode AutoSizeMode { get; set; }
 
-        GraphicLib.IColor BackColor { get; set; }
+        IColor BackColor { get; set; }
 
         event EventBackColorChanged BackColorChanged;
 
-        GraphicLib.IImage BackgroundImage { get; set; }
+        IImage BackgroundImage { get; set; }
 
         event EventBackgroundImageChanged BackgroundImageChanged;
 
@@ -37,7 +37,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         System.Int32 Bottom { get; }
 
-        GraphicLib.IRectangle Bounds { get; set; }
+        IRectangle Bounds { get; set; }
 
         void BringToFront();
 
@@ -51,9 +51,9 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         event EventClick Click;
 
-        GraphicLib.IRectangle ClientRectangle { get; }
+        IRectangle ClientRectangle { get; }
 
-        GraphicLib.ISize ClientSize { get; set; }
+        ISize ClientSize { get; set; }
 
         event EventClientSizeChanged ClientSizeChanged;
 
@@ -67,15 +67,15 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         System.Boolean Created { get; }
 
-        GraphicLib.ISurface CreateGraphics();
+        ISurface CreateGraphics();
 
-        GraphicLib.ICursor Cursor { get; set; }
+        ICursor Cursor { get; set; }
 
         event EventCursorChanged CursorChanged;
 
         DialogResult DialogResult { get; set; }
 
-        GraphicLib.IRectangle DisplayRectangle { get; }
+        IRectangle DisplayRectangle { get; }
 
         void Dispose();
 
@@ -97,7 +97,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         event EventDragOver DragOver;
 
-        void DrawToBitmap(GraphicLib.IBitmap bitmap, GraphicLib.IRectangle targetBounds);
+        void DrawToBitmap(IBitmap bitmap, IRectangle targetBounds);
 
         System.Boolean Enabled { get; set; }
 
@@ -111,17 +111,17 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         System.Boolean Focused { get; }
 
-        GraphicLib.IFont Font { get; set; }
+        IFont Font { get; set; }
 
         event EventFontChanged FontChanged;
 
-        GraphicLib.IColor ForeColor { get; set; }
+        IColor ForeColor { get; set; }
 
         event EventForeColorChanged ForeColorChanged;
 
-        GraphicLib.IControl GetChildAtPoint(GraphicLib.IPoint pt);
+        IControl GetChildAtPoint(IPoint pt);
 
-        GraphicLib.ISize GetPreferredSize(GraphicLib.ISize proposedSize);
+        ISize GetPreferredSize(ISize proposedSize);
 
         event EventGotFocus GotFocus;
 
@@ -133,7 +133,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         void Hide();
 
-        GraphicLib.IImage Image { get; set; }
+        IImage Image { get; set; }
 
         ContentAlignment ImageAlign { get; set; }
 
@@ -145,13 +145,13 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         void Invalidate();
 
-        void Invalidate(GraphicLib.IRegion region);
+        void Invalidate(IRegion region);
 
-        void Invalidate(GraphicLib.IRegion region, System.Boolean invalidateChildren);
+        void Invalidate(IRegion region, System.Boolean invalidateChildren);
 
-        void Invalidate(GraphicLib.IRectangle rc, System.Boolean invalidateChildren);
+        void Invalidate(IRectangle rc, System.Boolean invalidateChildren);
 
-        void Invalidate(GraphicLib.IRectangle rc);
+        void Invalidate(IRectangle rc);
 
         void Invalidate(System.Boolean invalidateChildren);
 
@@ -177,15 +177,15 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         System.Int32 Left { get; set; }
 
-        GraphicLib.IPoint Location { get; set; }
+        IPoint Location { get; set; }
 
         event EventLocationChanged LocationChanged;
 
         event EventLostFocus LostFocus;
 
-        GraphicLib.ISize MaximumSize { get; set; }
+        ISize MaximumSize { get; set; }
 
-        GraphicLib.ISize MinimumSize { get; set; }
+        ISize MinimumSize { get; set; }
 
         event EventMouseCaptureChanged MouseCaptureChanged;
 
@@ -221,15 +221,15 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         void PerformClick();
 
-        void PerformLayout(GraphicLib.IControl affectedControl, System.String affectedProperty);
+        void PerformLayout(IControl affectedControl, System.String affectedProperty);
 
         void PerformLayout();
 
-        GraphicLib.IPoint PointToClient(GraphicLib.IPoint p);
+        IPoint PointToClient(IPoint p);
 
-        GraphicLib.IPoint PointToScreen(GraphicLib.IPoint p);
+        IPoint PointToScreen(IPoint p);
 
-        GraphicLib.ISize PreferredSize { get; }
+        ISize PreferredSize { get; }
 
         System.String ProductName { get; }
 
@@ -237,13 +237,13 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         System.Boolean RecreatingHandle { get; }
 
-        GraphicLib.IRectangle RectangleToClient(GraphicLib.IRectangle r);
+        IRectangle RectangleToClient(IRectangle r);
 
-        GraphicLib.IRectangle RectangleToScreen(GraphicLib.IRectangle r);
+        IRectangle RectangleToScreen(IRectangle r);
 
         void Refresh();
 
-        GraphicLib.IRegion Region { get; set; }
+        IRegion Region { get; set; }
 
         event EventRegionChanged RegionChanged;
 
@@ -275,7 +275,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         event EventRightToLeftChanged RightToLeftChanged;
 
-        void Scale(GraphicLib.ISizeF factor);
+        void Scale(ISizeF factor);
 
         void Scale(System.Single ratio);
 
@@ -291,7 +291,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         System.ComponentModel.ISite Site { get; set; }
 
-        GraphicLib.ISize Size { get; set; }
+        ISize Size { get; set; }
 
         event EventSizeChanged SizeChanged;
 
@@ -319,7 +319,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         System.Int32 Top { get; set; }
 
-        GraphicLib.IControl TopLevelControl { get; }
+        IControl TopLevelControl { get; }
 
         System.String ToString();
 

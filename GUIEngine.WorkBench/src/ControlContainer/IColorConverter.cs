@@ -18,7 +18,7 @@ namespace GUIEngine.WorkBench.ControlContainer
         
         Object ConvertFrom(Object value);
 
-        GraphicLib.IColor ConvertFromInvariantString(String text);
+        IColor ConvertFromInvariantString(String text);
 
         Object ConvertFromString(String text);
 

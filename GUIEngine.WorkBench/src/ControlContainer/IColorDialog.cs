@@ -12,7 +12,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         System.Boolean AnyColor { get; set; }
 
-        GraphicLib.IColor Color { get; set; }
+        IColor Color { get; set; }
 
         System.Int32[] CustomColors { get; set; }
 

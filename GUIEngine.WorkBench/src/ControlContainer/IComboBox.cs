@@ -12,17 +12,17 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         AnchorStyles Anchor { get; set; }
 
-        GraphicLib.IPoint AutoScrollOffset { get; set; }
+        IPoint AutoScrollOffset { get; set; }
 
         System.Boolean AutoSize { get; set; }
 
         event EventAutoSizeChanged AutoSizeChanged;
 
-        GraphicLib.IColor BackColor { get; set; }
+        IColor BackColor { get; set; }
 
         event EventBackColorChanged BackColorChanged;
 
-        GraphicLib.IImage BackgroundImage { get; set; }
+        IImage BackgroundImage { get; set; }
 
         event EventBackgroundImageChanged BackgroundImageChanged;
 
@@ -34,7 +34,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         System.Int32 Bottom { get; }
 
-        GraphicLib.IRectangle Bounds { get; set; }
+        IRectangle Bounds { get; set; }
 
         void BringToFront();
 
@@ -48,9 +48,9 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         event EventClick Click;
 
-        GraphicLib.IRectangle ClientRectangle { get; }
+        IRectangle ClientRectangle { get; }
 
-        GraphicLib.ISize ClientSize { get; set; }
+        ISize ClientSize { get; set; }
 
         event EventClientSizeChanged ClientSizeChanged;
 
@@ -64,9 +64,9 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         System.Boolean Created { get; }
 
-        GraphicLib.ISurface CreateGraphics();
+        ISurface CreateGraphics();
 
-        GraphicLib.ICursor Cursor { get; set; }
+        ICursor Cursor { get; set; }
 
         event EventCursorChanged CursorChanged;
 
@@ -74,7 +74,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         event EventDisplayMemberChanged DisplayMemberChanged;
 
-        GraphicLib.IRectangle DisplayRectangle { get; }
+        IRectangle DisplayRectangle { get; }
 
         event EventDisposed Disposed;
 
@@ -94,7 +94,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         event EventDragOver DragOver;
 
-        void DrawToBitmap(GraphicLib.IBitmap bitmap, GraphicLib.IRectangle targetBounds);
+        void DrawToBitmap(IBitmap bitmap, IRectangle targetBounds);
 
         event EventDropDown DropDown;
 
@@ -134,11 +134,11 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         System.Boolean Focused { get; }
 
-        GraphicLib.IFont Font { get; set; }
+        IFont Font { get; set; }
 
         event EventFontChanged FontChanged;
 
-        GraphicLib.IColor ForeColor { get; set; }
+        IColor ForeColor { get; set; }
 
         event EventForeColorChanged ForeColorChanged;
 
@@ -146,15 +146,15 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         System.Boolean FormattingEnabled { get; set; }
 
-        GraphicLib.IControl GetChildAtPoint(GraphicLib.IPoint pt);
+        IControl GetChildAtPoint(IPoint pt);
 
         System.Int32 GetItemHeight(System.Int32 index);
 
         System.String GetItemText(System.Object item);
 
-        GraphicLib.IControl GetNextControl(GraphicLib.IControl ctl, System.Boolean forward);
+        IControl GetNextControl(IControl ctl, System.Boolean forward);
 
-        GraphicLib.ISize GetPreferredSize(GraphicLib.ISize proposedSize);
+        ISize GetPreferredSize(ISize proposedSize);
 
         event EventGotFocus GotFocus;
 
@@ -168,17 +168,17 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         System.Boolean IntegralHeight { get; set; }
 
-        void Invalidate(GraphicLib.IRegion region, System.Boolean invalidateChildren);
+        void Invalidate(IRegion region, System.Boolean invalidateChildren);
 
         void Invalidate(System.Boolean invalidateChildren);
 
         void Invalidate();
 
-        void Invalidate(GraphicLib.IRectangle rc, System.Boolean invalidateChildren);
+        void Invalidate(IRectangle rc, System.Boolean invalidateChildren);
 
-        void Invalidate(GraphicLib.IRegion region);
+        void Invalidate(IRegion region);
 
-        void Invalidate(GraphicLib.IRectangle rc);
+        void Invalidate(IRectangle rc);
 
         System.Object Invoke(System.Delegate method, System.Object[] args);
 
@@ -206,7 +206,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         System.Int32 Left { get; set; }
 
-        GraphicLib.IPoint Location { get; set; }
+        IPoint Location { get; set; }
 
         event EventLocationChanged LocationChanged;
 
@@ -216,11 +216,11 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         System.Int32 MaxDropDownItems { get; set; }
 
-        GraphicLib.ISize MaximumSize { get; set; }
+        ISize MaximumSize { get; set; }
 
         System.Int32 MaxLength { get; set; }
 
-        GraphicLib.ISize MinimumSize { get; set; }
+        ISize MinimumSize { get; set; }
 
         event EventMouseCaptureChanged MouseCaptureChanged;
 
@@ -254,17 +254,17 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         event EventParentChanged ParentChanged;
 
-        void PerformLayout(GraphicLib.IControl affectedControl, System.String affectedProperty);
+        void PerformLayout(IControl affectedControl, System.String affectedProperty);
 
         void PerformLayout();
 
-        GraphicLib.IPoint PointToClient(GraphicLib.IPoint p);
+        IPoint PointToClient(IPoint p);
 
-        GraphicLib.IPoint PointToScreen(GraphicLib.IPoint p);
+        IPoint PointToScreen(IPoint p);
 
         System.Int32 PreferredHeight { get; }
 
-        GraphicLib.ISize PreferredSize { get; }
+        ISize PreferredSize { get; }
 
         System.String ProductName { get; }
 
@@ -272,13 +272,13 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         System.Boolean RecreatingHandle { get; }
 
-        GraphicLib.IRectangle RectangleToClient(GraphicLib.IRectangle r);
+        IRectangle RectangleToClient(IRectangle r);
 
-        GraphicLib.IRectangle RectangleToScreen(GraphicLib.IRectangle r);
+        IRectangle RectangleToScreen(IRectangle r);
 
         void Refresh();
 
-        GraphicLib.IRegion Region { get; set; }
+        IRegion Region { get; set; }
 
         event EventRegionChanged RegionChanged;
 
@@ -308,7 +308,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         event EventRightToLeftChanged RightToLeftChanged;
 
-        void Scale(GraphicLib.ISizeF factor);
+        void Scale(ISizeF factor);
 
         void Scale(System.Single dx, System.Single dy);
 
@@ -346,7 +346,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         void Show();
 
-        GraphicLib.ISize Size { get; set; }
+        ISize Size { get; set; }
 
         event EventSizeChanged SizeChanged;
 
@@ -374,7 +374,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         System.Int32 Top { get; set; }
 
-        GraphicLib.IControl TopLevelControl { get; }
+        IControl TopLevelControl { get; }
 
         System.String ToString();
 

@@ -12,7 +12,7 @@ namespace GUIEngine.WorkBench.ControlContainer
     /// </summary>
     public interface IContextMenu
     {
-        GraphicLib.IControl SourceControl { get; }
+        IControl SourceControl { get; }
 
         RightToLeft RightToLeft { get; set; }
 
@@ -32,7 +32,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         System.ComponentModel.IContainer Container { get; }
 
-        void Show(IControl control, GraphicLib.IPoint pos);
+        void Show(IControl control, IPoint pos);
 
         IMenuItem FindMenuItem(int type, IntPtr value);
 

@@ -28,19 +28,19 @@ namespace GUIEngine.WorkBench.ControlContainer
             set;
         }
 
-        GraphicLib.IPoint AutoScrollOffset
+        IPoint AutoScrollOffset
         {
             get;
             set;
         }
 
-        GraphicLib.IColor BackColor
+        IColor BackColor
         {
             get;
             set;
         }
 
-        GraphicLib.IImage BackgroundImage
+        IImage BackgroundImage
         {
             get;
             set;
@@ -57,7 +57,7 @@ namespace GUIEngine.WorkBench.ControlContainer
             get;
         }
 
-        GraphicLib.IRectangle Bounds
+        IRectangle Bounds
         {
             get;
             set;
@@ -85,12 +85,12 @@ namespace GUIEngine.WorkBench.ControlContainer
             set;
         }
 
-        GraphicLib.IRectangle ClientRectangle
+        IRectangle ClientRectangle
         {
             get;
         }
 
-        GraphicLib.ISize ClientSize
+        ISize ClientSize
         {
             get;
             set;
@@ -120,7 +120,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         bool Equals(Object obj);
 
-        GraphicLib.ICursor Cursor
+        ICursor Cursor
         {
             get;
             set;
@@ -131,7 +131,7 @@ namespace GUIEngine.WorkBench.ControlContainer
             get;
         }
 
-        GraphicLib.IRectangle DisplayRectangle
+        IRectangle DisplayRectangle
         {
             get;
         }
@@ -163,13 +163,13 @@ namespace GUIEngine.WorkBench.ControlContainer
             get;
         }
 
-        GraphicLib.IFont Font
+        IFont Font
         {
             get;
             set;
         }
 
-        GraphicLib.IColor ForeColor
+        IColor ForeColor
         {
             get;
             set;
@@ -218,25 +218,25 @@ namespace GUIEngine.WorkBench.ControlContainer
             set;
         }
 
-        GraphicLib.IPoint Location
+        IPoint Location
         {
             get;
             set;
         }
 
-        GraphicLib.ISize MaximumSize
+        ISize MaximumSize
         {
             get;
             set;
         }
 
-        GraphicLib.ISize MinimumSize
+        ISize MinimumSize
         {
             get;
             set;
         }
 
-        GraphicLib.IPoint MousePosition
+        IPoint MousePosition
         {
             get;
         }
@@ -268,7 +268,7 @@ namespace GUIEngine.WorkBench.ControlContainer
             get;
         }
 
-        GraphicLib.IRegion Region
+        IRegion Region
         {
             get;
             set;
@@ -285,7 +285,7 @@ namespace GUIEngine.WorkBench.ControlContainer
             set;
         }
 
-        GraphicLib.ISize Size
+        ISize Size
         {
             get;
             set;
@@ -344,14 +344,14 @@ namespace GUIEngine.WorkBench.ControlContainer
             set;
         }
 
-        GraphicLib.ISize PreferredSize
+        ISize PreferredSize
         {
             get;
         }
 
         void ResetImeMode();
 
-        GraphicLib.IPoint PointToClient(GraphicLib.IPoint p);
+        IPoint PointToClient(IPoint p);
 
         void ResetBackColor();
 
@@ -379,17 +379,17 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         void PerformLayout(IControl affectedControl, string affectedProperty);
 
-        GraphicLib.IPoint PointToScreen(GraphicLib.IPoint p);
+        IPoint PointToScreen(IPoint p);
 
-        GraphicLib.IRectangle RectangleToClient(GraphicLib.IRectangle r);
+        IRectangle RectangleToClient(IRectangle r);
 
-        GraphicLib.IRectangle RectangleToScreen(GraphicLib.IRectangle r);
+        IRectangle RectangleToScreen(IRectangle r);
 
         void Scale(float ratio);
 
         void Scale(float dx, float dy);
 
-        void Scale(GraphicLib.ISizeF factor);
+        void Scale(ISizeF factor);
 
         void Select();
 
@@ -403,7 +403,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         bool Contains(IControl ctl);
 
-        GraphicLib.ISurface CreateGraphics();
+        ISurface CreateGraphics();
 
         object EndInvoke(IAsyncResult asyncResult);
 
@@ -423,27 +423,27 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         DragDropEffects DoDragDrop(object data, DragDropEffects allowedEffects);
 
-        void DrawToBitmap(GraphicLib.IBitmap bitmap, GraphicLib.IRectangle targetBounds);
+        void DrawToBitmap(IBitmap bitmap, IRectangle targetBounds);
 
-        GraphicLib.IDocument FindForm();
+        IDocument FindForm();
 
-        GraphicLib.IControl GetChildAtPoint(GraphicLib.IPoint pt, GetChildAtPointSkip skipValue);
+        IControl GetChildAtPoint(IPoint pt, GetChildAtPointSkip skipValue);
 
-        GraphicLib.IControl GetChildAtPoint(GraphicLib.IPoint pt);
+        IControl GetChildAtPoint(IPoint pt);
 
         void Hide();
 
-        void Invalidate(GraphicLib.IRegion region);
+        void Invalidate(IRegion region);
 
-        void Invalidate(GraphicLib.IRegion region, bool invalidateChildren);
+        void Invalidate(IRegion region, bool invalidateChildren);
 
-        void Invalidate(GraphicLib.IRectangle rc);
+        void Invalidate(IRectangle rc);
 
-        void Invalidate(GraphicLib.IRectangle rc, bool invalidateChildren);
+        void Invalidate(IRectangle rc, bool invalidateChildren);
 
         object Invoke(Delegate method);
 
-        GraphicLib.ISize GetPreferredSize(GraphicLib.ISize proposedSize);
+        ISize GetPreferredSize(ISize proposedSize);
 
         void Dispose();
 

@@ -18,11 +18,11 @@ namespace GUIEngine.WorkBench.ControlContainer
 
         bool Visible { get; set; }
 
-        GraphicLib.ISize Size { get; set; }
+        ISize Size { get; set; }
 
-        GraphicLib.IPoint Location { get; set; }
+        IPoint Location { get; set; }
 
-        GraphicLib.IImage Image { get; set; }
+        IImage Image { get; set; }
 
         /// <summary>
         /// Makes the control display as currently have the focus
