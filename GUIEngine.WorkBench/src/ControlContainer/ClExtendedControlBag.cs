@@ -83,8 +83,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 				return null;
 			}
 			
-			object tempObj =Activator.CreateInstance(assembly.GetType(classname),pars);
-			return (tempObj as IControlItem);
+			return (Activator.CreateInstance(assembly.GetType(classname),pars) as IControlItem);
 		}
 			#endregion
 			
