@@ -390,9 +390,9 @@ namespace CommissioningCommon
             try
             {
                 // A new help window opens for every request; a failure is logged, not thrown.
-                HelpContainingForm frmHelpAttiR1065L = new HelpContainingForm();
-                frmHelpAttiR1065L.UrlString = fileName;
-                frmHelpAttiR1065L.Show();
+                HelpContainingForm helpForm = new HelpContainingForm();
+                helpForm.UrlString = fileName;
+                helpForm.Show();
             }
             catch (Exception e)
             {
