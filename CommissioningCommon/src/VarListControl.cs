@@ -69,14 +69,14 @@ namespace CommissioningCommon
                 this.printTitle = printTitle;
                 this.printImage = printImage;
                 this.alternateColors = alternateColors;
-                ToolStripSeparator m_3 = new ToolStripSeparator();
-                menu.Items.Add(m_3);
+                ToolStripSeparator separator = new ToolStripSeparator();
+                menu.Items.Add(separator);
 
-                ToolStripMenuItem m_1 = new ToolStripMenuItem(
+                ToolStripMenuItem printItem = new ToolStripMenuItem(
                        printText,
                        null,
                        new System.EventHandler(printItem_Click));
-                menu.Items.Add(m_1);
+                menu.Items.Add(printItem);
                 menu.Tag = "PRINT";
 
             }
