@@ -1489,14 +1489,14 @@ namespace CommissioningCommon
         {
             if (edit_in_line)
             {
-                // fix #3931, close current edit
+                // close current edit
                 if (table.IsEditing)
                     table.CancelEditing();
 
                 if (!posCellEdited.IsEmpty)
                 {
-                    // fix #3931 sort (from 1560) also visible columns
-                    // fix #4728 sort only if sorted
+                    // sort also visible columns
+                    // sort only if sorted
                     if (sorted) table.Sort(sortingColumn, sortingColumnOrder);
 
                     table.FocusedCell = posCellEdited;
