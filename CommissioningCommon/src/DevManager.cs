@@ -103,32 +103,32 @@ namespace CommissioningCommon
 
         byte BuildMaskByte(int bit, int len)
         {
-            byte[] numArray1 = new byte[BYTE];
-            int index1 = 7;
-            for (int index2 = 0; index2 < BYTE; ++index2)
+            byte[] bitWeights = new byte[BYTE];
+            int exponent = 7;
+            for (int i = 0; i < BYTE; ++i)
             {
-                numArray1[index2] = (byte)Math.Pow(2.0, (double)index1);
-                --index1;
+                bitWeights[i] = (byte)Math.Pow(2.0, (double)exponent);
+                --exponent;
             }
-            byte num1 = 0;
-            for (int index2 = 0; index2 < len; ++index2)
-                num1 += numArray1[index2 + bit];
-            return num1;
+            byte mask = 0;
+            for (int i = 0; i < len; ++i)
+                mask += bitWeights[i + bit];
+            return mask;
         }
 
         ushort BuildMaskWord(int bit, int len)
         {
-            ushort[] numArray1 = new ushort[WORD];
-            int index1 = 15;
-            for (int index2 = 0; index2 < WORD; ++index2)
+            ushort[] bitWeights = new ushort[WORD];
+            int exponent = 15;
+            for (int i = 0; i < WORD; ++i)
             {
-                numArray1[index2] = (ushort)Math.Pow(2.0, (double)index1);
-                --index1;
+                bitWeights[i] = (ushort)Math.Pow(2.0, (double)exponent);
+                --exponent;
             }
-            ushort num1 = 0;
-            for (int index2 = 0; index2 < len; ++index2)
-                num1 += numArray1[index2 + bit];
-            return num1;
+            ushort mask = 0;
+            for (int i = 0; i < len; ++i)
+                mask += bitWeights[i + bit];
+            return mask;
         }
 
         /// <summary>
@@ -154,101 +154,101 @@ namespace CommissioningCommon
         {
             Util.LogIt(Util.LogLevel.RoutineDetails, "DevManager.ToDEVFile HWType:{0} VarList.Count:{1} filename:{2} BigEndian:{3}", HWType, varlist.Count, filename, BigEndian);
 
-            byte[] numArray1;
+            byte[] memoryImage;
             FileStream fileStream = null;
             BinaryWriter binaryWriter;
             try
             {
                 int memorySize = this.GetMemorySize(HWType);
-                numArray1 = new byte[memorySize];
-                for (int index2 = 0; index2 < numArray1.Length; ++index2)
-                    numArray1[index2] = byte.MaxValue;
+                memoryImage = new byte[memorySize];
+                for (int i = 0; i < memoryImage.Length; ++i)
+                    memoryImage[i] = byte.MaxValue;
                 fileStream = new FileStream(filename, FileMode.Create, FileAccess.Write);
                 binaryWriter = new BinaryWriter((Stream)fileStream);
                 foreach (VariableData v in varlist.Values)
                 {
                     if (v.Address >= 2394752L && v.Address <= 2408447L)
                     {
-                        int num1 = v.Dimension;
-                        int num2 = v.Length;
-                        int num3 = v.BitPosition;
-                        int num4 = (int)v.WriteValue;
+                        int dimension = v.Dimension;
+                        int length = v.Length;
+                        int bitPosition = v.BitPosition;
+                        int value = (int)v.WriteValue;
                         uint databaseAddress = (uint)(v.Address - (long)this.GetBaseMemory(HWType));
-                        ushort num5 = 0;
-                        uint num6 = 0;
-                        switch (num1)
+                        ushort word = 0;
+                        uint dword = 0;
+                        switch (dimension)
                         {
                             case BYTE:
-                                if (num2 != num1)
+                                if (length != dimension)
                                 {
-                                    byte mask = this.BuildMaskByte(num3, num2);
-                                    byte num7 = (byte)((uint)num4 << BYTE - num3 - num2);
-                                    byte num8 = (byte)((int)numArray1[databaseAddress] & ~(int)mask);
-                                    numArray1[databaseAddress] = (byte)((uint)num8 + (uint)num7);
+                                    byte mask = this.BuildMaskByte(bitPosition, length);
+                                    byte shiftedValue = (byte)((uint)value << BYTE - bitPosition - length);
+                                    byte keptBits = (byte)((int)memoryImage[databaseAddress] & ~(int)mask);
+                                    memoryImage[databaseAddress] = (byte)((uint)keptBits + (uint)shiftedValue);
                                     continue;
                                 }
-                                numArray1[databaseAddress] = (byte)num4;
+                                memoryImage[databaseAddress] = (byte)value;
                                 continue;
                             case WORD:
-                                if (num2 != num1)
+                                if (length != dimension)
                                 {
-                                    num5 = (ushort)((uint)numArray1[databaseAddress] << BYTE);
-                                    ushort num7 = (ushort)((uint)num5 + (uint)numArray1[databaseAddress + 1U]);
+                                    word = (ushort)((uint)memoryImage[databaseAddress] << BYTE);
+                                    ushort currentWord = (ushort)((uint)word + (uint)memoryImage[databaseAddress + 1U]);
                                     if (!BigEndian)
-                                        num7 = this.InvertEndian(num7);
-                                    ushort mask = this.BuildMaskWord(num3, num2);
-                                    ushort num8 = (ushort)((uint)num4 << WORD - num3 - num2);
-                                    ushort num9 = (ushort)((uint)num7 & ~(uint)mask);
-                                    num5 = (ushort)((uint)num9 | (uint)num8);
-                                    ushort num10;
+                                        currentWord = this.InvertEndian(currentWord);
+                                    ushort mask = this.BuildMaskWord(bitPosition, length);
+                                    ushort shiftedValue = (ushort)((uint)value << WORD - bitPosition - length);
+                                    ushort keptBits = (ushort)((uint)currentWord & ~(uint)mask);
+                                    word = (ushort)((uint)keptBits | (uint)shiftedValue);
+                                    ushort fileWord;
                                     if (BigEndian)
                                     {
-                                        num10 = num5;
+                                        fileWord = word;
                                     }
                                     else
                                     {
-                                        num10 = this.InvertEndian(num5);
+                                        fileWord = this.InvertEndian(word);
                                     }
-                                    numArray1[databaseAddress] = (byte)((uint)num10 >> BYTE);
-                                    numArray1[databaseAddress + 1U] = (byte)num10;
+                                    memoryImage[databaseAddress] = (byte)((uint)fileWord >> BYTE);
+                                    memoryImage[databaseAddress + 1U] = (byte)fileWord;
                                     continue;
                                 }
-                                ushort num11;
+                                ushort fileValue;
                                 if (BigEndian)
                                 {
-                                    num11 = (ushort)num4;
+                                    fileValue = (ushort)value;
                                 }
                                 else
                                 {
-                                    num11 = this.InvertEndian((ushort)num4);
+                                    fileValue = this.InvertEndian((ushort)value);
                                 }
-                                numArray1[databaseAddress] = (byte)((uint)num11 >> BYTE);
-                                numArray1[databaseAddress + 1U] = (byte)num11;
+                                memoryImage[databaseAddress] = (byte)((uint)fileValue >> BYTE);
+                                memoryImage[databaseAddress + 1U] = (byte)fileValue;
                                 continue;
                             case DWORD:
                                 if (v.Type == VariableData.VarType.Float)
                                 {
                                     if (BigEndian)
                                     {
-                                        num6 = v.WriteValueG.GetBits();
+                                        dword = v.WriteValueG.GetBits();
                                     }
                                     else
                                     {
-                                        num6 = this.InvertEndian(v.WriteValueG.GetBits());
+                                        dword = this.InvertEndian(v.WriteValueG.GetBits());
                                     }
                                 }
                                 else if (BigEndian)
                                 {
-                                    num6 = v.WriteValueG.GetBits();
+                                    dword = v.WriteValueG.GetBits();
                                 }
                                 else
                                 {
-                                    num6 = this.InvertEndian(v.WriteValueG.GetBits());
+                                    dword = this.InvertEndian(v.WriteValueG.GetBits());
                                 }
-                                numArray1[databaseAddress] = (byte)((long)num6 >> 24);
-                                numArray1[databaseAddress + 1U] = (byte)((long)num6 >> WORD);
-                                numArray1[databaseAddress + 2U] = (byte)((long)num6 >> BYTE);
-                                numArray1[databaseAddress + 3U] = (byte)num6;
+                                memoryImage[databaseAddress] = (byte)((long)dword >> 24);
+                                memoryImage[databaseAddress + 1U] = (byte)((long)dword >> WORD);
+                                memoryImage[databaseAddress + 2U] = (byte)((long)dword >> BYTE);
+                                memoryImage[databaseAddress + 3U] = (byte)dword;
                                 continue;
                             default:
                                 continue;
@@ -257,7 +257,7 @@ namespace CommissioningCommon
                 }
                 DevManager.DEVHeader devHeader = new DevManager.DEVHeader(memorySize, this.GetDevSignature(HWType));
                 devHeader.Write(binaryWriter);
-                binaryWriter.Write(numArray1, 0, numArray1.Length);
+                binaryWriter.Write(memoryImage, 0, memoryImage.Length);
                 binaryWriter.Close();
             }
             catch (Exception)
@@ -276,88 +276,88 @@ namespace CommissioningCommon
             FileStream fileStream = new FileStream(filename, FileMode.Open, FileAccess.Read);
             BinaryReader binaryReader = new BinaryReader((Stream)fileStream);
             binaryReader.ReadBytes(DevManager.DEVHeader.Size);
-            byte[] numArray1 = binaryReader.ReadBytes(100000);
+            byte[] memoryImage = binaryReader.ReadBytes(100000);
             binaryReader.Close();
             foreach (VariableData v in varlist.Values)
             {
                 if (v.Address >= 2394752L && v.Address <= 2408447L)
                 {
-                    long num1 = v.Address - (long)this.GetBaseMemory(HWType);
-                    if (num1 < 0L) return false;
-                    int num2 = v.Dimension;
-                    int num3 = v.Length;
-                    int num4 = v.BitPosition;
-                    bool bool_0 = v.Signed;
+                    long offset = v.Address - (long)this.GetBaseMemory(HWType);
+                    if (offset < 0L) return false;
+                    int dimension = v.Dimension;
+                    int length = v.Length;
+                    int bitPosition = v.BitPosition;
+                    bool isSigned = v.Signed;
 
-                    int num5 = 0;
-                    byte num6 = 0;
+                    int value = 0;
+                    byte byteMask = 0;
                     ushort mask = 0;
-                    byte num7 = 0;
-                    ushort num8 = 0;
-                    uint num9 = 0;
+                    byte fieldByte = 0;
+                    ushort highPart = 0;
+                    uint dword = 0;
 
-                    if (num1 + (num2 >> 3) > numArray1.Length)
+                    if (offset + (dimension >> 3) > memoryImage.Length)
                     {
                         return false;
                     }
 
-                    switch (num2)
+                    switch (dimension)
                     {
                         case BYTE:
-                            if (num3 != num2)
+                            if (length != dimension)
                             {
-                                num6 = this.BuildMaskByte(num4, num3);
-                                num7 = (byte)((uint)num6 & (uint)numArray1[num1]);
-                                num7 = (byte)((uint)num7 >> BYTE - (num4 + num3));
-                                num5 = (int)num7;
+                                byteMask = this.BuildMaskByte(bitPosition, length);
+                                fieldByte = (byte)((uint)byteMask & (uint)memoryImage[offset]);
+                                fieldByte = (byte)((uint)fieldByte >> BYTE - (bitPosition + length));
+                                value = (int)fieldByte;
                             }
                             else
                             {
-                                num5 = (int)numArray1[num1];
+                                value = (int)memoryImage[offset];
                             }
-                            if (v.WriteValue == num5) continue;
-                            v.WriteValue = num5;
+                            if (v.WriteValue == value) continue;
+                            v.WriteValue = value;
                             v.WriteStatus = VariableData.WriteStatusOption.Modified;
                             continue;
 
                         case WORD:
-                            if (num3 != num2)
+                            if (length != dimension)
                             {
-                                mask = this.BuildMaskWord(num4, num3);
-                                num8 = (ushort)((int)numArray1[num1] << BYTE);
-                                ushort num10 = (ushort)((uint)num8 + (uint)numArray1[num1 + 1L]);
+                                mask = this.BuildMaskWord(bitPosition, length);
+                                highPart = (ushort)((int)memoryImage[offset] << BYTE);
+                                ushort word = (ushort)((uint)highPart + (uint)memoryImage[offset + 1L]);
                                 if (!BigEndian)
-                                    num10 = this.InvertEndian(num10);
-                                ushort num11 = (ushort)((uint)mask & (uint)num10);
-                                ushort num12 = (ushort)((uint)num11 >> WORD - (num4 + num3));
-                                num5 = (int)(short)num12;
+                                    word = this.InvertEndian(word);
+                                ushort maskedWord = (ushort)((uint)mask & (uint)word);
+                                ushort fieldWord = (ushort)((uint)maskedWord >> WORD - (bitPosition + length));
+                                value = (int)(short)fieldWord;
                             }
                             else
                             {
-                                num8 = (ushort)((int)numArray1[num1] << BYTE);
-                                ushort num12 = (ushort)((uint)num8 + (uint)numArray1[num1 + 1L]);
+                                highPart = (ushort)((int)memoryImage[offset] << BYTE);
+                                ushort word = (ushort)((uint)highPart + (uint)memoryImage[offset + 1L]);
                                 if (!BigEndian)
-                                    num12 = this.InvertEndian(num12);
-                                if (bool_0)
-                                    num5 = (int)(short)num12;
+                                    word = this.InvertEndian(word);
+                                if (isSigned)
+                                    value = (int)(short)word;
                                 else
-                                    num5 = (int)num12;
+                                    value = (int)word;
                             }
-                            if (v.WriteValue != num5)
+                            if (v.WriteValue != value)
                             {
-                                v.WriteValue = num5;
+                                v.WriteValue = value;
                                 v.WriteStatus = VariableData.WriteStatusOption.Modified;
                             }
                             continue;
 
                         case DWORD:
-                            num9 = ((uint)numArray1[num1] << 24) + ((uint)numArray1[num1 + 1L] << WORD) + ((uint)numArray1[num1 + 2L] << BYTE) + (uint)numArray1[num1 + 3L];
+                            dword = ((uint)memoryImage[offset] << 24) + ((uint)memoryImage[offset + 1L] << WORD) + ((uint)memoryImage[offset + 2L] << BYTE) + (uint)memoryImage[offset + 3L];
                             if (!BigEndian)
-                                num9 = this.InvertEndian(num9);
-                            uint num13 = v.WriteValueG.GetBits();
-                            if ((int)num9 != (int)num13)
+                                dword = this.InvertEndian(dword);
+                            uint currentBits = v.WriteValueG.GetBits();
+                            if ((int)dword != (int)currentBits)
                             {
-                                v.WriteValueG.InjectBits(num9);
+                                v.WriteValueG.InjectBits(dword);
                                 v.WriteStatus = VariableData.WriteStatusOption.Modified;
                             }
                             continue;
