@@ -147,7 +147,7 @@ namespace CommissioningCommon
         /// </summary>
         uint InvertEndian(uint val)
         {
-            return (uint)(val >> 24 & byte.MaxValue | val >> BYTE & 65280U | val << BYTE & 16711680U | val << 24 & 4278190080 /* 0xFF000000 */);
+            return val >> 24 & byte.MaxValue | val >> BYTE & 65280U | val << BYTE & 16711680U | val << 24 & 4278190080 /* 0xFF000000 */;
         }
 
         public bool ToDEVFile(string HWType, Dictionary<string, VariableData> varlist, string filename, bool BigEndian)
@@ -164,7 +164,7 @@ namespace CommissioningCommon
                 for (int i = 0; i < memoryImage.Length; ++i)
                     memoryImage[i] = byte.MaxValue;
                 fileStream = new FileStream(filename, FileMode.Create, FileAccess.Write);
-                binaryWriter = new BinaryWriter((Stream)fileStream);
+                binaryWriter = new BinaryWriter(fileStream);
                 foreach (VariableData v in varlist.Values)
                 {
                     if (v.Address >= 2394752L && v.Address <= 2408447L)
@@ -172,7 +172,7 @@ namespace CommissioningCommon
                         int dimension = v.Dimension;
                         int length = v.Length;
                         int bitPosition = v.BitPosition;
-                        int value = (int)v.WriteValue;
+                        int value = v.WriteValue;
                         uint databaseAddress = (uint)(v.Address - (long)this.GetBaseMemory(HWType));
                         ushort word = 0;
                         uint dword = 0;
@@ -274,7 +274,7 @@ namespace CommissioningCommon
             Util.LogIt(Util.LogLevel.RoutineDetails, "DevManager.FromDEVFile HWType:{0} VarList.Count:{1} filename:{2} BigEndian:{3}", HWType, varlist.Count, filename, BigEndian);
 
             FileStream fileStream = new FileStream(filename, FileMode.Open, FileAccess.Read);
-            BinaryReader binaryReader = new BinaryReader((Stream)fileStream);
+            BinaryReader binaryReader = new BinaryReader(fileStream);
             binaryReader.ReadBytes(DevManager.DEVHeader.Size);
             byte[] memoryImage = binaryReader.ReadBytes(100000);
             binaryReader.Close();
