@@ -97,7 +97,7 @@ namespace CommissioningPCO
 			uint baudrat = 0;
 			ushort retorno = 0;
 			ushort retorno2 = 0;
-			ushort word1 = 0;
+			ushort address = 0;
 
 			byte[] COMNegociatedModem;
 			byte[] COMNegociatedPhoneNr;
@@ -110,7 +110,7 @@ namespace CommissioningPCO
 				try
 				{
 					if (ConfigStore.ConnectionDirectPassword != "")SV_Pswd_u = Convert.ToUInt16(ConfigStore.ConnectionDirectPassword);
-					word1 = Convert.ToUInt16(ConfigStore.ConnectionDirectAddress);
+					address = Convert.ToUInt16(ConfigStore.ConnectionDirectAddress);
 					baudrat = Convert.ToUInt32(ConfigStore.ConnectionDirectBaudRate);
 				}
 				catch(System.Exception ) {return 0;}
@@ -119,17 +119,17 @@ namespace CommissioningPCO
 					if (ConfigStore.ConnectionDirectAddressMode == Store.ConnectionMode.PLAN)
 					{
 						if(SetStatusBarText != null) SetStatusBarText(String.Format(stringStorage.ConnectingAutoPLAN, ConfigStore.CommunicationPort), statusBarTextString);
-						word1=(ushort)ConnectionPLAN;
+						address=(ushort)ConnectionPLAN;
 					}
 					else if (ConfigStore.ConnectionDirectAddressMode == Store.ConnectionMode.SV)
 					{
 						if(SetStatusBarText != null) SetStatusBarText(String.Format(stringStorage.ConnectingAutoSV, ConfigStore.CommunicationPort), statusBarTextString);
-						word1=(ushort)ConnectionSV;
+						address=(ushort)ConnectionSV;
 					}
 					else if (ConfigStore.ConnectionDirectAddressMode == Store.ConnectionMode.COMM_USB)
 					{
 						if(SetStatusBarText != null) SetStatusBarText(String.Format(stringStorage.ConnectingCommUSB, ConfigStore.CommunicationPort), statusBarTextString);
-						word1=(ushort)1;
+						address=(ushort)1;
 					}
 					else
 					{
@@ -143,7 +143,7 @@ namespace CommissioningPCO
 				if (ConfigStore.ConnectionDirectAddressMode == Store.ConnectionMode.SV)	
 					svAccess = 1; // 1 -> Connexio SV
 			
-				retorno = (ushort)driver.Connect_Device(ConfigStore.CommunicationPort, SV_Pswd_u.ToString(), connectionType, offsetBaudrate, word1, baudrat, svAccess);
+				retorno = (ushort)driver.Connect_Device(ConfigStore.CommunicationPort, SV_Pswd_u.ToString(), connectionType, offsetBaudrate, address, baudrat, svAccess);
 			}
             else if(ConfigStore.ConnectionRemote)
 			{
@@ -152,14 +152,14 @@ namespace CommissioningPCO
 					if (ConfigStore.ConnectionRemotePassword != "")
 						PLC_Pswd_l = Convert.ToUInt16(ConfigStore.ConnectionRemotePassword);
 			
-					word1 = Convert.ToUInt16(ConfigStore.ConnectionRemoteAddress);
+					address = Convert.ToUInt16(ConfigStore.ConnectionRemoteAddress);
 					COMNegociatedModem = AE.GetBytes(ConfigStore.CommunicationModem);
 					COMNegociatedPhoneNr = AE.GetBytes(ConfigStore.ConnectionRemotePhoneNr);
 				}
 				catch(System.Exception ){return 0;}
 				
                 if(SetStatusBarText != null) SetStatusBarText(stringStorage.ConnectingRemotely, statusBarTextString);
-				retorno = (ushort)driver.RemotoInit(PLC_Pswd_l, word1, COMNegociatedModem, COMNegociatedPhoneNr);
+				retorno = (ushort)driver.RemotoInit(PLC_Pswd_l, address, COMNegociatedModem, COMNegociatedPhoneNr);
 			}
             
 			return Convert.ToInt32(retorno);
