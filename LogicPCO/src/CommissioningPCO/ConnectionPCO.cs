@@ -143,7 +143,7 @@ namespace CommissioningPCO
 				if (ConfigStore.ConnectionDirectAddressMode == Store.ConnectionMode.SV)	
 					svAccess = 1; // 1 -> Connexio SV
 			
-				retorno = (ushort)driver.Connect_Device(ConfigStore.CommunicationPort, SV_Pswd_u.ToString(), connectionType, offsetBaudrate, address, baudrat, svAccess);
+				retorno = driver.Connect_Device(ConfigStore.CommunicationPort, SV_Pswd_u.ToString(), connectionType, offsetBaudrate, address, baudrat, svAccess);
 			}
             else if(ConfigStore.ConnectionRemote)
 			{
@@ -159,7 +159,7 @@ namespace CommissioningPCO
 				catch(System.Exception ){return 0;}
 				
                 if(SetStatusBarText != null) SetStatusBarText(stringStorage.ConnectingRemotely, statusBarTextString);
-				retorno = (ushort)driver.RemotoInit(PLC_Pswd_l, address, COMNegociatedModem, COMNegociatedPhoneNr);
+				retorno = driver.RemotoInit(PLC_Pswd_l, address, COMNegociatedModem, COMNegociatedPhoneNr);
 			}
             
 			return Convert.ToInt32(retorno);
@@ -185,11 +185,11 @@ namespace CommissioningPCO
 			}
 			if(ConfigStore.ConnectionDirect)
 			{					
-				retorno=(ushort)driver.Disconnect_Device(Convert.ToUInt32(ConfigStore.ConnectionDirectAddress),waitEndService);
+				retorno=driver.Disconnect_Device(Convert.ToUInt32(ConfigStore.ConnectionDirectAddress),waitEndService);
 			}
             else if(ConfigStore.ConnectionRemote)
 			{
-				retorno=(ushort)driver.Disconnect_Device(Convert.ToUInt32(ConfigStore.ConnectionRemoteAddress),waitEndService);
+				retorno=driver.Disconnect_Device(Convert.ToUInt32(ConfigStore.ConnectionRemoteAddress),waitEndService);
 			}
 			
 			ShowOffLine();
