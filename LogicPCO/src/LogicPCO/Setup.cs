@@ -68,7 +68,7 @@ namespace LogicPCO {
             string name = varName;
 
             if (variables.ContainsKey(name)) {
-                Variable svar = (Variable)variables[name];
+                Variable svar = variables[name];
                 svar.Name = var.Name;
                 svar.Value = var.Value;
                 variables.Remove(name);
