@@ -30,10 +30,8 @@ namespace LogicPCO {
         }
 
         public Variable GetVardata(string varName) {
-            string vn = varName;
-
-            if (variables.ContainsKey(vn)) {
-                return variables[vn];
+            if (variables.ContainsKey(varName)) {
+                return variables[varName];
             }
 
             return null;
@@ -50,28 +48,23 @@ namespace LogicPCO {
         }
 
         public bool RemoveVariable(string varName) {
-            string vn = varName;
-
-            if (variables.ContainsKey(vn)) {
-                variables.Remove(vn);
+            if (variables.ContainsKey(varName)) {
+                variables.Remove(varName);
                 return true;
             }
             return false;
         }
 
         public bool Contain(string varName) {
-            string vn = varName;
-            return variables.ContainsKey(vn);
+            return variables.ContainsKey(varName);
         }
 
         public bool UpdateVar(string varName, Variable var) {
-            string name = varName;
-
-            if (variables.ContainsKey(name)) {
-                Variable svar = variables[name];
+            if (variables.ContainsKey(varName)) {
+                Variable svar = variables[varName];
                 svar.Name = var.Name;
                 svar.Value = var.Value;
-                variables.Remove(name);
+                variables.Remove(varName);
                 variables[svar.Name] = svar;
                 return true;
             }
