@@ -1154,8 +1154,8 @@ namespace LogicPCO
         {
             Util.LogIt(Util.LogLevel.INIT, "VarManager.FillWorkspace");
             File2CD file2cw = new File2CD();
-            Dictionary<string, UserRight> ret1 = GetAccessLevels();
-            foreach (UserRight usr in ret1.Values)
+            Dictionary<string, UserRight> userRights = GetAccessLevels();
+            foreach (UserRight usr in userRights.Values)
             {
                 if (usr.Origin == Origin.NEW_FROM_WORKSPACE)
                 {
@@ -1165,8 +1165,8 @@ namespace LogicPCO
                     file2cw.AccessLevels.Add(al.Name, al);
                 }
             }
-            Dictionary<string, Category> ret2 = GetCategories();
-            foreach (Category cat in ret2.Values)
+            Dictionary<string, Category> allCategories = GetCategories();
+            foreach (Category cat in allCategories.Values)
             {
                 if (cat.Origin == Origin.NEW_FROM_WORKSPACE)
                 {
@@ -1179,8 +1179,8 @@ namespace LogicPCO
                     file2cw.Categories.Add(c.Name, c);
                 }
             }
-            Dictionary<string, VariableData> ret3 = GetVariables();
-            foreach (VariableData var in ret3.Values)
+            Dictionary<string, VariableData> allVariables = GetVariables();
+            foreach (VariableData var in allVariables.Values)
             {
                 if (var.VarOrigin == Origin.NEW_FROM_WORKSPACE)
                 {
@@ -1191,8 +1191,8 @@ namespace LogicPCO
                 }
             }
 
-            List<string> ret4 = CurrentWatch.GetGroupList("");
-            foreach (string gName in ret4)
+            List<string> groupNames = CurrentWatch.GetGroupList("");
+            foreach (string gName in groupNames)
             {
                 File2CFHelper.HighLevel.CD.WatchGroup wg = new File2CFHelper.HighLevel.CD.WatchGroup(gName);
 
