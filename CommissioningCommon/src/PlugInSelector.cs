@@ -141,17 +141,17 @@ namespace CommissioningCommon
                         btn.TextImageRelation = TextImageRelation.Overlay;
                         btn.Click += delegate(object sender, EventArgs e) 
                         {
-                            Button btnn = (Button)sender; //retrieve the name of the selected item + close the Form
-                            Form frm = (Form)btnn.Parent;
-                            frm.Tag = btnn.Name;
+                            Button clickedButton = (Button)sender; //retrieve the name of the selected item + close the Form
+                            Form frm = (Form)clickedButton.Parent;
+                            frm.Tag = clickedButton.Name;
                             frm.DialogResult = DialogResult.OK;    
                             frm.Close();                        
                         };
 
                         btn.MouseEnter += delegate(object sender, EventArgs e)
                         {
-                            Button btnn = (Button)sender; //show the readable name of the hovered item
-                            statusLbl.Text = (string)btnn.Tag;
+                            Button hoveredButton = (Button)sender; //show the readable name of the hovered item
+                            statusLbl.Text = (string)hoveredButton.Tag;
                             statusLbl.Left = (maxWidth - statusLbl.Width) / 2; //adapt centered
                         };
                         btn.MouseLeave += delegate(object sender, EventArgs e)
