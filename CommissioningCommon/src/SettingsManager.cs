@@ -447,7 +447,7 @@ namespace CommissioningCommon
                         // the loop indexes it in step with the mask.
                         string binVal = Util.ConvertInt2Bin(val, this.visibilityBitMapBin.Length);
                         string binMask = this.visibilityBitMapBin;
-                        int optAinc = 0;
+                        int optionIndex = 0;
                         // The loop walks from the rightmost character (the lowest bit) to the
                         // left, and each visible bit uses up the next option in order. This means
                         // options must number at least as many as the visible bits. For example,
@@ -458,8 +458,8 @@ namespace CommissioningCommon
                             if (binMask[j] != '1') continue;//saltiamo se la mask è = 0
 
                             if (binVal[j] == '1')
-                                list.Add(opt[optAinc]);
-                            optAinc++; // regliamo l'indice di quante opzioni ho visto
+                                list.Add(opt[optionIndex]);
+                            optionIndex++; // regliamo l'indice di quante opzioni ho visto
                         }
                         // The decimal and hex value is always appended, so a value with no visible
                         // bits set still yields " 0(0x0)" for 0.
@@ -495,14 +495,14 @@ namespace CommissioningCommon
                         string[] opt = this.optionsDescription.Split(',');
                         string binVal = Util.ConvertInt2Bin(val, this.visibilityBitMapBin.Length);
                         string binMask = this.visibilityBitMapBin;
-                        int optAinc = 0;
+                        int optionIndex = 0;
                         for (int j = this.visibilityBitMapBin.Length - 1; j >= 0; j--)
                         {
                             if (binMask[j] != '1') continue;//saltiamo se la mask è = 0
 
                             if (binVal[j] == '1')
-                                list.Add(opt[optAinc]);
-                            optAinc++; // regliamo l'indice di quante opzioni ho visto
+                                list.Add(opt[optionIndex]);
+                            optionIndex++; // regliamo l'indice di quante opzioni ho visto
                         }
                         prov = String.Join(",", list.ToArray());
                         break;
