@@ -83,7 +83,7 @@ namespace CommissioningCommon.Controls
             Array.Reverse(visConfig);
             char[] presConfig = presenceConfiguration.ToCharArray();
             Array.Reverse(presConfig);
-            int abil = 0;
+            int optionIndex = 0;
             for (int i = 0; i < visConfig.Length; i++)
             {
                 if (visConfig[i] == '1')
@@ -92,7 +92,7 @@ namespace CommissioningCommon.Controls
                     chk.Tag = i;
                     chk.Dock = DockStyle.Left;
                     chk.Appearance = Appearance.Button;                    
-                    chk.Text = optionsDescriptions[abil++];
+                    chk.Text = optionsDescriptions[optionIndex++];
                     chk.TextAlign = ContentAlignment.MiddleCenter;
                     chk.ImageAlign = ContentAlignment.MiddleRight;
                     chk.TextImageRelation = TextImageRelation.TextBeforeImage;
