@@ -136,9 +136,9 @@ namespace CommissioningCommon
         /// </summary>
         ushort InvertEndian(ushort val)
         {
-            ushort num = (ushort)((uint)val >> BYTE & byte.MaxValue);
-            ushort u = (ushort)((uint)val << BYTE);
-            val = (ushort)(u | num);
+            ushort highByte = (ushort)((uint)val >> BYTE & byte.MaxValue);
+            ushort lowByte = (ushort)((uint)val << BYTE);
+            val = (ushort)(lowByte | highByte);
             return val;
         }
 
