@@ -431,29 +431,29 @@ namespace CommissioningConfAccessLevel
         void itemDel_Click(object sender, EventArgs e)
         {
             Util.LogIt(Util.LogLevel.DEBUG, "AccessLevelDocument.itemDel_Click");
-            ToolStripMenuItem tmp = (ToolStripMenuItem)sender;
+            ToolStripMenuItem clickedItem = (ToolStripMenuItem)sender;
             Dictionary<string, UserRight> userRights = plugin.VarManager.GetAccessLevels();
-            if (userRights.ContainsKey(tmp.Text) && userRights[tmp.Text].Erasable)
-                plugin.VarManager.AccessLevelRemove(tmp.Text);
+            if (userRights.ContainsKey(clickedItem.Text) && userRights[clickedItem.Text].Erasable)
+                plugin.VarManager.AccessLevelRemove(clickedItem.Text);
             InitAccessLevels();
         }
 
         void itemRen_Click(object sender, EventArgs e)
         {
             Util.LogIt(Util.LogLevel.DEBUG, "AccessLevelDocument.itemRen_Click");
-            ToolStripMenuItem tmp = (ToolStripMenuItem)sender;
+            ToolStripMenuItem clickedItem = (ToolStripMenuItem)sender;
             Dictionary<string, UserRight> userRights = plugin.VarManager.GetAccessLevels();
-            if (userRights.ContainsKey(tmp.Text) && userRights[tmp.Text].Erasable)
+            if (userRights.ContainsKey(clickedItem.Text) && userRights[clickedItem.Text].Erasable)
             {
                 SimpleTextEditor ste = new SimpleTextEditor();
                 ste.Text = Translator.Get("%ACCESSLEVEL.ACCESSLEVEL%", "Access Level");
                 ste.Question = Translator.Get("%ACCESSLEVEL.NAME%", "Name");
-                ste.Value = tmp.Text;
+                ste.Value = clickedItem.Text;
                 ste.Location = Util.GetSafeWinLocation(ste, Control.MousePosition);
                 ste.ShowDialog(this);
                 if (ste.DialogResult == DialogResult.OK)
                 {
-                    plugin.VarManager.AccessLevelRename(tmp.Text, ste.Value);
+                    plugin.VarManager.AccessLevelRename(clickedItem.Text, ste.Value);
                 }
                 ste.Dispose();
             }
@@ -462,8 +462,8 @@ namespace CommissioningConfAccessLevel
         void itemPass_Click(object sender, EventArgs e)
         {
             Util.LogIt(Util.LogLevel.DEBUG, "AccessLevelDocument.itemPass_Click");
-            ToolStripMenuItem tmp = (ToolStripMenuItem)sender;
-            if (plugin.VarManager.AccessLevelCanModify(tmp.Text))
+            ToolStripMenuItem clickedItem = (ToolStripMenuItem)sender;
+            if (plugin.VarManager.AccessLevelCanModify(clickedItem.Text))
             {
                 SimpleTextEditor ste = new SimpleTextEditor();
                 ste.Password = true;
@@ -471,7 +471,7 @@ namespace CommissioningConfAccessLevel
                 ste.Location = Util.GetSafeWinLocation(ste, Control.MousePosition);
                 if (ste.ShowDialog(this) == DialogResult.OK && ste.Value != "")
                 {
-                    plugin.VarManager.AccessLevelChangePassword(tmp.Text,
+                    plugin.VarManager.AccessLevelChangePassword(clickedItem.Text,
                         Util.DESEncrypt(ste.Value));
                 }
                 ste.Dispose();
@@ -481,17 +481,17 @@ namespace CommissioningConfAccessLevel
         void itemLev_Click(object sender, EventArgs e)
         {
             Util.LogIt(Util.LogLevel.DEBUG, "AccessLevelDocument.itemLev_Click");
-            ToolStripMenuItem tmp = (ToolStripMenuItem)sender;
-            if (plugin.VarManager.AccessLevelCanModify(tmp.Text))
+            ToolStripMenuItem clickedItem = (ToolStripMenuItem)sender;
+            if (plugin.VarManager.AccessLevelCanModify(clickedItem.Text))
             {
                     AccessLevelEdit ale = new AccessLevelEdit();
-                    ale.AccessLevelName = tmp.Text;
+                    ale.AccessLevelName = clickedItem.Text;
                     ale.Plugin = plugin;
                     ale.AccessLevels = plugin.VarManager.GetAccessLevels();
                     ale.Location = Util.GetSafeWinLocation(ale, Control.MousePosition);
                     if (ale.ShowDialog(this) == DialogResult.OK)
                     {
-                        plugin.VarManager.AccessLevelChangeLevelitem(tmp.Text, ale.NewLevel);
+                        plugin.VarManager.AccessLevelChangeLevelitem(clickedItem.Text, ale.NewLevel);
                     }
                     ale.Dispose();
                     InitAccessLevels();
