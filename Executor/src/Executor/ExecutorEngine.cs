@@ -15,8 +15,6 @@ using ObjectStore.pluginbase;
 using BusinessEngine;
 using SolteLin.Utils;
 
-// AT-04310 START Insert to manage UndoRedo
-// AT-04310 STOP Insert to manage UndoRedo
 using ObjectStore.stdout;
 using ObjectStore.log;
 
@@ -35,14 +33,14 @@ namespace Executor
         private bool logEnabled;
         private bool logChecked;
 
-        //AT-05442 addedd to support limbo monitoring option 
+        //addedd to support limbo monitoring option 
         private bool logMonitor;
 
         //MACRO level undo/redo
-        private AfterExecuteDelegate afterExecute;     //AT-06848 Solo grab alla fine dell'azione
+        private AfterExecuteDelegate afterExecute;     //Solo grab alla fine dell'azione
 
         //snapshot
-        //AT-06912: initialized to 'false', overridden by the config file.
+        //initialized to 'false', overridden by the config file.
         private bool enableSnapshotManagement = false;
 
         private bool trxAutoStarted;
@@ -64,7 +62,6 @@ namespace Executor
 
         private CountSnapshot beforeSnapshot;
         private CountSnapshot afterSnapshot;
-        //AT-05432
         //Log the length of objectds in objectstore
         private AbstractBusinessEngine oBusinessEngineShot;
 
@@ -88,7 +85,6 @@ namespace Executor
         private Dictionary<string, UndoRedoStackDictionary> myUndoRedo = new Dictionary<string, UndoRedoStackDictionary>();        //il contesto
         private string trxContext = string.Empty;
 
-        //AT-08021
         private int iTrxMacroAction = -1;
 
         private PluginTypes.AvailableBusinessEngines colAvailableBE = new PluginTypes.AvailableBusinessEngines();
@@ -134,7 +130,6 @@ namespace Executor
                 new OTHandler(TranslateEventIntoAction));
             PluginTypes.AvailableBusinessEngine me = null;
 
-            //AT-01736
             if ((me = colAvailableBE.Find(name)) != null)
             {
                 if (!me.InternalManifestFile.IsStarting)
@@ -149,7 +144,7 @@ namespace Executor
                 }
             }
 
-            //AT-06912: get Snapshot_Management method from config file 
+            //get Snapshot_Management method from config file 
             var SnapManStoString = OTEnvironment.Get("EnableSnapshotManagement");
             var snapManStoBool = enableSnapshotManagement;
             if (Boolean.TryParse(SnapManStoString, out snapManStoBool))
@@ -157,9 +152,9 @@ namespace Executor
                 enableSnapshotManagement = snapManStoBool;
             }
 
-            //AT-06912: get Snapshot limits
+            //get Snapshot limits
             
-            //AT-06912: get max limit value
+            //get max limit value
             var MaxLimitStoString = OTEnvironment.Get("Snapshot_Max_Limit");
             var MaxLimitStoInt = SolteLin.Utils.CountSnapshot.NOTIFY_MAX_LIMIT;
             if (Int32.TryParse(MaxLimitStoString, out MaxLimitStoInt))
@@ -167,7 +162,7 @@ namespace Executor
                 SolteLin.Utils.CountSnapshot.NOTIFY_MAX_LIMIT = MaxLimitStoInt;
             }
 
-            //AT-06912: get min limit value
+            //get min limit value
             var MinLimitStoString = OTEnvironment.Get("Snapshot_Min_Limit");
             var MinLimitStoInt = SolteLin.Utils.CountSnapshot.NOTIFY_MIN_LIMIT;
             if (Int32.TryParse(MinLimitStoString, out MinLimitStoInt))
@@ -252,7 +247,7 @@ namespace Executor
                 // it a key for undo operation
                 oTrxUserAction.Context = CTX_EMPTY;
                 oTrxUserAction.DocumentRef = null;  //la dichiaro su entrambe le tipologie
-                //AT-06912: Enable snapshot management according to config file.
+                //Enable snapshot management according to config file.
                 if (enableSnapshotManagement == true && oBusinessEngineShot != null)
                 {
                     beforeSnapshot = oBusinessEngineShot.GetCountSnapshot();
@@ -285,7 +280,7 @@ namespace Executor
                         forceClearStack = false;
                     }
 
-                    //AT-06912: Enable snapshot management according to config file.
+                    //Enable snapshot management according to config file.
                     if (enableSnapshotManagement == true && oBusinessEngineShot != null)
                     {
                         afterSnapshot = oBusinessEngineShot.GetCountSnapshot();
@@ -371,7 +366,7 @@ namespace Executor
                 return;
 
             if (oActiveContextTable.ContainsKey(iDocIndex))
-                oActiveContextTable.Remove(iDocIndex);   //AT-02038: refreshview_aftersave (parent.parent.doc)
+                oActiveContextTable.Remove(iDocIndex);   //refreshview_aftersave (parent.parent.doc)
         }
         public bool CanUndo(string sContext, IManagedDocument oDocument)
         {
@@ -388,7 +383,7 @@ namespace Executor
         {
             int iRes= PrivateUndoRedo(sContext, oDocument, oData, true); 
 
-            //AT-06848 L’evento di toolbar è quello di CTX_SAVE che viene lanciato per ogni tipo di EU (Node/Item/Link). 
+            //L’evento di toolbar è quello di CTX_SAVE che viene lanciato per ogni tipo di EU (Node/Item/Link). 
             //       Ad oggi a fine azione se non si ha User Edit di Note se ne cerca uno in tutto il contesto. 
             //       La nostra proposta sarebbe di andarla a cercare la DOC e tutti i suoi figli.
             if (afterExecute != null)//Solo grab alla fine dell'azione
@@ -403,7 +398,6 @@ namespace Executor
         {
             int iRes = PrivateUndoRedo(sContext, oDocument, oData, false);
 
-            //AT-06848
             if (afterExecute != null)//Solo grab alla fine dell'azione
             {
                 afterExecute("SYSTEM-REDO", oDocument, oData);
@@ -525,7 +519,7 @@ namespace Executor
             }
         }
 
-        /*Fix per refresh: al fine di timporvare lo star delle strutture (Nodi creati/distrutti con DELETE/UNDO/REDO.. etc) - AT-01729 */
+        /*Fix per refresh: al fine di timporvare lo star delle strutture (Nodi creati/distrutti con DELETE/UNDO/REDO.. etc) */
         private void SignalDataChange(object oData, ObjectStateList oList, bool isUndo)
         {
             if (oList == null)
@@ -624,7 +618,7 @@ namespace Executor
 
                 OTAppEventArgs oArgs = new OTAppEventArgs("GLOBAL");
                 oArgs.EventData.Add("UNDOREDO_DATA_LIST", oRifList);
-                SubscriptionManager.Instance.RaiseEvent("UNDOREDO_SEND_DATA", oArgs);  //AT-03638
+                SubscriptionManager.Instance.RaiseEvent("UNDOREDO_SEND_DATA", oArgs);
             
         }
 
@@ -739,12 +733,12 @@ namespace Executor
 
                     if (!ua_macro.IsEmpty)
                     {
-                        oTargetStack.Push(ua_macro, false);   //AT-07905
+                        oTargetStack.Push(ua_macro, false);
                     }
                 }
                 else
                 {
-                    oTargetStack.Remove(iMacroAction);   //AT-07905
+                    oTargetStack.Remove(iMacroAction);
                     return -1;
                 }
                 return oResult.ReturnCode;
@@ -771,11 +765,11 @@ namespace Executor
                     //inserisce il risultato dell'esecuzione nella lista del macroAction
                     UserActionItem item = new UserActionItem(sBusinessEngine, iMacroAction, sAction, oResult);
                     ua_macro.Add(item);
-                    oTargetStack.Push(ua_macro, false);   //AT-07905
+                    oTargetStack.Push(ua_macro, false);
                 }
                 else
                 {
-                    oTargetStack.Remove(iMacroAction);   //AT-07905
+                    oTargetStack.Remove(iMacroAction);
                     return -1;
                 }
                 return oResult.ReturnCode;
@@ -787,7 +781,7 @@ namespace Executor
         private void TranslateEventIntoAction(OTAppEventArgs eventArgs)
         {
             Hashtable data = new Hashtable();
-            //modificato per compatibilita AT-02001
+            //modificato per compatibilita
             string action = string.Empty;
             string plugin = string.Empty;
             object val = null;
@@ -899,12 +893,12 @@ namespace Executor
             
             
             Debug.WriteLine("[BEGIN Execute] sAction: " + sAction);
-            bool bAutoTransStarted = false;                     //AT-08021
+            bool bAutoTransStarted = false;
             int iDocKey = (oDocument == null) ? Constants.GLOBAL_UNDOREDO : oDocument.ItemReference.IndexID;
             
             if (document_based_undoredo)
             {
-                UndoRedoStackDictionary oURSD = manageUndoRedoStack(sContext, oDocument);     //AT-08021 - inversione di ordine nella gestione delle stack di UR - se non lo inverto lascia le operazioni di undo/redo differenti a seconda dell'azione che la produce (general o manual) - undo/redo ok in entrambi i casi
+                UndoRedoStackDictionary oURSD = manageUndoRedoStack(sContext, oDocument);     //inversione di ordine nella gestione delle stack di UR - se non lo inverto lascia le operazioni di undo/redo differenti a seconda dell'azione che la produce (general o manual) - undo/redo ok in entrambi i casi
                 myStack = oURSD[iDocKey];
             }
 
@@ -922,7 +916,7 @@ namespace Executor
 
                 bAutoTransStarted = true;
             }
-            else if (TrxStartManual && oTrxUserAction.Context == CTX_EMPTY)       //AT-08021 - trxManual
+            else if (TrxStartManual && oTrxUserAction.Context == CTX_EMPTY)       //trxManual
             {
                 oTrxUserAction.DocumentRef = (oDocument == null) ? null : oDocument.ItemReference.Clone();  //la dichiaro su entrambe le tipologie
                 trxContext = sContext;
@@ -934,7 +928,7 @@ namespace Executor
             if (be_structure == null)
                 throw new Exception("AvailableBE is null BE:" + sBusinessEngine);
 
-//AT-09134 - gestire come viene lanciato il manifest con riferimenti
+//gestire come viene lanciato il manifest con riferimenti
             if (!be_structure.InternalManifestFile.HasBeenMadeInitialization)
             {
                 ManifestFile myManFile = colAvailableBE.Find(sBusinessEngine).InternalManifestFile;
@@ -963,10 +957,8 @@ namespace Executor
             {
                 oTrxUserAction.Description = beAction.Description;
 
-                //AT-08101
                 if (beAction.canUndo.Equals(UndoBehaviour.Transactional))
                 {
-                    //AT-00032.071
                     /*Scrittura output UNDO*/
                     OtStdOutput.WriteAsync("\n" + oTrxUserAction.Description);
                 }
@@ -993,10 +985,9 @@ namespace Executor
             }
 			
             
-            //AT-06912: Enable snapshot management according to config file.
+            //Enable snapshot management according to config file.
             if (enableSnapshotManagement == true)
             {
-                //AT-05432
                 //Log the length of objectds in objectstore
                 if (oBusinessEngineShot == null)
                 {
@@ -1004,7 +995,7 @@ namespace Executor
                 }
                 if (oBusinessEngineShot != null)
                 {
-                    if ((!TrxStarted) || bAutoTransStarted == true)//AT-08021
+                    if ((!TrxStarted) || bAutoTransStarted == true)
                     {
                         beforeSnapshot = oBusinessEngineShot.GetCountSnapshot();
                     }
@@ -1021,7 +1012,7 @@ namespace Executor
                 /************************ fine modifiche per undo/redo ***********************/
 
 
-                oActionResult = _myBE.Execute(oDocument, iTrxMacroAction, ieamTmp.ID, oData, null);//AT-08021
+                oActionResult = _myBE.Execute(oDocument, iTrxMacroAction, ieamTmp.ID, oData, null);
 
                 GlobalStateManagement.StateManagement = oldMode;
 
@@ -1045,14 +1036,14 @@ namespace Executor
                             if (document_based_undoredo)
                             {
                                 UndoRedoStackDictionary oDic = myUndoRedo[sContext];
-                                myStack = oDic[iDocKey];                //AT-08101 - Undo/Redo Only the first Transaction is TrxUndo - Use to add under SercAction Undo
+                                myStack = oDic[iDocKey];                //Undo/Redo Only the first Transaction is TrxUndo - Use to add under SercAction Undo
                             }
                             myStack.Push(oTrxUserAction, false);
 
-                            Undo(sContext, oDocument, oData);    //AT-08021 Try to undo the failed command
+                            Undo(sContext, oDocument, oData);    //Try to undo the failed command
                         }
 
-                        if (document_based_undoredo)             //AT-08021
+                        if (document_based_undoredo)
                         {
                             UndoRedoStackDictionary oDic = myUndoRedo[sContext];
                             myStack = oDic[iDocKey];
@@ -1066,7 +1057,7 @@ namespace Executor
                     { 
                         if (document_based_undoredo)
                         {
-                            UndoRedoStackDictionary oDic = myUndoRedo[sContext];          //AT-08021
+                            UndoRedoStackDictionary oDic = myUndoRedo[sContext];
                             myStack = oDic[iDocKey];
                         }
 
@@ -1074,8 +1065,8 @@ namespace Executor
                         myStack.Push(oTrxUserAction, false);
                     }
 
-                    if (TrxStartAuto &&     //AT-08021 - trxAuto
-                        trxAborted &&       //AT-08021
+                    if (TrxStartAuto &&     //trxAuto
+                        trxAborted &&
                         PrivateRollbackCurrentTransaction()
                         )
                     {
@@ -1104,7 +1095,7 @@ namespace Executor
                 {
                     TrxStop();
 
-                    if (enableSnapshotManagement == true)//AT-06912: misuro gli snapshot anche per la committ
+                    if (enableSnapshotManagement == true)//misuro gli snapshot anche per la committ
                     {
                         afterSnapshot = oBusinessEngineShot.GetCountSnapshot();
                         CountSnapshot.PrintReport(beforeSnapshot, afterSnapshot, true);
@@ -1378,7 +1369,7 @@ namespace Executor
             {
                 logMonitor = value;
 
-                //AT-05442 addedd to support limbo monitoring option 
+                //addedd to support limbo monitoring option 
                 foreach (KeyValuePair<string, PluginTypes.AvailableBusinessEngine> p in colAvailableBE)
                 {
                     p.Value.Instance.CanBeMonitor = value;
