@@ -118,7 +118,6 @@ namespace BusinessEngine
 
 		public const string ST_SYS_LIBRARY = "library.st";
 
-		//01/12/08 ASAP-10-017
 		public const string PARAM_MBK_ATTRIB = "RefMacroBlock";
 
 		public const string PARAM_ENTITY = "ENTITY";
@@ -147,7 +146,7 @@ namespace BusinessEngine
 		public const string PARAM_ADDRESS = "ADDRESS";
 
 		public const string PARAM_IEFORM = "IEFORM";
-		public const string PARAM_PATHDICTIONARYXML_LIST_WS = "PATHDICTIONARYXML_LIST_WS";  //mod 140508 - 1051
+		public const string PARAM_PATHDICTIONARYXML_LIST_WS = "PATHDICTIONARYXML_LIST_WS";
         public const string PARAM_SOLUTION_PATHDICTIONARYXML_LIST_WS = "SOLUTION_PATHDICTIONARYXML_LIST_WS";  
 
 		public const string PARAM_SET_FOCUS_MESSAGE_CONTROL = "SET_FOCUS_MESSAGE_CONTROL";
@@ -246,7 +245,7 @@ namespace BusinessEngine
 		public const string PARAM_SKIP_CHECK_DUPLICATE = "SKIP_CHECK_DUPLICATE";
 		public const string PARAM_GET_ONLY_VAR = "GET_ONLY_VAR";
 
-		//ASAP-10-017 : consentire agli utenti la definizione di variabili  fantasma
+		//consentire agli utenti la definizione di variabili  fantasma
 		public const string PARAM_ALLOWGHOSTVARIABLES = "ALLOWGHOSTVARIABLES";
 
 		public const string PARAM_GUID_LIBRARY = "GUID_LIBRARY";
@@ -263,7 +262,7 @@ namespace BusinessEngine
 		//search replace
 		public const string PARAM_PROJECTREFERENCE_NEW = "PROJECTREFERENCE_NEW";
 		// the concrete type of project
-		//It should be a module or an atom // mod 180608 - 1199
+		//It should be a module or an atom
 		public const string PARAM_CONCRETETYPE = "CONCRETETYPE";
 		public const string PARAM_PROJECTNAME = "PROJECTNAME";
 		public const string PARAM_SKIP_BINARY_GENERATION = "SKIP_BINARY_GENERATION";
@@ -288,13 +287,11 @@ namespace BusinessEngine
 		public const string PARAM_LIST_INDEX_BMS_INT = "LIST_INDEX_BMS_INT";
 		public const string PARAM_LIST_INDEX_BMS_ANALOGIC = "LIST_INDEX_BMS_ANALOGIC";
 
-		// mod 170508 - 1046
 		public const string PARAM_REQUEST_BY_VIRTUAL = "REQUEST_BY_VIRTUAL";
 
 		public const string PARAM_TASKREFERENCE = "TASKREFERENCE";
 		public const string PARAM_PAGEREFERENCE = "PAGEREFERENCE";
 
-		// mod 140508 - 1051
 		public const string PARAM_MAKE_MASTER_FROM_LIB = "MAKE_MASTER_FROM_LIB";
 
 		public const string PARAM_PAGEREFERENCELIST = "PAGEREFERENCELIST";
@@ -309,7 +306,6 @@ namespace BusinessEngine
 
 		public const string PARAM_MACROBLOCKINTERNALNAME = "MACROBLOCKINTERNALNAME";
 
-		// mod 050708 - 1103
 		public const string PARAM_CLONERESULT = "CLONERESULT";
 		public const string PARAM_NEWCADITEMREFERENCE = "NEWCADITEMREFERENCE";
 
@@ -320,7 +316,6 @@ namespace BusinessEngine
 		public const string PARAM_NEED_TO_CLOSE_SOLUTION = "NEED_TO_CLOSE_SOLUTION";
 		public const string PARAM_MANAGE_DO_EVENT_AS_ERROR = "MANAGE_DO_EVENT_AS_ERROR";
 
-		// mod 270608 - 1107
 		public const string PARAM_CADITEM = "CADITEM";
 
 		public const string PARAM_LIBPREVIEWFILE = "LIBPREVIEWFILE";
@@ -330,19 +325,16 @@ namespace BusinessEngine
 		public const string PARAM_VARIABLENAME = "VARIABLENAME";
 		public const string PARAM_VARIABLEFULLNAME = "VARIABLEFULLNAME";
 
-		// Mod 080808 - 1107
 		public const string PARAM_NEEDTOCREATEMASTER = "NEEDTOCREATEMASTERVARIABLE";
 		public const string PARAM_NETWORK = "NETWORKSHEET";
 		public const string PARAM_MASTERVARIABLEREFERENCE = "MASTERVARIABLEREFERNCE";
 		public const string PARAM_OBJECTREFERENCE = "OBJECTREFERENCE";
 
-		// Mod 050908 - 1177
 		public const string PARAM_HTPROJECTS = "HTPROJECTS";
 		public const string PARAM_CONTROLLER = "CONTROLLER";
 		public const string PARAM_NUMBER = "NUMBER";
 		public const string PARAM_PLANS = "PLANS";
 
-		// mod 220808 - 1218
 		public const string PARAM_SAVESEARCHRESULTS = "SAVESEARCHRESULTS";
 		public const string PARAM_LISTLOOKFOR = "LISTLOOKFOR";
 
@@ -352,19 +344,16 @@ namespace BusinessEngine
 
 		public const string PARAM_LINENUMBER = "LINENUMBER";
 
-		// mod 210908 1185
 		public const string PARAM_NEEDREMOVE = "NEEDREMOVE";
 
 		public const string PARAM_DONTLOADPRECOMP = "DONTLOADPRECOMP";
 	
 		//20081019 mod rinumerazione alias automatici
 		public const string PARAM_MATCHWHOLEWORD = "MATCHWHOLEWORD";
-		// Mod 250908 - 1231
 		public const string PARAM_XML = "XML";
 		public const string PARAM_STFUNCTIONNAME = "STFUNCTIONNAME";
 		public const string PARAM_STENTITYTYPE = "STENTITYTYPE";
 
-		// mod 060108 - 1294
 		public const string PARAM_SILENT = "SILENT";
 
 		public const string PARAM_OLDMASTERREFERENCE = "OLDMASTERREFERENCE";
@@ -388,10 +377,8 @@ namespace BusinessEngine
 		public const string PARAM_FIELDMASK_LIMHIGH = "FIELDMASK_LIMHIGH";
 		public const string PARAM_FIELDMASK_LIMLOW = "FIELDMASK_LIMLOW";
 
-		// mod 151208 -> 1202
 		public const string PARAM_PARENT_REF = "PARENTREFERENCE";
 		public const string PARAM_MASKPH_REFERENCE = "MASKPH_REFERENCE";
-		// mod 180209 - 1251
 		public const string PARAM_ALIGN_INFO_FROM_BE = "ALIGN_INFO_FROM_BE";
 
 		public const string PARAM_MASK_PH = "MASKPH";
@@ -399,7 +386,6 @@ namespace BusinessEngine
 		public const string PARAM_OBJ_FORPREVIEW = "OBJFORPREVIEW";
 
 		public const string PARAM_ADDFIELD_FORALLMASKPH = "ADDFIELDFORALLMASKPH";
-		// mod 160109 - 1240
 		public const string PARAM_DICTIONARYLOGICALMASK = "DICTIONARYLOGICALMASK";
 		public const string PARAM_DICTIONARYLOGICALLOOP = "DICTIONARYLOGICALLOOP";
 		public const string PARAM_CHECKFORNEWELEMENT = "CHECKFORNEWELEMENT";
@@ -416,17 +402,14 @@ namespace BusinessEngine
 		public const string PARAM_OLD_NAME_SPECF = "OLD_NAME_SF";
 		public const string PARAM_IS_NEW_FIELDFORMAT = "IS_NEW_FIELDFORMAT"; // in use in field for new format
 
-		// mod 211009 - 1218
 		public const string PARAM_EVENT_CHANGE_PROPERTY = "EVENTCHANGEPROPERTY";
 		public const string PARAM_ACTION = "ACTION";
 
-		// mod 201009 - 1302
 		public const string PARAM_ADD_FOR_PASTE_ACTION = "ADD_FOR_PASTE_ACTION";
 
-		// mod 211009 - 1306
 		public const string PARAM_PLUGIN_NAME = "PLUGIN";
 		public const string PARAM_DICTIONARY_OPTION_MASK = "DICTIONARY_OPTION_MASK";
-		// mod 121109 - 1276 - loading solution with global key
+		// loading solution with global key
 		public const string PARAM_SAVEREQUESTFROMLIBRARY = "SAVEREQUESTFROMLIBRARY";
 
 		public const string NAME_SOLUTION_EXTENSION = "ots";
@@ -435,7 +418,6 @@ namespace BusinessEngine
 		public const string PARAM_SOLUTION_ALREADY_LOADED = "SOLUTION_ALREADY_LOADED";
 		public const string PARAM_NOTSAVEFLAG = "NOTSAVEFLAG";
 		
-		//20091123 1041
 		public const string PARAM_SOLTELIN = "SolteLin";
 		public const string NAME_TASKMAIN = "Task-Main";
 
@@ -443,13 +425,13 @@ namespace BusinessEngine
 		//Notify the engine object if a plugin want to update the Tab
 		public const string PARAM_NOTIFY = "NOTIFY";
 
-		//stampe su file remoto - 1069
+		//stampe su file remoto
 		public const string PARAM_GEN_ENCODING = "ENCODING";
 
-		// mod 170210 - 1283 - skip write flag project saved.
+		// skip write flag project saved.
 		public const string PARAM_SKIP_WRITE_FLAG_PROJECT_SAVED = "SKIP_WRITE_FLAG_PROJECT_SAVED";
 
-		// mod 091210 - 1331 - add maskloopwire
+		// add maskloopwire
 		public const string PARAM_ADDMASKLOOPWIRE = "ADDMASKLOOPWIRE";
 
 		/// <summary>
@@ -537,7 +519,7 @@ namespace BusinessEngine
 		public const string LOOK_IN = "LOOKIN";
 		public const string LOOK_FOR_ALL = "ALL";
 		public const string SEARCH_FOR_WHAT = "SEARCHFORWHAT";
-		public const string FOCUS_IF_EMPTY = "FOCUSIFEMPTY"; // 1052 - mod 110508
+		public const string FOCUS_IF_EMPTY = "FOCUSIFEMPTY";
 
 		public const string PARAM_LIST_WORKSHEET = "LIST_WORKSHEET";
 
@@ -587,7 +569,6 @@ namespace BusinessEngine
 		public const string PARAM_VARIABLE_LIST = "VARIABLE_LIST";
 		public const string PARAM_VAR_NAME = "VAR_NAME";
 
-		//ASAP-10-064
 		public const string PARAM_VAR_TYPE = "VAR_TYPE";
 
 		public const string PARAM_DICT_VARS_NAME = "DICT_VARS_NAME";
@@ -601,7 +582,7 @@ namespace BusinessEngine
 		public const string PARAM_VAR_DATATYPE = "VARIABLE_DATATYPE";
 
 		public const string PARAM_NOEVENTSEXECUTION = "NOEVENTSEXECUTION";
-		public const string PARAM_NOEVENTSEXECUTION_FORUNUSEDRESOURCE = "NOEVENTSEXECUTION_FORUNUSEDRESOURCE"; //mod 290708 - 1306
+		public const string PARAM_NOEVENTSEXECUTION_FORUNUSEDRESOURCE = "NOEVENTSEXECUTION_FORUNUSEDRESOURCE";
 
 		//used to avoid asking for closing open documents, when
 		//a data is modified while entire solution structure is being
@@ -619,7 +600,6 @@ namespace BusinessEngine
 		public const string PARAM_GRAPHICSDATA = "GRAPHICSDATA";
 		public const string PARAM_REFERENCE_TABLE = "REFTABLE";
 		public const string PARAM_PROJECTPATH = "PROJECTPATH";
-		// mod 080708 - 1103
 		public const string PARAM_PROJECTABSOLUTPATH = "PROJECTABSOLUTPATH";
 		public const string PARAM_PROJECTXMLDEFINITION = "PROJECTXMLDEFINITION";
 		public const string PARAM_SOLUTIONPATH = "SOLUTIONPATH";
@@ -776,12 +756,10 @@ namespace BusinessEngine
 
 
 		/// <summary>
-		/// mod 140508 - 1049 
 		/// parametri utilizzati per capire se la richiesta proviene da un editor UI.
 		/// </summary>
 		public const string PARAM_FROM_UI = "FROM_UI";
 		/// <summary>
-		/// mod 200508 - 1090
 		/// parametri utilizzati per addbinding di un errore
 		/// </summary>
 		public const string PARAM_ERROR_PROXY_CHANGE_PROPERTY = "ERROR_PROXY_CHANGE_PROPERTY";
@@ -799,7 +777,7 @@ namespace BusinessEngine
 		public const int PARAM_DUPPLICATEREFERENCESONTHEPAGE = -8; //ci sono delle reference duppicate nella pagina
 		public const int BUSENG_RET_ERROR_NEEDRECOMPILATION = -9; //il task deve essere ricompilato per poter effettuare l'operazione richiesta.
 		public const int BUSENG_RET_ERROR_NOTALOWEDNESTEDMASK = -11; //non e' possibile annidare una maschera all'interno di un'altra.
-		public const int BUSENG_RET_CORRUPTEDOBJECT = -12; //mod 210508 - 1071 - il documento caricato contiene alcuni oggetti corrotti.
+		public const int BUSENG_RET_CORRUPTEDOBJECT = -12; //il documento caricato contiene alcuni oggetti corrotti.
 		public const int BUSENG_RET_ERROR_NEEDTOBESAVED = -13; //il documento attuale deve essere salvato per poter effertuare l'operazione
 		public const int BUSENG_RET_SAME_VERSION_DOCUMENT = -14; //il documento e' della stessa verisone del tool
 		public const int BUSENG_RET_OLD_VERSION_DOCUMENT = -15; //il documento e' di una versione vecchia del tool
@@ -824,7 +802,6 @@ namespace BusinessEngine
 		//Get Intarface Library View
 		public const string PARAM_GET_ILIBRARYVIEW = "GET_ILIBRARYVIEW";
 
-		//mod 040608 - 1090 
 		public const string PARAM_GET_IMAGE_OFFESET_DICTIONARY = "GET_IMAGE_OFFESET_DICTIONARY";
 
 		public const string PARAM_CONTEXTSLIST = "CONTEXTSLIST";
@@ -849,7 +826,7 @@ namespace BusinessEngine
 		public const string PARAM_ORDER = "ORDER";
 		public const string PARAM_DUPLICATE = "DUPLICATE";
 
-		public const string PARAM_SAVE_FOR_SHAPE = "SAVE_FOR_SHAPE";  //mod 240508 - 1050
+		public const string PARAM_SAVE_FOR_SHAPE = "SAVE_FOR_SHAPE";
 
 		public const string PARAM_PRESS_CTRL = "PRESS_CTRL";
 
@@ -857,23 +834,18 @@ namespace BusinessEngine
 		// Error count
 		public const string PARAM_ERRORSCOUNT = "ERRORSCOUNT";
 
-		//mod 230608 - 1120
 		public const string PARAM_FORCE_DONT_SET_FLAG_SAVE = "FORCE_DONT_SET_FLAG_SAVE";
 
-		//mod 230608 - 1147
 		public const string PARAM_FUNCTION_NAME = "FUNCTION_NAME";
 
-		//mod 230608 - 1126
 		public const string PARAM_LIST_RESOURCES = "LIST_RESOURCES";
 
-		//mod 180609 - 1145
 		public const string PARAM_EXCLUDE_RESOURCES_MB = "EXCLUDE_RESOURCES_MB";
 
 		//mod reimport macroblock - sostituisci risorse con path diverso
 		public const string PARAM_REPLACE_RESOURCE_LIST = "REPLACE_RESOURCE_LIST";
 		public const string PARAM_REPLACE_RESOURCE_NAME = "REPLACE_RESOURCE_NAME";
 
-		//Mod 290708 - 1261
 		public const string PARAM_LIST_RESOURCES_FILTER_EXT = "LIST_RESOURCES_FILTER_EXT";
 
 		//add 20101117 - es "finecorsa" exported with 4.5.1.0 reimporting in 4.5.1.3
@@ -906,13 +878,12 @@ namespace BusinessEngine
 
 		// serve a indicare se la risorsa va copiata e richiede la cartella; 
 		// quando richiede cartella se true lo fa direttamente - usato su import twk
-		// per legare ima e animazioni con bass e scheda (oltre 150 pag) - #530
+		// per legare ima e animazioni con bass e scheda (oltre 150 pag)
 		public const string PARAM_COPY_LOCALLY_RESOURCE = "COPY_LOCALLY_RESOURCE";
 
-		//Task-45-050 Gestione Campi Moduli Riusabilità
+		//Gestione Campi Moduli Riusabilità
 		public const string PARAM_MODULE_IMPORTED_MODE = "MODULE_IMPORTED_MODE";
 
-		//091210 - #2067
 		public const string PARAM_MASK_LOGIC_REF = "MASK_LOGIC_REF";
 
 		//mod 17/04/09 - Workaround Aggiunta flag a informazioni di grafico worksheet
@@ -921,7 +892,6 @@ namespace BusinessEngine
 		//add 120609 - 987 - Workaround 3
 		public const string PARAM_SKIP_REMOVE_NODE_FROM_SOLUTIONEXPLORER = "SKIP_REMOVE_NODE_FROM_SOLUTIONEXPLORER";
 
-		//mod 270609 - 1144
 		public const string PARAM_ADD_EXISTING_PROJECT = "ADDEXISTINGPROJECT";
 
 		//add 20091103 - si gestisce la multiselezione nel solution explorer
@@ -933,7 +903,7 @@ namespace BusinessEngine
 		//add 20091103 - al posto di NodeProject
 		public const string PARAM_PROJECTSLIST = "PROJECTSLIST";
 
-		//Task-45-105 - gestione selezione campi riusabilità inglobato vecchio PARAM_MODULE_IMPORTED_MODE delle 3.1
+		//gestione selezione campi riusabilità inglobato vecchio PARAM_MODULE_IMPORTED_MODE delle 3.1
 		public const string PARAM_MUST_SELECT = "MUST_SELECT";
 
 		//add 20091103 - per l'indissociabilità tra oggetto e motivo della proprietà.
@@ -992,7 +962,7 @@ namespace BusinessEngine
 		//Reimport programmes
 		public const string PARAM_RELOAD_FROM_BE = "RELOAD_FROM_BE";
 
-		// mod twk programma terminali - #4021 sym
+		// mod twk programma terminali
 		public const string PARAM_FILENAME = "FILENAME";
 		public const string PARAM_BREAKPOINTCROSSTABLE_ORDERED = "BREAKPOINTCROSSTABLE_ORDERED";
 		public const string PARAM_BREAKPOINTCROSSTABLE_DISPLAY_LANGUAGE = "BREAKPOINTCROSSTABLE_DISPLAY_LANGUAGE";

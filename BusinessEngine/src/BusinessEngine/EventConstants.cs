@@ -71,7 +71,6 @@ namespace BusinessEngine
 
 		public const string EVENTPARAM_VARIABLE = "VARIABLE";
 
-        //GENER-5111,GENER-5817
         public const string EVENTPARAM_VARIABLEORIGINALNAME = "EVENTPARAM_VARIABLEORIGINALNAME";
         public const string EVENTPARAM_VARIABLEORIGINALDOMAIN = "EVENTPARAM_VARIABLEORIGINALDOMAIN";
         public const string EVENTPARAM_VARIABLEORIGINALLIMITS = "EVENTPARAM_VARIABLEORIGINALLIMITS";
@@ -119,7 +118,6 @@ namespace BusinessEngine
 
         public const string EVENTPARAM_REFRESH_CADITEM_LIST = "REFRESH_CADITEM_LIST"; 
 
-        //GENER-4289
 		public const string EVENTPARAM_DICT_VARS_NAME = "DICT_VARS_NAME";
 		public const string EVENTPARAM_CHANGEDVARIABLES = "CHANGEDVARIABLES";
 
@@ -148,11 +146,11 @@ namespace BusinessEngine
         public const string EVENTPARAM_RESOURCEREFERENCE = "RESOURCEREFERENCE";
         public const string EVENTPARAM_REFERENCE = "REFERENCE";
 
-		// GENER-27261 parametri aggiuntivi
+		// parametri aggiuntivi
 		public const string EVENTPARAM_VARIABLENAME = "VARIABLENAME";
 		public const string EVENTPARAM_VARIABLEDOMAIN = "VARIABLEDOMAIN";
 		public const string EVENTPARAM_INCLUDE_CONSTANT = "INCLUDE_CONSTANT";
-		// GENER-27261 fine parametri aggiuntivi
+		// fine parametri aggiuntivi
 
 		public const string EVENTPARAM_NEEDTOCREATEMASTER = "NEEDTOCREATEMASTER";
 
@@ -234,18 +232,15 @@ namespace BusinessEngine
 
 		public const string PARAM_STACK_TOPVALUE = "STACKTOPVALUE";
 
-        //GENER-24120
         public const string PARAM_ABSOLUTE_IMAGE_FILEPATH = "ABSOLUTE_IMAGE_FILEPATH";
         public const string PARAM_IMAGE_NAME = "IMAGE_NAME";
 
-        //GENER-25344
         public const string EVENTPARAM_MODULE_NAME = "MODULE_NAME";
         public const string EVENTPARAM_TERMINALS_AND_LANGUAGES_LIST = "TERMINALS_AND_LANGUAGES_LIST";
         public const string EVENTPARAM_LIB_NAME = "LIB_NAME";
         public const string EVENTPARAM_GUID_NEW_OBJECT = "GUID_NEW_OBJECT";
         public const string EVENTPARAM_OLD_CAD_OBJECT = "OLD_CAD_OBJECT";
 
-        //GENER-23386 GENER-28729
         public const string EVENT_EXPORTIMPORTSTART = "EXPORTIMPORT_START";
         public const string EVENT_EXPORTIMPORTSTEP = "EXPORTIMPORT_STEP";
 		public const string EVENT_EXPORTIMPORTEND = "EXPORTIMPORT_END";
