@@ -130,9 +130,9 @@ namespace Plugin {
         {
             onUndoRedo = true;
             undoRedoData.Clear();
-            onUndoRedo_RaisingContext = ((Dictionary<string, object>)e.EventData)["RAISING_CTX"] as string;
-            onUndoRedo_RelatedDocument = (int)((Dictionary<string, object>)e.EventData)["STARTING_DOC"];
-            onUndoRedo_RelatedDocument_Ref = ((Dictionary<string, object>)e.EventData)["STARTING_DOC_REF"] as GenericItemReference;
+            onUndoRedo_RaisingContext = e.EventData["RAISING_CTX"] as string;
+            onUndoRedo_RelatedDocument = (int)e.EventData["STARTING_DOC"];
+            onUndoRedo_RelatedDocument_Ref = e.EventData["STARTING_DOC_REF"] as GenericItemReference;
             if (OnBeginUndoRedo != null) {
                 OnBeginUndoRedo();
             }
@@ -157,7 +157,7 @@ namespace Plugin {
             }
             List<ExtGenericItemReference> changes = null;
             object outVal = null;
-            if (!((Dictionary<string, object>)e.EventData).TryGetValue("UNDOREDO_DATA_LIST", out outVal)) {
+            if (!e.EventData.TryGetValue("UNDOREDO_DATA_LIST", out outVal)) {
                 return;
             }
             changes = outVal as List<ExtGenericItemReference>;
@@ -629,7 +629,7 @@ namespace Plugin {
             int iRes = myPluginManager.Executor.Undo(sContext, oDocument, oHashParam);
 
             //If undo action has been executed with success
-            if (iRes == (int)Executor.Constants.EXECUTOR_OK) {
+            if (iRes == Executor.Constants.EXECUTOR_OK) {
                 //Send a refresh to the plugin
                 Refresh(oHashParam, "UNDO");
             }
@@ -652,7 +652,7 @@ namespace Plugin {
             int iRes = myPluginManager.Executor.Redo(sContext, oDocument, oHashParam);
 
             //If redo action has been executed with success
-            if (iRes == (int)Executor.Constants.EXECUTOR_OK) {
+            if (iRes == Executor.Constants.EXECUTOR_OK) {
                 //Send a refresh to the plugin
                 Refresh(oHashParam, "UNDO");
             }
@@ -700,7 +700,7 @@ namespace Plugin {
             int iRes = myPluginManager.Executor.Cut(sContext, oDocument, sBusinessEngine, oHashParam);
 
             //If cut action has been executed with success
-            if (iRes == (int)Executor.Constants.EXECUTOR_OK) {
+            if (iRes == Executor.Constants.EXECUTOR_OK) {
                 //Send a refresh to the plugin
                 this.Refresh(oHashParam, "CUT");
             }
@@ -724,7 +724,7 @@ namespace Plugin {
             int iRes = myPluginManager.Executor.Copy(sContext, oDocument, sBusinessEngine, oHashParam);
 
             //If copy action has been executed with success
-            if (iRes == (int)Executor.Constants.EXECUTOR_OK) {
+            if (iRes == Executor.Constants.EXECUTOR_OK) {
                 //Send a refresh to the plugin
                 this.Refresh(oHashParam, "COPY");
             }
@@ -748,9 +748,9 @@ namespace Plugin {
             int iRes = myPluginManager.Executor.Paste(sContext, oDocument, sBusinessEngine, oData, newClonedCopy);
 
             //If paste action has been executed with success
-            if (iRes == (int)Executor.Constants.EXECUTOR_OK) {
+            if (iRes == Executor.Constants.EXECUTOR_OK) {
                 //Send a refresh to the plugin
-                this.Refresh((object)oData, "PASTE");
+                this.Refresh(oData, "PASTE");
             }
 
             return iRes;
@@ -903,7 +903,7 @@ namespace Plugin {
                 // dispatch action to target plugin's context
                 else {
                     (oData as Hashtable)["ACTION"] = oAction.ID;
-                    IPluginInterface plugin = myPluginManager.GetPlugin(sTargetPlugIn) as IPluginInterface;
+                    IPluginInterface plugin = myPluginManager.GetPlugin(sTargetPlugIn);
                     if (plugin != null) {
                         plugin.Notify(oDocument, oData);
                     }
@@ -1017,7 +1017,7 @@ namespace Plugin {
         private void ConfigurationChanged(OTAppEventArgs eventArgs)
         {
             object outVal;
-            if (!((Dictionary<string, object>)eventArgs.EventData).TryGetValue("CONTEXTSLIST", out outVal)) {
+            if (!eventArgs.EventData.TryGetValue("CONTEXTSLIST", out outVal)) {
                 return;
             }
             List<string> contextsL = outVal as List<string>;
