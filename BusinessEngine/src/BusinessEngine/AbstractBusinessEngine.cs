@@ -278,7 +278,7 @@ namespace BusinessEngine
                     
                     ObjectStore.events.SubscriptionManager.Instance.RaiseAsyncEvent("GETIDELANGUAGEINFO", eventArgs);
 
-                    string language = ((Dictionary<string, object>)eventArgs.EventData)["LANGUAGE"] as string;
+                    string language = eventArgs.EventData["LANGUAGE"] as string;
 
 
                     if (dictionaryNode.hasAttribute("type") && dictionaryNode.getAttribute("type").Equals("EXTERNAL") && dictionaryNode.hasAttribute("file"))
@@ -809,12 +809,12 @@ namespace BusinessEngine
         {
             OTAppEventArgs eventArgs = new OTAppEventArgs(this.Name);
 
-            ((Dictionary<string, object>)eventArgs.EventData).Add("TYPE", "ACTION");
-            ((Dictionary<string, object>)eventArgs.EventData).Add("ACTION_ID", actionName);
-            ((Dictionary<string, object>)eventArgs.EventData).Add("ACTION_METHOD", methodName);
-            ((Dictionary<string, object>)eventArgs.EventData).Add("ACTION_SOURCE", source);
-            ((Dictionary<string, object>)eventArgs.EventData).Add("ACTION_TARGET", target);
-            ((Dictionary<string, object>)eventArgs.EventData).Add("ACTION_DATA", oData);
+            eventArgs.EventData.Add("TYPE", "ACTION");
+            eventArgs.EventData.Add("ACTION_ID", actionName);
+            eventArgs.EventData.Add("ACTION_METHOD", methodName);
+            eventArgs.EventData.Add("ACTION_SOURCE", source);
+            eventArgs.EventData.Add("ACTION_TARGET", target);
+            eventArgs.EventData.Add("ACTION_DATA", oData);
 
             this.RaiseEvent("LOG_ACTIONINFO", eventArgs);
         }
