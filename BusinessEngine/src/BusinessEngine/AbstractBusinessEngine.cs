@@ -536,9 +536,8 @@ namespace BusinessEngine
 
                         }
 
-                        int t = (Int32)invoker(subject, parameters);
+                        return (Int32)invoker(subject, parameters);
 
-                        return t;
 
 
 

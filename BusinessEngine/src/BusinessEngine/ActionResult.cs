@@ -25,8 +25,7 @@ namespace BusinessEngine
 
         public object Clone()
         {
-            ActionResult oCloned = new ActionResult(myReturnCode, myStateList);
-            return oCloned;
+            return new ActionResult(myReturnCode, myStateList);
         }
 
         #endregion

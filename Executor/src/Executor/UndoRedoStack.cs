@@ -84,8 +84,7 @@ namespace Executor
     {
       get
       {
-        List<ObjType> oObjectsList = new List<ObjType>(this.m_oInternalStack);
-        return oObjectsList;
+        return new List<ObjType>(this.m_oInternalStack);
       }
     }
 
@@ -373,8 +372,7 @@ namespace Executor
     public UserAction PopRedo()
     {
       myStack.MoveNext();
-      UserAction oAction = myStack.GetActual();
-      return oAction;
+      return myStack.GetActual();
     }
 
     /// <summary>

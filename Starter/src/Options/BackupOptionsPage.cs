@@ -165,9 +165,7 @@ namespace Starter.Options
 			string fullPath = Application.ExecutablePath + ".config";
 			IXMLNodeFactory factory = (IXMLNodeFactory) ObjectCreator.createObjectFromProperty(
 				GlobalConfiguration.IMPL_XMLFACTORY, GlobalConfiguration.DEFAULT_IMPL_XMLFACTORY);
-			ObjectStore.xml.IXMLNode tree;
-			tree = factory.parseFromFile(fullPath, false);
-			return tree;
+			return factory.parseFromFile(fullPath, false);
 		}
 
 		/// <summary>
