@@ -49,17 +49,17 @@ namespace Starter.Options
 		private int startNumHours;
 		private int startNumMinutes;
 
-		private OptionModifyHandler m;
+		private OptionModifyHandler optionModify;
 
 		/// <summary>
-		/// Add and remove are synchronized on the instance; every control handler below raises m
+		/// Add and remove are synchronized on the instance; every control handler below raises optionModify
 		/// with this page as its argument.
 		/// </summary>
 		public event OptionModifyHandler OptionModify {
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { m += value; }
+			add { optionModify += value; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { m -= value; }
+			remove { optionModify -= value; }
 		}
 		private string context = "GLOBAL_BCK";
 		private string contextLabel = "GBK";
@@ -282,15 +282,15 @@ namespace Starter.Options
 		/// </summary>
 		private void cbEnableAutosave_CheckedChanged(object sender, EventArgs e)
 		{
-			if (this.m != null) {
-				m(this);
+			if (this.optionModify != null) {
+				optionModify(this);
 			}
 		}
 
 		private void rbConfiguredBackup_CheckedChanged(object sender, EventArgs e)
 		{
-			if (this.m != null) {
-				m(this);
+			if (this.optionModify != null) {
+				optionModify(this);
 			}
 		}
 
@@ -323,23 +323,23 @@ namespace Starter.Options
 				numMinutes.Value = 0;
 			}
 			
-			if (this.m != null) {
-				m(this);
+			if (this.optionModify != null) {
+				optionModify(this);
 			}
 		}
 		
 		
 		private void numMinutes_ValueChanged(object sender, EventArgs e)
 		{
-			if (this.m != null) {
-				m(this);
+			if (this.optionModify != null) {
+				optionModify(this);
 			}
 		}
 				
 		private void numHours_ValueChanged(object sender, EventArgs e)
 		{
-			if (this.m != null) {
-				m(this);
+			if (this.optionModify != null) {
+				optionModify(this);
 			}
 		}
 			
