@@ -44,7 +44,7 @@ namespace Starter.Helpers
 		/// </summary>
 		String extension = "";
 		/// <summary>
-		/// Localized text used as the overwrite confirmation prompt in button2_Click.
+		/// Localized text used as the overwrite confirmation prompt in openSaveButton_Click.
 		/// </summary>
 		string errorMessage = "";
 		/// <summary>
@@ -106,7 +106,7 @@ namespace Starter.Helpers
             this.openSaveButton.TabIndex = 5;
             this.openSaveButton.Text = "OpenSave";
             this.openSaveButton.UseVisualStyleBackColor = true;
-            this.openSaveButton.Click += new System.EventHandler(this.button2_Click);
+            this.openSaveButton.Click += new System.EventHandler(this.openSaveButton_Click);
             // 
             // textBoxEditLayout
             // 
@@ -308,7 +308,7 @@ namespace Starter.Helpers
 		/// The button is disabled first so a second click cannot start the same work while this one
 		/// runs.
 		/// </summary>
-		private void button2_Click(object sender, System.EventArgs e)
+		private void openSaveButton_Click(object sender, System.EventArgs e)
 		{
 			openSaveButton.Enabled = false;
 			if (!isExporting)
