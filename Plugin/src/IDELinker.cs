@@ -794,11 +794,11 @@ namespace Plugin
 			{
 				IControlItem_TreeView tvw = (this.m_oGUIEngine.WorkBench.ControlContainer.Search(id)) as IControlItem_TreeView;
 				
-				string v = (oConfiguration.hasAttribute(GENERIC_IDE_ITEM_CONF_IML))?oConfiguration.getAttribute(GENERIC_IDE_ITEM_CONF_IML):string.Empty;
+				string imlId = (oConfiguration.hasAttribute(GENERIC_IDE_ITEM_CONF_IML))?oConfiguration.getAttribute(GENERIC_IDE_ITEM_CONF_IML):string.Empty;
 
-				if(!v.Equals(string.Empty))
+				if(!imlId.Equals(string.Empty))
 				{
-					IControlItem_ImageList imgL = (this.m_oGUIEngine.WorkBench.ControlContainer.Search(v)) as IControlItem_ImageList;
+					IControlItem_ImageList imgL = (this.m_oGUIEngine.WorkBench.ControlContainer.Search(imlId)) as IControlItem_ImageList;
 					
 					if(imgL != null)
 						tvw.ImageList = imgL;
@@ -826,11 +826,11 @@ namespace Plugin
 			{
 				IControlItem_ListView lst = (this.m_oGUIEngine.WorkBench.ControlContainer.Search(id)) as IControlItem_ListView;
 				
-				string v = (oConfiguration.hasAttribute(GENERIC_IDE_ITEM_CONF_IML))?oConfiguration.getAttribute(GENERIC_IDE_ITEM_CONF_IML):string.Empty;
+				string imlId = (oConfiguration.hasAttribute(GENERIC_IDE_ITEM_CONF_IML))?oConfiguration.getAttribute(GENERIC_IDE_ITEM_CONF_IML):string.Empty;
 
-				if(!v.Equals(string.Empty))
+				if(!imlId.Equals(string.Empty))
 				{
-					IControlItem_ImageList imgL = (this.m_oGUIEngine.WorkBench.ControlContainer.Search(v)) as IControlItem_ImageList;
+					IControlItem_ImageList imgL = (this.m_oGUIEngine.WorkBench.ControlContainer.Search(imlId)) as IControlItem_ImageList;
 					
 					if(imgL != null)
 						lst.ImageList = imgL;
@@ -886,11 +886,11 @@ namespace Plugin
 					}
 				}
 				
-				string v = (oConfiguration.hasAttribute(GENERIC_IDE_ITEM_CONF_IML))?oConfiguration.getAttribute(GENERIC_IDE_ITEM_CONF_IML):string.Empty;
+				string imlId = (oConfiguration.hasAttribute(GENERIC_IDE_ITEM_CONF_IML))?oConfiguration.getAttribute(GENERIC_IDE_ITEM_CONF_IML):string.Empty;
 
-				if(!v.Equals(string.Empty))
+				if(!imlId.Equals(string.Empty))
 				{
-					IControlItem_ImageList imgL = (this.m_oGUIEngine.WorkBench.ControlContainer.Search(v)) as IControlItem_ImageList;
+					IControlItem_ImageList imgL = (this.m_oGUIEngine.WorkBench.ControlContainer.Search(imlId)) as IControlItem_ImageList;
 					
 					if(imgL != null)
 						grp.ImageList = imgL;
@@ -1023,11 +1023,11 @@ namespace Plugin
 			{
 				IMenuItem_PopupMenu ppm = (this.m_oGUIEngine.WorkBench.MenuContainer.Search(id)) as IMenuItem_PopupMenu;
 				
-				string v = (oConfiguration.hasAttribute(GENERIC_IDE_ITEM_CONF_IML))?oConfiguration.getAttribute(GENERIC_IDE_ITEM_CONF_IML):string.Empty;
+				string imlId = (oConfiguration.hasAttribute(GENERIC_IDE_ITEM_CONF_IML))?oConfiguration.getAttribute(GENERIC_IDE_ITEM_CONF_IML):string.Empty;
 
-				if(!v.Equals(string.Empty))
+				if(!imlId.Equals(string.Empty))
 				{
-					IControlItem_ImageList imgL = (this.m_oGUIEngine.WorkBench.ControlContainer.Search(v)) as IControlItem_ImageList;
+					IControlItem_ImageList imgL = (this.m_oGUIEngine.WorkBench.ControlContainer.Search(imlId)) as IControlItem_ImageList;
 					
 					ppm.ImageList = imgL;
 				}
@@ -1052,11 +1052,11 @@ namespace Plugin
 				// Tengo que asociar el menubar al formulario principal
 				GuiEngine.WorkBench.MenuContainer.Attach2MainForm(mnb.MenuBarObject);
 								
-				string v = (oConfiguration.hasAttribute(GENERIC_IDE_ITEM_CONF_IML))?oConfiguration.getAttribute(GENERIC_IDE_ITEM_CONF_IML):string.Empty;
+				string imlId = (oConfiguration.hasAttribute(GENERIC_IDE_ITEM_CONF_IML))?oConfiguration.getAttribute(GENERIC_IDE_ITEM_CONF_IML):string.Empty;
 
-				if(!v.Equals(string.Empty))
+				if(!imlId.Equals(string.Empty))
 				{
-					IControlItem_ImageList imgL = (this.m_oGUIEngine.WorkBench.ControlContainer.Search(v)) as IControlItem_ImageList;
+					IControlItem_ImageList imgL = (this.m_oGUIEngine.WorkBench.ControlContainer.Search(imlId)) as IControlItem_ImageList;
 					
 					mnb.ImageList = imgL;
 				}
