@@ -1542,7 +1542,7 @@ namespace Plugin
 				
 				//hago un monkey-patch.
 				sControl = sContext + "." + sControl;
-				bLnk = m_oGUIEngine.BindEventData((IPluginInterface) m_oPlugin, sControl, sEvent, sMethod);
+				bLnk = m_oGUIEngine.BindEventData(m_oPlugin, sControl, sEvent, sMethod);
 				
 				if (bLnk == false)
 				{
