@@ -725,7 +725,7 @@ namespace Executor
                 int iMacroAction = oTargetStack.GetNewActionID();
                 UserAction ua_macro = new UserAction(iMacroAction);
                 ActionResult oResult = myBE.Cut(oDocument, iMacroAction, sAction, oData as Hashtable, null);
-                if (oResult.ReturnCode == 0)
+                if (oResult.ReturnCode == Constants.EXECUTOR_OK)
                 {
                     //inserisce il risultato dell'esecuzione nella lista del macroAction
                     UserActionItem item = new UserActionItem(sBusinessEngine, iMacroAction, sAction, oResult);
@@ -760,7 +760,7 @@ namespace Executor
                 int iMacroAction = oTargetStack.GetNewActionID();
                 UserAction ua_macro = new UserAction(iMacroAction);
                 ActionResult oResult = myBE.Paste(oDocument, iMacroAction, sAction, (Hashtable)oData, null, newClonedCopy);
-                if (oResult.ReturnCode == 0)
+                if (oResult.ReturnCode == Constants.EXECUTOR_OK)
                 {
                     //inserisce il risultato dell'esecuzione nella lista del macroAction
                     UserActionItem item = new UserActionItem(sBusinessEngine, iMacroAction, sAction, oResult);
@@ -1023,7 +1023,7 @@ namespace Executor
                         oTrxUserAction.Context = sContext;
                     }
 
-                    if (oActionResult.ReturnCode == 0)
+                    if (oActionResult.ReturnCode == Constants.EXECUTOR_OK)
                     {
                         //inserisce il risultato dell'esecuzione nella lista del macroAction
                         UserActionItem item = new UserActionItem(ieamTmp.TargetBE, iTrxMacroAction, ieamTmp.ID, oActionResult);
