@@ -1234,7 +1234,7 @@ namespace Executor
         private void loadBusinessEngine(CollectionManifestFile pListaManifest, string typeManifest)
         {
             // limitato ai manifest di Studio
-            foreach (ManifestFile myManFile in pListaManifest as ArrayList)
+            foreach (ManifestFile myManFile in pListaManifest)
             {
                 if (myManFile.LogicalType != typeManifest)
                     continue;
