@@ -827,22 +827,22 @@ namespace Executor
 
             #region clean the message - it doesn't contain "cancel" content anymore
             eventArgs.EventData.Clear();
-            bool b1 = false;
-            bool b2 = false;
+            bool cancelFound = false;
+            bool cancelValue = false;
             foreach (string s in data.Keys)
             {
                 if (s.ToUpperInvariant() == "CANCEL")
                 {
-                    b1 = true;
+                    cancelFound = true;
                     //Changed cast to bool extraction - string.ToBoolean is too restrictive (serialization issue with True => it doesn't cancel than)
-                    b2 = (bool)data[s];
+                    cancelValue = (bool)data[s];
                 }
 
                 eventArgs.EventData.Add(s, data[s]);
             }
 
-            if (b1)
-                eventArgs.Cancel = b2;
+            if (cancelFound)
+                eventArgs.Cancel = cancelValue;
             #endregion
         }
 
