@@ -19,7 +19,7 @@ namespace Plugin {
             // increasing key. Each SortedList therefore keeps references in visiting order, and
             // Add never meets a duplicate key. Example: chain 1 with key 4 (NEW) and key 7 (SET),
             // visited before chain 2 with key 2 (DELETE), yields keys 0, 1 and 2.
-            int hash123Progressive = 0;
+            int progressiveKey = 0;
             foreach (int sChain in this.Keys) {
                 // Every chain gets an entry, even one with no changes or only operations that are
                 // dropped, so callers find an empty dictionary rather than a missing key.
@@ -35,26 +35,26 @@ namespace Plugin {
                             if (!dizActivationState[sChain].ContainsKey(StateChangeOperation.DELETE)) {
                                 dizActivationState[sChain].Add(StateChangeOperation.DELETE, new SortedList<int, GenericItemReference>());
                             }
-                            dizActivationState[sChain][StateChangeOperation.DELETE].Add(hash123Progressive++, new GenericItemReference(sChain, key));
+                            dizActivationState[sChain][StateChangeOperation.DELETE].Add(progressiveKey++, new GenericItemReference(sChain, key));
                             break;
                         case StateChangeOperation.NEW:
                             if (!dizActivationState[sChain].ContainsKey(StateChangeOperation.NEW)) {
                                 dizActivationState[sChain].Add(StateChangeOperation.NEW, new SortedList<int, GenericItemReference>());
                             }
-                            dizActivationState[sChain][StateChangeOperation.NEW].Add(hash123Progressive++, new GenericItemReference(sChain, key));
+                            dizActivationState[sChain][StateChangeOperation.NEW].Add(progressiveKey++, new GenericItemReference(sChain, key));
                             break;
                         case StateChangeOperation.SET:
                         case StateChangeOperation.SETKEY:
                             if (!dizActivationState[sChain].ContainsKey(StateChangeOperation.SET)) {
                                 dizActivationState[sChain].Add(StateChangeOperation.SET, new SortedList<int, GenericItemReference>());
                             }
-                            dizActivationState[sChain][StateChangeOperation.SET].Add(hash123Progressive++, new GenericItemReference(sChain, key));
+                            dizActivationState[sChain][StateChangeOperation.SET].Add(progressiveKey++, new GenericItemReference(sChain, key));
                             break;
                         case StateChangeOperation.LOAD:
                             if (!dizActivationState[sChain].ContainsKey(StateChangeOperation.LOAD)) {
                                 dizActivationState[sChain].Add(StateChangeOperation.LOAD, new SortedList<int, GenericItemReference>());
                             }
-                            dizActivationState[sChain][StateChangeOperation.LOAD].Add(hash123Progressive++, new GenericItemReference(sChain, key));
+                            dizActivationState[sChain][StateChangeOperation.LOAD].Add(progressiveKey++, new GenericItemReference(sChain, key));
                             break;
                     }
                 }
