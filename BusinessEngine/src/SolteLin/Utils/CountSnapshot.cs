@@ -39,9 +39,9 @@ public class CountSnapshot: Dictionary<string, int> {
 				if ( !includeOnlyDifferences || firstCounter - secondCounter != 0 ) {
 					string line1 = "> " + resourceName.ToUpperInvariant() + ":[" + firstCounter.ToString() + "]";
 					string line2 = "-> [" + secondCounter.ToString() + "]" + ( ( firstCounter - secondCounter == 0 ) ? String.Empty : ( "[" + ( secondCounter - firstCounter ) + "] #" ) );
-					int car = secondCounter - firstCounter;
-					if ( car < NOTIFY_MIN_LIMIT || car > NOTIFY_MAX_LIMIT )
-						notifyMessage += "Del: [" + car + "] from " + resourceName + Environment.NewLine;
+					int delta = secondCounter - firstCounter;
+					if ( delta < NOTIFY_MIN_LIMIT || delta > NOTIFY_MAX_LIMIT )
+						notifyMessage += "Del: [" + delta + "] from " + resourceName + Environment.NewLine;
 					string line3 = line1.PadRight(50, ' ');
 					string line4 = line3 + line2.Trim();
 					report.AppendLine(line4);
