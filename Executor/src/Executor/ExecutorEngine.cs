@@ -128,19 +128,19 @@ namespace Executor
         {
             SubscriptionManager.Instance.AddDelegateSubscription("TranslateEventIntoActionEvent", 
                 new OTHandler(TranslateEventIntoAction));
-            PluginTypes.AvailableBusinessEngine me = null;
+            PluginTypes.AvailableBusinessEngine availableBE = null;
 
-            if ((me = colAvailableBE.Find(name)) != null)
+            if ((availableBE = colAvailableBE.Find(name)) != null)
             {
-                if (!me.InternalManifestFile.IsStarting)
+                if (!availableBE.InternalManifestFile.IsStarting)
                 {
-                    me.InternalManifestFile.IsStarting = true;
-                    if (!me.InternalManifestFile.IsStarted)
-                        me.Instance.Initialize(me.InternalManifestFile);
+                    availableBE.InternalManifestFile.IsStarting = true;
+                    if (!availableBE.InternalManifestFile.IsStarted)
+                        availableBE.Instance.Initialize(availableBE.InternalManifestFile);
 
-                    me.InternalManifestFile.HasBeenMadeInitialization = true;
-                    me.InternalManifestFile.IsStarting = false;
-                    me.InternalManifestFile.IsStarted = true;
+                    availableBE.InternalManifestFile.HasBeenMadeInitialization = true;
+                    availableBE.InternalManifestFile.IsStarting = false;
+                    availableBE.InternalManifestFile.IsStarted = true;
                 }
             }
 
