@@ -531,23 +531,23 @@ namespace Executor
 
             for (int iChange = 0; iChange < oList.Count; iChange++)
             {
-                ChangedStateDescriptor _tmp = oList.Get(iChange);
+                ChangedStateDescriptor stateDescriptor = oList.Get(iChange);
                 ExtGenericItemReference oRif = null;
 
                 StructureChangeList oSubList = null;
 
                 if (isUndo == true)
                 {
-                    if ((_tmp.OldState != null) && (_tmp.OldState is StructureChangeList))
+                    if ((stateDescriptor.OldState != null) && (stateDescriptor.OldState is StructureChangeList))
                     {
-                        oSubList = _tmp.OldState as StructureChangeList;
+                        oSubList = stateDescriptor.OldState as StructureChangeList;
                     }
                 }
                 else
                 {
-                    if ((_tmp.NewState != null) && (_tmp.NewState is StructureChangeList))
+                    if ((stateDescriptor.NewState != null) && (stateDescriptor.NewState is StructureChangeList))
                     {
-                        oSubList = _tmp.NewState as StructureChangeList;
+                        oSubList = stateDescriptor.NewState as StructureChangeList;
                     }
                 }
                 
@@ -577,9 +577,9 @@ namespace Executor
                             {
                                 StructureChangeList _tmpstrList;
                                 if (isUndo == true)
-                                    _tmpstrList = _tmp.NewState as StructureChangeList;
+                                    _tmpstrList = stateDescriptor.NewState as StructureChangeList;
                                 else
-                                    _tmpstrList = _tmp.OldState as StructureChangeList;
+                                    _tmpstrList = stateDescriptor.OldState as StructureChangeList;
 
                                 if (_tmpstrList.Count > iSubChange)
                                 {
@@ -595,21 +595,21 @@ namespace Executor
                 }
                 else
                 {
-                    oRif = new ExtGenericItemReference(_tmp.GetObjectGenericItemReference, StateChangeOperation.ModifyItem);
+                    oRif = new ExtGenericItemReference(stateDescriptor.GetObjectGenericItemReference, StateChangeOperation.ModifyItem);
                     //changedStateDescriptor mi da un valore indexID =-1 se e' una proprietà del singolo item
-                    if (_tmp.NewState is StructureChangeList)
+                    if (stateDescriptor.NewState is StructureChangeList)
                     {
                         if (oRif.IndexID < 0)
                         {
-                            StructureChangeList structListChange = _tmp.NewState as StructureChangeList;
+                            StructureChangeList structListChange = stateDescriptor.NewState as StructureChangeList;
                             oRif.IndexID = structListChange.IndexID;
                         }
                     }
                     else
-                        if (_tmp.NewState == null)
-                            oRif.IndexID = _tmp.IndexID;
+                        if (stateDescriptor.NewState == null)
+                            oRif.IndexID = stateDescriptor.IndexID;
                         else
-                            oRif.IndexID = _tmp.NewState.IndexID;
+                            oRif.IndexID = stateDescriptor.NewState.IndexID;
                     oRifList.Add(oRif);
 
                 }
