@@ -1,5 +1,5 @@
 /* Stand-in for LogEdit.dll, the editor of a controller's log configuration (.lct), used by
-   003 logEditor_middlelevel.LogEditorDllWrapper; written from the project's callers. The .lct
+   logEditor_middlelevel.LogEditorDllWrapper; written from the project's callers. The .lct
    has the stand-in's own plain text format:
      LCT <flash size> <application name>
      LOG <type 1 event, 2 frequency> <records> <sample time> <total time> <stop event> <log name>

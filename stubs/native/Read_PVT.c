@@ -1,5 +1,5 @@
 /* Stand-in for Read_PVT.dll, the reader of a controller application's table of public
-   variables (.pvt), used by 003 logEditor_middlelevel.ReadPVTDllWrapper; written from the
+   variables (.pvt), used by logEditor_middlelevel.ReadPVTDllWrapper; written from the
    project's callers. The .pvt has the stand-in's own plain text format:
      first line: the application name
      then one line per public variable: <code> <name>                                        */
