@@ -188,5 +188,31 @@ namespace Tests
 
             Assert.Equal("circle", LegacyDynamicProperty.GetPropertyValueDelegate(typeof(ShapeItem), typeof(string), "Kind")(item));
         }
+
+        [Fact]
+        public void EachPropertyIsReadFromItsOwnIniFile()
+        {
+            Directory.CreateDirectory("conf");
+            File.WriteAllText(Path.Combine("conf", "TestFirstProperty.ini"), "first");
+            File.WriteAllText(Path.Combine("conf", "TestSecondProperty.ini"), "second");
+
+            Assert.Equal("first", ConfigLoader.findMainProperty("TestFirstProperty", "none"));
+            Assert.Equal("second", ConfigLoader.findMainProperty("TestSecondProperty", "none"));
+            Assert.Equal("none", ConfigLoader.findMainProperty("TestMissingProperty", "none"));
+        }
+
+        [Fact]
+        public void CloneOfAClosedStateListKeepsTheWholeHistory()
+        {
+            ObjectStore.state.ObjectStateList list = new ObjectStore.state.ObjectStateList();
+            list.Add(new ObjectStore.state.ChangedStateDescriptor(1, 1));
+            list.Add(new ObjectStore.state.ChangedStateDescriptor(2, 1));
+            list.AddEnabled = false;
+
+            ObjectStore.state.ObjectStateList copy = (ObjectStore.state.ObjectStateList)list.Clone();
+
+            Assert.Equal(2, copy.Count);
+            Assert.False(copy.AddEnabled);
+        }
     }
 }

@@ -27,6 +27,11 @@ namespace ObjectStore.configuration {
 		private static string m_sPropertyFound = null;
 
 		/// <summary>
+		/// Name of the property whose ini file line m_sPropertyFound holds
+		/// </summary>
+		private static string m_sPropertyFoundName = null;
+
+		/// <summary>
 		/// Variable de debug
 		/// </summary>
 		private static bool m_bDebug = false;
@@ -110,9 +115,8 @@ namespace ObjectStore.configuration {
 				} catch (SecurityException) {
 				}
 
-				// One cache is shared by all names, so once any ini file has been read, its line
-				// is returned for every later name that is not found as a system property.
-				if (null != m_sPropertyFound) {
+				// The cache holds the line of the last ini file read, and answers only for its name.
+				if (null != m_sPropertyFound && sPropertyName == m_sPropertyFoundName) {
 					return m_sPropertyFound;
 				}
 
@@ -124,6 +128,7 @@ namespace ObjectStore.configuration {
 						// Only the first line is read, in the system default encoding.
 						using (StreamReader oStreamReader = new StreamReader(sFileName, Encoding.Default))
 							m_sPropertyFound = oStreamReader.ReadLine();
+						m_sPropertyFoundName = sPropertyName;
 
 						// An empty first line falls through to the default here but stays cached,
 						// so the next call returns it at the cache check.

@@ -50,8 +50,8 @@ namespace ObjectStore.state
             for(int i = 0 ; i < list.Count ; i ++ )
             {
                 oSL.Add( list[i] );
-                oSL.AddEnabled = m_bAddEnabled;
             }
+            oSL.AddEnabled = m_bAddEnabled;
             return oSL;
         }
 
