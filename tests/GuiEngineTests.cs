@@ -9,6 +9,7 @@ using GUIEngine.WorkBench.DocumentContainer;
 using GUIEngine.WorkBench.MenuContainer;
 using Xunit;
 using DockStyle = System.Windows.Forms.DockStyle;
+using DragDropEffects = System.Windows.Forms.DragDropEffects;
 using IMenuItem = GUIEngine.WorkBench.MenuContainer.IMenuItem;
 
 namespace Tests
@@ -114,6 +115,33 @@ namespace Tests
             IMenuItem_MenuBar bar = (IMenuItem_MenuBar)menus.Search("GLOBAL.MainBar");
             Assert.True(bar.AddItem("GLOBAL", "GLOBAL.Edit", -1, new[] { "NoSuchShortcut", "" }) >= 0);
             Assert.NotNull(bar.FindItem("GLOBAL.Edit"));
+        }
+
+        [Fact]
+        public void PopupMenu_InsertsBeforeAnItemAfterASeparatorAndReportsItsIdOnClick()
+        {
+            ClMenuItem_PopupMenu popup = new ClMenuItem_PopupMenu("GLOBAL.Popup", "Popup", "GLOBAL", IConstMenuItems.ID_POPUPMENU);
+            popup.AddItem("GLOBAL", "GLOBAL.Cut", "", "Cut");
+            popup.AddItem("GLOBAL", "GLOBAL.Copy", "", "Copy");
+            popup.AddSeparator("GLOBAL.Copy");
+            popup.InsertItem("GLOBAL", "GLOBAL.Paste", "", "Paste", "GLOBAL.Copy");
+            ToolStripItemCollection items = ((ContextMenuStrip)popup.Component).Items;
+            Assert.Equal(new[] { "Cut", "", "Paste", "Copy" }, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<ToolStripItem>(items), i => i.Text)));
+
+            object id = null;
+            popup.PopupMenuItem_Click += (sender, e, others) => id = ((EventElementParams)others)["ID"];
+            items[2].PerformClick();
+            Assert.Equal(IConstMenuItems.ID_POPUPMENU, id);
+        }
+
+        [Fact]
+        public void DragOfferingCopyAndMove_KeepsBothEffects()
+        {
+            GUIEngine.WorkBench.ControlEventArgs.ClDragEventArgs e = new GUIEngine.WorkBench.ControlEventArgs.ClDragEventArgs(
+                new DragEventArgs(new DataObject(), 0, 0, 0, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None));
+            Assert.Equal(GUIEngine.WorkBench.ControlEventArgs.GUIDragDropEffects.Copy | GUIEngine.WorkBench.ControlEventArgs.GUIDragDropEffects.Move, e.AllowedEffect);
+            e.Effect = e.AllowedEffect;
+            Assert.Equal(DragDropEffects.Copy | DragDropEffects.Move, ((DragEventArgs)e.BaseEvent).Effect);
         }
 
         [Fact]

@@ -13,6 +13,7 @@ namespace GUIEngine.WorkBench.ControlContainer
 		internal  System.Drawing.Bitmap NativeObject
 		{
 			get{return internalObject;}
+			set{internalObject = value;}
 		}
 
 		public ClBitmap(int width, int height)

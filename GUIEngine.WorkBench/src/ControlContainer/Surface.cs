@@ -76,6 +76,8 @@ namespace GUIEngine.WorkBench.ControlContainer
                 g.Dispose();
                 if(pic.NativeObject!=null)
                     this.internalObject = System.Drawing.Graphics.FromImage(bmp);
+                // The drawable copy takes the indexed image's place, so what is drawn reaches the bitmap.
+                pic.NativeObject = bmp;
                 return;
             }
             else 

@@ -105,7 +105,8 @@ namespace GUIEngine.WorkBench.ControlEventArgs
 				case DragDropEffects.None:
 					return GUIDragDropEffects.None;
 				default:
-					return GUIDragDropEffects.None;
+					// A combination such as copy and move keeps its flags, whose values are the same.
+					return (GUIDragDropEffects)formsDragDropEffects;
 			}	
 		}
 
@@ -126,7 +127,7 @@ namespace GUIEngine.WorkBench.ControlEventArgs
 				case GUIDragDropEffects.None:
 					return DragDropEffects.None;
 				default:
-					return DragDropEffects.None;	
+					return (DragDropEffects)guiDragDropEffects;
 			}
 		}
 	}

@@ -47,7 +47,7 @@ namespace GUIEngine.WorkBench.MenuContainer
         }
 
         public ClMenuItem_PopupMenu(string Name, string Text, string Context, short Type)
-            : this(Name, Text, Context, -1, null)
+            : this(Name, Text, Context, Type, null)
         {
         }
 
@@ -524,7 +524,7 @@ namespace GUIEngine.WorkBench.MenuContainer
             //
             foreach (object element in PopupMenu.Items)
             {
-                if (((string)(element as ToolStripMenuItem).Tag).Equals(NextItemID, StringComparison.OrdinalIgnoreCase))
+                if (string.Equals((element as ToolStripMenuItem)?.Tag as string, NextItemID, StringComparison.OrdinalIgnoreCase))
                 {
                     PopupMenu.Items.Insert(PopupMenu.Items.IndexOf((ToolStripMenuItem)element), Item);
                     break;
