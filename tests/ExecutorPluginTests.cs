@@ -43,6 +43,7 @@ namespace Tests
         public override IDocumentView getNewDocument(string sDocType, IXMLNode oDocumentDefinition) { return null; }
         public override void EventSubscription() { Subscribed = true; }
         private int OnHello(string id, IManagedDocument doc, object data) { Hellos++; return 0; }
+        private int OnFail(string id, IManagedDocument doc, object data) { return Executor.Constants.EXECUTOR_UNKNOWN; }
         private void OnTestEvent(OTAppEventArgs e) { Events++; }
     }
 
@@ -114,7 +115,8 @@ namespace Tests
         public void PluginManagerLoadsAndStartsTheManifestPlugin()
         {
             CollectionManifestFile manifests = Manifest("ExecutorPluginTest", typeof(ExecutorPluginTestPlugin), "PL",
-                "<ExecutorPluginTest><ApplicationData><NotifyActions><action actid=\"HELLO\" exectype=\"METHOD\" method=\"OnHello\"/></NotifyActions>" +
+                "<ExecutorPluginTest><ApplicationData><NotifyActions><action actid=\"HELLO\" exectype=\"METHOD\" method=\"OnHello\"/>" +
+                "<action actid=\"FAIL\" exectype=\"METHOD\" method=\"OnFail\"/><action actid=\"FAILTHENHELLO\"><action actid=\"FAIL\" targetBE=\"BE\"/><action actid=\"HELLO\" targetBE=\"BE\"/></action></NotifyActions>" +
                 "<ApplicativeEvents><event name=\"EXECUTORPLUGIN_TEST\" delegateMethod=\"OnTestEvent\"/></ApplicativeEvents></ApplicationData>" +
                 "<IDEComponents/><Log Level=\"INFO\"/><dictionary type=\"EXTERNAL\" file=\"none.xml\" name=\"EXECUTORPLUGINTEST\"/></ExecutorPluginTest>");
             ExecutorPluginTestApp app = new ExecutorPluginTestApp();
@@ -132,10 +134,25 @@ namespace Tests
 
             plugin.Notify(null, new Hashtable { { "ACTION", "HELLO" } });
             Assert.Equal(1, plugin.Hellos);
+            // The failing first sub-action stops the composed action before its second.
+            plugin.Notify(null, new Hashtable { { "ACTION", "FAILTHENHELLO" } });
+            Assert.Equal(1, plugin.Hellos);
             SubscriptionManager.Instance.RaiseEvent("EXECUTORPLUGIN_TEST", new OTAppEventArgs("test"));
             Assert.Equal(1, plugin.Events);
             plugin.RequestForAppClose();
             Assert.Equal(1, app.CloseRequests);
+        }
+
+        [Fact]
+        public void PluginWithoutDictionaryStarts()
+        {
+            CollectionManifestFile manifests = Manifest("NoDictionaryTest", typeof(ExecutorPluginTestPlugin), "PL",
+                "<NoDictionaryTest><ApplicationData/><IDEComponents/></NoDictionaryTest>");
+            PlugMan pluginManager = new PlugMan(new ExecutorPluginTestApp(), null, new ExecutorEngine(new CollectionManifestFile(), "BE"), manifests, "en");
+            pluginManager.Initialize();
+            StarterPLBE.Inizializer(pluginManager.Executor, pluginManager, manifests);
+
+            Assert.True(manifests.Find("NoDictionaryTest").IsStarted);
         }
     }
 }

@@ -46,7 +46,8 @@ namespace Tests
         private const string MANIFEST = "<Manifest><Name>TestPlugin</Name><CompleteName>Tests.StarterTestPlugin</CompleteName>" +
             "<LogicalType>PL</LogicalType><Version>1.0.0.0</Version><Author>tests</Author><LoadOnStartUp>true</LoadOnStartUp>" +
             "<NeverShow>false</NeverShow><AlwaysShow>true</AlwaysShow><HasIcon>false</HasIcon><NameFileAssembly>Tests.dll</NameFileAssembly><References/></Manifest>";
-        private const string PLUGIN_XML = "<TestPlugin><ApplicationData/><IDEComponents><Components/><Events/><Logic/></IDEComponents>" +
+        private const string PLUGIN_XML = "<TestPlugin><ApplicationData/><IDEComponents><Components><Menus><item Name=\"Tools\" Context=\"TestPlugin\" Type=\"2\" Text=\"Tools\"><configuration>" +
+            "<item name=\"ID_A\" parentcontext=\"GLOBAL\" text=\"A\"/><item name=\"ID_B\" parentcontext=\"GLOBAL\" text=\"B\"/></configuration></item></Menus></Components><Events/><Logic/></IDEComponents>" +
             "<dictionary type=\"EXTERNAL\" file=\"none.xml\" name=\"TESTPLUGIN\"/></TestPlugin>";
 
         private static void RunInCopyOfBin(string check)
@@ -98,6 +99,9 @@ namespace Tests
             Assert.Same(main, plugin.PluginManager.ApplicationForm.WindowForm);
             Assert.NotNull(plugin.PluginManager.GUIEngine.WorkBench.ControlContainer.Search(IGUIEngineConstants.GLOBAL_STATUSSTRIP_1));
             Assert.NotNull(plugin.PluginManager.GUIEngine.WorkBench.ControlContainer.Search(IGUIEngineConstants.GLOBAL_PLUGINIMAGELIST));
+            // Each toolbar item that names a parent context keeps its own name under it.
+            GUIEngine.WorkBench.MenuContainer.IMenuItem_ToolBar tools = (GUIEngine.WorkBench.MenuContainer.IMenuItem_ToolBar)plugin.PluginManager.GUIEngine.WorkBench.MenuContainer.Search("TestPlugin.Tools");
+            Assert.Equal(new[] { "A", "B" }, new[] { tools.GetItemText("GLOBAL.ID_A"), tools.GetItemText("GLOBAL.ID_B") });
 
             Assert.IsType<AboutDlg>(Assert.Single(ModalsOpenedBy(() => menu("GLOBAL.ID_ABOUT").PerformClick())));
             Assert.IsType<OptionsForm>(Assert.Single(ModalsOpenedBy(() => menu("GLOBAL.ID_OPTION").PerformClick())));

@@ -524,9 +524,11 @@ namespace Plugin {
                 }
             }
 
-            // apply dictionary to application data
-            myApplicationData = myLocalizedDictionary.TranslateXML(myPluginManager.Language, myApplicationData);
-            myIDEData = myLocalizedDictionary.TranslateXML(myPluginManager.Language, myIDEData);
+            // apply dictionary to application data, when the configuration names one
+            if (myLocalizedDictionary != null) {
+                myApplicationData = myLocalizedDictionary.TranslateXML(myPluginManager.Language, myApplicationData);
+                myIDEData = myLocalizedDictionary.TranslateXML(myPluginManager.Language, myIDEData);
+            }
 
             // assign log instance
             AssignLogInfo();
@@ -834,7 +836,8 @@ namespace Plugin {
         /// <param name="oDocument">Document to check</param>
         /// <param name="oData">Data to Paste</param>
         /// <param name="sTargetPlugIn">Plugin context</param>
-        private void ExecuteAction(IBusinessAction oAction, IManagedDocument oDocument, object oData, string sTargetPlugIn)
+        /// <returns>false when an action stopped on its error</returns>
+        private bool ExecuteAction(IBusinessAction oAction, IManagedDocument oDocument, object oData, string sTargetPlugIn)
         {
             // is a valid action?
             if (oAction != null && oAction.isValid) {
@@ -843,7 +846,10 @@ namespace Plugin {
                     ICollection actions = oAction.SubActions;
                     foreach (IBusinessAction act in actions) {
                         IBusinessAction action = myNotifyActionList[act.ID] as IBusinessAction;
-                        ExecuteAction(action, oDocument, oData, act.TargetPI);
+                        // A sub-action that stops on its error stops the composed action too.
+                        if (!ExecuteAction(action, oDocument, oData, act.TargetPI)) {
+                            return false;
+                        }
                     }
                 }
                 // if action must be processed by the current target (plugin)
@@ -859,7 +865,7 @@ namespace Plugin {
                         DynamicInvokeHandler targetMethod = DynamicInvoker.GetMethodInvoker(tType, methodInfo);
                         retVal = (int)targetMethod(target, parameters);
                         if (retVal != Executor.Constants.EXECUTOR_OK && oAction.ExitOnErr) {
-                            return;
+                            return false;
                         }
                     }
                     // otherwise next actions are for external purpose and could be class or a script
@@ -895,7 +901,7 @@ namespace Plugin {
                                 }
                             }
                             if (retVal != Executor.Constants.EXECUTOR_OK && oAction.ExitOnErr) {
-                                return;
+                                return false;
                             }
                         }
                     }
@@ -913,6 +919,7 @@ namespace Plugin {
                     }
                 }
             }
+            return true;
         }
 
         /// <summary>

@@ -1101,7 +1101,7 @@ namespace Plugin
 						
 						if(item.hasAttribute(IDELinker.IDE_MENU_TLB_ITEM_ATT_PCTX))
 						{
-							key = item.getAttribute(IDELinker.IDE_MENU_TLB_ITEM_ATT_PCTX) + "." + oId; // ojo esto son injertos que deben gestionarse propio.-
+							key = item.getAttribute(IDELinker.IDE_MENU_TLB_ITEM_ATT_PCTX) + "." + key; // ojo esto son injertos que deben gestionarse propio.-
 						}
 						else
 						{
@@ -1130,7 +1130,7 @@ namespace Plugin
 						
 						if(item.hasAttribute(IDE_MENU_TLB_ITEM_ATT_PCTX))
 						{
-							key = item.getAttribute(IDE_MENU_TLB_ITEM_ATT_PCTX) + "." + oId; // ojo esto son injertos que deben gestionarse propio.-
+							key = item.getAttribute(IDE_MENU_TLB_ITEM_ATT_PCTX) + "." + key; // ojo esto son injertos que deben gestionarse propio.-
 						}
 						else
 						{
@@ -1171,7 +1171,7 @@ namespace Plugin
 						
 						if(item.hasAttribute(IDE_MENU_TLB_ITEM_ATT_PCTX))
 						{
-							key = item.getAttribute(IDE_MENU_TLB_ITEM_ATT_PCTX) + "." + oId; // ojo esto son injertos que deben gestionarse propio.-
+							key = item.getAttribute(IDE_MENU_TLB_ITEM_ATT_PCTX) + "." + key; // ojo esto son injertos que deben gestionarse propio.-
 						}
 						else
 						{
