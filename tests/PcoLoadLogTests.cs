@@ -96,6 +96,15 @@ namespace Tests
             Pump(() => File.Exists(Path.Combine(sim, "nand", "plant.iup")) && pco.Items.Count > 0, 5000);
             Assert.Equal("plant.iup", pco.Items[0].ToString().TrimEnd('\0'));
             pco.SetItemChecked(0, true);
+            // A download folder typed by hand that cannot be made is reported, and the program goes on.
+            TextBox folder = Field<TextBox>(nand, "tbxDownloadDir");
+            string chosen = folder.Text;
+            folder.Text = Path.Combine(package, "plant.iup");
+            Press(nand, "btnDownloadNAND");
+            ListView notify = (ListView)((GUIEngine.WorkBench.ControlContainer.ClControlItem)PcoWatchTests.Get(plugin, "listNotify")).Control;
+            Pump(() => notify.Items.Cast<ListViewItem>().Any(i => i.Text == "Invalid directory") && Field<Button>(nand, "btnDownloadNAND").Enabled, 5000);
+            Assert.Contains(notify.Items.Cast<ListViewItem>(), i => i.Text == "Invalid directory");
+            folder.Text = chosen;
             Press(nand, "btnDownloadNAND");
             Pump(() => Directory.GetFiles(work, "plant.iup", SearchOption.AllDirectories).Length > 0, 5000);
             Shot("nand");

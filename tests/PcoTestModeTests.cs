@@ -20,12 +20,14 @@ namespace Tests
             File.Copy(Path.Combine(dir, "Starter.exe"), Path.Combine(dir, "PcoManager.exe"));
             File.Copy(Path.Combine(dir, "Starter.exe.config"), Path.Combine(dir, "PcoManager.exe.config"));
             File.WriteAllText(cmd, "<commands xmlns='urn:commands-schema'><command id='1'><entry value='connectusb'/><entry value='COM1'/><entry value='10'/><entry value='0'/></command>" +
-                "<command id='2'><entry value='biosrel'/></command><command id='3'><entry value='disconnect'/></command></commands>");
+                "<command id='2'><entry value='biosrel'/></command><command id='3'><entry value='biosdate'/></command><command id='4'><entry value='disconnect'/></command></commands>");
             using (Process p = Process.Start(new ProcessStartInfo("mono", "PcoManager.exe commandfile " + cmd + " savepath " + result) { UseShellExecute = false, WorkingDirectory = dir }))
                 Assert.True(p.WaitForExit(120000));
             XElement session = XElement.Load(result);
-            Assert.Equal(new[] { "connectusb:OK", "biosrel:OK", "disconnect:OK" },
+            Assert.Equal(new[] { "connectusb:OK", "biosrel:OK", "biosdate:OK", "disconnect:OK" },
                 System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(session.Element("tests").Elements("entry"), e => (string)e.Attribute("key") + ":" + (string)e.Attribute("value"))));
+            // The controller's BIOS date, not its boot date.
+            Assert.Contains(session.Element("tests").Elements("entry"), e => (string)e.Attribute("key") == "biosdate" && (string)e.Attribute("value2") == "2010/01/01");
             Assert.Contains(session.Element("final_result").Elements("entry"), e => (string)e.Attribute("key") == "tests result" && (string)e.Attribute("value") == "OK");
         }
 

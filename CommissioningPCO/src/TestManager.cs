@@ -1708,7 +1708,7 @@ namespace CommissioningPCO
         private bool getBiosReleaseDate(OLPlugin.SystemInfo inf, out string resultmessage)
         {
             setCurrentTest(BIOSDATE);
-            resultmessage = inf.bootDate;
+            resultmessage = inf.biosDate;
             return true;
         }
 

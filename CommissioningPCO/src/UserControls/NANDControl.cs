@@ -856,7 +856,15 @@ namespace CommissioningPCO.UserControls
 			DateTime now = DateTime.Now;
 			string pszFileDirName = tbxDownloadDir.Text + Path.DirectorySeparatorChar + now.Year.ToString() + now.Month.ToString().PadLeft(2, '0') + now.Day.ToString().PadLeft(2, '0') + 
 				now.Hour.ToString().PadLeft(2, '0') + now.Minute.ToString().PadLeft(2, '0') + now.Second.ToString().PadLeft(2, '0');
-			Directory.CreateDirectory(pszFileDirName);
+			try
+			{
+				Directory.CreateDirectory(pszFileDirName);
+			}
+			catch(Exception)
+			{
+				// A folder typed by hand that cannot be created is reported as an invalid directory.
+				return 28;
+			}
 			foreach (string item in clbPCOFiles.CheckedItems)
 			{
 				// As in the upload, the first file whose final status is not 3 stops the remaining
@@ -879,6 +887,11 @@ namespace CommissioningPCO.UserControls
 							System.Threading.Thread.Sleep(500);
 							retVal = driver.Get_ServiceStatus(ref result, ref play_status, ref status);
 							this.Invoke(statusBarProgressHandler, new Object[] {(int)play_status});
+						}
+						// As in the upload, an abort ends the whole download, so later files are not asked for.
+						if(abort)
+						{
+							break;
 						}
 					}
 				}					
