@@ -316,7 +316,7 @@ namespace CommissioningCommon
             url += String.Format("File://{0}#{1}", fileName, topicID);
 
             // il nuovo help parte dopo la finestra tabbedMDIManager
-            url = url.Substring(url.IndexOf("tabbedMDIManager") + "tabbedMDIManager".Length + 1)+ ".htm";
+            url = url.Substring(Math.Min(url.Length, url.IndexOf("tabbedMDIManager") + "tabbedMDIManager".Length + 1)) + ".htm";
             fileName = Path.Combine(fileName, url);
 
             // verifico che il file esista
@@ -458,13 +458,19 @@ namespace CommissioningCommon
             if (enable) //ho cliccato su un control e il componeto era disabilitato dallo help mode
             {
                 Point mousePosition = Control.MousePosition;
-                ShowHelpControlUnderMouse(mousePosition);
-                enable = false;
-                // Unsubscribes across the whole main form tree, then removes the filter so left
-                // clicks reach controls again.
-                RemoveHelpManagement(mainForm.Controls);
-                Application.RemoveMessageFilter(mFilter);           
-                pan.Cursor = Cursors.Default;
+                try
+                {
+                    ShowHelpControlUnderMouse(mousePosition);
+                }
+                finally
+                {
+                    enable = false;
+                    // Unsubscribes across the whole main form tree, then removes the filter so left
+                    // clicks reach controls again, even when showing the help failed.
+                    RemoveHelpManagement(mainForm.Controls);
+                    Application.RemoveMessageFilter(mFilter);
+                    pan.Cursor = Cursors.Default;
+                }
             }
         }
         #endregion

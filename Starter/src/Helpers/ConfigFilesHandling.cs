@@ -196,14 +196,21 @@ namespace Starter.Helpers
                             UI.WorkBench.DocumentContainer.Remove(context, document.Name);
                         }
 
-                        UI.WorkBench.SetState(context, false);
-                        UI.WorkBench.ControlContainer.SaveLayout();
-                        UI.WorkBench.MenuContainer.SaveLayout();
-                        UI.WorkBench.SetState(context, true);
-
-                        foreach (var document in documents)
+                        try
                         {
-                            UI.WorkBench.DocumentContainer.Add(document.Name, document.Text, context, document.Document);
+                            UI.WorkBench.SetState(context, false);
+                            UI.WorkBench.ControlContainer.SaveLayout();
+                            UI.WorkBench.MenuContainer.SaveLayout();
+                        }
+                        finally
+                        {
+                            // The removed documents come back even when saving the layout fails.
+                            UI.WorkBench.SetState(context, true);
+
+                            foreach (var document in documents)
+                            {
+                                UI.WorkBench.DocumentContainer.Add(document.Name, document.Text, context, document.Document);
+                            }
                         }
                      
                         UI.WorkBench.DocumentContainer.LoadLayout(context);
@@ -213,6 +220,9 @@ namespace Starter.Helpers
                     { 
                         MessageBox.Show(Ex.Message ); 
                         UI.WorkBench.UnLockFromUpdate(true);
+                        // No file is exported with a layout that could not be saved.
+                        Close();
+                        return;
                     }
                 }
 

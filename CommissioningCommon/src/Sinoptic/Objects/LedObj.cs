@@ -2,7 +2,7 @@
  * Draws an on/off lamp as a filled ellipse whose colour follows the variable, and lets the user
  * toggle it by clicking. UpdateValue treats "0" as off and any other value as on, while UpdateView
  * reloads position, size and both colours from the item. A click is ignored when the item is
- * read-only, in edit mode or during an update. Otherwise it flips a local status, recolours the
+ * read-only, in edit mode or during an update. Otherwise it flips the shown status, recolours the
  * lamp and sends "1" or "0". With virtualization enabled, the click first starts a simulation and
  * shows a red marker; clicking the marker ends the simulation with the same value.
  */
@@ -16,8 +16,8 @@ namespace CommissioningCommon.Sinoptic.Objects
     public class LedObj : BaseObject
     {
         /// <summary>
-        /// Holds the last state set by a click. UpdateValue never changes it, so a click always
-        /// sends the opposite of the previous click.
+        /// Holds the state shown, set by a click or by UpdateValue, so a click always sends the
+        /// opposite of what the lamp shows.
         /// </summary>
         bool status;
         protected bool virtualizing = false;
@@ -56,6 +56,7 @@ namespace CommissioningCommon.Sinoptic.Objects
             base.UpdateValue(value);
             updating = true;
             // Example: "0" gives colorOff, while "1" or "-1" give colorOn.
+            status = value != "0";
             if (value == "0")
             {
                 color = colorOff;

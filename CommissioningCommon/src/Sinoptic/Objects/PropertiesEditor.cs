@@ -31,7 +31,7 @@ namespace CommissioningCommon.Sinoptic.Objects {
 
 		/// <summary>
 		/// Working copy of the value-to-text options, keyed by the integer key's decimal string,
-		/// such as "5". It starts as the item's ItemOptions reference. If that is null,
+		/// such as "5". It starts as a copy of the item's ItemOptions. If that is null,
 		/// nudOptionsKey_ValueChanged creates a new dictionary.
 		/// </summary>
 		private Dictionary<string, string> options;
@@ -152,7 +152,7 @@ namespace CommissioningCommon.Sinoptic.Objects {
 
 		/// <summary>
 		/// Copies every working value onto the item in one step. Closing without OK leaves the
-		/// item's properties unchanged, apart from anything that shares the options reference.
+		/// item's properties unchanged.
 		/// </summary>
 		private void btnOk_Click(object sender, EventArgs e) {
 			this.sinItem.ItemName = this.txtName.Text;
@@ -168,8 +168,8 @@ namespace CommissioningCommon.Sinoptic.Objects {
 			this.sinItem.ItemReadOnly = this.chkReadOnly.Checked;
 			this.sinItem.ItemSize = new Size((int)this.nudSizeWidth.Value, (int)this.nudSizeHeight.Value);
 			this.sinItem.ItemBorder = this.chkBorder.Checked;
-			// The assignment passes the working dictionary reference itself, the same one that was
-			// read from ItemOptions or created in nudOptionsKey_ValueChanged.
+			// The assignment passes the working dictionary, the copy made from ItemOptions or the one
+			// created in nudOptionsKey_ValueChanged.
 			this.sinItem.ItemOptions = this.options;
 			this.sinItem.ItemUseDescriptionAsText = this.chkUseDescriptionAsText.Checked;
 			this.SinItem.ItemColorOn = this.tmpColorOn;
@@ -439,7 +439,7 @@ namespace CommissioningCommon.Sinoptic.Objects {
 
 		/// <summary>
 		/// The order of steps matters. options is assigned before nudOptionsKey is changed, so
-		/// ValueChanged sees the item's dictionary.
+		/// ValueChanged sees the copy of the item's dictionary.
 		/// </summary>
 		private void UpdateView() {
 			if (this.sinItem != null) {
@@ -475,7 +475,7 @@ namespace CommissioningCommon.Sinoptic.Objects {
 					this.cbxMinuteVarName.SelectedItem = this.sinItem.ItemDateVarNames[4];
 					this.cbxSecondVarName.SelectedItem = this.sinItem.ItemDateVarNames[5];
 				}
-				this.options = this.sinItem.ItemOptions;
+				this.options = this.sinItem.ItemOptions == null ? null : new Dictionary<string, string>(this.sinItem.ItemOptions);
 				// The default key is already 0, so setting 0 alone would not raise ValueChanged.
 				// Going to 1 and then back to 0 forces the handler to run, which creates the
 				// dictionary if needed and sets the buttons and text for key 0.
