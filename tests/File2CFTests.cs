@@ -154,6 +154,7 @@ namespace Tests
             }
             Assert.Equal(55, imported.SV.Variables["Alarm_HighTemp"].Category);
             Assert.Equal(300, imported.SV.Variables["Temp_Probe"].HistoryFrequency);
+            Assert.Equal(cf.SV.Variables["Temp_Probe"].HistoryDepth, imported.SV.Variables["Temp_Probe"].HistoryDepth);
             Assert.Equal("Velocità ventilatore", importedCT.GetTranslation("IT", "Fan_Speed"));
         }
 

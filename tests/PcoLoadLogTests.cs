@@ -18,16 +18,21 @@ namespace Tests
 
         static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o); }
         static void Press(object o, string button) { Field<Button>(o, button).PerformClick(); }
-        /// <summary>Answers modal dialogs: file dialogs get <paramref name="file"/>, folder dialogs are cancelled, message boxes are noted and closed.</summary>
+        /// <summary>Answers modal dialogs: file dialogs get <paramref name="file"/>, folder dialogs are cancelled, message boxes are noted and answered Yes or OK.</summary>
         static Timer Answer(Func<string> file, System.Collections.Generic.List<string> boxes)
         {
             Timer t = new Timer { Interval = 300 };
             t.Tick += delegate {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) {
+                var open = Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList();
+                // A message box over a file dialog, such as its replace prompt, is answered first.
+                if (open.Any(f => f.GetType().Name.Contains("MessageBox"))) open = open.Where(f => f.GetType().Name.Contains("MessageBox")).ToList();
+                foreach (Form f in open) {
                     ComboBox name = f.Controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
                     Button ok = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Save" || b.Text == "Open");
-                    if (name != null && ok != null) { name.Text = file(); ok.PerformClick(); }
-                    else if (f.GetType().Name.Contains("MessageBox")) { boxes.Add(Field<string>(f, "msgbox_text")); f.DialogResult = DialogResult.OK; f.Close(); }
+                    Button yes = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+                    // Save is pressed after the tick, so that a replace prompt it opens is answered by the next one.
+                    if (name != null && ok != null) { name.Text = file(); f.BeginInvoke((Action)ok.PerformClick); }
+                    else if (f.GetType().Name.Contains("MessageBox")) { boxes.Add(Field<string>(f, "msgbox_text")); if (yes != null) yes.PerformClick(); else { f.DialogResult = DialogResult.OK; f.Close(); } }
                     else f.DialogResult = DialogResult.Cancel;
                 }
             };
@@ -80,6 +85,13 @@ namespace Tests
             Pump(() => File.Exists(file), 5000);
             Shot("download");
             Assert.True(File.Exists(file));
+            // A second download over the same file replaces it and leaves no driver-named file behind.
+            Pump(() => boxes.Count > 2, 5000);
+            int shown = boxes.Count;
+            Press(download, "btnDownload");
+            Pump(() => boxes.Count > shown && boxes.Last().Contains("Download"), 5000);
+            Assert.Contains("success", boxes.Last());
+            Assert.False(File.Exists(Path.Combine(work, "FILE_DEV.dev")));
 
             // NAND: upload a file, list it, download it into a dated folder, erase the NAND.
             Item(plugin, 13);
@@ -90,6 +102,8 @@ namespace Tests
             Press(nand, "btnSearchUpload");
             Press(nand, "btnSearchDownload");
             CheckedListBox pc = Field<CheckedListBox>(nand, "clbPCFiles"), pco = Field<CheckedListBox>(nand, "clbPCOFiles");
+            // A name that the device's ASCII names cannot hold asks for a new one.
+            Assert.False(nand.isAscii("caffè.iup".ToCharArray()));
             pc.SelectedIndex = pc.Items.IndexOf("plant.iup");
             pc.SetItemChecked(pc.SelectedIndex, true);
             Press(nand, "btnUploadNAND");

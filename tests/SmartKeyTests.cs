@@ -180,6 +180,13 @@ namespace Tests
             Assert.Equal(SmartKeyMain.CONNECTED, main.State);
             main.SetDefaultDir(false, tmp);
             main.SetLanguage(new LanguageConfig(SmartKeyMain.ErrorFile).LanguageValue);
+            // Return in the language list confirms the choice, as Ok does.
+            LanguageConfig dialog = new LanguageConfig(SmartKeyMain.ErrorFile);
+            bool cancelled = false;
+            dialog.BtnExitSelected += delegate { cancelled = true; };
+            dialog.Shown += delegate { typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(dialog.Controls.Find("cbxLanguage", true)[0], new object[] { new KeyEventArgs(Keys.Return) }); };
+            Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+            Assert.False(cancelled);
             Assert.Equal("About...", main.T("mnuAbout"));
             string config = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Initialize.INIFileName));
             foreach (string entry in new[] { "\"ONLINE\"", "\"COM3\"", "\"" + tmp + "\"", "\"EN\"" })

@@ -36,6 +36,27 @@ namespace Tests
         public override void EventSubscription() { Subscribed = true; }
     }
 
+    /// <summary>A plug-in document that the plug-in does not manage.</summary>
+    public class StarterTestView : Panel, IDocumentView
+    {
+        public IGUIEngine SetGUIEngine { set { } }
+        public object InnerForm { get { return this; } }
+    }
+
+    /// <summary>A managed document with unsaved changes whose user cancels the close.</summary>
+    public class StarterTestDocument : StarterTestView, ObjectStore.state.IManagedDocument
+    {
+        public int DocType { get { return 0; } }
+        public string DocName { get { return "Unsaved"; } }
+        public bool Modified { get; set; }
+        public string FileName { get; set; }
+        public ObjectStore.state.GenericItemReference ItemReference { get; set; }
+        public bool ApplicativeClose(bool onClose) { return false; }
+        public bool IsOnClose { get { return false; } }
+        public bool IsOnCancelClose { get { return false; } }
+        public void ResetClosingStatus() { }
+    }
+
     /// <summary>
     /// The Starter reads and writes beside Application.StartupPath, the folder of the exe the process
     /// started with. So each fact copies bin/ and the test plug-in to a temp folder and runs its check
@@ -108,6 +129,14 @@ namespace Tests
             ManifestFileWindow list = Assert.IsType<ManifestFileWindow>(Assert.Single(ModalsOpenedBy(() => menu("GLOBAL.ID_MANIFEST").PerformClick())));
             ListViewItem row = Assert.Single(((ListView)list.Controls.Find("_listViewPL", true)[0]).Items.Cast<ListViewItem>());
             Assert.Equal(new[] { "TestPlugin", "PL", "Initialized" }, row.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+
+            // Closing the plug-in asks each modified document, also one after a document that it does not manage.
+            IDocumentContainer documents = plugin.PluginManager.GUIEngine.WorkBench.DocumentContainer;
+            StarterTestDocument unsaved = new StarterTestDocument { Modified = true };
+            documents.Add("TestPlugin.Plain", "Plain", "TestPlugin", new StarterTestView());
+            documents.Add("TestPlugin.Unsaved", "Unsaved", "TestPlugin", unsaved);
+            Assert.False(plugin.ClosePluginContext(plugin.PluginManager));
+            unsaved.Modified = false;
 
             menu("GLOBAL.ID_EXIT").PerformClick();
             Assert.True(main.IsDisposed || !main.Visible);

@@ -55,6 +55,12 @@ namespace Tests
             zip.UnZip(archive, target, "pw");
             Assert.Equal("alpha", File.ReadAllText(Path.Combine(target, "sub", "a.txt")));
             Assert.Equal(new byte[] { 0, 1, 2, 255 }, File.ReadAllBytes(Path.Combine(target, "b.bin")));
+            // A relative archive name is taken from the caller's folder, not from the zipped root.
+            string cwd = Directory.GetCurrentDirectory(), caller = TempDir();
+            Directory.SetCurrentDirectory(caller);
+            try { zip.Zip("rel.zip", root, "*.bin"); }
+            finally { Directory.SetCurrentDirectory(cwd); }
+            Assert.True(File.Exists(Path.Combine(caller, "rel.zip")));
         }
     }
 }

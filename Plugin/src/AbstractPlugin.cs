@@ -422,9 +422,9 @@ namespace Plugin {
                     }
                     // Cast to IManagedDocument in order to get notification of job complete
                     IManagedDocument oDocument = docItem.Document as IManagedDocument;
-                    // if not a IManagedDocument, a confirmation is needed
+                    // if not a IManagedDocument, there is nothing to confirm
                     if (oDocument == null) {
-                        return true;
+                        continue;
                     }
                     // if just loaded and not modified (not interaction) or already on close, close. Otherwise,
                     // manage a on cancel close event (i.e. no confirmation returned or unexpected error ...)

@@ -36,6 +36,8 @@ namespace ObvaZo.CommonLibraries.ZipLibraryWrapper
         }
         public void Zip(string ZipArchive, string InputFiles, string SearchPattern, string Password) {
             string Root;
+            // A relative archive path is taken from the caller's directory, before Root becomes current.
+            ZipArchive = Path.GetFullPath(ZipArchive);
             
             string currentDir = Directory.GetCurrentDirectory();
             if(SearchPattern.Length > 0) {
@@ -85,6 +87,7 @@ namespace ObvaZo.CommonLibraries.ZipLibraryWrapper
             Zip(ZipArchive, RootDir, FilesToZip, string.Empty);
         }
         public void Zip(string ZipArchive, string RootDir, string[] FilesToZip, string Password) {
+            ZipArchive = Path.GetFullPath(ZipArchive);
             // Save the current directory
             string currentDir = Directory.GetCurrentDirectory();
             

@@ -190,13 +190,24 @@ namespace CommissioningCommon.Sinoptic
             Dictionary<String,String> d =  new Dictionary<string,string>();
             if (options != "")
             {
-                String [] arr = options.Split(',');
+                // Commas and backslashes inside a key or value are escaped with a backslash.
+                String [] arr = System.Text.RegularExpressions.Regex.Split(options, @"(?<=(?:^|[^\\])(?:\\\\)*),");
                 for (int i = 0; i < arr.Length; i+=2 )
                 {
-                    d.Add(arr[i], arr[i + 1]);
+                    d.Add(Unescape(arr[i]), Unescape(arr[i + 1]));
                 }
             }
             return d;
+        }
+
+        private static String Unescape(String s)
+        {
+            return System.Text.RegularExpressions.Regex.Replace(s, @"\\([\\,])", "$1");
+        }
+
+        private static String Escape(String s)
+        {
+            return s.Replace("\\", "\\\\").Replace(",", "\\,");
         }
 
         private CommissioningCommon.Sinoptic.SinTypeOption ResolveType(String xmlType)
@@ -471,7 +482,7 @@ namespace CommissioningCommon.Sinoptic
             {
                 foreach (String key in options.Keys)
                 {
-                    sb.Append(key + "," + options[key] + ",");
+                    sb.Append(Escape(key) + "," + Escape(options[key]) + ",");
                 }
                 sb.Remove(sb.Length - 1, 1);
             }

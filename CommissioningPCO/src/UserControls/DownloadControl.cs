@@ -594,12 +594,20 @@ namespace CommissioningPCO.UserControls
 						try
 						{
 							// The driver writes FILE_DEV.dev into savePath, and this moves it to
-							// the chosen name; an IOException, such as when the target already
-							// exists, is swallowed, so the file keeps its driver name and success
-							// is still reported.
-							System.IO.File.Move(Path.Combine(savePath, "FILE_DEV.dev"), saveFileName);
+							// the chosen name, replacing a file the save dialog let the user
+							// overwrite; if that fails the download is reported as failed.
+							string driverFile = Path.Combine(savePath, "FILE_DEV.dev");
+							if (!string.Equals(Path.GetFullPath(driverFile), Path.GetFullPath(saveFileName), StringComparison.OrdinalIgnoreCase))
+							{
+								System.IO.File.Delete(saveFileName);
+								System.IO.File.Move(driverFile, saveFileName);
+							}
 						}
-						catch(IOException){}
+						catch(Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+						{
+							MessageBox.Show(T.Get("%DOWNLOADCONTROL.DOWNLOADFAILED%", "Download failed."), "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+							return;
+						}
 					 }
                                     
 					MessageBox.Show(T.Get("%DOWNLOADCONTROL.DOWNLOADOK%", "Download completed with success"), "", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -471,8 +471,8 @@ namespace CommissioningPCO.UserControls
 		}
 		
 		/// <summary>
-		/// Returns true only when the array is non-empty and every character code is at most 255.
-		/// For example, "é" (233) passes, "€" (8364) fails at once, and an empty array returns
+		/// Returns true only when the array is non-empty and every character code is at most 127.
+		/// For example, "é" (233) and "€" (8364) fail at once, and an empty array returns
 		/// false.
 		/// </summary>
 		public bool isAscii(char[] caratteri) 
@@ -483,7 +483,7 @@ namespace CommissioningPCO.UserControls
 			for (int i = 0; i < caratteri.Length; i++)		
 			{
 				j = caratteri[i];
-				if (j <=255 ) // is ASCII 
+				if (j <=127 ) // is ASCII 
 				{
 					allAscii = true;
 				}

@@ -828,7 +828,7 @@ namespace File2CFHelper.HighLevel
 					if (type == DataLoggingType.Time)
 					{
 						svVar.HistoryFrequency = GetValidFreq((int)aux1);
-						svVar.HistoryDepth = GetValidDepth((int)(aux1 * aux2), svVar.HistoryFrequency);
+						svVar.HistoryDepth = GetValidDepth((int)aux2, svVar.HistoryFrequency);
 						svVar.HistoryVariation = 0;
 					}
 					else

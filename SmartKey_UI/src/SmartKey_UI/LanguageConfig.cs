@@ -224,9 +224,11 @@ namespace SmartKey_UI
 		 */
 		private void cbxLanguage_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			// Setting DialogResult closes the form when it was opened with ShowDialog.
+			// Setting DialogResult closes the form when it was opened with ShowDialog;
+			// okSelected is set first so that the Closing handler sees an Ok close.
 			if(e.KeyData == Keys.Return)
 			{
+				okSelected = true;
 				DialogResult = DialogResult.OK;
 			}
 		}

@@ -486,6 +486,7 @@ namespace CommissioningCommon.Sinoptic.Objects {
 				this.colColorOn.Value = this.tmpColorOn;
 				this.tmpColorOff = this.SinItem.ItemColorOff;
 				this.tmpColorNotSet = this.SinItem.ItemColorNotSet;
+				this.colColorNotSet.Value = this.tmpColorNotSet;
 				this.txtDateFormat.Text = this.SinItem.ItemDateFormat;
 				this.colColorOff.Value = this.tmpColorOff;
 				this.cbxTranslationKey.Text = this.SinItem.ItemTranslationKey;
