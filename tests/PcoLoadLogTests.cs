@@ -23,16 +23,20 @@ namespace Tests
         {
             Timer t = new Timer { Interval = 300 };
             t.Tick += delegate {
+                Func<Form, bool> isBox = f => f.GetType().Name.Contains("MessageBox");
                 var open = Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList();
                 // A message box over a file dialog, such as its replace prompt, is answered first.
-                if (open.Any(f => f.GetType().Name.Contains("MessageBox"))) open = open.Where(f => f.GetType().Name.Contains("MessageBox")).ToList();
+                if (open.Any(isBox)) open = open.Where(isBox).ToList();
                 foreach (Form f in open) {
                     ComboBox name = f.Controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
                     Button ok = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Save" || b.Text == "Open");
-                    Button yes = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
                     // Save is pressed after the tick, so that a replace prompt it opens is answered by the next one.
                     if (name != null && ok != null) { name.Text = file(); f.BeginInvoke((Action)ok.PerformClick); }
-                    else if (f.GetType().Name.Contains("MessageBox")) { boxes.Add(Field<string>(f, "msgbox_text")); if (yes != null) yes.PerformClick(); else { f.DialogResult = DialogResult.OK; f.Close(); } }
+                    else if (isBox(f)) {
+                        boxes.Add(Field<string>(f, "msgbox_text"));
+                        Button yes = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+                        if (yes != null) yes.PerformClick(); else { f.DialogResult = DialogResult.OK; f.Close(); }
+                    }
                     else f.DialogResult = DialogResult.Cancel;
                 }
             };
